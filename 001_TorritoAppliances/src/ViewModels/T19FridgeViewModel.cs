@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Torrito.Appliances.ViewModels.DeviceDetails;
+using Torrito.Application.Base;
+using Torrito.Application.Base.Services;
+using Torrito.Application.Base.StringLocalizationExtensions;
+using Torrito.Core.Cloud.Interfaces;
+using Torrito.Core.Model.Devices;
+using Torrito.Core.Model.Enums;
+using Torrito.Telemetry;
+
+
+namespace Torrito.Appliances.ViewModels
+{
+    /// <summary>
+    /// View model for a fridge-only appliance with one zone at position 0.
+    /// </summary>
+    public class T19FridgeViewModel : CoolingDeviceDetailsBaseViewModel<FridgeFreezer>
+    {
+        public const int FridgeZoneIndex = 0;
+        
+        public string SuperCoolingLabel { get; } = "APP__FREEZER_REFRIGERATOR__REFRIGERATOR_STATUS_TITLE__INFO".Localize();
+        public override string TargetTemperatureTitle { get; } = "APP__FREEZER_REFRIGERATOR__TARGET_TEMP__INFO".Localize();
+        public string CurrentTemperatureTitle { get; } = "APP__FREEZER_REFRIGERATOR__CURRENT_TEMP__INFO".Localize();
+        public string FridgeZoneLabel { get; } = "APP__FREEZER_REFRIGERATOR__REFRIGERATOR_SECTION_TITLE__INFO".Localize();
+ 
+        public T19FridgeViewModel(IMainThreadDispatcher mainThreadDispatcher, IDeviceRepository deviceRepository, IRestClient restClient, ITelemetryService telemetryService)
+            : base(mainThreadDispatcher, deviceRepository, restClient, telemetryService) { }
+
+
+        public override void UpdateViewStates()
+        {
+            base.UpdateViewStates();
+            // Replaces whatever the base set, so only the fridge temperature is editable.
+            EditableFields = new List<Field> { Field.TemperaturFridge };
+        }
+
+        public bool SuperCoolingActive => CoolingDeviceDetails?.IsSuperCoolingActive?.Value ?? default(bool);
+
+
+        protected override void UpdateCoolingZones()
+        {
+            Zones.Clear();
+
+            // Off or demo shows one placeholder zone whose int.MinValue temperatures display as a
+            // dash.
+            if (CoolingDeviceDetails?.State?.Value == StatusEnum.OFF || CoolingDeviceDetails?.State?.Value == StatusEnum.DEMO)
+            {
+                Zones.Add(new CoolingZoneViewModel() 
+                {
+                    IsVisible = true,
+                    Title = TemperatureText.ToUpper(),
+                    CurrentTemperature = int.MinValue,
+                    TargetTemperature = int.MinValue
+                });
+
+                OnPropertyChanged("Zones");
+
+                return;
+            }
+
+            // Missing device values fall back to 0 and display as 0 degrees.
+            Zones.Add(new CoolingZoneViewModel() 
+            {
+                IsVisible = true,
+                Title = FridgeZoneLabel,
+                MinTemperature = CoolingDeviceDetails?.MinTemperatureFridge?.Value ?? 0,
+                MaxTemperature = CoolingDeviceDetails?.MaxTemperatureFridge?.Value ?? 0,
+                CurrentTemperature = CoolingDeviceDetails?.CurrentTemperatureFridgeZone?.Value ?? 0,
+                TargetTemperature = CoolingDeviceDetails?.TargetTemperatureFridgeZone?.Value ?? 0
+            });
+
+            OnPropertyChanged("Zones");
+        }
+        
+        /// <summary>
+        /// Reloads the device after the write so SuperCoolingActive shows the stored state.
+        /// </summary>
+        public async Task SwitchSuperCooling(bool enabled)
+        {
+            await Connection.WriteAppSpecRequestAsync(CoolingDeviceDetails.IsSuperCoolingActive.RestActions, enabled);
+            await ForceDeviceUpdateAsync();
+            OnPropertyChanged(nameof(Device));
+        }
+
+        /// <summary>
+        /// The zone index is ignored; every call writes the fridge target.
+        /// </summary>
+        public override async Task UpdateTargetTemperatureInCloud(int coolingZoneIndex, short temperature)
+        {
+            try
+            {
+                // Reset in finally so a failed write does not leave the loading state on.
+                IsDataLoading = true;
+                await Connection.WriteAppSpecRequestAsync(CoolingDeviceDetails.TargetTemperatureFridgeZone.RestActions, temperature);
+            }
+            finally
+            {
+                IsDataLoading = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace Torrito.Core.Appliances
+{
+	/// <summary>
+	/// Numeric values are fixed and have gaps, so members must not be renumbered.
+	/// </summary>
+	public enum ApplianceActionType
+	{
+		Reserved = 0,
+		Start = 1,
+		Stop = 2,
+		Pause = 3,
+		StartSuperfreezing = 4,
+		StopSuperfreezing = 5,
+		StartSupercooling = 6,
+		StopSupercooling = 7,
+		DisableGas = 8,
+		EnableGas = 9,
+		ResetState = 10,
+		DelayStartAction = 127,
+		DelayedStartCancel = 128,
+		LightOn = 254,
+		LightOff = 255,
+		/// <summary>
+		/// Values from 256 upward do not fit in a byte.
+		/// </summary>
+		OpenDoor = 256,
+		SwitchOn = 257,
+		SwitchOff = 258,
+		ChangeProgramm = 259,
+		HeightAdjustUp = 260,
+		HeightAdjustDown = 261,
+		HeightAdjustStop = 262,
+	}
+}

@@ -1,0 +1,153 @@
+using Jint.Native;
+using Torrito.Core.ApplianceSpecification.DataModels;
+using Torrito.Core.Model.Devices;
+using Torrito.Core.Model.Exceptions;
+using System;
+
+namespace Torrito.Core.DomainMapping.Extensions
+{
+    public static class JsValueExtensions
+    {
+        /// <summary>
+        /// Maps a script value to a typed domain property chosen by dataType; a value of the wrong
+        /// script type throws ConversionException, an unlisted dataType throws
+        /// NotSupportedException.
+        /// </summary>
+        public static IDomainProperty ConvertToDomainProperty(this JsValue jsValue, DataType dataType)
+        {
+            switch (dataType)
+            {
+                // All three unsigned widths collapse to UInt16, so Convert.ToUInt16 throws
+                // OverflowException outside 0..65535, e.g. 70000 or -1.
+                case DataType.UShort8:
+                case DataType.UShort16:
+                case DataType.UShort32:
+                    {
+                        if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        // Convert.ToUInt16 on a double rounds to even, so 2.5 becomes 2 and 3.5
+                        // becomes 4.
+                        return new DomainProperty<UInt16>(false, false)
+                        {
+                            Value = Convert.ToUInt16(jsValue.AsNumber())
+                        };
+                    }
+
+                // All signed widths collapse to Int16; values outside -32768..32767 throw
+                // OverflowException.
+                case DataType.Short8:
+                case DataType.Short16:
+                case DataType.Short32:
+                    {
+                        if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<Int16>(false, false)
+                        {
+                            Value = Convert.ToInt16(jsValue.AsNumber())
+                        };
+                    }
+
+                // These become int, so a UInt32 above 2147483647 throws OverflowException rather
+                // than wrapping.
+                case DataType.UInt8:
+                case DataType.UInt16:
+                case DataType.UInt32:
+                    {
+                        if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<int>(false, false)
+                        {
+                            Value = Convert.ToInt32(jsValue.AsNumber())
+                        };
+                    }
+
+                case DataType.Bool:
+                    {
+                        if (!jsValue.IsBoolean())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<bool>(false, false)
+                        {
+                            Value = jsValue.AsBoolean()
+                        };
+                    }
+
+                // Float narrows the script double, losing precision beyond about seven significant
+                // digits.
+                case DataType.Float:
+                    {
+                        if (!jsValue.IsNumber())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<float>(false, false)
+                        {
+                            Value = Convert.ToSingle(jsValue.AsNumber())
+                        };
+                    }
+
+                case DataType.Double:
+                    {
+                        if (!jsValue.IsNumber())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<double>(false, false)
+                        {
+                            Value = jsValue.AsNumber()
+                        };
+                    }
+
+                case DataType.String:
+                    {
+                        if (!jsValue.IsString())
+                        {
+                            throw new ConversionException($"Could not convert value {jsValue} to data-type {dataType}");
+                        }
+                        return new DomainProperty<string>(false, false)
+                        {
+                            Value = jsValue.AsString()
+                        };
+                    }
+
+                default:
+                    throw new NotSupportedException($"Conversion to data-type {dataType} is not supported!");
+            }
+        }
+
+        /// <summary>
+        /// Returns null for any script value that is not a string, number or object.
+        /// </summary>
+        public static long? ConvertToLong(this JsValue jsValue)
+        {
+            if (jsValue.IsString())
+            {
+                // A non-numeric string throws FormatException; null text gives 0.
+                return Convert.ToInt64(jsValue.AsString());
+            }
+
+            if (jsValue.IsNumber())
+            {
+                // Fractions round to even, so 2.5 gives 2; values beyond the long range throw
+                // OverflowException.
+                return Convert.ToInt64(jsValue.AsNumber());
+            }
+
+            if (jsValue.IsObject())
+            {
+                // Passes the script object to Convert, which needs it to implement IConvertible,
+                // otherwise InvalidCastException.
+                return Convert.ToInt64((object)jsValue.AsObject());
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,543 @@
+using System;
+using System.Collections.Generic;
+using Torrito.Core.Dop2.ManualConstants;
+using Torrito.Core.Model.Devices;
+using Torrito.Core.Model.ProgrammSelection;
+using Torrito.Core.Protocols.Dop2.Dto.TD;
+using Torrito.Core.Protocols.Dop2.Dto.TD.EnumDefinitions;
+using Torrito.Core.Protocols.Utils;
+using Torrito.Logging;
+using ProgrammPhase = Torrito.Core.Model.Devices.ProtocolTumbleDryer.ProgrammPhase;
+using ProgrammSelection = Torrito.Core.Model.ProgrammSelection;
+
+namespace Torrito.Core.DomainMapping
+{
+    class TumbleDryerDop2Mapper
+    {
+        private Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType> Dop2LoadingMapping  = new Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType>{
+            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Unknown, ProtocolTumbleDryer.LoadType.Unknown},
+            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Normal, ProtocolTumbleDryer.LoadType.Normal},
+            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Hygiene, ProtocolTumbleDryer.LoadType.Hygiene},
+            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Quality, ProtocolTumbleDryer.LoadType.Quality} };
+
+        private Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates> Dop2DoorStateMapping = new Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates>
+        {
+            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Unknown,ProtocolTumbleDryer.DoorStates.Unknown },
+            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Open, ProtocolTumbleDryer.DoorStates.Open},
+            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Close, ProtocolTumbleDryer.DoorStates.Close},
+            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Lock, ProtocolTumbleDryer.DoorStates.Lock},
+        };
+
+        /// <summary>
+        /// Each model phase appears only once, so the reverse lookup in GetProgPhase(ProgrammPhase)
+        /// is unambiguous.
+        /// </summary>
+        private Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase> Dop2ProgrammPhaseMapping = new Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase>()
+        {
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_NotRunning        ,ProgrammPhase.NotRunning    },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_Startup           ,ProgrammPhase.Startup       },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_Ready             ,ProgrammPhase.Ready         },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_OPERATIONMODE     ,ProgrammPhase.OperationMode },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_REMOTECONTROL     ,ProgrammPhase.RemoteControl },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEMOMODE          ,ProgrammPhase.DemoMode      },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_HYGIENE_PROCESSING,ProgrammPhase.HygieneProcess},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DRYING            ,ProgrammPhase.Drying        },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_COOLDOWN          ,ProgrammPhase.CoolDown      },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PROGRAMMEND       ,ProgrammPhase.ProgrammEnd   },
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNMAINTENANCE ,ProgrammPhase.MachineRunMainenance},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNDEFAULT ,ProgrammPhase.MachineRunDefault},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNHYGIENE ,ProgrammPhase.MachineRunHygiene},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEVICERUNNORMAL ,ProgrammPhase.DeviceRunNormal},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEVICERUNHYGIENE ,ProgrammPhase.DeviceRunHygiene},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MOVELOADCOARSLY ,ProgrammPhase.MoveLoadCoarsly},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MOVELOADHYGIENE ,ProgrammPhase.MoveLoadHygiene},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PLUGINMOTOR ,ProgrammPhase.PlugInMotor},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_HUMIDITYSENSOR ,ProgrammPhase.HumiditySensor},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PLUGTEMPSENSORS ,ProgrammPhase.PlugTempSensors},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_BASICSWITCHOFFPHASE ,ProgrammPhase.BasicSwitchOff},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_SWITCHOFFPHASEINABORTRUNWITHMOTOR ,ProgrammPhase.SwitchOffPhase},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_RUNMAINTENANCE ,ProgrammPhase.RunMaintainance},
+        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_unknown           ,ProgrammPhase.Unknown       }        };
+
+        private Dictionary<GLOBAL_EnumPrgId, TumbleDryerProgrammId> Dop2ProgIdMapping = new Dictionary<GLOBAL_EnumPrgId, ProgrammSelection.TumbleDryerProgrammId>()
+        {
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_unknown , TumbleDryerProgrammId.Unknown},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_energysave , TumbleDryerProgrammId.energysave},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_ironing , TumbleDryerProgrammId.ironing},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_uldry_rack , TumbleDryerProgrammId.uldry_rack},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_active_ozone , TumbleDryerProgrammId.active_ozone},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustD21IY , TumbleDryerProgrammId.IMPustD21IY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575pustCY, TumbleDryerProgrammId.IMP575pustCY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575pustC , TumbleDryerProgrammId.IMP575pustC},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustS21IY , TumbleDryerProgrammId.IMPustS21IY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC21IY , TumbleDryerProgrammId.IMPustC21IY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_wool , TumbleDryerProgrammId.wool},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_outdoor , TumbleDryerProgrammId.outdoor},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iron , TumbleDryerProgrammId.iron},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_auto , TumbleDryerProgrammId.auto},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_CottonsSpecialHygiene , TumbleDryerProgrammId.iPrograms_CottonsSpecialHygiene},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_CottonsEasyCareLt60c , TumbleDryerProgrammId.iPrograms_CottonsEasyCareLt60c},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_TextilProtectionIntensive , TumbleDryerProgrammId.iPrograms_TextilProtectionIntensive},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_TextilProtectionIntensiveLt60c , TumbleDryerProgrammId.iPrograms_TextilProtectionIntensiveLt60c},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_SensitiveOutdoor , TumbleDryerProgrammId.iPrograms_SensitiveOutdoor},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_QuickintensiveLt60c , TumbleDryerProgrammId.iPrograms_QuickintensiveLt60c},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottonsup60c , TumbleDryerProgrammId.cottonsup60c},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_SpeedStandard , TumbleDryerProgrammId.SpeedStandard},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottonsplus , TumbleDryerProgrammId.cottonsplus},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottons , TumbleDryerProgrammId.cottons},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_easycare , TumbleDryerProgrammId.easycare},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_manmade , TumbleDryerProgrammId.manmade},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_blends , TumbleDryerProgrammId.blends},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_drypro45min , TumbleDryerProgrammId.drypro45min},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575cottonsC , TumbleDryerProgrammId.IMP575cottonsC},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575CottonsCY, TumbleDryerProgrammId.IMP575CottonsCY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575prowollCY , TumbleDryerProgrammId.IMP575prowollCY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_shortprogramRCtCY , TumbleDryerProgrammId.shortprogramRCtCY},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_eco20minutes , TumbleDryerProgrammId.eco20minutes},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_shirts , TumbleDryerProgrammId.shirts},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_denim , TumbleDryerProgrammId.denim},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC600el , TumbleDryerProgrammId.IMPustC600el},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900oc , TumbleDryerProgrammId.IMPustC900oc},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900oh , TumbleDryerProgrammId.IMPustC900oh},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900dh , TumbleDryerProgrammId.IMPustC900dh},
+            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900kh , TumbleDryerProgrammId.IMPustC900kh},
+            };
+
+         /// <summary>
+         /// The reverse lookup in GetUserInteraction depends on each UserInteraction appearing only
+         /// once here.
+         /// </summary>
+         private Dictionary<GLOBAL_EnumUserRequestId, UserInteraction> Dop2UserReqMapping = new Dictionary<GLOBAL_EnumUserRequestId, UserInteraction>()
+         {
+              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_None, UserInteraction.NotAvailable},
+              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Power, UserInteraction.Power},
+              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Start, UserInteraction.Start},
+              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Pause, UserInteraction.Pause},
+              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Stop,  UserInteraction.Stop}
+         };
+
+        /// <summary>
+        /// When an existing dryer is passed, it is updated in place and returned. Door, load, times
+        /// and phase get new property objects, and its other properties are left as they were.
+        /// </summary>
+        public ProtocolTumbleDryer GetModelFromDto(Dop2Message<GLOBAL_DeviceContext> preset,  ProtocolTumbleDryer dryer = null)
+        {
+            if (dryer == null)
+            { dryer = new ProtocolTumbleDryer(); }
+
+            // Only the first instance of the message is read. A message with no instances throws
+            // here, and the other mapping methods behave the same way.
+            GLOBAL_DeviceContext attributes = preset.Instances[0].Object;
+            var doorStato = new DomainPropertyEnum<ProtocolTumbleDryer.DoorStates>(false, true);
+            // The door state uses the dictionary indexer, so a value missing from
+            // Dop2DoorStateMapping throws KeyNotFoundException. The programme phase goes through
+            // GetProgPhase instead, which falls back to Unknown.
+            doorStato.Value = Dop2DoorStateMapping[attributes.DeviceAttributesDWTDWMField.DoorStateField];
+
+            dryer.DoorState = doorStato;
+
+            // A max load type that is not in Dop2LoadingMapping throws here in the same way.
+            dryer.MaxLoadType = new DomainProperty<ProtocolTumbleDryer.LoadType>(false, true)
+            { Value = Dop2LoadingMapping[attributes.ProgAttributesDWTDWMField.LoadInfoField.MaxLoadTypeField] };
+            dryer.ElapsedTime =
+                new DomainProperty<int>(false, true) { Value = attributes.ProgAttributesDWTDWMField.ElapsedTimeField };
+            dryer.HoursOfOperation =
+                new DomainProperty<int>(false, true) { Value = attributes.ProgAttributesDWTDWMField.HoursOfOperationField };
+
+            var prog = new DomainPropertyEnum<ProgrammPhase>(false, false);
+
+            prog.Value = GetProgPhase(attributes.ProgAttributesDWTDWMField.ProgPhaseField);
+
+            dryer.ProgPhase = prog;
+
+            return dryer;
+        }
+
+        internal List<long> GetPossibleProgramms(Dop2Message<GLOBAL_ProgramList> programcontext)
+        {
+            List<long> res = new List<long>();
+
+            
+            
+            // The array can hold more entries than are valid. Only the first ValidElementsField
+            // ids are returned, and the rest are ignored.
+            var progs = ((Dop2Array<Dop2_U16>)programcontext.Instances[0].Object.ProgramIdsField).DataArray;
+           
+            // If ValidElementsField is larger than the array, the indexer throws. If it is zero,
+            // the list is empty.
+            for (int i = 0; i < programcontext.Instances[0].Object.ValidElementsField; i++)
+            { 
+                res.Add(progs[i].GetData());
+            }
+
+            return res;
+        }
+        internal TumbleDryerProgrammSelection GetProgrammSelectionFromDto(Dop2Message<GLOBAL_PS_Select> writeResultmessage)
+        {
+            var resultObj = new TumbleDryerProgrammSelection();
+            GLOBAL_PS_Select selectObject = writeResultmessage.Instances[0].Object;
+            // The programme id is cast to int before it is stored as the long value of the
+            // property.
+            var ddd = new DomainPropertyEnum<long>(true, true, ((int) selectObject.ProgIdField),"");
+            
+           
+            resultObj.Programm = ddd;
+            resultObj.DelayedStart.Value = selectObject.SelectionParaTDField.DelayedStartField;
+            // This is a direct numeric cast, so the protocol value and the model enum must share
+            // their numbering.
+            resultObj.DelayedStartMode.Value = (ProtocolTumbleDryer.DelayedStartModes) selectObject.SelectionParaTDField.DelayedStartModeField;
+
+            resultObj.ExtraAntiCrease.Value = selectObject.SelectionParaTDField.ExtrasField.AntiCreaseField;
+            resultObj.ExtraEco.Value = selectObject.SelectionParaTDField.ExtrasField.EcoField;
+            resultObj.ExtraShort.Value = selectObject.SelectionParaTDField.ExtrasField.ShortField;
+            resultObj.ExtraGentle.Value = selectObject.SelectionParaTDField.ExtrasField.GentleField;
+            resultObj.ExtraHygiene.Value = selectObject.SelectionParaTDField.ExtrasField.HygieneField;
+            resultObj.ExtraRefresh.Value = selectObject.SelectionParaTDField.ExtrasField.RefreshField;
+            resultObj.ExtraAutomaticLoadControl.Value = selectObject.SelectionParaTDField.ExtrasField.AutomaticLoadControlField;
+
+            return resultObj;
+        }
+
+        /// <summary>
+        /// This copies only the current delayed start mode and the extras. It does not read
+        /// programme, phase or times.
+        /// </summary>
+        public ProtocolTumbleDryer GetDetailModelFromDto(Dop2Message<GLOBAL_PS_Context> preset)
+        {
+            ProtocolTumbleDryer selectObject = new ProtocolTumbleDryer();
+            GLOBAL_PS_Context message = preset.Instances[0].Object;
+
+            // A new property replaces any existing one before its value is set.
+            selectObject.DelayedStartMode = new DomainPropertyEnum<ProtocolTumbleDryer.DelayedStartModes>(true, true);
+            selectObject.DelayedStartMode.Value = (ProtocolTumbleDryer.DelayedStartModes)message.ContextParaTDField.DelayedStartModeField.CurrentValueField;
+            GLOBAL_PS_ContextExtrasTD Extrasttd = message.ContextParaTDField.ExtrasField;
+            selectObject.ExtraAntiCrease.Value  = Extrasttd.AntiCreaseField.CurrentValueField;
+            selectObject.ExtraAutomaticLoadControl.Value  =Extrasttd.AutomaticLoadControlField.CurrentValueField;
+            selectObject.ExtraEco.Value  = Extrasttd.EcoField.CurrentValueField;
+            selectObject.ExtraGentle.Value  = Extrasttd.GentleField.CurrentValueField;
+            selectObject.ExtraRefresh.Value  = Extrasttd.RefreshField.CurrentValueField;
+            selectObject.ExtraShort.Value  = Extrasttd.ShortField.CurrentValueField;
+
+            return selectObject;
+        }
+
+
+        /// <summary>
+        /// This builds a selection from the programme context. Each extra is built from its request
+        /// mask and current value, so the device's allowed changes travel with the value.
+        /// </summary>
+        public ProgrammSelection.TumbleDryerProgrammSelection GetModelFromDto(Dop2Message<GLOBAL_PS_Context> preset)
+        {
+            var selectObject = new TumbleDryerProgrammSelection();
+            GLOBAL_PS_Context message = preset.Instances[0].Object;
+            
+            var prog = new DomainPropertyEnum<long>(true, true, ((int)message.ProgAttributesDWTDWMField.ProgIdField),"");
+            selectObject.Programm.Value = (int)message.ProgAttributesDWTDWMField.ProgIdField;
+
+            var allSupportedStartTypes = (Dop2DelayedStartMode)message.ContextParaTDField.DelayedStartModeField.SupportedBitsField;
+            // When the device supports Delay, Delay is chosen as the start mode even if Immediate
+            // is also supported.
+            if (allSupportedStartTypes.HasFlag(Dop2DelayedStartMode.Delay))
+            {
+                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Delay;
+            }
+            else
+            {
+                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Immediate;
+            }
+
+            //Residual Moisture
+            
+            try
+            {
+                // SupportedBitsField is a bit mask with one bit per moisture level. The binary
+                // string is reversed so that character i stands for bit value 2^i. Example: a mask
+                // of 10 gives "1010", reversed to "0101", so i = 1 and i = 3 give 2 and 8, which
+                // are EXTRA_DRY and HANGING_DRY.
+                string binModes = Convert.ToString((int) message.ContextParaTDField.ResidualMoistureField.SupportedBitsField, 2);
+                var charArray = binModes.ToCharArray();
+                Array.Reverse(charArray);
+                binModes = new string(charArray);
+
+                for (int i = 0; i < binModes.Length; i++)
+                {
+                    if ((binModes[i] == '1'))
+                    {
+                        // Each set bit is passed as its single-bit value, and it must match a case
+                        // in DtoIntToModelResidualMoisture. A bit above 64 falls into the default
+                        // and adds USE_DEFAULT again.
+                        selectObject.ResidualMoisture.PossibleValues.Add(
+                    DtoIntToModelResidualMoisture((int)Math.Pow(2,i)));
+                    }
+                }
+
+                selectObject.ResidualMoisture.Value = DtoIntToModelResidualMoisture(message.ContextParaTDField.ResidualMoistureField.CurrentValueField);
+
+            }
+            catch (Exception ex)
+            {
+                LogService.Instance.Error("TumbleDryerDop2Mapper",ex.Message);
+                //ignore
+            }
+              
+            try
+            {
+                // The request mask is passed into the property together with the current minutes.
+                selectObject.DryingTime = new DomainProperty<int>(
+                    message.ContextParaTDField.DryingTimeField.RequestMaskField,
+                    message.ContextParaTDField.DryingTimeField.CurrentValueField);
+            }
+            catch (Exception ex)
+            {
+                LogService.Instance.Error("TumbleDryerDop2Mapper",ex.Message);
+                //ignore
+            }
+            selectObject.DelayedStart = new DomainProperty<ulong>(true, true) { Value = message.ContextParaTDField.DelayedStartField.CurrentValueField };
+            // A fresh property is created here, so PossibleValues below holds only the modes from
+            // this message's mask.
+            selectObject.DelayedStartMode = new DomainPropertyEnum<ProtocolTumbleDryer.DelayedStartModes>(true,true);
+            selectObject.DelayedStartMode.Value = (ProtocolTumbleDryer.DelayedStartModes)message.ContextParaTDField.DelayedStartModeField.CurrentValueField;
+
+            // The bit string is reversed the same way as for residual moisture. Example: a mask of
+            // 3 gives "11", which adds mode values 1 and 2.
+            string binDelayedStartMode = Convert.ToString((int)message.ContextParaTDField.DelayedStartModeField.SupportedBitsField, 2);
+            var ddc = binDelayedStartMode.ToCharArray();
+            Array.Reverse(ddc);
+            binDelayedStartMode = new string(ddc);
+            for (int i = 0; i < binDelayedStartMode.Length; i++)
+            {
+                if ((binDelayedStartMode[i] == '1'))
+                {
+                    // The enum is filled straight from the power of two, so its member values must
+                    // be the protocol's single-bit values.
+                    selectObject.DelayedStartMode.PossibleValues.Add((ProtocolTumbleDryer.DelayedStartModes)Math.Pow(2, i));
+                }
+            }
+            GLOBAL_PS_ContextExtrasTD Extrasttd = message.ContextParaTDField.ExtrasField;
+
+
+            selectObject.ExtraAntiCrease = new DomainProperty<bool>(
+                Extrasttd.AntiCreaseField.RequestMaskField,
+                Extrasttd.AntiCreaseField.CurrentValueField);
+
+            selectObject.ExtraAutomaticLoadControl = new DomainProperty<bool>(
+                Extrasttd.AutomaticLoadControlField.RequestMaskField,
+                Extrasttd.AutomaticLoadControlField.CurrentValueField);
+
+            selectObject.ExtraEco = new DomainProperty<bool>(
+                Extrasttd.EcoField.RequestMaskField,
+                Extrasttd.EcoField.CurrentValueField);
+
+            selectObject.ExtraGentle = new DomainProperty<bool>
+            (
+                Extrasttd.GentleField.RequestMaskField,
+                Extrasttd.GentleField.CurrentValueField);
+
+            selectObject.ExtraHygiene = new DomainProperty<bool>
+            (
+                Extrasttd.HygieneField.RequestMaskField,
+                Extrasttd.HygieneField.CurrentValueField);
+
+            selectObject.ExtraRefresh = new DomainProperty<bool>
+            (
+                Extrasttd.RefreshField.RequestMaskField,
+                Extrasttd.RefreshField.CurrentValueField);
+
+            selectObject.ExtraShort = new DomainProperty<bool>
+            (
+                Extrasttd.ShortField.RequestMaskField,
+                Extrasttd.ShortField.CurrentValueField);
+
+            return selectObject;
+        }
+
+        /// <summary>
+        /// Protocol levels are single-bit values. Both 0 and any value that is not exactly one
+        /// listed bit, such as 3, map to USE_DEFAULT.
+        /// </summary>
+        private ProgrammSelection.ResidualMoistureLevel DtoIntToModelResidualMoisture(int v)
+        {
+            switch (v)
+            {
+                case 0:
+                    return ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT;
+                case 1:
+                    return ProgrammSelection.ResidualMoistureLevel.VERY_DRY;
+                case 2:
+                    return ProgrammSelection.ResidualMoistureLevel.EXTRA_DRY;
+                case 4:
+                    return ProgrammSelection.ResidualMoistureLevel.NORMAL_DRY;
+                case 8:
+                    return ProgrammSelection.ResidualMoistureLevel.HANGING_DRY;
+                case 16:
+                    return ProgrammSelection.ResidualMoistureLevel.SLIGHTLY_MOIST;
+                case 32:
+                    return ProgrammSelection.ResidualMoistureLevel.MOIST;
+                case 64:
+                    return ProgrammSelection.ResidualMoistureLevel.MAX_MOIST;
+                default:
+                    return ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT;
+            }
+
+        }
+
+        /// <summary>
+        /// This is the inverse of DtoIntToModelResidualMoisture, and the two must stay in step.
+        /// Levels that are not listed are sent as 0.
+        /// </summary>
+        private ushort GetResidualMoistureId(ProgrammSelection.ResidualMoistureLevel value)
+        {
+            switch (value)
+            {
+                case ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT:
+                    return 0;
+                case ProgrammSelection.ResidualMoistureLevel.VERY_DRY:
+                    return 1;
+                case ProgrammSelection.ResidualMoistureLevel.EXTRA_DRY:
+                    return 2;
+                case ProgrammSelection.ResidualMoistureLevel.NORMAL_DRY:
+                    return 4;
+                case ProgrammSelection.ResidualMoistureLevel.HANGING_DRY:
+                    return 8;
+                case ProgrammSelection.ResidualMoistureLevel.SLIGHTLY_MOIST:
+                    return 16;
+                case ProgrammSelection.ResidualMoistureLevel.MOIST:
+                    return 32;
+                case ProgrammSelection.ResidualMoistureLevel.MAX_MOIST:
+                    return 64;
+                default:
+                    return 0;
+            }
+        }
+        public Dop2Message<GLOBAL_PS_Select> GetDtoFromModel(Dop2Message<GLOBAL_PS_Select> preset, ProgrammSelection.TumbleDryerProgrammSelection dryer)
+        {
+            GLOBAL_EnumPrgId prprID = GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_unknown;
+
+            // The model value goes through its decimal string to reach the protocol enum. If
+            // parsing fails, the out value becomes the enum's zero value, not the unknown id set
+            // above.
+            Enum.TryParse(((int)dryer.Programm.Value).ToString(), out prprID);
+
+            // A programme change is sent on its own: only the programme id is written and the
+            // selection type is set to Default, and the method returns before any parameter below
+            // is copied. Parameters are written only when the programme already matches the
+            // preset.
+            if (preset.Instances[0].Object.ProgIdField != prprID)
+            {
+                preset.Instances[0].Object.ProgIdField = prprID;
+                preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_EnumSelectionType_Default;
+                return preset;
+            }
+
+            // TimeSpan.MinValue means no start time was chosen, and then delay and mode keep their
+            // preset values. TotalMinutes is truncated by the cast, so 90.5 minutes is sent as 90.
+            if (dryer.StartTime.Value != TimeSpan.MinValue)
+            {
+                preset.Instances[0].Object.SelectionParaTDField.DelayedStartField = (ulong)dryer.StartTime.Value.TotalMinutes;
+                preset.Instances[0].Object.SelectionParaTDField.DelayedStartModeField = dryer.StartMode.Value;
+            }
+
+            // A zero duration leaves the drying time from the preset in place. Minutes are
+            // truncated to ushort, so 75.9 minutes is sent as 75.
+            if (dryer.SetDuration.Value != TimeSpan.Zero)
+            {
+                preset.Instances[0].Object.SelectionParaTDField.DryingTimeField = (ushort)dryer.SetDuration.Value.TotalMinutes;
+            }
+
+            // Residual moisture is always written, and USE_DEFAULT becomes 0.
+            preset.Instances[0].Object.SelectionParaTDField.ResidualMoistureField = GetResidualMoistureId(dryer.ResidualMoisture.Value);
+
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.AntiCreaseField= dryer.ExtraAntiCrease.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.AutomaticLoadControlField = dryer.ExtraAutomaticLoadControl.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.EcoField = dryer.ExtraEco.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.GentleField = dryer.ExtraGentle.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.HygieneField = dryer.ExtraHygiene.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.RefreshField = dryer.ExtraRefresh.Value;
+            preset.Instances[0].Object.SelectionParaTDField.ExtrasField.ShortField = dryer.ExtraShort.Value;
+
+            // ParameterMod marks this message as a change to the parameters of the programme
+            // already selected, unlike the Default type used for a programme change.
+            preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_EnumSelectionType_ParameterMod;
+
+           
+
+            return preset;
+        }
+
+        
+
+        /// <summary>
+        /// The protocol programme number is parsed into the domain enum through its string. If
+        /// parsing fails, the result is the enum's zero value.
+        /// </summary>
+        internal ProgrammSelection.TumbleDryerProgrammId GetDomainEnumByDTOId(int progId)
+        {
+            ProgrammSelection.TumbleDryerProgrammId usedTDprog;
+
+            Enum.TryParse(progId.ToString(), out usedTDprog);
+            return usedTDprog;
+        }
+
+
+        /// <summary>
+        /// Numbers that parse but are not in Dop2UserReqMapping map to NotAvailable instead of
+        /// throwing.
+        /// </summary>
+        private UserInteraction GetUserInteraction(ushort givenValue)
+        {
+            GLOBAL_EnumUserRequestId given;
+
+            Enum.TryParse(givenValue.ToString(), out given);
+
+            if (!Dop2UserReqMapping.ContainsKey(given))
+                return UserInteraction.NotAvailable;
+
+            return Dop2UserReqMapping[given];
+
+        }
+
+        /// <summary>
+        /// A phase that is not in the mapping maps to Unknown.
+        /// </summary>
+        private ProgrammPhase GetProgPhase(GLOBAL_EnumPPhaseId givenValue)
+        {
+            if (!Dop2ProgrammPhaseMapping.ContainsKey(givenValue))
+                return ProgrammPhase.Unknown;
+
+            return Dop2ProgrammPhaseMapping[givenValue];
+        }
+
+        /// <summary>
+        /// This is a reverse lookup by linear search that returns the first key whose value
+        /// matches. A phase without a key throws KeyNotFoundException.
+        /// </summary>
+        private GLOBAL_EnumPPhaseId GetProgPhase(ProgrammPhase givenValue)
+        {
+            foreach (var entry in Dop2ProgrammPhaseMapping)
+            {
+                if (entry.Value == givenValue)
+                    return entry.Key;
+            }
+            throw new KeyNotFoundException("Given value could not be found in Mapping dictionary");
+        }
+
+        public GLOBAL_EnumPrgId GetPrgId(TumbleDryerProgrammId givenValue)
+        {
+            throw new KeyNotFoundException("Given value could not be found in Mapping dictionary");
+        }
+
+        /// <summary>
+        /// This is a reverse lookup with the same first-match rule. NotAvailable returns the None
+        /// request.
+        /// </summary>
+        public GLOBAL_EnumUserRequestId GetUserInteraction(Model.Devices.UserInteraction givenValue)
+        {
+            foreach (var entry in Dop2UserReqMapping)
+            {
+                if (entry.Value == givenValue)
+                    return entry.Key;
+            }
+            throw new KeyNotFoundException("Given value could not be found in Mapping dictionary");
+        }
+    }
+}

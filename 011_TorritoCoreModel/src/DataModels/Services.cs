@@ -1,0 +1,7 @@
+namespace Torrito.Core.Model.DataModels
+{
+    public class Services
+    {
+        public Camera Camera { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Torrito.Core.Model.Devices
+{
+    /// <summary>
+    /// First five follow the numbered values in the comments; PAUSE and NONE follow on.
+    /// </summary>
+    public enum UserInteraction
+    {
+        NO_USE, /* = 0 */
+        START, /* =1 */
+        CANCEL, /* =2 */
+        START_DELAY, /* = 3 */
+        STOP, /* = 4 */
+        PAUSE,
+        NONE
+    }
+}

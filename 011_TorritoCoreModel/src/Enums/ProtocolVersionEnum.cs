@@ -1,0 +1,18 @@
+using System;
+
+namespace Torrito.Core.Model.Enums
+{
+	/// <summary>
+	/// Not single bits: DOP2_MBUS equals Opcode | DOP, so test by equality.
+	/// </summary>
+	[Flags]
+	public enum ProtocolVersionEnum
+	{
+		NoStandardTorrito = 0,
+		Opcode = 1,
+		DOP = 2,
+		DOP2_MBUS = 3,
+		DOP2_HDR = 4,
+		Unknown = int.MaxValue,
+	}
+}

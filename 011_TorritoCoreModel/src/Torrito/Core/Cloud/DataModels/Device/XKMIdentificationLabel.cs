@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace Torrito.Core.Cloud.DataModels.Device
+{
+    /// <summary>
+    /// Identification label of the XKM module. It has the same fields as DeviceIdentificationLabel
+    /// plus ReleaseVersion.
+    /// </summary>
+    public class XKMIdentificationLabel
+    {
+        public string Version { get; set; }
+
+        public string FabricationNumber { get; set; }
+
+        public string FabricationIndex { get; set; }
+
+        public string TechnologyType { get; set; }
+
+        public string MaterialNumber { get; set; }
+
+        public List<int> SoftwareIds { get; set; }
+
+        public string ReleaseVersion { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace Torrito.Core.Protocols.Utils
+{
+	/// <summary>
+	/// Handles a dop2attribute that contains 2 bytes as data 
+	/// </summary>
+	public abstract class TwoByteAttribute<K> : Dop2Attribute
+	{
+		/// <summary>
+		/// Base for attributes whose value is always 2 bytes wide. Size relies on that width and
+		/// not on Data.Length.
+		/// </summary>
+		public TwoByteAttribute(UInt16 id, byte dataType, byte[] data)
+			: base(id, dataType, data)
+		{
+		}
+
+		public override int Size
+		{
+			get { return base.Size + 2; }
+		}
+		public abstract K GetData();
+	}
+}

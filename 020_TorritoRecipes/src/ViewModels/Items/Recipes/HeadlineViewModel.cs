@@ -1,0 +1,42 @@
+using Torrito.Application.Base.Interfaces;
+using Torrito.Core.ComponentModel;
+using Torrito.Recipes.Enums;
+using System;
+
+namespace Torrito.Recipes.ViewModels.Items.Recipes
+{
+    /// <summary>
+    /// A section headline. Empty or whitespace-only text is rejected.
+    /// </summary>
+    public class HeadlineViewModel : PropertyChangedBase, IColumnPreferring
+    {
+        private int _preferredColumn;
+
+        private bool _preferredFullSpan;
+
+        public string Headline { get; }
+
+        public RecipeHeadlineType HeadlineType { get; }
+
+        #region IColumnPreferring extension
+
+        public int PreferredColumn => _preferredColumn;
+
+        public bool PrefersFullSpan => _preferredFullSpan;
+
+        #endregion
+
+        public HeadlineViewModel(string headline, RecipeHeadlineType type, int preferredColumn = 0, bool preferredFullSpan = true)
+        {
+            if (string.IsNullOrWhiteSpace(headline))
+            {
+                throw new ArgumentNullException(nameof(headline));
+            }
+
+            Headline = headline;
+            HeadlineType = type;
+            _preferredColumn = preferredColumn;
+            _preferredFullSpan = preferredFullSpan;
+        }
+    }
+}

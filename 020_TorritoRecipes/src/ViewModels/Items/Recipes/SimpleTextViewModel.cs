@@ -1,0 +1,29 @@
+using Torrito.Application.Base.Interfaces;
+using Torrito.Core.ComponentModel;
+
+namespace Torrito.Recipes.ViewModels.Items.Recipes
+{
+    /// <summary>
+    /// Text block that defaults to column 0 without full span.
+    /// </summary>
+    public class SimpleTextViewModel : PropertyChangedBase, IColumnPreferring
+    {
+        private int _preferredColumn;
+        private bool _prefersFullSpan;
+
+        public string Text { get; set; }
+
+        public int PreferredColumn => _preferredColumn;
+
+        public bool PrefersFullSpan => _prefersFullSpan;
+
+        public SimpleTextViewModel(string text,
+                                   int preferredColumn = 0,
+                                   bool prefersFullSpan = false)
+        {
+            Text = text;
+            _preferredColumn = preferredColumn;
+            _prefersFullSpan = prefersFullSpan;
+        }
+    }
+}
