@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ByteReader;
 using Dop.Base;
-using static Dop.Dto.Enumerations;
+using static Dop.Dto.Dop.Dto.WM.Enumerations;
 namespace Dop.Dto
 {
     namespace Dop.Dto.WM

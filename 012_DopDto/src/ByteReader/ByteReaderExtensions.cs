@@ -59,7 +59,7 @@ namespace ByteReader
         /// <param name="newlength"></param>
         /// <param name="fillupvalue"></param>
         /// <returns></returns>
-        public static byte[] PadRight(this byte[] data, int newlength, byte fillupvalue)
+        public static byte[] PadRight(this byte[] data, int newlength, byte fillupvalue = 0)
         {
             var arr = new byte[newlength];
             for (var i = 0; i < newlength; i++)

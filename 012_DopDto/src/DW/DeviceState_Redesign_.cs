@@ -19,10 +19,10 @@ namespace Dop.Dto.DW {
             }
             public StrukturVersion(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.VersionEnum VersionderStrukturField {
+            public Enumerations.VersionEnum VersionderStrukturField {
                 get {
                     // The structure version is the first byte of the message, read unsigned.
-                    return (Dop.Enumerations.VersionEnum)GetU8(0);
+                    return (Enumerations.VersionEnum)GetU8(0);
                 }
             }
         }
@@ -32,11 +32,11 @@ namespace Dop.Dto.DW {
             }
             public HauptzustanddesGeraetes_extern_(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.ConvertedEnum0025 HauptzustanddesGerätes_extern_Field {
+            public Enumerations.ConvertedEnum0025 HauptzustanddesGerätes_extern_Field {
                 get {
                     // The external main state is a single unsigned byte cast to the enum. Values
                     // with no enum member still cast without error.
-                    return (Dop.Enumerations.ConvertedEnum0025)GetU8(0);
+                    return (Enumerations.ConvertedEnum0025)GetU8(0);
                 }
             }
         }
@@ -61,26 +61,26 @@ namespace Dop.Dto.DW {
                     // by bit position and width.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.GlobaleFernbedienungEnum GlobaleFernbedienung {
+                public Enumerations.GlobaleFernbedienungEnum GlobaleFernbedienung {
                     get {
                         // This is a 3-bit value at positions 0-2, so it can take the values 0 to
                         // 7. Positions 3, 4 and 5 are read as separate one-bit flags below.
-                        return (Dop.Enumerations.GlobaleFernbedienungEnum)GetBits(0, 3);
+                        return (Enumerations.GlobaleFernbedienungEnum)GetBits(0, 3);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Fernbedienungaktiv {
+                public Enumerations.JaNeinEnum Fernbedienungaktiv {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(3, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(3, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum SmartGridaktiv {
+                public Enumerations.JaNeinEnum SmartGridaktiv {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(4, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(4, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Programmwahlaktiv {
+                public Enumerations.JaNeinEnum Programmwahlaktiv {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(5, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(5, 1);
                     }
                 }
             }
@@ -91,10 +91,10 @@ namespace Dop.Dto.DW {
             }
             public HauptzustanddesGeraetes_intern_geraetetypspez_(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.ConvertedEnum0029 HauptzustanddesGerätes_intern_gerätetypspezifisch_Field {
+            public Enumerations.ConvertedEnum0029 HauptzustanddesGerätes_intern_gerätetypspezifisch_Field {
                 get {
                     // The internal main state is a single unsigned byte at message byte 3.
-                    return (Dop.Enumerations.ConvertedEnum0029)GetU8(0);
+                    return (Enumerations.ConvertedEnum0029)GetU8(0);
                 }
             }
         }
@@ -104,10 +104,10 @@ namespace Dop.Dto.DW {
             }
             public Programmtyp(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.ConvertedEnum0030 ProgrammtypField {
+            public Enumerations.ConvertedEnum0030 ProgrammtypField {
                 get {
                     // The program type is a single unsigned byte at message byte 4.
-                    return (Dop.Enumerations.ConvertedEnum0030)GetU8(0);
+                    return (Enumerations.ConvertedEnum0030)GetU8(0);
                 }
             }
         }
@@ -131,11 +131,11 @@ namespace Dop.Dto.DW {
             }
             public Programmphase(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.ConvertedEnum0031 ProgrammphaseField {
+            public Enumerations.ConvertedEnum0031 ProgrammphaseField {
                 get {
                     // The phase is two bytes, little-endian, so it is cast from a 16-bit read.
                     // Reading only one byte would lose the high byte of the value.
-                    return (Dop.Enumerations.ConvertedEnum0031)GetU16(0);
+                    return (Enumerations.ConvertedEnum0031)GetU16(0);
                 }
             }
         }
@@ -201,11 +201,11 @@ namespace Dop.Dto.DW {
             }
             public Soll_Temperatur(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.TemperatureEnum Soll_TemperarturField {
+            public Enumerations.TemperatureEnum Soll_TemperarturField {
                 get {
                     // The target temperature is read as signed 16-bit, so values below zero keep
                     // their sign. For example, 0xFF 0xFF gives -1.
-                    return (Dop.Enumerations.TemperatureEnum)GetS16(0);
+                    return (Enumerations.TemperatureEnum)GetS16(0);
                 }
             }
         }
@@ -215,11 +215,11 @@ namespace Dop.Dto.DW {
             }
             public Temperatur1(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.TemperatureEnum Temperartur1Field {
+            public Enumerations.TemperatureEnum Temperartur1Field {
                 get {
                     // This is a signed 16-bit little-endian read, the same as for the target
                     // temperature.
-                    return (Dop.Enumerations.TemperatureEnum)GetS16(0);
+                    return (Enumerations.TemperatureEnum)GetS16(0);
                 }
             }
         }
@@ -229,11 +229,11 @@ namespace Dop.Dto.DW {
             }
             public Temperatur2(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.TemperatureEnum Temperartur2Field {
+            public Enumerations.TemperatureEnum Temperartur2Field {
                 get {
                     // This is a signed 16-bit little-endian read, the same as for the target
                     // temperature.
-                    return (Dop.Enumerations.TemperatureEnum)GetS16(0);
+                    return (Enumerations.TemperatureEnum)GetS16(0);
                 }
             }
         }
@@ -243,11 +243,11 @@ namespace Dop.Dto.DW {
             }
             public Temperatur3(Byte[] databytes) : base(databytes, useLittleEndian: true) {
             }
-            public Dop.Enumerations.TemperatureEnum Temperartur3Field {
+            public Enumerations.TemperatureEnum Temperartur3Field {
                 get {
                     // This is a signed 16-bit little-endian read, the same as for the target
                     // temperature.
-                    return (Dop.Enumerations.TemperatureEnum)GetS16(0);
+                    return (Enumerations.TemperatureEnum)GetS16(0);
                 }
             }
         }
@@ -269,19 +269,19 @@ namespace Dop.Dto.DW {
                 public MeldungenBitField(byte[] hexString) : base(hexString, true) {
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.AktivInaktivEnum Hinweis {
+                public Enumerations.AktivInaktivEnum Hinweis {
                     get {
-                        return (Dop.Enumerations.AktivInaktivEnum)GetBits(0, 1);
+                        return (Enumerations.AktivInaktivEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.AktivInaktivEnum Fehler {
+                public Enumerations.AktivInaktivEnum Fehler {
                     get {
-                        return (Dop.Enumerations.AktivInaktivEnum)GetBits(1, 1);
+                        return (Enumerations.AktivInaktivEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.AktivInaktivEnum Tuerauf {
+                public Enumerations.AktivInaktivEnum Tuerauf {
                     get {
-                        return (Dop.Enumerations.AktivInaktivEnum)GetBits(2, 1);
+                        return (Enumerations.AktivInaktivEnum)GetBits(2, 1);
                     }
                 }
             }
@@ -296,18 +296,18 @@ namespace Dop.Dto.DW {
             /// The device type takes the first two bytes, little-endian, and the extension version
             /// takes the third. This matches the 3-byte slice given in the outer constructor.
             /// </summary>
-            public Dop.Enumerations.ConvertedEnum0035 GerätetypField {
+            public Enumerations.ConvertedEnum0035 GerätetypField {
                 get {
-                    return (Dop.Enumerations.ConvertedEnum0035)GetU16(0);
+                    return (Enumerations.ConvertedEnum0035)GetU16(0);
                 }
             }
             /// <summary>
             /// Byte 2 is the last byte of the 3-byte header slice. A shorter slice would leave this
             /// read outside the data.
             /// </summary>
-            public Dop.Enumerations.VersionEnum EXT_VERSIONField {
+            public Enumerations.VersionEnum EXT_VERSIONField {
                 get {
-                    return (Dop.Enumerations.VersionEnum)GetU8(2);
+                    return (Enumerations.VersionEnum)GetU8(2);
                 }
             }
         }
@@ -408,84 +408,84 @@ namespace Dop.Dto.DW {
                     // GetBits index, not its name.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.JaNeinEnum F01 {
+                public Enumerations.JaNeinEnum F01 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(0, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F02 {
+                public Enumerations.JaNeinEnum F02 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(1, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F11 {
+                public Enumerations.JaNeinEnum F11 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(2, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(2, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F12 {
+                public Enumerations.JaNeinEnum F12 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(3, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(3, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F13 {
+                public Enumerations.JaNeinEnum F13 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(4, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(4, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F14 {
+                public Enumerations.JaNeinEnum F14 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(5, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(5, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F18 {
+                public Enumerations.JaNeinEnum F18 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(6, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(6, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F19 {
+                public Enumerations.JaNeinEnum F19 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(7, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(7, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F24 {
+                public Enumerations.JaNeinEnum F24 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(8, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(8, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F25 {
+                public Enumerations.JaNeinEnum F25 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(9, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(9, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F26 {
+                public Enumerations.JaNeinEnum F26 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(10, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(10, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F32 {
+                public Enumerations.JaNeinEnum F32 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(11, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(11, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F33 {
+                public Enumerations.JaNeinEnum F33 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(12, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(12, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F36 {
+                public Enumerations.JaNeinEnum F36 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(13, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(13, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F40 {
+                public Enumerations.JaNeinEnum F40 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(14, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(14, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F42 {
+                public Enumerations.JaNeinEnum F42 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(15, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(15, 1);
                     }
                 }
             }
@@ -496,84 +496,84 @@ namespace Dop.Dto.DW {
                     // reserve bit between the named flags.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.JaNeinEnum F47 {
+                public Enumerations.JaNeinEnum F47 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(0, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F51 {
+                public Enumerations.JaNeinEnum F51 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(1, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Reserve {
+                public Enumerations.JaNeinEnum Reserve {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(2, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(2, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F52 {
+                public Enumerations.JaNeinEnum F52 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(3, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(3, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F53 {
+                public Enumerations.JaNeinEnum F53 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(4, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(4, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F60 {
+                public Enumerations.JaNeinEnum F60 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(5, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(5, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F63 {
+                public Enumerations.JaNeinEnum F63 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(6, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(6, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F68 {
+                public Enumerations.JaNeinEnum F68 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(7, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(7, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F69 {
+                public Enumerations.JaNeinEnum F69 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(8, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(8, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F70 {
+                public Enumerations.JaNeinEnum F70 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(9, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(9, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F78 {
+                public Enumerations.JaNeinEnum F78 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(10, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(10, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F79 {
+                public Enumerations.JaNeinEnum F79 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(11, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(11, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F84 {
+                public Enumerations.JaNeinEnum F84 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(12, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(12, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F85 {
+                public Enumerations.JaNeinEnum F85 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(13, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(13, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F86 {
+                public Enumerations.JaNeinEnum F86 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(14, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(14, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F87 {
+                public Enumerations.JaNeinEnum F87 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(15, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(15, 1);
                     }
                 }
             }
@@ -584,26 +584,26 @@ namespace Dop.Dto.DW {
                     // one value.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.JaNeinEnum F88 {
+                public Enumerations.JaNeinEnum F88 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(0, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F91 {
+                public Enumerations.JaNeinEnum F91 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(1, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum F179 {
+                public Enumerations.JaNeinEnum F179 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(2, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(2, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Reserve {
+                public Enumerations.JaNeinEnum Reserve {
                     get {
                         // This is a 13-bit read, so it can hold values up to 8191, far more than
                         // the two-value enum it is cast to.
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(3, 13);
+                        return (Enumerations.JaNeinEnum)GetBits(3, 13);
                     }
                 }
             }
@@ -614,55 +614,55 @@ namespace Dop.Dto.DW {
                     // together as one value.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.JaNeinEnum Klarspuelermangel {
+                public Enumerations.JaNeinEnum Klarspuelermangel {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(0, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Salzmangel {
+                public Enumerations.JaNeinEnum Salzmangel {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(1, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Wasserzulauf {
+                public Enumerations.JaNeinEnum Wasserzulauf {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(2, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(2, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Warmwasserzulauf {
+                public Enumerations.JaNeinEnum Warmwasserzulauf {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(3, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(3, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Wasserweiche {
+                public Enumerations.JaNeinEnum Wasserweiche {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(4, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(4, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Verbrauch {
+                public Enumerations.JaNeinEnum Verbrauch {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(5, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(5, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Siebkontrolle {
+                public Enumerations.JaNeinEnum Siebkontrolle {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(6, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(6, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Geschirr_Nachlegenmoeglich {
+                public Enumerations.JaNeinEnum Geschirr_Nachlegenmoeglich {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(7, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(7, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum BediensperreUL749 {
+                public Enumerations.JaNeinEnum BediensperreUL749 {
                     get {
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(8, 1);
+                        return (Enumerations.JaNeinEnum)GetBits(8, 1);
                     }
                 }
-                public Dop.Enumerations.JaNeinEnum Reserve {
+                public Enumerations.JaNeinEnum Reserve {
                     get {
                         // This is a 7-bit read, giving values from 0 to 127.
-                        return (Dop.Enumerations.JaNeinEnum)GetBits(9, 7);
+                        return (Enumerations.JaNeinEnum)GetBits(9, 7);
                     }
                 }
             }
@@ -686,30 +686,30 @@ namespace Dop.Dto.DW {
                     // are read together as one value.
                     _bits = BaseDopObject.TransformToBits(hexString, true);
                 }
-                public Dop.Enumerations.EinAusEnum Startum {
+                public Enumerations.EinAusEnum Startum {
                     get {
-                        return (Dop.Enumerations.EinAusEnum)GetBits(0, 1);
+                        return (Enumerations.EinAusEnum)GetBits(0, 1);
                     }
                 }
-                public Dop.Enumerations.EinAusEnum Endeum {
+                public Enumerations.EinAusEnum Endeum {
                     get {
-                        return (Dop.Enumerations.EinAusEnum)GetBits(1, 1);
+                        return (Enumerations.EinAusEnum)GetBits(1, 1);
                     }
                 }
-                public Dop.Enumerations.EinAusEnum EcoStart {
+                public Enumerations.EinAusEnum EcoStart {
                     get {
-                        return (Dop.Enumerations.EinAusEnum)GetBits(2, 1);
+                        return (Enumerations.EinAusEnum)GetBits(2, 1);
                     }
                 }
-                public Dop.Enumerations.EinAusEnum SmartStart {
+                public Enumerations.EinAusEnum SmartStart {
                     get {
-                        return (Dop.Enumerations.EinAusEnum)GetBits(3, 1);
+                        return (Enumerations.EinAusEnum)GetBits(3, 1);
                     }
                 }
-                public Dop.Enumerations.EinAusEnum Reserve {
+                public Enumerations.EinAusEnum Reserve {
                     get {
                         // This is a 4-bit read, giving values from 0 to 15.
-                        return (Dop.Enumerations.EinAusEnum)GetBits(4, 4);
+                        return (Enumerations.EinAusEnum)GetBits(4, 4);
                     }
                 }
             }

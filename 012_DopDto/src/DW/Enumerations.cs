@@ -285,6 +285,7 @@ namespace Dop.Dto.DW
       /// </summary>
       _1CLOSE=1,
       _2OPEN=2,
+      Open=2,
     };
     #endregion
     #region ENUM Ein/Aus
@@ -292,6 +293,8 @@ namespace Dop.Dto.DW
     {
       AUS=0,
       EIN=1,
+      Aus=0,
+      Ein=1,
     };
     #endregion
     #region ENUM Globale Fernbedienung
@@ -309,6 +312,7 @@ namespace Dop.Dto.DW
     {
       NEIN=0,
       JA=1,
+      Ja=1,
     };
     #endregion
     #region ENUM (SmartControl_GSD_ProgrammId)
@@ -370,6 +374,7 @@ namespace Dop.Dto.DW
       GSD_PL_PROGRAMM_23=73,
       GSD_PL_PROGRAMM_24=74,
       GSD_PL_PROGRAMM_25=75,
+      Wert_0=0,
     };
     #endregion
     #region ENUM (SmartControl_GSD_STVW_Typ)
@@ -379,6 +384,9 @@ namespace Dop.Dto.DW
       Endeum=2,
       EcoStart=3,
       SmartStart=4,
+      AusStVTypEntfernenWert_1=1,
+      Smart_Start_TrocknenWert_3=3,
+      Eco_Start_TrocknenWert_4=4,
     };
     #endregion
     #region ENUM (SmartControl_GSD_Symbol)
@@ -411,12 +419,29 @@ namespace Dop.Dto.DW
       _85_Grad=12,
       _90_Grad=13,
       _95_Grad=14,
+      KeineWert_0=0, 
+      DreiysigGradCWert_1=1, 
+      DreifuenfGradCWert_2=2, 
+      VierzigGradCWert_3=3, 
+      VierfuenfGradCWert_4=4, 
+      FuenfzigGradCWert_5=5, 
+      FuenfundfuenfzigGradCWert_6=6, 
+      SechzigGradCWert_7=7, 
+      SechsundsechzigGradWert_8=8, 
+      SiebzigGradCWert_9=9, 
+      FuenfundsiebzigGradCWert_10=10, 
+      AchtzigGradCWert_11=11, 
+      AchtundachtzigGradWert_12=12, 
+      NeunzigGradCCWert_13=13, 
+      NeunundneunzigGradCWert_14=14, 
     };
     #endregion
     #region ENUM (SmartControl_GSD_Version)
     public enum SmartControl_GSD_VersionEnum
     {
       Version1=1,
+      Wert_1=1,
+      Initial=1,
     };
     #endregion
     #region ENUM (Temperature)
@@ -447,6 +472,7 @@ namespace Dop.Dto.DW
       Version2_LE_=130,
       Version3_LE_=131,
       Version4_LE_=132,
+      Initial = 1, 
     };
     #endregion
     

@@ -1,7 +1,7 @@
 namespace Dop.Dto.DW
 {
     using ByteReader;
-    using Dop.Base;
+    using global::Dop.Base;
 
     public partial class DeviceState_ProfiLine_ : BaseDopObject
     {

@@ -1,5 +1,5 @@
 using Dop.Base;
-using Dop.Dto.DW.Enumerations;
+using static Dop.Dto.DW.Enumerations;
 using System;
 
 namespace Dop.Dto.DW

@@ -1,6 +1,6 @@
 namespace Dop.Dto.DW
 {
-  using Dop.Base;
+  using global::Dop.Base;
   using ByteReader;
 
   /// <summary>
@@ -96,14 +96,14 @@ namespace Dop.Dto.DW
 
       public Extras_BitFieldBitField Extras_BitFieldInstance { get; set; }
 
-      public Dop.Dto.DW.Enumerations.SmartControl_GSD_VersionEnum VersionField {
+      public global::Dop.Dto.DW.Enumerations.SmartControl_GSD_VersionEnum VersionField {
         // The raw byte is cast without a range check. A value with no enum member still yields
         // that number.
-        get { return (Dop.Dto.DW.Enumerations.SmartControl_GSD_VersionEnum)GetU8(0); }
+        get { return (global::Dop.Dto.DW.Enumerations.SmartControl_GSD_VersionEnum)GetU8(0); }
       }
 
-      public Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum Programm_IDField {
-        get { return (Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum)GetU8(1); }
+      public global::Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum Programm_IDField {
+        get { return (global::Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum)GetU8(1); }
       }
 
       
@@ -117,38 +117,38 @@ namespace Dop.Dto.DW
           _bits = TransformToBits(hexString, true);
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraKurz {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraKurz {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraSparsam {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraSparsam {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraTrocken {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraTrocken {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraUntenIntensiv {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraUntenIntensiv {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraEinweichen {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraEinweichen {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraVorspuelen {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(5, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraVorspuelen {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(5, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraZusatztrocknung {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(6, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraZusatztrocknung {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(6, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
           // Starts right after the seven extras at index 7 and runs 9 bits to the end of the
           // 16-bit field.
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(7, 9); }
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(7, 9); }
         }
 
       }
@@ -182,36 +182,36 @@ namespace Dop.Dto.DW
           _bits = TransformToBits(hexString, true);
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraKurz {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraKurz {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraSparsam {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraSparsam {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraTrocken {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraTrocken {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraUntenIntensiv {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraUntenIntensiv {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraEinweichen {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraEinweichen {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraVorspuelen {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(5, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraVorspuelen {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(5, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum ExtraZusatztrocknung {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(6, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum ExtraZusatztrocknung {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(6, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(7, 9); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(7, 9); }
         }
 
       }
@@ -242,25 +242,25 @@ namespace Dop.Dto.DW
           _bits = TransformToBits(hexString, true);
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum Startum {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum Startum {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(0, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum Endeum {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum Endeum {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(1, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum EcoStart {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum EcoStart {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(2, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum SmartStart {
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum SmartStart {
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(3, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
+        public global::Dop.Dto.DW.Enumerations.EinAusEnum Reserve {
           // Covers indices 4..7, the rest of the single byte.
-          get { return (Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 4); }
+          get { return (global::Dop.Dto.DW.Enumerations.EinAusEnum)GetBits(4, 4); }
         }
 
       }
@@ -342,37 +342,37 @@ namespace Dop.Dto.DW
           _bits = TransformToBits(hexString, true);
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraKurzunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(0, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraKurzunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(0, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraSparsamunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(1, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraSparsamunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(1, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraTrockenunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(2, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraTrockenunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(2, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraUntenIntensivunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(3, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraUntenIntensivunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(3, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraEinweichenunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(4, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraEinweichenunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(4, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraVorspuelenunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(5, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraVorspuelenunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(5, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum ExtraZusatztrocknungunterstuetzt {
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(6, 1); }
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum ExtraZusatztrocknungunterstuetzt {
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(6, 1); }
         }
 
-        public Dop.Dto.DW.Enumerations.JaNeinEnum Reserve {
+        public global::Dop.Dto.DW.Enumerations.JaNeinEnum Reserve {
           // Indices 7..15, after the seven extras.
-          get { return (Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(7, 9); }
+          get { return (global::Dop.Dto.DW.Enumerations.JaNeinEnum)GetBits(7, 9); }
         }
 
       }

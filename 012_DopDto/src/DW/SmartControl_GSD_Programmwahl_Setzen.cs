@@ -1,5 +1,5 @@
 using Dop.Base;
-using Dop.Dto.Enumerations;
+using static Dop.Dto.DW.Enumerations;
 
 namespace Dop.Dto.DW
 {

@@ -1,6 +1,6 @@
 namespace Dop.Dto.DW
 {
-    using Dop.Base;
+    using global::Dop.Base;
 
     public partial class DeviceState_ProfiLine_ : BaseDopObject
     {

@@ -1,3 +1,4 @@
+using ByteReader;
 using Dop.Base;
 namespace Dop.Dto.Dop.Dto.TD
 {

@@ -1,4 +1,3 @@
-using Dop.StrictReflection;
 using Dop.Base;
 
 namespace Dop.Dto.Dop.Dto.TD
@@ -34,6 +33,8 @@ public class Enumerations : BaseDopObject
   {
       AUS = 0, 
       EIN = 1, 
+      Aus = 0, 
+      Ein = 1, 
   }
   public enum JaNeinEnum
   {

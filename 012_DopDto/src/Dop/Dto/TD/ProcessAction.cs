@@ -1,5 +1,4 @@
 using System;
-using Dop.StrictReflection;
 using Dop.Base;
 
 namespace Dop.Dto.Dop.Dto.TD

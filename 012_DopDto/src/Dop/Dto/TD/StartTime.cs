@@ -1,4 +1,3 @@
-using Dop.StrictReflection;
 using Dop.Base;
 
 namespace Dop.Dto.Dop.Dto.TD

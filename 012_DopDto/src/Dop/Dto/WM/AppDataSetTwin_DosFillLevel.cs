@@ -1,8 +1,6 @@
 using Dop.Base;
 using System.Collections.Generic;
 using System;
-using Dop.DataTypes;
-using Dop.Invoke;
 
 namespace Dop.Dto.Dop.Dto.WM
 {

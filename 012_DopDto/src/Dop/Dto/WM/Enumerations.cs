@@ -262,6 +262,8 @@ namespace Dop.Dto.Dop.Dto.WM
         {
             AUS = 0, 
             EIN = 1, 
+            Aus = 0, 
+            Ein = 1, 
         }
         /// <summary>
         /// EIN is 7, not 1. Comparing this field with EinAusEnum.EIN or with 1 would miss the on
@@ -340,6 +342,24 @@ namespace Dop.Dto.Dop.Dto.WM
             _1800U_min = 1800, 
             _1900U_min = 1900, 
             _2000U_min = 2000, 
+            Keine = 0, 
+            D400 = 400, 
+            D500 = 500, 
+            D600 = 600, 
+            D700 = 700, 
+            D800 = 800, 
+            D900 = 900, 
+            D1000 = 1000, 
+            D1100 = 1100, 
+            D1200 = 1200, 
+            D1300 = 1300, 
+            D1400 = 1400, 
+            D1500 = 1500, 
+            D1600 = 1600, 
+            D1700 = 1700, 
+            D1800 = 1800, 
+            D1900 = 1900, 
+            D2000 = 2000, 
         }
         /// <summary>
         /// 255 means no favourite. Slots 1 to 10 have no gap, so a value from 11 to 254 has no
@@ -368,6 +388,7 @@ namespace Dop.Dto.Dop.Dto.WM
             Waschmittel = 1, 
             Pflegemittel = 2, 
             Additiv = 3, 
+            Keine = 0, 
         }
         /// <summary>
         /// The members are single bits that are meant to be OR-ed, for example 8 | 2 = 10 for
@@ -380,6 +401,8 @@ namespace Dop.Dto.Dop.Dto.WM
             Sichtbar = 4, 
             Lesbar = 2, 
             Schreibbar = 1, 
+            Gelesen = 2, 
+            Geschrieben = 1, 
         }
         public enum WA_MastercareEnum
         {
@@ -390,6 +413,7 @@ namespace Dop.Dto.Dop.Dto.WM
             Intensiv_Quick_ = 4, 
             ECO_Eco_ = 5, 
             kurz_X_ = 6, 
+            Ohne = 0, 
         }
         public enum WA_MaxBeladungAnzeigeTypEnum
         {
@@ -814,6 +838,24 @@ namespace Dop.Dto.Dop.Dto.WM
             _85_Grad = 85, 
             _90_Grad = 90, 
             _95_Grad = 95, 
+            C20 = 20, 
+            C25 = 25, 
+            C30 = 30, 
+            C35 = 35, 
+            C40 = 40, 
+            C45 = 45, 
+            C50 = 50, 
+            C55 = 55, 
+            C60 = 60, 
+            C65 = 65, 
+            C70 = 70, 
+            C75 = 75, 
+            C80 = 80, 
+            C85 = 85, 
+            C90 = 90, 
+            C95 = 95, 
+            ECO40 = 39, 
+            ECO60 = 59, 
         }
         /// <summary>
         /// Values 3 to 11 match WA_WaschmittelArtenEnum one to one. Only 1 and 2 differ between the
@@ -853,6 +895,7 @@ namespace Dop.Dto.Dop.Dto.WM
         public enum WA_VersionEnum
         {
             Version1 = 1, 
+            Eins = 1, 
         }
         /// <summary>
         /// This shares codes 3 to 11 with WA_TwinDosAuswahlEnum, while 1 and 2 mean something
@@ -872,6 +915,7 @@ namespace Dop.Dto.Dop.Dto.WM
             Fein = 9, 
             Woll = 10, 
             Weichspueler = 11, 
+            Keine = 0, 
         }
         #endregion
     }

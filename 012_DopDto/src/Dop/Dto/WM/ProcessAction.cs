@@ -1,6 +1,6 @@
 using Dop.Base;
 using System;
-using static Dop.Enumerations;
+using static Dop.Dto.Dop.Dto.WM.Enumerations;
 
 namespace Dop.Dto.Dop.Dto.WM
 {

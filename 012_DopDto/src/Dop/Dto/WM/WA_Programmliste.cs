@@ -1,5 +1,5 @@
 using Dop.Base;
-using static Dop.Enumerations;
+using static Dop.Dto.Dop.Dto.WM.Enumerations;
 
 namespace Dop.Dto.Dop.Dto.WM
 {
