@@ -23,9 +23,9 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
                 HostType = "uitest",
                 IsUpdateAvailable = true,
                 FirmwareVersion = "1.0.0",
-                UpdateInProgress = GatewayUpdateStatus.NotInProgress,
+                UpdateInProgress = GatewayUpdateStatus.NotStarted,
                 Devices = new List<Cloud.DataModels.Device.Device>(),
-                Type = GatewayType.XKM3100W_V
+                Type = GatewayType.WifiXKM
             };
 
         public IList<Gateway> Gateways { get; private set; }
@@ -34,7 +34,7 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
 
         public Task<CloudStatusEnum> GetCloudStatus(string hostName)
         {
-            return Task.FromResult(CloudStatusEnum.CLOUD_STATUS_ON);
+            return Task.FromResult(CloudStatusEnum.Connected);
         }
 
         public async Task<IList<Gateway>> GetGatewaysAsync(bool forceReload = false)

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Exceptions;
 using Torrito.Core.Cloud.Interfaces;
+using Torrito.Core.Cloud.Services;
 using Newtonsoft.Json;
 
 namespace Torrito.Core.CloudConnection.Mocks.Mocks
@@ -14,9 +15,13 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
     /// <summary>
     /// Reads the host list from the embedded Hosts.json instead of calling the cloud.
     /// </summary>
-    public class GatewayUpdateDeviceCloudServiceMock : IDeviceCloudService
+    public class GatewayUpdateDeviceCloudServiceMock : DeviceCloudService
     {
-        public async Task<List<Host>> GetHostsAsync()
+        public GatewayUpdateDeviceCloudServiceMock(IRestClient restClient) : base(restClient)
+        {
+        }
+
+        public override async Task<List<Host>> GetHostsAsync()
         {
             string dataString;
             var embeddedResourceName =

@@ -17,17 +17,17 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
 			var plans = new List<RinsePlan>();
 			// DateTimeOffset.Parse with only a time takes today's date and the local offset, so
 			// the start dates differ between runs.
-			plans.Add(new RinsePlan(pId: 100, pStartTime: DateTimeOffset.Parse("22:00"), pDuration: TimeSpan.FromMinutes(90),
-				pDaysOfWeek: new List<DayOfWeek>() { DayOfWeek.Monday, DayOfWeek.Saturday }, pTimeOfDayType: TimeOfDayType.Night, pMinutesToPeakTimeOffset: 0));
-			plans.Add(new RinsePlan(pId: 101, pStartTime: DateTimeOffset.Parse("15:00"), pDuration: TimeSpan.FromMinutes(156),
-				pDaysOfWeek: new List<DayOfWeek>() { DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Saturday },
-				pTimeOfDayType: TimeOfDayType.Daytime, pMinutesToPeakTimeOffset: 0));
+			plans.Add(new RinsePlan(programmId: 100, start: DateTimeOffset.Parse("22:00"), duration: TimeSpan.FromMinutes(90),
+				days: new List<DayOfWeek>() { DayOfWeek.Monday, DayOfWeek.Saturday }, timeOfDay: TimeOfDayType.Evening, startDelay: 0));
+			plans.Add(new RinsePlan(programmId: 101, start: DateTimeOffset.Parse("15:00"), duration: TimeSpan.FromMinutes(156),
+				days: new List<DayOfWeek>() { DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Saturday },
+				timeOfDay: TimeOfDayType.Midday, startDelay: 0));
 			// The last two plans share id 242 and both run on Saturday; code that keys plans by id
 			// sees one of them collide.
-			plans.Add(new RinsePlan(pId: 242, pStartTime: DateTimeOffset.Parse("13:15"), pDuration: TimeSpan.FromMinutes(236),
-				pDaysOfWeek: new List<DayOfWeek>() { DayOfWeek.Saturday }, pTimeOfDayType: TimeOfDayType.Daytime, pMinutesToPeakTimeOffset: 0));
-			plans.Add(new RinsePlan(pId: 242, pStartTime: DateTimeOffset.Parse("20:45"), pDuration: TimeSpan.FromMinutes(106),
-				pDaysOfWeek: new List<DayOfWeek>() { DayOfWeek.Saturday }, pTimeOfDayType: TimeOfDayType.Night, pMinutesToPeakTimeOffset: 0));
+			plans.Add(new RinsePlan(programmId: 242, start: DateTimeOffset.Parse("13:15"), duration: TimeSpan.FromMinutes(236),
+				days: new List<DayOfWeek>() { DayOfWeek.Saturday }, timeOfDay: TimeOfDayType.Midday, startDelay: 0));
+			plans.Add(new RinsePlan(programmId: 242, start: DateTimeOffset.Parse("20:45"), duration: TimeSpan.FromMinutes(106),
+				days: new List<DayOfWeek>() { DayOfWeek.Saturday }, timeOfDay: TimeOfDayType.Evening, startDelay: 0));
 			return Task.FromResult(plans);
 		}
 

@@ -1,4 +1,3 @@
-using Torrito.Core.Model.Interfaces;
 using Torrito.Core.Model.Model.Devices.AppSpec.Enums;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Torrito.Core.Model.Interfaces;
 using System;
 
 namespace Torrito.Core.Model.Devices
@@ -27,7 +26,7 @@ namespace Torrito.Core.Model.Devices
         /// dtoValue is accepted here but not stored.
         /// </summary>
         public DomainPropertyEnum(bool writeable, bool visible
-              , object dtoValue, String localizationKey) : base(writeable, visible)
+              , object dtoValue, String localizationKey = "") : base(writeable, visible)
         {
             LocalizationKey = localizationKey;
         }

@@ -270,7 +270,7 @@ namespace Torrito.Core.Model.Devices
         /// Each member's value is the spin speed in revolutions per minute, so a cast to int gives
         /// the speed directly. NO_SPIN is 0.
         /// </summary>
-        public enum SpinningSpeeds
+        public enum SpinningSpeed
         {
             NO_SPIN = 0,
             _400U_MIN = 400,
@@ -323,7 +323,7 @@ namespace Torrito.Core.Model.Devices
         /// These values are sequence indices, not degrees. For example, _40_DEG is 6, not 40, so a
         /// cast does not give a temperature.
         /// </summary>
-        public enum Temperatures
+        public enum Temperature
         {
             Cold = 0,
             _20_DEG = 1,
@@ -352,9 +352,9 @@ namespace Torrito.Core.Model.Devices
 
         public enum TemperatureInfo
         {
-            Normal,
-            Eco,
-            Cold
+            Washing,
+            ECOWash,
+            ColdWash
         }
     }
 }

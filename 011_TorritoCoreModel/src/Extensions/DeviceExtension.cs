@@ -19,7 +19,7 @@ namespace Torrito.Core.Model.Extensions
         }
 
         /// <summary>
-        /// Remote control counts as on only when service selection is on and the status is STANDBY
+        /// Remote control counts as on only when service selection is on and the status is ON
         /// or PROGRAMMED. A null DeviceState gives a null status and so false.
         /// </summary>
         public static bool IsMobileControlOn(this Device device)
@@ -28,7 +28,7 @@ namespace Torrito.Core.Model.Extensions
 
             if (device.IsServiceSelectionOn())
             {
-                return Enums.StatusEnum.STANDBY == status || Enums.StatusEnum.PROGRAMMED == status;
+                return Enums.StatusEnum.ON == status || Enums.StatusEnum.PROGRAMMED == status;
             }
             else
             {
@@ -38,10 +38,10 @@ namespace Torrito.Core.Model.Extensions
 
         public static bool IsServiceSelectionOn(this Device device)
         {
-            // A null DeviceState makes mobileControl null, which never equals ON.
+            // A null DeviceState makes mobileControl null, which never equals Enabled.
             Enums.MobileControl? mobileControl = device.DeviceState?.MobileControl;
 
-            return Enums.MobileControl.ON == mobileControl;
+            return Enums.MobileControl.Enabled == mobileControl;
         }
 
         public static bool HasMobileControl(this Device device)
@@ -106,7 +106,7 @@ namespace Torrito.Core.Model.Extensions
                     return DeviceStateOrderEnum.PAUSE;
                 case StatusEnum.PROGRAMM_INTERRUPTED:
                     return DeviceStateOrderEnum.PROGRAMM_INTERRUPTED;
-                case StatusEnum.END:
+                case StatusEnum.END_PROGRAMMED:
                     return DeviceStateOrderEnum.END;
                 case StatusEnum.PROGRAMMED:
                     return DeviceStateOrderEnum.PROGRAMMED;
@@ -114,7 +114,7 @@ namespace Torrito.Core.Model.Extensions
                     return DeviceStateOrderEnum.SERVICE;
                 case StatusEnum.LOCKED:
                     return DeviceStateOrderEnum.LOCKED;
-                case StatusEnum.STANDBY:
+                case StatusEnum.ON:
                     return DeviceStateOrderEnum.STANDBY;
                 case StatusEnum.OFF:
                     return DeviceStateOrderEnum.OFF;

@@ -2,9 +2,7 @@ namespace Torrito.Core.Model.ProgrammSelection
 {
     using System.Collections.Generic;
 
-    using Torrito.Core.Cloud.DataModels.Backend.Programs.Filtering.GetProgramByProperties;
     using Torrito.Core.Model.Devices;
-    using Torrito.Core.Model.Devices.Interactions;
 
 
     /// <summary>

@@ -1,6 +1,6 @@
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.ProtocolTumbleDryer;
+using static Torrito.Core.Model.Devices.ProtocolTumbleDryer;
 using System;
 
 namespace Torrito.Core.Model.ProgrammSelection
@@ -62,10 +62,10 @@ namespace Torrito.Core.Model.ProgrammSelection
         public TumbleDryerProgrammSelection()
         {
             // Replaces the Interactions created by the base constructor, this time with the
-            // explicit default None.
-            Interactions = new DomainPropertyEnum<UserInteraction>(false, false, UserInteraction.None, "");
+            // explicit default NONE.
+            Interactions = new DomainPropertyEnum<UserInteraction>(false, false, UserInteraction.NONE, "");
 
-            ProgPhase = new DomainPropertyEnum<ProgrammPhase>(false, false, ProgrammPhase.None, "");
+            ProgPhase = new DomainPropertyEnum<ProgrammPhase>(false, false, ProgrammPhase.NO_PHASE, "");
             DelayedStart = new DomainProperty<ulong>(false, false);
             DelayedStartMode = new DomainPropertyEnum<DelayedStartModes>(false, false);
             ResidualMoisture = new DomainPropertyEnum<ResidualMoistureLevel>(false, false); 
@@ -80,8 +80,8 @@ namespace Torrito.Core.Model.ProgrammSelection
             ExtraAutomaticLoadControl = new DomainProperty<bool>(false, false);
             ExtraEco = new DomainProperty<bool>(false, false);
             ExtraAntiCrease = new DomainProperty<bool>(false, false);
-            // The door state starts as Off with an empty label.
-            DoorState = new DomainPropertyEnum<DoorStates>(false, false, DoorStates.Off, "");
+            // The door state starts as UNKNOWN with an empty label.
+            DoorState = new DomainPropertyEnum<DoorStates>(false, false, DoorStates.UNKNOWN, "");
             EcoProgramActive = new DomainProperty<bool>(false, false);
             MaxLoad = new DomainProperty<int>(false, false);
             MaxLoadType = new DomainProperty<string>(false, false);

@@ -1,8 +1,6 @@
-using Torrito.Core.Cloud.DataModels.Backend.Programs.Filtering.GetProgramByProperties;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.Interactions;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 
 
 namespace Torrito.Core.Model.ProgrammSelection
@@ -24,8 +22,8 @@ namespace Torrito.Core.Model.ProgrammSelection
             Programm = new DomainPropertyEnum<long>();
             // The enum options start at 0 until a program or the appliance supplies values. The
             // shown code never gives 0 a meaning beyond being the start value.
-            SpinningSpeed = new DomainPropertyEnum<SpinningSpeedOption>(false, false, 0);
-            Temperature = new DomainPropertyEnum<TemperatureOption>(false, false, 0);
+            SpinningSpeed = new DomainPropertyEnum<SpinningSpeed>(false, false, 0);
+            Temperature = new DomainPropertyEnum<Temperature>(false, false, 0);
             TemperatureInfo = new DomainPropertyEnum<TemperatureInfo>(false, false, 0);
 
             // Both TwinDos containers are always created, so callers can read ContainerOne and
@@ -172,7 +170,7 @@ namespace Torrito.Core.Model.ProgrammSelection
         /// <value>
         /// The spinning speed.
         /// </value>
-        public DomainPropertyEnum<SpinningSpeedOption> SpinningSpeed { get; set; }
+        public DomainPropertyEnum<SpinningSpeed> SpinningSpeed { get; set; }
 
         /// <summary>
         /// Gets or sets the temperature.
@@ -180,7 +178,7 @@ namespace Torrito.Core.Model.ProgrammSelection
         /// <value>
         /// The temperature.
         /// </value>
-        public DomainPropertyEnum<TemperatureOption> Temperature { get; set; }
+        public DomainPropertyEnum<Temperature> Temperature { get; set; }
 
         /// <summary>
         /// Gets or sets the temperature info.

@@ -10,8 +10,8 @@ namespace Torrito.Core.Recipes.Extensions
 	    {
 	        switch (dto)
 	        {
-	            case cloud.MatchType.Full:
-	                return model.MatchType.Full;
+	            case cloud.MatchType.Perfect:
+	                return model.MatchType.Perfect;
 	            case cloud.MatchType.Partial:
 	                return model.MatchType.Partial;
 	            default:
@@ -30,7 +30,7 @@ namespace Torrito.Core.Recipes.Extensions
 	            case cloud.CreatorType.KitchenStories:
 	                return model.CreatorType.KitchenStories;
 	            default:
-	                return model.CreatorType.Undefined;
+	                return model.CreatorType.Unknown;
 	        }
 	    }
 	}

@@ -2,6 +2,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using Torrito.Core.Model.Model.RecipesModels;
 using Torrito.Core.Recipes.Dto;
+using Recipe = Torrito.Core.Model.Model.RecipesModels.Recipe;
+using HealthEncyclopediaItem = Torrito.Core.Model.Model.RecipesModels.HealthEncyclopediaItem;
+using PurchaseListEntry = Torrito.Core.Model.Model.RecipesModels.PurchaseListEntry;
+using SlideshowElement = Torrito.Core.Model.Model.RecipesModels.SlideshowElement;
 
 namespace Torrito.Core.Recipes.Services
 {

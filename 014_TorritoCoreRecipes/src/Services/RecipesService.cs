@@ -14,6 +14,10 @@ using Torrito.Core.Recipes.Environment;
 using Torrito.Core.Recipes.Exceptions;
 using Torrito.Core.Mapper;
 using Newtonsoft.Json;
+using PurchaseListEntry = Torrito.Core.Model.Model.RecipesModels.PurchaseListEntry;
+using SlideshowElement = Torrito.Core.Model.Model.RecipesModels.SlideshowElement;
+using PurchaseList = Torrito.Core.Recipes.Dto.PurchaseList;
+using Rating = Torrito.Core.Recipes.Dto.Rating;
 using ApiResponse = Torrito.Core.Model.Model.RecipesModels.ApiResponse<Torrito.Core.Model.Model.RecipesModels.SearchResult<Torrito.Core.Model.Model.RecipesModels.RecipeLight>>;
 
 namespace Torrito.Core.Recipes.Services

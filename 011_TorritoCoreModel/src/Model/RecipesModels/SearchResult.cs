@@ -12,8 +12,8 @@ namespace Torrito.Core.Model.Model.RecipesModels
     {
         public SearchResult(TResult result, MatchType matchType)
         {
-            // NoResult with a non-null result is not rejected.
-            if (result == null && matchType != MatchType.NoResult)
+            // None with a non-null result is not rejected.
+            if (result == null && matchType != MatchType.None)
                 throw new DomainModelCreationException<SearchResult<TResult>>("N/A",
                     new ArgumentException($"Result is null but matchType is {matchType}. I don't like that!", nameof(matchType)));
 

@@ -77,7 +77,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
 
             // Count stays 0 even when data holds items, so callers must read the list length, not
             // Count.
-            return new ApiResponse<Torrito.Core.Model.Model.RecipesModels.HealthEncyclopediaItem>(data, 0, 0, 0, default(int?), default(int?));
+            return new ApiResponse<Torrito.Core.Model.Model.RecipesModels.HealthEncyclopediaItem>((IReadOnlyList<Torrito.Core.Model.Model.RecipesModels.HealthEncyclopediaItem>)data, 0, 0, 0, default(int?), default(int?));
         }
 
         protected override ApiResponse<Torrito.Core.Model.Model.RecipesModels.HealthEncyclopediaItem> Map(List<Torrito.Core.Recipes.Dto.HealthEncyclopediaItem> source, CancellationToken ct = default(CancellationToken))

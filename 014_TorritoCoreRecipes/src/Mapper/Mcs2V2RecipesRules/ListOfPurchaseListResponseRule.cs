@@ -9,6 +9,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
+    using PurchaseList = Torrito.Core.Recipes.Dto.PurchaseList;
 
     /// <summary>
     /// Maps a whole shopping list into a single-page ApiResponse; every element failure is fatal,
@@ -73,7 +74,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
 
             // Reported as page 0 of 1, with count equal to the entries kept after null entries
             // were dropped.
-            return new ApiResponse<Torrito.Core.Model.Model.RecipesModels.PurchaseListEntry>(purchaseLists, 0, purchaseLists.Count, 1, default(int?), default(int?));
+            return new ApiResponse<Torrito.Core.Model.Model.RecipesModels.PurchaseListEntry>((IReadOnlyList<Torrito.Core.Model.Model.RecipesModels.PurchaseListEntry>)purchaseLists, 0, purchaseLists.Count, 1, default(int?), default(int?));
         }
     }
 }

@@ -79,7 +79,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
 
             // Meta is read without a null check, so a response with data but no Meta throws here.
             return new ApiResponse<Torrito.Core.Model.Model.RecipesModels.SlideshowElement>(
-                data,
+                (IReadOnlyList<Torrito.Core.Model.Model.RecipesModels.SlideshowElement>)data,
                 source.Meta.Page,
                 source.Meta.Count,
                 source.Meta.Pages,

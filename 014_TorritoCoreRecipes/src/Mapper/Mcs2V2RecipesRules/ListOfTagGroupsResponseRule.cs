@@ -74,7 +74,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
             ct.ThrowIfCancellationRequested();
 
             return new ApiResponse<TagGroup>(
-                data,
+                (IReadOnlyList<TagGroup>)data,
                 source.Meta.Page,
                 source.Meta.Count,
                 source.Meta.Pages,

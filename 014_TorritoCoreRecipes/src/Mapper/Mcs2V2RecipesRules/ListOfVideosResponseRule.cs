@@ -72,7 +72,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
             ct.ThrowIfCancellationRequested();
 
             return new ApiResponse<BaseVideo>(
-                data,
+                (IReadOnlyList<BaseVideo>)data,
                 source.Meta.Page,
                 source.Meta.Count,
                 source.Meta.Pages,

@@ -33,12 +33,12 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
             // A null source maps to null, which the list rule then drops.
             if (source == null) { return null; }
 
-            // without a recipe, return an empty result with an unknown match type
+            // without a recipe, return an empty result with no match type
             if (source.Recipe == null)
             {
-                // A missing recipe yields a result with a null recipe and an Unknown match type
+                // A missing recipe yields a result with a null recipe and the None match type
                 // instead of null.
-                return new SearchResult<RecipeLight>(null, Model.Model.RecipesModels.MatchType.Unknown);
+                return new SearchResult<RecipeLight>(null, Model.Model.RecipesModels.MatchType.None);
             }
 
             var element = source.Recipe;

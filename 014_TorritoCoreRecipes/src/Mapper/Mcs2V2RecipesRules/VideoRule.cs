@@ -21,7 +21,7 @@ namespace Torrito.Core.Recipes.Mapper.Mcs2V2RecipesRules
             // type is created; a mismatched subclass throws on the cast.
             switch (source.Type)
             {
-                case VideoType.How_to:
+                case VideoType.Recipe:
                     description = ((RecipeVideo)source).Description;
                     targetType = typeof(Model.Model.RecipesModels.RecipeVideo);
                     break;

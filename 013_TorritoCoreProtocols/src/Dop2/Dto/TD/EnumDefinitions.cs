@@ -10,7 +10,7 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD {
   /// Supported value interpretations defined as enums.
   /// This is actually obsolete for further versions of the dop2 protocol as the unit of an elements can be determined by other properties.
   /// </summary>
-  public class EnumDefinitions {
+  namespace EnumDefinitions {
  
 	/// <summary>
     /// Appliance operation states

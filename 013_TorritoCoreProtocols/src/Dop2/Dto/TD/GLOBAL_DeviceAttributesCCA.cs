@@ -30,6 +30,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     public class GLOBAL_DeviceAttributesCCA : Dop2Object
     {
         /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_DeviceAttributesCCA(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 8, typeof(GLOBAL_StateBeanContainer) } })
+        {
+        }
+
+        /// <summary>
         /// Returns the object id of this object.
         /// </summary>
         public override int GetObjectId()

@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
 /// </summary>
 public class GLOBAL_PS_AttributesDWTDWM : Dop2Object
     {
+    /// <summary>
+    /// Parses the bytes; the nested objects are built as their own types.
+    /// </summary>
+    public GLOBAL_PS_AttributesDWTDWM(byte[] data)
+        : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 8, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 9, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 10, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 11, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 13, typeof(GLOBAL_PS_LoadInfo) }, { 14, typeof(GLOBAL_PS_MbeConfig) }, { 15, typeof(GLOBAL_GenericParameterValueBool) } })
+    {
+    }
+
     #region Public Memvers
     public override int GetObjectId()
         {

@@ -23,6 +23,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     public class GLOBAL_PS_Context : Dop2Object
     {
         /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_Context(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_PS_ContextParaDW) }, { 2, typeof(GLOBAL_PS_ContextParaTD) }, { 3, typeof(GLOBAL_PS_ContextParaWM) }, { 4, typeof(GLOBAL_PS_ContextParaCA) }, { 5, typeof(GLOBAL_PS_ContextParaCO) }, { 6, typeof(GLOBAL_PS_AttributesDWTDWM) }, { 7, typeof(GLOBAL_PS_AttributesCCA) }, { 12, typeof(GLOBAL_PS_PaymentSystem) } })
+        {
+        }
+
+        /// <summary>
         /// Returns the unit with this object.
         /// </summary>
         public static string GetUnit()

@@ -7,6 +7,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
 /// </summary>
 public class GLOBAL_PS_ContextExtrasDW : Dop2Object
     {
+    /// <summary>
+    /// Parses the bytes; the nested objects are built as their own types.
+    /// </summary>
+    public GLOBAL_PS_ContextExtrasDW(byte[] data)
+        : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueBool) }, { 2, typeof(GLOBAL_GenericParameterValueBool) }, { 3, typeof(GLOBAL_GenericParameterValueBool) }, { 4, typeof(GLOBAL_GenericParameterValueBool) }, { 5, typeof(GLOBAL_GenericParameterValueBool) }, { 6, typeof(GLOBAL_GenericParameterValueBool) } })
+    {
+    }
+
     #region Public Memvers
     public override int GetObjectId()
         {

@@ -7,6 +7,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
 /// </summary>
 public class GLOBAL_PS_ContextParaCO : Dop2Object
     {
+    /// <summary>
+    /// Parses the bytes; the nested objects are built as their own types.
+    /// </summary>
+    public GLOBAL_PS_ContextParaCO(byte[] data)
+        : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 35, typeof(GLOBAL_GenericParameterValueU8) }, { 36, typeof(GLOBAL_GenericParameterValueU8) } })
+    {
+    }
+
     #region Public Memvers
     public override int GetObjectId()
         {

@@ -7,6 +7,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
 /// </summary>
 public class GLOBAL_PS_ContextParaDW : Dop2Object
     {
+    /// <summary>
+    /// Parses the bytes; the nested objects are built as their own types.
+    /// </summary>
+    public GLOBAL_PS_ContextParaDW(byte[] data)
+        : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueArrayU64Ext) }, { 2, typeof(GLOBAL_GenericParameterBitmaskU8) }, { 3, typeof(GLOBAL_PS_ContextExtrasDW) } })
+    {
+    }
+
     #region Public Memvers
     public override int GetObjectId()
         {

@@ -9,6 +9,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     /// </summary>
     public class GLOBAL_PS_ContextParaWM : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_ContextParaWM(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueArrayU64Ext) }, { 2, typeof(GLOBAL_GenericParameterBitmaskU8) }, { 3, typeof(GLOBAL_GenericParameterValueArrayU8Ext) }, { 5, typeof(GLOBAL_GenericParameterValueArrayU8Ext) }, { 6, typeof(GLOBAL_GenericParameterValueArrayU8) }, { 7, typeof(GLOBAL_GenericParameterValueArrayU8) }, { 8, typeof(GLOBAL_GenericParameterValueArrayU8) }, { 9, typeof(GLOBAL_GenericParameterBitmaskU32) }, { 10, typeof(GLOBAL_GenericParameterBitmaskU32) }, { 11, typeof(GLOBAL_GenericParameterValueArrayU8) }, { 12, typeof(GLOBAL_GenericParameterValueBool) }, { 13, typeof(GLOBAL_GenericParameterValueBool) }, { 14, typeof(GLOBAL_GenericParameterValueU8) }, { 15, typeof(GLOBAL_PS_ContextAutoDosing) }, { 16, typeof(GLOBAL_PS_ContextExtrasWM) } })
+        {
+        }
+
     	
         public override int GetObjectId()
 		{

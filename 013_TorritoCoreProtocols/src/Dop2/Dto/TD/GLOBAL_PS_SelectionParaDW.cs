@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     /// </summary>
     public class GLOBAL_PS_SelectionParaDW : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaDW(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 3, typeof(GLOBAL_PS_ExtrasDW) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             return 1580;

@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     /// </summary>
     public class GLOBAL_PS_SelectionParaTD : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaTD(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 6, typeof(GLOBAL_PS_ExtrasTD) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             return 103;

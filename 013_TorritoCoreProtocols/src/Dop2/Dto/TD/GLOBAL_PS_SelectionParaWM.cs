@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.TD
     /// </summary>
     public class GLOBAL_PS_SelectionParaWM : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaWM(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 13, typeof(GLOBAL_PS_AutoDosing) }, { 14, typeof(GLOBAL_PS_ExtrasWM) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             return 100;

@@ -1,4 +1,4 @@
-using Torrito.Core.Protocols.Dop2.Dto.EnumDefinitions;
+using Torrito.Core.Protocols.Dop2.Dto.TD.EnumDefinitions;
 
 using Torrito.Core.Protocols.Utils;
 

@@ -233,12 +233,16 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
         }
     }
 
-    /// <summary>
-    /// Unlike the byte[] classes, this one declares no constructor, so it is created through the
-    /// parameterless base constructor.
-    /// </summary>
     public class GLOBAL_PS_SelectionParaDW : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaDW(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 3, typeof(GLOBAL_PS_ExtrasDW) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             // Identifier 1580 is what this object reports for itself; changing it makes the object
@@ -272,12 +276,16 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
         }
     }
 
-    /// <summary>
-    /// This class declares no constructor, so it is created through the parameterless base
-    /// constructor.
-    /// </summary>
     public class GLOBAL_PS_SelectionParaTD : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaTD(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 6, typeof(GLOBAL_PS_ExtrasTD) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             // Identifier 103 is what this object reports for itself; changing it makes the object
@@ -335,12 +343,16 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
         }
     }
 
-    /// <summary>
-    /// This class declares no constructor, so it is created through the parameterless base
-    /// constructor.
-    /// </summary>
     public class GLOBAL_PS_SelectionParaWM : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_SelectionParaWM(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 13, typeof(GLOBAL_PS_AutoDosing) }, { 14, typeof(GLOBAL_PS_ExtrasWM) } })
+        {
+        }
+
 
         public override int GetObjectId()
         {

@@ -1,13 +1,11 @@
 namespace Torrito.Core.Protocols.Dop2.Dto.WM
 {
-    /// <summary>
-    /// Holds the code lists as nested enums, so callers reach them as
-    /// EnumDefinitions.GLOBAL_Enum... Each enum is int-based, and its numeric values are what goes
-    /// over the wire, so changing a value breaks compatibility with the appliances. Casting a
-    /// received int to one of these enums never fails, even when the number has no named member, so
-    /// use Enum.IsDefined before treating a value as known.
-    /// </summary>
-    public class EnumDefinitions
+    // Holds the code lists in a namespace of their own, so callers reach them as
+    // EnumDefinitions.GLOBAL_Enum... or import them with a using directive. Each enum is int-based, and its numeric values are what goes
+    // over the wire, so changing a value breaks compatibility with the appliances. Casting a
+    // received int to one of these enums never fails, even when the number has no named member, so
+    // use Enum.IsDefined before treating a value as known.
+    namespace EnumDefinitions
     {
         /// <summary>
         /// 0 is UNKNOWN and is also the enum's default value, so an uninitialised field reads as

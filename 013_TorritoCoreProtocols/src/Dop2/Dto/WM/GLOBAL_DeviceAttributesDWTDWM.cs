@@ -13,6 +13,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class  GLOBAL_DeviceAttributesDWTDWM : Dop2Object
 {
+	/// <summary>
+	/// Parses the bytes; the nested objects are built as their own types.
+	/// </summary>
+	public GLOBAL_DeviceAttributesDWTDWM(byte[] data)
+	    : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 2, typeof(GLOBAL_DeviceOptCapDetectInfo) }, { 3, typeof(GLOBAL_GenericParameterValueU16) }, { 4, typeof(GLOBAL_GenericParameterValueU16) }, { 5, typeof(GLOBAL_GenericParameterValueU32) }, { 6, typeof(GLOBAL_GenericParameterValueU32) }, { 13, typeof(GLOBAL_GenericParameterValueBool) }, { 14, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 15, typeof(GLOBAL_GenericParameterValueReadOnlyBool) } })
+	{
+	}
+
 
 	public override  int GetObjectId()
 	{

@@ -14,6 +14,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class  GLOBAL_DeviceContext : Dop2Object
 {
+	/// <summary>
+	/// Parses the bytes; the nested objects are built as their own types.
+	/// </summary>
+	public GLOBAL_DeviceContext(byte[] data)
+	    : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_DeviceCombiState) }, { 5, typeof(GLOBAL_PS_AttributesDWTDWM) }, { 6, typeof(GLOBAL_DeviceAttributesDWTDWM) }, { 7, typeof(GLOBAL_PS_AttributesCCA) }, { 8, typeof(GLOBAL_DeviceAttributesCCA) } })
+	{
+	}
+
 
 	/// <summary>
 	/// Static and returning a string, so it hides any base GetObjectId rather than overriding it; a

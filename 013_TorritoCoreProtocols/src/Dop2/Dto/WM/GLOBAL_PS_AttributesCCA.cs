@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class GLOBAL_PS_AttributesCCA : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_AttributesCCA(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 3, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 4, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 5, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 6, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 7, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 8, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 9, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 12, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 13, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 14, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 18, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 21, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 22, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 23, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 24, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 25, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 26, typeof(GLOBAL_GenericParameterValueReadOnlyU64) }, { 27, typeof(GLOBAL_GenericParameterValueReadOnlyU8) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             // The id ties this class to object 160; changing it makes reads and writes address a

@@ -7,6 +7,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class GLOBAL_PS_AttributesDWTDWM : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_AttributesDWTDWM(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 8, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 9, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 10, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 11, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 13, typeof(GLOBAL_PS_LoadInfo) }, { 14, typeof(GLOBAL_PS_MbeConfig) }, { 15, typeof(GLOBAL_GenericParameterValueBool) }, { 19, typeof(GLOBAL_GenericParameterValueReadOnlyS8) }, { 22, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 23, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 24, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 25, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 26, typeof(GLOBAL_GenericParameterValueReadOnlyU8) }, { 30, typeof(GLOBAL_GenericParameterValueReadOnlyU32) }, { 31, typeof(GLOBAL_GenericParameterValueReadOnlyU32) }, { 35, typeof(GLOBAL_GenericParameterValueReadOnlyBool) }, { 36, typeof(GLOBAL_GenericParameterValueReadOnlyBool) }, { 37, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 38, typeof(GLOBAL_GenericParameterValueReadOnlyU16) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             // The id ties this class to object 1581.

@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class GLOBAL_PS_ContextExtrasWM : Dop2Object
     {
+        /// <summary>
+        /// Parses the bytes; the nested objects are built as their own types.
+        /// </summary>
+        public GLOBAL_PS_ContextExtrasWM(byte[] data)
+            : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueBool) }, { 2, typeof(GLOBAL_GenericParameterValueBool) }, { 3, typeof(GLOBAL_GenericParameterValueBool) }, { 4, typeof(GLOBAL_GenericParameterValueBool) }, { 5, typeof(GLOBAL_GenericParameterValueBool) }, { 6, typeof(GLOBAL_GenericParameterValueBool) }, { 7, typeof(GLOBAL_GenericParameterValueBool) }, { 8, typeof(GLOBAL_GenericParameterValueBool) }, { 9, typeof(GLOBAL_GenericParameterValueBool) }, { 10, typeof(GLOBAL_GenericParameterValueBool) }, { 11, typeof(GLOBAL_GenericParameterValueBool) }, { 12, typeof(GLOBAL_GenericParameterValueBool) }, { 13, typeof(GLOBAL_GenericParameterValueBool) }, { 14, typeof(GLOBAL_GenericParameterValueBool) }, { 15, typeof(GLOBAL_GenericParameterValueBool) }, { 16, typeof(GLOBAL_GenericParameterValueBool) } })
+        {
+        }
+
         public override int GetObjectId()
         {
             // The id ties this class to object 115; the other extras classes use ids 116 and 121.

@@ -8,6 +8,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     public class GLOBAL_PS_ContextParaCCA : Dop2Object
     {
 		/// <summary>
+		/// Parses the bytes; the nested objects are built as their own types.
+		/// </summary>
+		public GLOBAL_PS_ContextParaCCA(byte[] data)
+		    : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueU8) }, { 2, typeof(GLOBAL_GenericParameterValueU8) }, { 3, typeof(GLOBAL_GenericParameterValueU8) }, { 4, typeof(GLOBAL_GenericParameterValueU8) }, { 5, typeof(GLOBAL_GenericParameterValueU8) }, { 6, typeof(GLOBAL_GenericParameterValueU16) }, { 7, typeof(GLOBAL_GenericParameterValueU16) }, { 8, typeof(GLOBAL_GenericParameterValueU16) }, { 9, typeof(GLOBAL_GenericParameterValueU16) }, { 10, typeof(GLOBAL_GenericParameterValueU16) }, { 11, typeof(GLOBAL_GenericParameterValueU16) }, { 12, typeof(GLOBAL_GenericParameterValueU32) }, { 13, typeof(GLOBAL_GenericParameterValueU64) }, { 14, typeof(GLOBAL_GenericParameterValueU64) }, { 15, typeof(GLOBAL_GenericParameterBitmaskU8) }, { 16, typeof(GLOBAL_GenericParameterValueU16) }, { 17, typeof(GLOBAL_GenericParameterValueU16) }, { 18, typeof(GLOBAL_GenericParameterValueU8) }, { 19, typeof(GLOBAL_GenericParameterValueU32) }, { 20, typeof(GLOBAL_GenericParameterValueBool) }, { 21, typeof(GLOBAL_GenericParameterValueBool) }, { 22, typeof(GLOBAL_GenericParameterValueBool) }, { 23, typeof(GLOBAL_GenericParameterValueBool) }, { 24, typeof(GLOBAL_GenericParameterValueBool) }, { 25, typeof(GLOBAL_GenericParameterValueBool) }, { 26, typeof(GLOBAL_GenericParameterValueBool) }, { 27, typeof(GLOBAL_GenericParameterValueBool) }, { 35, typeof(GLOBAL_GenericParameterValueU8) }, { 36, typeof(GLOBAL_GenericParameterValueU8) } })
+		{
+		}
+
+		/// <summary>
 		/// The id identifies this object on the protocol; changing it makes the object unreadable
 		/// by peers expecting 143.
 		/// </summary>

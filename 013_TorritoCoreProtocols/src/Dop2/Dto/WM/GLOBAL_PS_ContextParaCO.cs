@@ -9,6 +9,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
 public class GLOBAL_PS_ContextParaCO : Dop2Object
 {
     /// <summary>
+    /// Parses the bytes; the nested objects are built as their own types.
+    /// </summary>
+    public GLOBAL_PS_ContextParaCO(byte[] data)
+        : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueBool) }, { 2, typeof(GLOBAL_GenericParameterValueBool) }, { 3, typeof(GLOBAL_GenericParameterValueU8) }, { 6, typeof(GLOBAL_GenericParameterValueU16) }, { 7, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 8, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 9, typeof(GLOBAL_GenericParameterValueU16) }, { 10, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 11, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 12, typeof(GLOBAL_GenericParameterValueU16) }, { 13, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 14, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 15, typeof(GLOBAL_GenericParameterValueU16) }, { 16, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 17, typeof(GLOBAL_GenericParameterValueReadOnlyU16) }, { 18, typeof(GLOBAL_GenericParameterValueU8) }, { 35, typeof(GLOBAL_GenericParameterValueU8) }, { 36, typeof(GLOBAL_GenericParameterValueU8) } })
+    {
+    }
+
+    /// <summary>
     /// This identifier must stay distinct from 239, which is the Selection counterpart holding the
     /// same attribute numbers.
     /// </summary>

@@ -6,6 +6,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class GLOBAL_PS_ContextParaTD : Dop2Object
     {
+		/// <summary>
+		/// Parses the bytes; the nested objects are built as their own types.
+		/// </summary>
+		public GLOBAL_PS_ContextParaTD(byte[] data)
+		    : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 1, typeof(GLOBAL_GenericParameterValueArrayU64Ext) }, { 2, typeof(GLOBAL_GenericParameterBitmaskU8) }, { 6, typeof(GLOBAL_PS_ContextExtrasTD) }, { 7, typeof(GLOBAL_GenericParameterBitmaskAdjustableU16) }, { 8, typeof(GLOBAL_GenericParameterAdjustableU16) }, { 9, typeof(GLOBAL_GenericParameterBitmaskAdjustableU32) } })
+		{
+		}
+
 		public override int GetObjectId()
         {
             return 101;

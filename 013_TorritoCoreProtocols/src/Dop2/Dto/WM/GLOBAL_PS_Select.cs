@@ -14,6 +14,14 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
     /// </summary>
     public class  GLOBAL_PS_Select : Dop2Object
 {
+	/// <summary>
+	/// Parses the bytes; the nested objects are built as their own types.
+	/// </summary>
+	public GLOBAL_PS_Select(byte[] data)
+	    : base(data, new System.Collections.Generic.Dictionary<int, System.Type> { { 4, typeof(GLOBAL_PS_SelectionParaDW) }, { 5, typeof(GLOBAL_PS_SelectionParaTD) }, { 6, typeof(GLOBAL_PS_SelectionParaWM) }, { 7, typeof(GLOBAL_PS_SelectionParaCA) }, { 8, typeof(GLOBAL_PS_SelectionParaCO) } })
+	{
+	}
+
 
 	public static  string GetObjectId()
 	{

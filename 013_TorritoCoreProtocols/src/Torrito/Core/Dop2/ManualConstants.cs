@@ -2,7 +2,7 @@ using System;
 
 namespace Torrito.Core.Dop2
 {
-    public class ManualConstants
+    namespace ManualConstants
     {
 
         /// <summary>

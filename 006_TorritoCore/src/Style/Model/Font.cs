@@ -1,0 +1,9 @@
+namespace Torrito.Core.Style.Model
+{
+    /// <summary>
+    /// A font of a theme.
+    /// </summary>
+    public class Font
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Torrito.Core.Style
+{
+    /// <summary>
+    /// The platforms a theme is kept for.
+    /// </summary>
+    public enum PlatformEnum
+    {
+        Droid
+    }
+}

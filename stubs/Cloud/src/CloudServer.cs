@@ -1,0 +1,306 @@
+// Stand-in for the maker's cloud: a plain HTTP server on 127.0.0.1 that answers the calls
+// Torrito.Core.CloudConnection makes (login, user, devices and their state, DOP/DOP2 messages,
+// hosts, gateways and their updates, countries, push, registration, autostart, consumables,
+// pairing) from the data it keeps (data.json, changed in memory while it runs). Not the real
+// service: one bearer token per login, no appliances behind it; gateway requests are recognised
+// by their Host header.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Cloud
+{
+    public class CloudServer : IDisposable
+    {
+        readonly TcpListener _listener;
+        readonly JObject _data;
+        readonly Dictionary<string, string> _tokens = new Dictionary<string, string>(); // token -> e-mail
+        readonly Dictionary<string, string> _dop = new Dictionary<string, string>();    // "fab/kind/key" -> hex
+        readonly JObject _push = new JObject();
+        readonly JObject _autostart = new JObject();
+        readonly JObject _detergent = new JObject();
+        readonly JArray _groups = new JArray();
+        readonly object _lock = new object();
+        readonly CancellationTokenSource _stop = new CancellationTokenSource();
+        string _pushToken;
+
+        /// <summary>Every request that changed a device, as "METHOD path body", oldest first.</summary>
+        public List<string> Actions { get; } = new List<string>();
+
+        /// <summary>Starts on the given port (0 picks a free one); data defaults to the embedded data.json.</summary>
+        public CloudServer(int port = 0, string data = null)
+        {
+            if (data == null)
+            {
+                using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Cloud.data.json"))
+                using (var reader = new StreamReader(stream))
+                    data = reader.ReadToEnd();
+            }
+            _data = JObject.Parse(data);
+            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener.Start();
+            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            Task.Run(AcceptLoop);
+        }
+
+        public int Port { get; }
+
+        public string BaseUrl => $"http://127.0.0.1:{Port}/";
+
+        public void Dispose()
+        {
+            _stop.Cancel();
+            _listener.Stop();
+        }
+
+        async Task AcceptLoop()
+        {
+            while (!_stop.IsCancellationRequested)
+            {
+                TcpClient client;
+                try { client = await _listener.AcceptTcpClientAsync(); }
+                catch (Exception) { return; }
+                _ = Task.Run(() => Serve(client));
+            }
+        }
+
+        async Task Serve(TcpClient client)
+        {
+            using (client)
+            using (var stream = client.GetStream())
+            {
+                var head = await ReadHead(stream);
+                if (head == null) return;
+                var lines = head.Split(new[] { "\r\n" }, StringSplitOptions.None);
+                var first = lines[0].Split(' ');
+                var headers = lines.Skip(1).Where(l => l.Contains(':'))
+                    .ToDictionary(l => l.Substring(0, l.IndexOf(':')).Trim().ToLowerInvariant(), l => l.Substring(l.IndexOf(':') + 1).Trim());
+                var body = new byte[headers.TryGetValue("content-length", out var length) ? int.Parse(length) : 0];
+                for (int read = 0; read < body.Length;)
+                    read += await stream.ReadAsync(body, read, body.Length - read);
+
+                int status; byte[] answer; string type = "application/json";
+                try
+                {
+                    object result;
+                    lock (_lock)
+                        (status, result) = Handle(first[0], first[1], headers, Encoding.UTF8.GetString(body));
+                    if (result is byte[] bytes) { answer = bytes; type = "application/octet-stream"; }
+                    else answer = Encoding.UTF8.GetBytes(result == null ? string.Empty : result is string s ? s : JsonConvert.SerializeObject(result));
+                }
+                catch (Exception e)
+                {
+                    status = 400;
+                    answer = Encoding.UTF8.GetBytes(e.Message);
+                }
+                var response = $"HTTP/1.1 {status} {(HttpStatusCode)status}\r\nContent-Type: {type}\r\nContent-Length: {answer.Length}\r\nConnection: close\r\n\r\n";
+                await stream.WriteAsync(Encoding.ASCII.GetBytes(response));
+                await stream.WriteAsync(answer);
+            }
+        }
+
+        static async Task<string> ReadHead(NetworkStream stream)
+        {
+            var head = new List<byte>();
+            var one = new byte[1];
+            while (!(head.Count >= 4 && head[head.Count - 4] == '\r' && head[head.Count - 3] == '\n' && head[head.Count - 2] == '\r' && head[head.Count - 1] == '\n'))
+            {
+                if (await stream.ReadAsync(one, 0, 1) == 0) return null;
+                head.Add(one[0]);
+            }
+            return Encoding.ASCII.GetString(head.ToArray(), 0, head.Count - 4);
+        }
+
+        (int, object) Handle(string method, string target, Dictionary<string, string> headers, string body)
+        {
+            var query = target.Contains('?') ? target.Substring(target.IndexOf('?') + 1) : string.Empty;
+            var path = (target.Contains('?') ? target.Substring(0, target.IndexOf('?')) : target)
+                .Split('/', StringSplitOptions.RemoveEmptyEntries).Select(Uri.UnescapeDataString).ToArray();
+            var root = path.FirstOrDefault() ?? string.Empty;
+            var host = headers.TryGetValue("host", out var h) ? h.Split(':')[0] : "127.0.0.1";
+
+            if (root == "Login" && method == "POST")
+            {
+                var login = JObject.Parse(body);
+                var user = Users.FirstOrDefault(u => (string)u["Email"] == (string)login["Email"] && (string)u["Password"] == (string)login["Password"]);
+                if (user == null) return (401, new { message = "E-mail address or password is wrong." });
+                var token = Guid.NewGuid().ToString("N");
+                _tokens[token] = (string)user["Email"];
+                return (200, new { AppToken = token, AppTokenValidity = DateTime.UtcNow.AddDays(30).ToString("o") });
+            }
+            if (root == "Countries" && method == "GET") return (200, _data["countries"]);
+
+            var email = headers.TryGetValue("authorization", out var auth) && auth.StartsWith("Bearer ") && _tokens.TryGetValue(auth.Substring(7), out var e) ? e : null;
+            if (email == null) return (401, new { message = "Not signed in." });
+            var profile = Users.First(u => (string)u["Email"] == email);
+
+            // A request meant for a gateway names it in the Host header.
+            if (root == "Update")
+            {
+                if (!(Hosts[host] is JObject gateway)) return (404, new { message = $"Unknown host {host}." });
+                var firmware = (JObject)gateway["Firmware"];
+                if (method == "GET") return (200, firmware);
+                if (!(bool)firmware["NewerAvailable"]) return (200, new[] { new { Failure = new { Success = false } } });
+                firmware["UpdateInProgress"] = true;
+                return (200, new[] { new { Success = new { UpdateInProgress = true } } });
+            }
+
+            switch (method + " " + root)
+            {
+                case "DELETE Login":
+                    _tokens.Remove(auth.Substring(7));
+                    return (204, null);
+                case "PUT Password":
+                    var change = JObject.Parse(body);
+                    if ((string)change["OldPassword"] != (string)profile["Password"]) return (400, new { message = "The old password is wrong." });
+                    profile["Password"] = change["NewPassword"];
+                    return (204, null);
+                case "GET User":
+                    return (200, profile["Profile"]);
+                case "POST User":
+                    var check = JObject.Parse(body);
+                    return ((string)check["Email"] == email && (string)check["Password"] == (string)profile["Password"]) ? (204, null) : (401, new { message = "Wrong password." });
+                case "GET Hosts":
+                    if (path.Length == 1) return (200, HostList());
+                    return HostResource(method, path, body);
+                case "PUT Hosts":
+                case "DELETE Hosts":
+                    return HostResource(method, path, body);
+                case "GET Devices":
+                    if (path.Length == 1) return (200, new JArray(Devices.Properties().Select(p => p.Value)));
+                    return DeviceResource(method, path, query, body);
+                case "PUT Devices":
+                case "POST Devices":
+                case "DELETE Devices":
+                    return DeviceResource(method, path, query, body);
+                case "GET Products":
+                    return (200, new JObject(Devices.Properties().Select(p => new JProperty(p.Name, p.Value["ProductList"] ?? new JArray()))));
+                case "GET Accessories":
+                    return (200, _data["accessories"]);
+                case "GET TabCount":
+                    return (200, new { tabCount = (string)_data["tabCount"] });
+                case "PUT TabCount":
+                    _data["tabCount"] = JObject.Parse(body)["tabCount"];
+                    return (204, null);
+                case "GET Push":
+                    if (path.Length > 1) return _pushToken == null ? (404, null) : (200, new { PushToken = _pushToken });
+                    return (200, new JArray(_push.Properties().Select(p => p.Value)));
+                case "PUT Push":
+                    if (path.Length < 2) return (400, null);
+                    if (path[1] == "Token") _pushToken = (string)JObject.Parse(body)["PushToken"];
+                    else _push[path[1]] = JObject.Parse(body);
+                    return (204, null);
+                case "GET Registration":
+                    return (200, new JArray(Unregistered.Select(f => Devices[(string)f]).Where(d => d != null)));
+                case "POST Registration":
+                    var registration = JObject.Parse(body);
+                    var known = Unregistered.FirstOrDefault(f => (string)f == (string)registration["FabricationNumber"]);
+                    if (known == null) return (404, new { message = "Appliance unknown or already registered." });
+                    known.Remove();
+                    return (204, null);
+                case "GET Autostart":
+                    return (200, _autostart[path.ElementAtOrDefault(1) ?? string.Empty] ?? new JArray());
+                case "PUT Autostart":
+                    _autostart[path[1]] = JArray.Parse(body);
+                    return (204, null);
+                case "GET ExternalDetergent":
+                    return _detergent.Count == 0 ? (204, null) : (200, _detergent);
+                case "PUT ExternalDetergent":
+                    _detergent[path[1]] = JObject.Parse(body);
+                    return (204, null);
+                case "GET TAN":
+                    return (200, new { Tan = new Random().Next(0, 1000000).ToString("D6") });
+                case "GET GroupKeyId":
+                    return (200, _groups);
+                case "PUT GroupKeyId":
+                    var group = JObject.Parse(body);
+                    if (!(Hosts[(string)group["Host"]] is JObject groupHost)) return (503, new { message = "Host not known in the cloud yet." });
+                    groupHost["GroupID"] = group["GroupId"];
+                    if (!_groups.Any(g => (string)g["Id"] == (string)group["GroupId"]))
+                        _groups.Add(new JObject { ["Key"] = group["GroupKey"], ["Id"] = group["GroupId"] });
+                    return (204, null);
+            }
+            return (404, new { message = $"No resource {method} {target}." });
+        }
+
+        (int, object) HostResource(string method, string[] path, string body)
+        {
+            if (!(Hosts[path[1]] is JObject host)) return (404, new { message = $"Unknown host {path[1]}." });
+            var part = path.ElementAtOrDefault(2);
+            if (method == "DELETE" && part == null)
+            {
+                host.Parent.Remove();
+                foreach (var device in Devices.Properties().Where(p => (string)p.Value["Hostname"] == path[1]).ToList())
+                    device.Remove();
+                return (204, null);
+            }
+            if (part == "NetworkSettings" && method == "GET") return (200, host["NetworkSettings"] ?? new JObject());
+            if (part == "NetworkSettings" && method == "PUT") { host["NetworkSettings"] = JObject.Parse(body); return (204, null); }
+            if (part == "RemoteAccess" && method == "GET") return (200, host["RemoteAccess"] ?? new JObject { ["CloudStatus"] = 0 });
+            return (404, null);
+        }
+
+        (int, object) DeviceResource(string method, string[] path, string query, string body)
+        {
+            if (!(Devices[path[1]] is JObject device)) return (404, new { message = $"Unknown appliance {path[1]}." });
+            var part = path.ElementAtOrDefault(2);
+            if (method == "GET" && part == null) return (200, device);
+            if (method == "DELETE" && part == null) { device.Parent.Remove(); return (204, null); }
+            if (method == "GET" && part == "Products") return (200, device["ProductList"] ?? new JArray());
+            if (part == "DOP" || part == "DOP2")
+            {
+                var key = $"{path[1]}/{string.Join("/", path.Skip(2))}";
+                if (method == "GET")
+                {
+                    if (!_dop.TryGetValue(key, out var hex)) return (404, new { message = $"No data at {key}." });
+                    return part == "DOP" ? (200, new { Response = "00000000" + hex }) : (200, (object)Convert.FromHexString(hex));
+                }
+                _dop[key] = (string)JObject.Parse(body)["Payload"];
+                Actions.Add($"{method} {string.Join("/", path)} {body}");
+                return part == "DOP" ? (200, new { Response = "00000000" + _dop[key] }) : (200, null);
+            }
+            Actions.Add($"{method} {string.Join("/", path)} {body}");
+            if (part == "Name")
+            {
+                device["DeviceIdentification"]["DeviceName"] = JObject.Parse(body)["DeviceName"];
+            }
+            else if (part == "State")
+            {
+                var state = (JObject)device["DeviceState"];
+                state.Merge(JObject.Parse(body));
+                // A stop or finish request ends the running program.
+                var action = (int?)state["ProcessAction"];
+                if (action == 2 || action == 7) state["Status"] = 7;
+            }
+            return (204, null);
+        }
+
+        JArray HostList()
+        {
+            return new JArray(Hosts.Properties().Select(p => new JObject
+            {
+                ["Hostname"] = p.Name,
+                ["IPAddress"] = p.Value["IPAddress"],
+                ["GroupID"] = p.Value["GroupID"],
+                ["Path"] = p.Value["Path"],
+                ["SecurityLevel"] = p.Value["SecurityLevel"],
+                ["Type"] = p.Value["Type"],
+                ["Devices"] = new JArray(Devices.Properties().Select(d => d.Value).Where(d => (string)d["Hostname"] == p.Name))
+            }));
+        }
+
+        IEnumerable<JToken> Users => (JArray)_data["users"];
+        JObject Hosts => (JObject)_data["hosts"];
+        JObject Devices => (JObject)_data["devices"];
+        JArray Unregistered => (JArray)_data["unregistered"];
+    }
+}
