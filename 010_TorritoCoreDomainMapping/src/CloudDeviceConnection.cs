@@ -153,12 +153,12 @@ namespace Torrito.Core.DomainMapping
             // The device-type check matches even when T is another id type; the "as" cast then
             // yields null rather than throwing, so a caller asking for the wrong T on a
             // semi-professional dryer receives a null task.
-            if (typeof(T) == typeof(TumbleDryerProgrammId) || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.TumbleDryerSemiProfessional)
+            if (typeof(T) == typeof(TumbleDryerProgrammId) || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Semi_Professional_TumbleDryer)
             {
                 return new TumbleDryerProtocolFactory(RestClient).GetPossibleProgramms(Device) as
                         Task<BaseProgrammSelection<T>>;
             }
-            if (typeof(T) == typeof(WashingMachineProgrammId) || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.WashingMachineSemiProfessional)
+            if (typeof(T) == typeof(WashingMachineProgrammId) || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Semi_Professional_WashingMachine)
             {
                 return new WashingMachineProtocolFactory(RestClient).GetPossibleProgramms(Device) as
                         Task<BaseProgrammSelection<T>>;

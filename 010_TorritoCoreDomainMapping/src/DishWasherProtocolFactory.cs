@@ -6,7 +6,7 @@ using Torrito.Core.CloudConnection;
 using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.ProgrammSelection;
-using Torrito.Core.Dop.Dto.DW;
+using Dop.Dto.DW;
 using Newtonsoft.Json;
 
 namespace Torrito.Core.DomainMapping
@@ -35,14 +35,14 @@ namespace Torrito.Core.DomainMapping
             var dishWasherMapper = new Mapper.Dop.DishWasherDopMapper();
             // The state layout depends on the device type. Any other type leaves returnState null
             // before it is passed to the merge.
-            if (device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher_110)
+            if (device.DeviceIdentification.DeviceType == DeviceTypeEnum.Semi_Professional_Dishwasher)
             {
                 var deviceState = new DeviceState_ProfiLine_(DopDispatcherReturnValue.GetDopBytes());
                 returnState = dishWasherMapper.GetStateDetails(deviceState);
             }
-            if (device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher)
+            if (device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher)
             {
-                var deviceState = new DeviceState_(DopDispatcherReturnValue.GetDopBytes());
+                var deviceState = new DeviceState_Redesign_(DopDispatcherReturnValue.GetDopBytes());
                 returnState = dishWasherMapper.GetStateDetails(deviceState);
             }
             var programSelectionReturnValue = (await Dop1Client.GetMessageAsync(device, SmartControl_GSD_Programmwahl_Lesen.GenerateRequestHeaderBytes()));
@@ -83,7 +83,7 @@ namespace Torrito.Core.DomainMapping
             string requestbody;
             if (dishWasherProgrammSelection.StartTime.HasUserValue)
             {
-                if (device.DeviceState.Status == StatusEnum.Programmed || dishWasherProgrammSelection.StartClicked)
+                if (device.DeviceState.Status == StatusEnum.PROGRAMMED || dishWasherProgrammSelection.StartClicked)
                 {
                     requestbody = dishWasherMapper.GetTimeSetDTOFromSelectModel(dishWasherProgrammSelection).GenerateRequestBytes();
                     var response = await Dop1Client.WriteMessageAsync(device, SmartControl_GSD_StartTime.GenerateRequestHeaderBytes(), requestbody, false);

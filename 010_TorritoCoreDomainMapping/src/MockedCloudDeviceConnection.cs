@@ -1,7 +1,7 @@
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection;
-using Torrito.Core.CloudConnection.FurtherCloudClient;
+using static Torrito.Core.CloudConnection.FurtherCloudClient;
 using Torrito.Core.CloudConnection.Services.Mocks;
 using Torrito.Core.DomainMapping.Mocks;
 using Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks;
@@ -56,7 +56,7 @@ namespace Torrito.Core.DomainMapping {
                 // The branch is picked by device type, not by T, so a T that does not match the
                 // factory's selection type gives a null task instead of an exception.
                 return (object)tumbleDryerMockFactory.GetProgrammList(Device) as Task<BaseProgrammSelection<T>>;
-            } else if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher) {
+            } else if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher) {
                 var dishwasherMockFactory = new DishWasherMockFactory();
                 return (object)dishwasherMockFactory.GetProgrammList(Device) as Task<BaseProgrammSelection<T>>;
             } else if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.WashingMachine) {
@@ -70,7 +70,7 @@ namespace Torrito.Core.DomainMapping {
             if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.TumbleDryer) {
                 var tumbleDryerMockFactory = new TumbleDryerMockFactory();
                 return tumbleDryerMockFactory.GetProductList();
-            } else if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher) {
+            } else if(Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher) {
                 var dishwasherMockFactory = new DishWasherMockFactory();
                 // Only the dishwasher factory is given the device here; the tumble dryer and
                 // washing machine factories get nothing to tell devices apart.
@@ -127,7 +127,7 @@ namespace Torrito.Core.DomainMapping {
         public async override Task<TabCount> GetTabCount() {
             // Only a demo dishwasher gets this fixed count, given as a string. Every other device
             // asks the real connection.
-            if (Device is DemoDevice && Device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher) {
+            if (Device is DemoDevice && Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher) {
                 return new TabCount { tabCount = "5" };
             }
             return await base.GetTabCount();

@@ -15,17 +15,14 @@ namespace Torrito.Core.DomainMapping
     class TumbleDryerDop2Mapper
     {
         private Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType> Dop2LoadingMapping  = new Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType>{
-            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Unknown, ProtocolTumbleDryer.LoadType.Unknown},
-            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Normal, ProtocolTumbleDryer.LoadType.Normal},
-            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Hygiene, ProtocolTumbleDryer.LoadType.Hygiene},
-            {GLOBAL_EnumMaxLoad.GLOBAL_EnumMaxLoad_Quality, ProtocolTumbleDryer.LoadType.Quality} };
+            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_NONE, ProtocolTumbleDryer.LoadType.None} };
 
         private Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates> Dop2DoorStateMapping = new Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates>
         {
-            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Unknown,ProtocolTumbleDryer.DoorStates.Unknown },
-            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Open, ProtocolTumbleDryer.DoorStates.Open},
-            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Close, ProtocolTumbleDryer.DoorStates.Close},
-            {GLOBAL_EnumDoorState.GLOBAL_EnumDoorState_Lock, ProtocolTumbleDryer.DoorStates.Lock},
+            {GLOBAL_EnumDoorState.GLOBAL_DOOR_STATE_UNKNOWN,ProtocolTumbleDryer.DoorStates.UNKNOWN },
+            {GLOBAL_EnumDoorState.GLOBAL_DOOR_STATE_OPEN, ProtocolTumbleDryer.DoorStates.OPEN},
+            {GLOBAL_EnumDoorState.GLOBAL_DOOR_STATE_CLOSED, ProtocolTumbleDryer.DoorStates.CLOSED},
+            {GLOBAL_EnumDoorState.GLOBAL_DOOR_STATE_LOCKED, ProtocolTumbleDryer.DoorStates.LOCKED},
         };
 
         /// <summary>
@@ -34,73 +31,20 @@ namespace Torrito.Core.DomainMapping
         /// </summary>
         private Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase> Dop2ProgrammPhaseMapping = new Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase>()
         {
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_NotRunning        ,ProgrammPhase.NotRunning    },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_Startup           ,ProgrammPhase.Startup       },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_Ready             ,ProgrammPhase.Ready         },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_OPERATIONMODE     ,ProgrammPhase.OperationMode },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_REMOTECONTROL     ,ProgrammPhase.RemoteControl },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEMOMODE          ,ProgrammPhase.DemoMode      },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_HYGIENE_PROCESSING,ProgrammPhase.HygieneProcess},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DRYING            ,ProgrammPhase.Drying        },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_COOLDOWN          ,ProgrammPhase.CoolDown      },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PROGRAMMEND       ,ProgrammPhase.ProgrammEnd   },
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNMAINTENANCE ,ProgrammPhase.MachineRunMainenance},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNDEFAULT ,ProgrammPhase.MachineRunDefault},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MACHINERUNHYGIENE ,ProgrammPhase.MachineRunHygiene},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEVICERUNNORMAL ,ProgrammPhase.DeviceRunNormal},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_DEVICERUNHYGIENE ,ProgrammPhase.DeviceRunHygiene},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MOVELOADCOARSLY ,ProgrammPhase.MoveLoadCoarsly},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_MOVELOADHYGIENE ,ProgrammPhase.MoveLoadHygiene},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PLUGINMOTOR ,ProgrammPhase.PlugInMotor},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_HUMIDITYSENSOR ,ProgrammPhase.HumiditySensor},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_PLUGTEMPSENSORS ,ProgrammPhase.PlugTempSensors},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_BASICSWITCHOFFPHASE ,ProgrammPhase.BasicSwitchOff},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_SWITCHOFFPHASEINABORTRUNWITHMOTOR ,ProgrammPhase.SwitchOffPhase},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_RUNMAINTENANCE ,ProgrammPhase.RunMaintainance},
-        {GLOBAL_EnumPPhaseId.GLOBAL_EnumPPhaseId_unknown           ,ProgrammPhase.Unknown       }        };
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_NO_PHASE        ,ProgrammPhase.NO_PHASE    },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING            ,ProgrammPhase.DRYING        },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_COOLING_DOWN          ,ProgrammPhase.COOLING_DOWN      },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_FINISHED       ,ProgrammPhase.FINISHED   },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_RESERVED_INVALID           ,ProgrammPhase.RESERVED_INVALID       }        };
 
         private Dictionary<GLOBAL_EnumPrgId, TumbleDryerProgrammId> Dop2ProgIdMapping = new Dictionary<GLOBAL_EnumPrgId, ProgrammSelection.TumbleDryerProgrammId>()
         {
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_unknown , TumbleDryerProgrammId.Unknown},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_energysave , TumbleDryerProgrammId.energysave},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_ironing , TumbleDryerProgrammId.ironing},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_uldry_rack , TumbleDryerProgrammId.uldry_rack},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_active_ozone , TumbleDryerProgrammId.active_ozone},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustD21IY , TumbleDryerProgrammId.IMPustD21IY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575pustCY, TumbleDryerProgrammId.IMP575pustCY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575pustC , TumbleDryerProgrammId.IMP575pustC},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustS21IY , TumbleDryerProgrammId.IMPustS21IY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC21IY , TumbleDryerProgrammId.IMPustC21IY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_wool , TumbleDryerProgrammId.wool},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_outdoor , TumbleDryerProgrammId.outdoor},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iron , TumbleDryerProgrammId.iron},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_auto , TumbleDryerProgrammId.auto},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_CottonsSpecialHygiene , TumbleDryerProgrammId.iPrograms_CottonsSpecialHygiene},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_CottonsEasyCareLt60c , TumbleDryerProgrammId.iPrograms_CottonsEasyCareLt60c},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_TextilProtectionIntensive , TumbleDryerProgrammId.iPrograms_TextilProtectionIntensive},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_TextilProtectionIntensiveLt60c , TumbleDryerProgrammId.iPrograms_TextilProtectionIntensiveLt60c},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_SensitiveOutdoor , TumbleDryerProgrammId.iPrograms_SensitiveOutdoor},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_iPrograms_QuickintensiveLt60c , TumbleDryerProgrammId.iPrograms_QuickintensiveLt60c},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottonsup60c , TumbleDryerProgrammId.cottonsup60c},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_SpeedStandard , TumbleDryerProgrammId.SpeedStandard},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottonsplus , TumbleDryerProgrammId.cottonsplus},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_cottons , TumbleDryerProgrammId.cottons},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_easycare , TumbleDryerProgrammId.easycare},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_manmade , TumbleDryerProgrammId.manmade},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_blends , TumbleDryerProgrammId.blends},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_drypro45min , TumbleDryerProgrammId.drypro45min},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575cottonsC , TumbleDryerProgrammId.IMP575cottonsC},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575CottonsCY, TumbleDryerProgrammId.IMP575CottonsCY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMP575prowollCY , TumbleDryerProgrammId.IMP575prowollCY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_shortprogramRCtCY , TumbleDryerProgrammId.shortprogramRCtCY},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_eco20minutes , TumbleDryerProgrammId.eco20minutes},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_shirts , TumbleDryerProgrammId.shirts},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_denim , TumbleDryerProgrammId.denim},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC600el , TumbleDryerProgrammId.IMPustC600el},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900oc , TumbleDryerProgrammId.IMPustC900oc},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900oh , TumbleDryerProgrammId.IMPustC900oh},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900dh , TumbleDryerProgrammId.IMPustC900dh},
-            {GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_IMPustC900kh , TumbleDryerProgrammId.IMPustC900kh},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_NO_PROGRAM_SELECTED , TumbleDryerProgrammId.keinProgrammgewaehlt},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_WOOLENS , TumbleDryerProgrammId.Wolle},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_AUTOMATIC , TumbleDryerProgrammId.Automatik},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS , TumbleDryerProgrammId.Baumwolle},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_SHIRTS , TumbleDryerProgrammId.Oberhemden},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_DENIM , TumbleDryerProgrammId.Jeans},
             };
 
          /// <summary>
@@ -109,11 +53,10 @@ namespace Torrito.Core.DomainMapping
          /// </summary>
          private Dictionary<GLOBAL_EnumUserRequestId, UserInteraction> Dop2UserReqMapping = new Dictionary<GLOBAL_EnumUserRequestId, UserInteraction>()
          {
-              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_None, UserInteraction.NotAvailable},
-              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Power, UserInteraction.Power},
-              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Start, UserInteraction.Start},
-              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Pause, UserInteraction.Pause},
-              {GLOBAL_EnumUserRequestId.GLOBAL_EnumUserRequestId_Stop,  UserInteraction.Stop}
+              {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_NONE, UserInteraction.NONE},
+              {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_START, UserInteraction.START},
+              {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_PAUSE, UserInteraction.PAUSE},
+              {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_STOP,  UserInteraction.STOP}
          };
 
         /// <summary>
@@ -140,7 +83,7 @@ namespace Torrito.Core.DomainMapping
             dryer.MaxLoadType = new DomainProperty<ProtocolTumbleDryer.LoadType>(false, true)
             { Value = Dop2LoadingMapping[attributes.ProgAttributesDWTDWMField.LoadInfoField.MaxLoadTypeField] };
             dryer.ElapsedTime =
-                new DomainProperty<int>(false, true) { Value = attributes.ProgAttributesDWTDWMField.ElapsedTimeField };
+                new DomainProperty<int>(false, true) { Value = (int)attributes.ProgAttributesDWTDWMField.ElapsedTimeField };
             dryer.HoursOfOperation =
                 new DomainProperty<int>(false, true) { Value = attributes.ProgAttributesDWTDWMField.HoursOfOperationField };
 
@@ -237,13 +180,13 @@ namespace Torrito.Core.DomainMapping
             var allSupportedStartTypes = (Dop2DelayedStartMode)message.ContextParaTDField.DelayedStartModeField.SupportedBitsField;
             // When the device supports Delay, Delay is chosen as the start mode even if Immediate
             // is also supported.
-            if (allSupportedStartTypes.HasFlag(Dop2DelayedStartMode.Delay))
+            if (allSupportedStartTypes.HasFlag(Dop2DelayedStartMode.Relative))
             {
-                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Delay;
+                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Relative;
             }
             else
             {
-                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Immediate;
+                selectObject.StartMode.Value = (byte)Dop2DelayedStartMode.Off;
             }
 
             //Residual Moisture
@@ -360,23 +303,13 @@ namespace Torrito.Core.DomainMapping
             switch (v)
             {
                 case 0:
-                    return ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT;
-                case 1:
-                    return ProgrammSelection.ResidualMoistureLevel.VERY_DRY;
+                    return ProgrammSelection.ResidualMoistureLevel.None;
                 case 2:
-                    return ProgrammSelection.ResidualMoistureLevel.EXTRA_DRY;
+                    return ProgrammSelection.ResidualMoistureLevel.ExtraDry;
                 case 4:
-                    return ProgrammSelection.ResidualMoistureLevel.NORMAL_DRY;
-                case 8:
-                    return ProgrammSelection.ResidualMoistureLevel.HANGING_DRY;
-                case 16:
-                    return ProgrammSelection.ResidualMoistureLevel.SLIGHTLY_MOIST;
-                case 32:
-                    return ProgrammSelection.ResidualMoistureLevel.MOIST;
-                case 64:
-                    return ProgrammSelection.ResidualMoistureLevel.MAX_MOIST;
+                    return ProgrammSelection.ResidualMoistureLevel.ClosetDry;
                 default:
-                    return ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT;
+                    return ProgrammSelection.ResidualMoistureLevel.None;
             }
 
         }
@@ -389,29 +322,19 @@ namespace Torrito.Core.DomainMapping
         {
             switch (value)
             {
-                case ProgrammSelection.ResidualMoistureLevel.USE_DEFAULT:
+                case ProgrammSelection.ResidualMoistureLevel.None:
                     return 0;
-                case ProgrammSelection.ResidualMoistureLevel.VERY_DRY:
-                    return 1;
-                case ProgrammSelection.ResidualMoistureLevel.EXTRA_DRY:
+                case ProgrammSelection.ResidualMoistureLevel.ExtraDry:
                     return 2;
-                case ProgrammSelection.ResidualMoistureLevel.NORMAL_DRY:
+                case ProgrammSelection.ResidualMoistureLevel.ClosetDry:
                     return 4;
-                case ProgrammSelection.ResidualMoistureLevel.HANGING_DRY:
-                    return 8;
-                case ProgrammSelection.ResidualMoistureLevel.SLIGHTLY_MOIST:
-                    return 16;
-                case ProgrammSelection.ResidualMoistureLevel.MOIST:
-                    return 32;
-                case ProgrammSelection.ResidualMoistureLevel.MAX_MOIST:
-                    return 64;
                 default:
                     return 0;
             }
         }
         public Dop2Message<GLOBAL_PS_Select> GetDtoFromModel(Dop2Message<GLOBAL_PS_Select> preset, ProgrammSelection.TumbleDryerProgrammSelection dryer)
         {
-            GLOBAL_EnumPrgId prprID = GLOBAL_EnumPrgId.GLOBAL_EnumPrgId_unknown;
+            GLOBAL_EnumPrgId prprID = GLOBAL_EnumPrgId.GLOBAL_PRG_NO_PROGRAM_SELECTED;
 
             // The model value goes through its decimal string to reach the protocol enum. If
             // parsing fails, the out value becomes the enum's zero value, not the unknown id set
@@ -425,7 +348,7 @@ namespace Torrito.Core.DomainMapping
             if (preset.Instances[0].Object.ProgIdField != prprID)
             {
                 preset.Instances[0].Object.ProgIdField = prprID;
-                preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_EnumSelectionType_Default;
+                preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_INITIAL_DEFAULT;
                 return preset;
             }
 
@@ -457,7 +380,7 @@ namespace Torrito.Core.DomainMapping
 
             // ParameterMod marks this message as a change to the parameters of the programme
             // already selected, unlike the Default type used for a programme change.
-            preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_EnumSelectionType_ParameterMod;
+            preset.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_PARAMETRIZATION;
 
            
 
@@ -490,7 +413,7 @@ namespace Torrito.Core.DomainMapping
             Enum.TryParse(givenValue.ToString(), out given);
 
             if (!Dop2UserReqMapping.ContainsKey(given))
-                return UserInteraction.NotAvailable;
+                return UserInteraction.NONE;
 
             return Dop2UserReqMapping[given];
 
@@ -502,7 +425,7 @@ namespace Torrito.Core.DomainMapping
         private ProgrammPhase GetProgPhase(GLOBAL_EnumPPhaseId givenValue)
         {
             if (!Dop2ProgrammPhaseMapping.ContainsKey(givenValue))
-                return ProgrammPhase.Unknown;
+                return ProgrammPhase.RESERVED_INVALID;
 
             return Dop2ProgrammPhaseMapping[givenValue];
         }

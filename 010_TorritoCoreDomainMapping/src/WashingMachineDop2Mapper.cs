@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Torrito.Core.Dop2.ManualConstants;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Core.Protocols.Dop2.Dto.WM;
 using Torrito.Core.Protocols.Dop2.Dto.WM.EnumDefinitions;
@@ -26,24 +26,24 @@ namespace Torrito.Core.DomainMapping
         private Dictionary<SpinningSpeed, int> SpinningSpeedMapping =
             new Dictionary<SpinningSpeed, int>()
             { 
-                { SpinningSpeed.NoSpinningSpeed, 0 },
-                { SpinningSpeed.SpinSpeed400, 40 },
-                { SpinningSpeed.SpinSpeed500, 50 },
-                { SpinningSpeed.SpinSpeed600, 60 },
-                { SpinningSpeed.SpinSpeed700, 70 },
-                { SpinningSpeed.SpinSpeed800, 80 },
-                { SpinningSpeed.SpinSpeed900, 90 },
-                { SpinningSpeed.SpinSpeed1000, 100 },
-                { SpinningSpeed.SpinSpeed1100, 110 },
-                { SpinningSpeed.SpinSpeed1200, 120 },
-                { SpinningSpeed.SpinSpeed1300, 130 },
-                { SpinningSpeed.SpinSpeed1400, 140 },
-                { SpinningSpeed.SpinSpeed1500, 150 },
-                { SpinningSpeed.SpinSpeed1600, 160 },
-                { SpinningSpeed.SpinSpeed1700, 170 },
-                { SpinningSpeed.SpinSpeed1800, 180 },
-                { SpinningSpeed.SpinSpeed1900, 190 },
-                { SpinningSpeed.SpinSpeed2000, 200 },
+                { SpinningSpeed.NO_SPIN, 0 },
+                { SpinningSpeed._400U_MIN, 40 },
+                { SpinningSpeed._500U_MIN, 50 },
+                { SpinningSpeed._600U_MIN, 60 },
+                { SpinningSpeed._700U_MIN, 70 },
+                { SpinningSpeed._800U_MIN, 80 },
+                { SpinningSpeed._900U_MIN, 90 },
+                { SpinningSpeed._1000U_MIN, 100 },
+                { SpinningSpeed._1100U_MIN, 110 },
+                { SpinningSpeed._1200U_MIN, 120 },
+                { SpinningSpeed._1300U_MIN, 130 },
+                { SpinningSpeed._1400U_MIN, 140 },
+                { SpinningSpeed._1500U_MIN, 150 },
+                { SpinningSpeed._1600U_MIN, 160 },
+                { SpinningSpeed._1700U_MIN, 170 },
+                { SpinningSpeed._1800U_MIN, 180 },
+                { SpinningSpeed._1900U_MIN, 190 },
+                { SpinningSpeed._2000U_MIN, 200 },
             };
 
         /// <summary>
@@ -53,21 +53,21 @@ namespace Torrito.Core.DomainMapping
         private Dictionary<Temperature, int> TemperatureMapping =
             new Dictionary<Temperature, int>()
             {
-                { Temperature.Temperature20, 20 },
-                { Temperature.Temperature25, 25 },
-                { Temperature.Temperature30, 30 },
-                { Temperature.Temperature35, 35 },
-                { Temperature.Temperature40, 40 },
-                { Temperature.Temperature45, 45 },
-                { Temperature.Temperature50, 50 },
-                { Temperature.Temperature55, 55 },
-                { Temperature.Temperature60, 60 },
-                { Temperature.Temperature65, 65 },
-                { Temperature.Temperature70, 70 },
-                { Temperature.Temperature75, 75 },
-                { Temperature.Temperature80, 80 },
-                { Temperature.Temperature90, 90 },
-                { Temperature.Temperature95, 95 }
+                { Temperature._20_DEG, 20 },
+                { Temperature._25_DEG, 25 },
+                { Temperature._30_DEG, 30 },
+                { Temperature._35_DEG, 35 },
+                { Temperature._40_DEG, 40 },
+                { Temperature._45_DEG, 45 },
+                { Temperature._50_DEG, 50 },
+                { Temperature._55_DEG, 55 },
+                { Temperature._60_DEG, 60 },
+                { Temperature._65_DEG, 65 },
+                { Temperature._70_DEG, 70 },
+                { Temperature._75_DEG, 75 },
+                { Temperature._80_DEG, 80 },
+                { Temperature._90_DEG, 90 },
+                { Temperature._95_DEG, 95 }
             };
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace Torrito.Core.DomainMapping
         private Dictionary<Temperature, int> EcoTemperatureMapping =
             new Dictionary<Temperature, int>()
             {
-                { Temperature.ECOTemperature40, 40 },
-                { Temperature.ECOTemperature60, 60 }
+                { Temperature.ECO_40_39_DEG, 40 },
+                { Temperature.ECO_60_59_DEG, 60 }
             };
 
         /// <summary>
@@ -288,10 +288,8 @@ namespace Torrito.Core.DomainMapping
         public Dictionary<GLOBAL_EnumUserRequestId, UserInteraction> Dop2UserInteractions =
            new Dictionary<GLOBAL_EnumUserRequestId, UserInteraction>()
                    {
-                        { GLOBAL_EnumUserRequestId.USER_REQUEST_ID_START, UserInteraction.USER_REQUEST_ID_START },
-                        { GLOBAL_EnumUserRequestId.USER_REQUEST_ID_RESUME, UserInteraction.USER_REQUEST_ID_RESUME },
-                        { GLOBAL_EnumUserRequestId.USER_REQUEST_ID_ABORT, UserInteraction.USER_REQUEST_ID_ABORT },
-                        { GLOBAL_EnumUserRequestId.USER_REQUEST_ID_TWINDOS_INIT, UserInteraction.USER_REQUEST_ID_TWINDOS_INIT }
+                        { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_START, UserInteraction.START },
+                        { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_CANCEL, UserInteraction.CANCEL },
                    };
         /// <summary>
         /// Container 0 takes its fill level from ContainerOne and container 1 from ContainerTwo.
@@ -300,7 +298,7 @@ namespace Torrito.Core.DomainMapping
         /// </summary>
         internal Protocols.Utils.Dop2Message<GLOBAL_USER_REQ_Request> GetTwinDosSetRequest(WashingMachineProgrammSelection selection, Protocols.Utils.Dop2Message<GLOBAL_USER_REQ_Request> readmessage, int container)
         {
-            readmessage.Instances[0].Object.RequestField = GLOBAL_EnumUserRequestId.USER_REQUEST_ID_TWINDOS_SETLEVEL;
+            readmessage.Instances[0].Object.RequestField = GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_TWINDOS_SET_FILLING_LEVEL;
             readmessage.Instances[0].Object.ParameterField = (ushort)container;
             if (container == 0)
             {
@@ -355,7 +353,7 @@ namespace Torrito.Core.DomainMapping
             if (selection.StartTime.HasUserValue)
             {
 
-                if (selection.StartMode.Value != (byte)Dop2DelayedStartMode.RelativeDelay)
+                if (selection.StartMode.Value != (byte)Dop2DelayedStartMode.Relative)
                 {
                     // Every mode other than RelativeDelay sends the delay as whole minutes. For
                     // example, 2 h 30 min becomes 150, and any seconds are dropped by the cast.
@@ -381,7 +379,7 @@ namespace Torrito.Core.DomainMapping
             // APPLY. This early return has to stay ahead of those steps.
             if (currentDevice.DeviceState.ProgramId != selection.Programm.Value)
             {
-                writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.SELECTION_TYPE_WRITE;
+                writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_INITIAL_DEFAULT;
                 return writemessage;
             }
 
@@ -416,8 +414,8 @@ namespace Torrito.Core.DomainMapping
             // TemperatureInfo is always recomputed from Temperature here, so any earlier value on
             // the selection is overwritten. This keeps the info class and the lookup table below
             // consistent with each other.
-            if (selection.Temperature.Value == Temperature.ECOTemperature40 ||
-                selection.Temperature.Value == Temperature.ECOTemperature60)
+            if (selection.Temperature.Value == Temperature.ECO_40_39_DEG ||
+                selection.Temperature.Value == Temperature.ECO_60_59_DEG)
             {
                 selection.TemperatureInfo.Value = TemperatureInfo.ECOWash;
             }
@@ -456,7 +454,7 @@ namespace Torrito.Core.DomainMapping
 
             // The selection type is set to APPLY before the optional fields. An exception from the
             // lines above would therefore leave the message without its selection type.
-            writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.SELECTION_TYPE_APPLY;
+            writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_PARAMETRIZATION;
 
             // If setting the soiling degree throws KeyNotFoundException, the exception is
             // swallowed and the field keeps its previous value.
@@ -511,95 +509,95 @@ namespace Torrito.Core.DomainMapping
 
             if (selection.StainsBlood.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_BLOOD;
+                tempvalue |= Dop2StainConstant.Blood;
             }
             if (selection.StainsCola.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_COLA;
+                tempvalue |= Dop2StainConstant.Cola;
             }
             if (selection.StainsEgg.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_EGG;
+                tempvalue |= Dop2StainConstant.Egg;
             }
             if (selection.StainsFat.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_FAT;
+                tempvalue |= Dop2StainConstant.Fat;
             }
             if (selection.StainsJuice.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_JUICE;
+                tempvalue |= Dop2StainConstant.Fruit_Vegetable_Juice;
             }
             if (selection.StainsVegetables.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_VEGETABLES;
+                tempvalue |= Dop2StainConstant.Vegetable;
             }
             if (selection.StainsGrass.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_GRASS;
+                tempvalue |= Dop2StainConstant.Grass;
             }
             if (selection.StainsCoffee.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_COFFEE;
+                tempvalue |= Dop2StainConstant.Coffee;
             }
             if (selection.StainsCocoa.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_COCOA;
+                tempvalue |= Dop2StainConstant.Cocoa;
             }
             if (selection.StainsKetchup.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_KETCHUP;
+                tempvalue |= Dop2StainConstant.Ketchup;
             }
             if (selection.StainsCollarSoiling.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_COLLAR_SOILING;
+                tempvalue |= Dop2StainConstant.Collar_Soiling;
             }
             if (selection.StainsLipStick.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_LIPSTICK;
+                tempvalue |= Dop2StainConstant.Lipstick;
             }
             if (selection.StainsMakeUp.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_MAKE_UP;
+                tempvalue |= Dop2StainConstant.MakeUp;
             }
             if (selection.StainsMayo.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_MAYO;
+                tempvalue |= Dop2StainConstant.Mayonnaise;
             }
             if (selection.StainsFruit.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_FRUIT;
+                tempvalue |= Dop2StainConstant.Fruit;
             }
             if (selection.StainsOilGrease.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_OIL_GREASE;
+                tempvalue |= Dop2StainConstant.Oil_Grease;
             }
             if (selection.StainsRedWine.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_RED_WINE;
+                tempvalue |= Dop2StainConstant.Redwine;
             }
             if (selection.StainsSandSoil.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_SAND_SOIL;
+                tempvalue |= Dop2StainConstant.Sand_Soil;
             }
             if (selection.StainsChocolate.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_CHOCOLATE;
+                tempvalue |= Dop2StainConstant.Chocolate;
             }
             if (selection.StainsSweat.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_SWEAT;
+                tempvalue |= Dop2StainConstant.Sweat;
             }
             if (selection.StainsTea.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_TEA;
+                tempvalue |= Dop2StainConstant.Tea;
             }
             if (selection.StainsUrine.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_URINE;
+                tempvalue |= Dop2StainConstant.Urine;
             }
             if (selection.StainsUniversal.Value)
             {
-                tempvalue |= Dop2StainConstant.STAINS_UNIVERSAL;
+                tempvalue |= Dop2StainConstant.Universal;
             }
 
             return (UInt32)tempvalue;
@@ -615,7 +613,7 @@ namespace Torrito.Core.DomainMapping
             if (Enum.IsDefined(typeof(GLOBAL_EnumPrgId), protocolId))
                 return protocolId;
             else
-                return GLOBAL_EnumPrgId.PROGRAM_ID_UNKNOWN;
+                return GLOBAL_EnumPrgId.GLOBAL_PRG_RESERVED_INVALID;
         }
 
         /// <summary>
@@ -658,30 +656,30 @@ namespace Torrito.Core.DomainMapping
                 (Dop2DelayedStartMode)programContext.ContextParaWMField.DelayedStartModeField.SupportedBitsField;
 
 
-            if (tempstartmode.HasFlag(Dop2DelayedStartMode.DelayTime))
+            if (tempstartmode.HasFlag(Dop2DelayedStartMode.Absolute_end))
             {
-                result.StartMode.Value = (byte)Dop2DelayedStartMode.DelayTime;
+                result.StartMode.Value = (byte)Dop2DelayedStartMode.Absolute_end;
             }
             // This check runs after DelayTime, so AbsoluteDelay wins when both flags are present.
-            if (tempstartmode.HasFlag(Dop2DelayedStartMode.AbsoluteDelay))
+            if (tempstartmode.HasFlag(Dop2DelayedStartMode.Absolute_start))
             {
-                result.StartMode.Value = (byte)Dop2DelayedStartMode.AbsoluteDelay;
+                result.StartMode.Value = (byte)Dop2DelayedStartMode.Absolute_start;
             }
             // RelativeDelay is chosen only when neither of the other two modes is supported. If no
             // flag matches, StartMode keeps its default.
-            if (!tempstartmode.HasFlag(Dop2DelayedStartMode.DelayTime) &&
-               !tempstartmode.HasFlag(Dop2DelayedStartMode.AbsoluteDelay) &&
-               tempstartmode.HasFlag(Dop2DelayedStartMode.RelativeDelay))
+            if (!tempstartmode.HasFlag(Dop2DelayedStartMode.Absolute_end) &&
+               !tempstartmode.HasFlag(Dop2DelayedStartMode.Absolute_start) &&
+               tempstartmode.HasFlag(Dop2DelayedStartMode.Relative))
             {
-                result.StartMode.Value = (byte)Dop2DelayedStartMode.RelativeDelay;
+                result.StartMode.Value = (byte)Dop2DelayedStartMode.Relative;
             }
 
             result.Temperature.Value = GetTemperatureEnum(programContext.ContextParaWMField.TemperaturesField.CurrentValueField);
             result.Temperature.PossibleValues = GetPossibleTemperatureValues(programContext);
             // TemperatureInfo is derived in the same way as when writing, so a value read here
             // round-trips to the same info class.
-            if (result.Temperature.Value == Temperature.ECOTemperature40 ||
-                result.Temperature.Value == Temperature.ECOTemperature60)
+            if (result.Temperature.Value == Temperature.ECO_40_39_DEG ||
+                result.Temperature.Value == Temperature.ECO_60_59_DEG)
             {
                 result.TemperatureInfo.Value = TemperatureInfo.ECOWash;
             }
@@ -761,91 +759,91 @@ namespace Torrito.Core.DomainMapping
                 //Stains
                 Dop2StainConstant tempstains = (Dop2StainConstant)programContext.ContextParaWMField.StainsSelectionDepricatedField.SupportedBitsField;
 
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_BLOOD))
+                if (tempstains.HasFlag(Dop2StainConstant.Blood))
                 {
                     result.StainsBlood = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_COLA))
+                if (tempstains.HasFlag(Dop2StainConstant.Cola))
                 {
                     result.StainsCola = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_EGG))
+                if (tempstains.HasFlag(Dop2StainConstant.Egg))
                 {
                     result.StainsEgg = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_FAT))
+                if (tempstains.HasFlag(Dop2StainConstant.Fat))
                 {
                     result.StainsFat = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_JUICE))
+                if (tempstains.HasFlag(Dop2StainConstant.Fruit_Vegetable_Juice))
                 {
                     result.StainsJuice = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_VEGETABLES))
+                if (tempstains.HasFlag(Dop2StainConstant.Vegetable))
                 {
                     result.StainsVegetables = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_GRASS))
+                if (tempstains.HasFlag(Dop2StainConstant.Grass))
                 {
                     result.StainsGrass = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_COFFEE))
+                if (tempstains.HasFlag(Dop2StainConstant.Coffee))
                 {
                     result.StainsCoffee = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_COCOA))
+                if (tempstains.HasFlag(Dop2StainConstant.Cocoa))
                 {
                     result.StainsCocoa = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_KETCHUP))
+                if (tempstains.HasFlag(Dop2StainConstant.Ketchup))
                 {
                     result.StainsKetchup = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_COLLAR_SOILING))
+                if (tempstains.HasFlag(Dop2StainConstant.Collar_Soiling))
                 {
                     result.StainsCollarSoiling = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_LIPSTICK))
+                if (tempstains.HasFlag(Dop2StainConstant.Lipstick))
                 {
                     result.StainsLipStick = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_MAKE_UP))
+                if (tempstains.HasFlag(Dop2StainConstant.MakeUp))
                 {
                     result.StainsMakeUp = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_MAYO))
+                if (tempstains.HasFlag(Dop2StainConstant.Mayonnaise))
                 {
                     result.StainsMayo = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_FRUIT))
+                if (tempstains.HasFlag(Dop2StainConstant.Fruit))
                 {
                     result.StainsFruit = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_OIL_GREASE))
+                if (tempstains.HasFlag(Dop2StainConstant.Oil_Grease))
                 {
                     result.StainsOilGrease = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_RED_WINE))
+                if (tempstains.HasFlag(Dop2StainConstant.Redwine))
                 {
                     result.StainsRedWine = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_SAND_SOIL))
+                if (tempstains.HasFlag(Dop2StainConstant.Sand_Soil))
                 {
                     result.StainsSandSoil = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_CHOCOLATE))
+                if (tempstains.HasFlag(Dop2StainConstant.Chocolate))
                 {
                     result.StainsChocolate = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_SWEAT))
+                if (tempstains.HasFlag(Dop2StainConstant.Sweat))
                 {
                     result.StainsSweat = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_URINE))
+                if (tempstains.HasFlag(Dop2StainConstant.Urine))
                 {
                     result.StainsUrine = new DomainProperty<bool>(true, true);
                 }
-                if (tempstains.HasFlag(Dop2StainConstant.STAINS_UNIVERSAL))
+                if (tempstains.HasFlag(Dop2StainConstant.Universal))
                 {
                     result.StainsUniversal = new DomainProperty<bool>(true, true);
                 }
@@ -856,28 +854,28 @@ namespace Torrito.Core.DomainMapping
                 Dop2StainConstant currentstains =
                (Dop2StainConstant)programContext.ContextParaWMField.StainsSelectionDepricatedField.CurrentValueField;
 
-                result.StainsBlood.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_BLOOD);
-                result.StainsCola.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_COLA);
-                result.StainsEgg.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_EGG);
-                result.StainsFat.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_FAT);
-                result.StainsJuice.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_JUICE);
-                result.StainsVegetables.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_VEGETABLES);
-                result.StainsGrass.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_GRASS);
-                result.StainsCoffee.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_COFFEE);
-                result.StainsCocoa.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_COCOA);
-                result.StainsKetchup.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_KETCHUP);
-                result.StainsCollarSoiling.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_COLLAR_SOILING);
-                result.StainsLipStick.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_LIPSTICK);
-                result.StainsMakeUp.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_MAKE_UP);
-                result.StainsMayo.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_MAYO);
-                result.StainsFruit.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_FRUIT);
-                result.StainsOilGrease.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_OIL_GREASE);
-                result.StainsRedWine.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_RED_WINE);
-                result.StainsSandSoil.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_SAND_SOIL);
-                result.StainsChocolate.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_CHOCOLATE);
-                result.StainsSweat.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_SWEAT);
-                result.StainsUrine.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_URINE);
-                result.StainsUniversal.Value |= currentstains.HasFlag(Dop2StainConstant.STAINS_UNIVERSAL);
+                result.StainsBlood.Value |= currentstains.HasFlag(Dop2StainConstant.Blood);
+                result.StainsCola.Value |= currentstains.HasFlag(Dop2StainConstant.Cola);
+                result.StainsEgg.Value |= currentstains.HasFlag(Dop2StainConstant.Egg);
+                result.StainsFat.Value |= currentstains.HasFlag(Dop2StainConstant.Fat);
+                result.StainsJuice.Value |= currentstains.HasFlag(Dop2StainConstant.Fruit_Vegetable_Juice);
+                result.StainsVegetables.Value |= currentstains.HasFlag(Dop2StainConstant.Vegetable);
+                result.StainsGrass.Value |= currentstains.HasFlag(Dop2StainConstant.Grass);
+                result.StainsCoffee.Value |= currentstains.HasFlag(Dop2StainConstant.Coffee);
+                result.StainsCocoa.Value |= currentstains.HasFlag(Dop2StainConstant.Cocoa);
+                result.StainsKetchup.Value |= currentstains.HasFlag(Dop2StainConstant.Ketchup);
+                result.StainsCollarSoiling.Value |= currentstains.HasFlag(Dop2StainConstant.Collar_Soiling);
+                result.StainsLipStick.Value |= currentstains.HasFlag(Dop2StainConstant.Lipstick);
+                result.StainsMakeUp.Value |= currentstains.HasFlag(Dop2StainConstant.MakeUp);
+                result.StainsMayo.Value |= currentstains.HasFlag(Dop2StainConstant.Mayonnaise);
+                result.StainsFruit.Value |= currentstains.HasFlag(Dop2StainConstant.Fruit);
+                result.StainsOilGrease.Value |= currentstains.HasFlag(Dop2StainConstant.Oil_Grease);
+                result.StainsRedWine.Value |= currentstains.HasFlag(Dop2StainConstant.Redwine);
+                result.StainsSandSoil.Value |= currentstains.HasFlag(Dop2StainConstant.Sand_Soil);
+                result.StainsChocolate.Value |= currentstains.HasFlag(Dop2StainConstant.Chocolate);
+                result.StainsSweat.Value |= currentstains.HasFlag(Dop2StainConstant.Sweat);
+                result.StainsUrine.Value |= currentstains.HasFlag(Dop2StainConstant.Urine);
+                result.StainsUniversal.Value |= currentstains.HasFlag(Dop2StainConstant.Universal);
             }
         }
 
@@ -1035,7 +1033,7 @@ namespace Torrito.Core.DomainMapping
                     return item.Key;
             }
 
-            return Temperature.Temperature20;
+            return Temperature._20_DEG;
         }
 
         private Temperature GetEcoTemperatureEnum(byte v)
@@ -1046,7 +1044,7 @@ namespace Torrito.Core.DomainMapping
                     return item.Key;
             }
 
-            return Temperature.ECOTemperature40;
+            return Temperature.ECO_40_39_DEG;
         }
 
         private Temperature GetColdTemperatureEnum(byte v)

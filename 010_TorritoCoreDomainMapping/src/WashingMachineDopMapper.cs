@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Core.Protocols.Dop2;
 using Dop.Dto.Dop.Dto;
-using Dop.Dto.Dop.Dto.WM.Enumerations;
+using static Dop.Dto.Dop.Dto.WM.Enumerations;
 using Dop.Dto.Dop.Dto.WM;
-using Dop.Dto.Dop.Dto.WM.AppDataSetTwin_DosFillLevel;
-using Dop.Dto.Dop.Dto.WM.StartTime;
+using static Dop.Dto.Dop.Dto.WM.AppDataSetTwin_DosFillLevel;
+using static Dop.Dto.Dop.Dto.WM.StartTime;
 
 namespace Torrito.Core.DomainMapping
 {
@@ -52,71 +52,64 @@ namespace Torrito.Core.DomainMapping
         {
             SoilingDegreeMapping = new Dictionary<WA_VerschmutzungsgradEnum, Int16>() 
             {
-                { WA_VerschmutzungsgradEnum.Auto, (Int16)0 }
-                ,{ WA_VerschmutzungsgradEnum.Normal, (Int16)1 }
-                ,{ WA_VerschmutzungsgradEnum.Stark, (Int16)2 }
-                ,{ WA_VerschmutzungsgradEnum.SehrStark, (Int16)3 }
+                { WA_VerschmutzungsgradEnum.kein_Verschmutzungsgrad, (Int16)0 }
+                ,{ WA_VerschmutzungsgradEnum.leicht_verschmutzt, (Int16)1 }
+                ,{ WA_VerschmutzungsgradEnum.normal_verschmutzt, (Int16)2 }
+                ,{ WA_VerschmutzungsgradEnum.stark_verschmutzt, (Int16)3 }
             };
 
             DetergentAutoMapping = new Dictionary<WA_WaschmittelArtenEnum, DetergentTypes>()
             {
-                { WA_WaschmittelArtenEnum.Auto1, DetergentTypes.Auto1 }
-                ,{ WA_WaschmittelArtenEnum.Auto2, DetergentTypes.Auto2 }
-                ,{ WA_WaschmittelArtenEnum.Bio, DetergentTypes.Bio }
-                ,{ WA_WaschmittelArtenEnum.Color, DetergentTypes.Color }
-                ,{ WA_WaschmittelArtenEnum.Flüssig, DetergentTypes.Liquid }
-                ,{ WA_WaschmittelArtenEnum.Fein, DetergentTypes.Fine }
-                ,{ WA_WaschmittelArtenEnum.Keine, DetergentTypes.None }
-                ,{ WA_WaschmittelArtenEnum.Reinigung, DetergentTypes.Cleaning }
-                ,{ WA_WaschmittelArtenEnum.Wolle, DetergentTypes.Wool }
-                ,{ WA_WaschmittelArtenEnum.S1, DetergentTypes.S1 }
-                ,{ WA_WaschmittelArtenEnum.S2, DetergentTypes.S2 }
-                ,{ WA_WaschmittelArtenEnum.Universal, DetergentTypes.Universal }
+                { WA_WaschmittelArtenEnum.Color, DetergentTypes.COLOR }
+                ,{ WA_WaschmittelArtenEnum.Fein, DetergentTypes.DELICATES }
+                ,{ WA_WaschmittelArtenEnum.Keine, DetergentTypes.NO_DETERGENT }
+                ,{ WA_WaschmittelArtenEnum.Woll, DetergentTypes.WOOL }
+                ,{ WA_WaschmittelArtenEnum.Universal, DetergentTypes.UNIVERSAL }
             };
 
             TemperatureMapping = new Dictionary<WA_TemperaturEnum, Temperature>()
             {
-                { WA_TemperaturEnum.Kalt, Temperature.Normal }
-                ,{ WA_TemperaturEnum.C20, Temperature.Degrees20 }
-                ,{ WA_TemperaturEnum.C25, Temperature.Degrees25 }
-                ,{ WA_TemperaturEnum.C30, Temperature.Degrees30 }
-                ,{ WA_TemperaturEnum.C35, Temperature.Degrees35 }
-                ,{ WA_TemperaturEnum.ECO40, Temperature.Degrees39 }
-                ,{ WA_TemperaturEnum.C40, Temperature.Degrees40 }
-                ,{ WA_TemperaturEnum.C45, Temperature.Degrees45 }
-                ,{ WA_TemperaturEnum.C50, Temperature.Degrees50 }
-                ,{ WA_TemperaturEnum.C55, Temperature.Degrees55 }
-                ,{ WA_TemperaturEnum.ECO60, Temperature.Degrees59 }
-                ,{ WA_TemperaturEnum.C60, Temperature.Degrees60 }
-                ,{ WA_TemperaturEnum.C65, Temperature.Degrees65 }
-                ,{ WA_TemperaturEnum.C70, Temperature.Degrees70 }
-                ,{ WA_TemperaturEnum.C75, Temperature.Degrees75 }
-                ,{ WA_TemperaturEnum.C80, Temperature.Degrees80 }
-                ,{ WA_TemperaturEnum.C85, Temperature.Degrees85 }
-                ,{ WA_TemperaturEnum.C90, Temperature.Degrees90 }
-                ,{ WA_TemperaturEnum.C95, Temperature.Degrees95 }
+                { WA_TemperaturEnum.Kalt, Temperature.Cold }
+                ,{ WA_TemperaturEnum.C20, Temperature._20_DEG }
+                ,{ WA_TemperaturEnum.C25, Temperature._25_DEG }
+                ,{ WA_TemperaturEnum.C30, Temperature._30_DEG }
+                ,{ WA_TemperaturEnum.C35, Temperature._35_DEG }
+                ,{ WA_TemperaturEnum.ECO40, Temperature.ECO_40_39_DEG }
+                ,{ WA_TemperaturEnum.C40, Temperature._40_DEG }
+                ,{ WA_TemperaturEnum.C45, Temperature._45_DEG }
+                ,{ WA_TemperaturEnum.C50, Temperature._50_DEG }
+                ,{ WA_TemperaturEnum.C55, Temperature._55_DEG }
+                ,{ WA_TemperaturEnum.ECO60, Temperature.ECO_60_59_DEG }
+                ,{ WA_TemperaturEnum.C60, Temperature._60_DEG }
+                ,{ WA_TemperaturEnum.C65, Temperature._65_DEG }
+                ,{ WA_TemperaturEnum.C70, Temperature._70_DEG }
+                ,{ WA_TemperaturEnum.C75, Temperature._75_DEG }
+                ,{ WA_TemperaturEnum.C80, Temperature._80_DEG }
+                ,{ WA_TemperaturEnum.C85, Temperature._85_DEG }
+                ,{ WA_TemperaturEnum.C90, Temperature._90_DEG }
+                ,{ WA_TemperaturEnum.C95, Temperature._95_DEG }
             };
 
             SpinningSpeedMapping = new Dictionary<WA_DrehzahlEnum, SpinningSpeed>()
             {
-                { WA_DrehzahlEnum.Keine, SpinningSpeed.None }
-                ,{ WA_DrehzahlEnum.D400, SpinningSpeed.Speed400 }
-                ,{ WA_DrehzahlEnum.D500, SpinningSpeed.Speed500 }
-                ,{ WA_DrehzahlEnum.D600, SpinningSpeed.Speed600 }
-                ,{ WA_DrehzahlEnum.D700, SpinningSpeed.Speed700 }
-                ,{ WA_DrehzahlEnum.D800, SpinningSpeed.Speed800 }
-                ,{ WA_DrehzahlEnum.D900, SpinningSpeed.Speed900 }
-                ,{ WA_DrehzahlEnum.D1000, SpinningSpeed.Speed1000 }
-                ,{ WA_DrehzahlEnum.D1100, SpinningSpeed.Speed1100 }
-                ,{ WA_DrehzahlEnum.D1200, SpinningSpeed.Speed1200 }
-                ,{ WA_DrehzahlEnum.D1300, SpinningSpeed.Speed1300 }
-                ,{ WA_DrehzahlEnum.D1400, SpinningSpeed.Speed1400 }
-                ,{ WA_DrehzahlEnum.D1500, SpinningSpeed.Speed1500 }
-                ,{ WA_DrehzahlEnum.D1600, SpinningSpeed.Speed1600 }
-                ,{ WA_DrehzahlEnum.D1700, SpinningSpeed.Speed1700 }
-                ,{ WA_DrehzahlEnum.D1800, SpinningSpeed.Speed1800 }
-                ,{ WA_DrehzahlEnum.D1900, SpinningSpeed.Speed1900 }
-                ,{ WA_DrehzahlEnum.D2000, SpinningSpeed.Speed2000 }
+                { WA_DrehzahlEnum.Keine, SpinningSpeed.NO_SPIN }
+                ,{ WA_DrehzahlEnum.D400, SpinningSpeed._400U_MIN }
+                ,{ WA_DrehzahlEnum.D500, SpinningSpeed._500U_MIN }
+                ,{ WA_DrehzahlEnum.D600, SpinningSpeed._600U_MIN }
+                ,{ WA_DrehzahlEnum.D700, SpinningSpeed._700U_MIN }
+                ,{ WA_DrehzahlEnum.D800, SpinningSpeed._800U_MIN }
+                ,{ WA_DrehzahlEnum.D900, SpinningSpeed._900U_MIN }
+                ,{ WA_DrehzahlEnum.D1000, SpinningSpeed._1000U_MIN }
+                ,{ WA_DrehzahlEnum.D1100, SpinningSpeed._1100U_MIN }
+                ,{ WA_DrehzahlEnum.D1200, SpinningSpeed._1200U_MIN }
+                ,{ WA_DrehzahlEnum.D1300, SpinningSpeed._1300U_MIN }
+                ,{ WA_DrehzahlEnum.D1400, SpinningSpeed._1400U_MIN }
+                ,{ WA_DrehzahlEnum.D1500, SpinningSpeed._1500U_MIN }
+                ,{ WA_DrehzahlEnum.D1600, SpinningSpeed._1600U_MIN }
+                ,{ WA_DrehzahlEnum.D1700, SpinningSpeed._1700U_MIN }
+                ,{ WA_DrehzahlEnum.D1800, SpinningSpeed._1800U_MIN }
+                ,{ WA_DrehzahlEnum.D1900, SpinningSpeed._1900U_MIN }
+                ,{ WA_DrehzahlEnum.D2000, SpinningSpeed._2000U_MIN }
             };
 
             ProgIdMapping = new Dictionary<WA_ProgrammIdEnum, WashingMachineProgrammId>();
@@ -133,7 +126,6 @@ namespace Torrito.Core.DomainMapping
                 }
             }
 
-            ProgIdMapping.Add(WA_ProgrammIdEnum.illegaler_Wert, WashingMachineProgrammId.illegaler_Wert);
         }
         #region Write params (program selection)
 
@@ -239,20 +231,8 @@ namespace Torrito.Core.DomainMapping
         {
             switch (value)
             {
-                case MasterCareOption.Off:
+                case MasterCareOption.NO_MASTERCARE:
                     return WA_MastercareEnum.Ohne;
-                case MasterCareOption.Laenger:
-                    return WA_MastercareEnum.Laenger;
-                case MasterCareOption.Gleich:
-                    return WA_MastercareEnum.Gleich;
-                case MasterCareOption.Schneller:
-                    return WA_MastercareEnum.Schneller;
-                case MasterCareOption.SchnellerNurMitBruegelLock:
-                    return WA_MastercareEnum.SchnellerOhneBruegelLock;
-                case MasterCareOption.SchnellerOhneMantelschutz:
-                    return WA_MastercareEnum.SchnellerOhneMantelschutz;
-                case MasterCareOption.SchnellerOhneMantelschutzNurMitBruegelLock:
-                    return WA_MastercareEnum.SchnellerMitBruegelLockOhneMantelschutz;
                 // Any option not listed here is sent as Ohne, which means no MasterCare.
                 default:
                     return WA_MastercareEnum.Ohne;
@@ -413,23 +393,11 @@ namespace Torrito.Core.DomainMapping
             switch (mastercareField)
             {
                 case WA_MastercareEnum.Ohne:
-                    return MasterCareOption.Off;
-                case WA_MastercareEnum.Laenger:
-                    return MasterCareOption.Laenger;
-                case WA_MastercareEnum.Gleich:
-                    return MasterCareOption.Gleich;
-                case WA_MastercareEnum.Schneller:
-                    return MasterCareOption.Schneller;
-                case WA_MastercareEnum.SchnellerOhneBruegelLock:
-                    return MasterCareOption.SchnellerNurMitBruegelLock;
-                case WA_MastercareEnum.SchnellerOhneMantelschutz:
-                    return MasterCareOption.SchnellerOhneMantelschutz;
-                case WA_MastercareEnum.SchnellerMitBruegelLockOhneMantelschutz:
-                    return MasterCareOption.SchnellerOhneMantelschutzNurMitBruegelLock;
+                    return MasterCareOption.NO_MASTERCARE;
             }
 
             // Protocol values not listed in the switch fall back to Off.
-            return MasterCareOption.Off;
+            return MasterCareOption.NO_MASTERCARE;
         }
         List<Int64> GeneratePossibleSoilingDegrees(Int64 verschmutzungsgradAnzahlField, List<WA_VerschmutzungsgradEnum> verschmutzungsgradField)
         {
@@ -570,18 +538,12 @@ namespace Torrito.Core.DomainMapping
             switch (dtoEnum)
             {
                 case WA_KapseldosierungEnum.Keine:
-                    return CapType.None;
-                case WA_KapseldosierungEnum.Flüssig:
-                    return CapType.Liquid;
-                case WA_KapseldosierungEnum.Pulver:
-                    return CapType.Powder;
-                case WA_KapseldosierungEnum.Kapsel:
-                    return CapType.Capsule;
+                    return CapType.NoCapsule;
             }
 
             // Unknown protocol cap types map to None. GeneratePossibleCapTypes can therefore list
             // None more than once.
-            return CapType.None;
+            return CapType.NoCapsule;
         }
 
 
@@ -640,41 +602,41 @@ namespace Torrito.Core.DomainMapping
             // ascending speed; for example, 900 is listed before 400. Callers that need a sorted
             // list must sort it themselves.
             if (drehzahl_BitFieldInstance.D0 == 1)
-                possibleValues.Add(SpinningSpeed.None);
+                possibleValues.Add(SpinningSpeed.NO_SPIN);
             if (drehzahl_BitFieldInstance.D900 == 1)
-                possibleValues.Add(SpinningSpeed.Speed900);
+                possibleValues.Add(SpinningSpeed._900U_MIN);
             if (drehzahl_BitFieldInstance.D400 == 1)
-                possibleValues.Add(SpinningSpeed.Speed400);
+                possibleValues.Add(SpinningSpeed._400U_MIN);
             if (drehzahl_BitFieldInstance.D500 == 1)
-                possibleValues.Add(SpinningSpeed.Speed500);
+                possibleValues.Add(SpinningSpeed._500U_MIN);
             if (drehzahl_BitFieldInstance.D600 == 1)
-                possibleValues.Add(SpinningSpeed.Speed600);
+                possibleValues.Add(SpinningSpeed._600U_MIN);
             if (drehzahl_BitFieldInstance.D700 == 1)
-                possibleValues.Add(SpinningSpeed.Speed700);
+                possibleValues.Add(SpinningSpeed._700U_MIN);
             if (drehzahl_BitFieldInstance.D800 == 1)
-                possibleValues.Add(SpinningSpeed.Speed800);
+                possibleValues.Add(SpinningSpeed._800U_MIN);
             if (drehzahl_BitFieldInstance.D1600 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1600);
+                possibleValues.Add(SpinningSpeed._1600U_MIN);
             if (drehzahl_BitFieldInstance.D1000 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1000);
+                possibleValues.Add(SpinningSpeed._1000U_MIN);
             if (drehzahl_BitFieldInstance.D1100 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1100);
+                possibleValues.Add(SpinningSpeed._1100U_MIN);
             if (drehzahl_BitFieldInstance.D1200 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1200);
+                possibleValues.Add(SpinningSpeed._1200U_MIN);
             if (drehzahl_BitFieldInstance.D1300 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1300);
+                possibleValues.Add(SpinningSpeed._1300U_MIN);
             if (drehzahl_BitFieldInstance.D1400 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1400);
+                possibleValues.Add(SpinningSpeed._1400U_MIN);
             if (drehzahl_BitFieldInstance.D2000 == 1)
-                possibleValues.Add(SpinningSpeed.Speed2000);
+                possibleValues.Add(SpinningSpeed._2000U_MIN);
             if (drehzahl_BitFieldInstance.D1900 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1900);
+                possibleValues.Add(SpinningSpeed._1900U_MIN);
             if (drehzahl_BitFieldInstance.D1800 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1800);
+                possibleValues.Add(SpinningSpeed._1800U_MIN);
             if (drehzahl_BitFieldInstance.D1500 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1500);
+                possibleValues.Add(SpinningSpeed._1500U_MIN);
             if (drehzahl_BitFieldInstance.D1700 == 1)
-                possibleValues.Add(SpinningSpeed.Speed1700);
+                possibleValues.Add(SpinningSpeed._1700U_MIN);
 
             return possibleValues;
         }
@@ -746,43 +708,43 @@ namespace Torrito.Core.DomainMapping
             // The order of the entries in the result follows the order of these checks rather than
             // ascending temperature, so 65 to 95 appear before 25.
             if (bitfield.Kalt == 1)
-                possibleValues.Add(Temperature.Normal);
+                possibleValues.Add(Temperature.Cold);
             if (bitfield.C20 == 1)
-                possibleValues.Add(Temperature.Degrees20);
+                possibleValues.Add(Temperature._20_DEG);
             if (bitfield.C65 == 1)
-                possibleValues.Add(Temperature.Degrees65);
+                possibleValues.Add(Temperature._65_DEG);
             if (bitfield.C70 == 1)
-                possibleValues.Add(Temperature.Degrees70);
+                possibleValues.Add(Temperature._70_DEG);
             if (bitfield.C75 == 1)
-                possibleValues.Add(Temperature.Degrees75);
+                possibleValues.Add(Temperature._75_DEG);
             if (bitfield.C80 == 1)
-                possibleValues.Add(Temperature.Degrees80);
+                possibleValues.Add(Temperature._80_DEG);
             if (bitfield.C85 == 1)
-                possibleValues.Add(Temperature.Degrees85);
+                possibleValues.Add(Temperature._85_DEG);
             if (bitfield.C90 == 1)
-                possibleValues.Add(Temperature.Degrees90);
+                possibleValues.Add(Temperature._90_DEG);
             if (bitfield.C95 == 1)
-                possibleValues.Add(Temperature.Degrees95);
+                possibleValues.Add(Temperature._95_DEG);
             if (bitfield.C60 == 1)
-                possibleValues.Add(Temperature.Degrees60);
+                possibleValues.Add(Temperature._60_DEG);
             if (bitfield.C25 == 1)
-                possibleValues.Add(Temperature.Degrees25);
+                possibleValues.Add(Temperature._25_DEG);
             if (bitfield.C30 == 1)
-                possibleValues.Add(Temperature.Degrees30);
+                possibleValues.Add(Temperature._30_DEG);
             if (bitfield.C35 == 1)
-                possibleValues.Add(Temperature.Degrees35);
+                possibleValues.Add(Temperature._35_DEG);
             if (bitfield.C40 == 1)
-                possibleValues.Add(Temperature.Degrees40);
+                possibleValues.Add(Temperature._40_DEG);
             if (bitfield.C45 == 1)
-                possibleValues.Add(Temperature.Degrees45);
+                possibleValues.Add(Temperature._45_DEG);
             if (bitfield.C50 == 1)
-                possibleValues.Add(Temperature.Degrees50);
+                possibleValues.Add(Temperature._50_DEG);
             if (bitfield.C55 == 1)
-                possibleValues.Add(Temperature.Degrees55);
+                possibleValues.Add(Temperature._55_DEG);
             if (bitfield.ECO40 == 1)
-                possibleValues.Add(Temperature.Degrees39);
+                possibleValues.Add(Temperature.ECO_40_39_DEG);
             if (bitfield.ECO60 == 1)
-                possibleValues.Add(Temperature.Degrees59);
+                possibleValues.Add(Temperature.ECO_60_59_DEG);
 
             return possibleValues;
         }

@@ -56,33 +56,33 @@ namespace Torrito.Core.DomainMapping.Mocks
             // it writable and off.
             if (fabnumber == "Geschirrspüler 1")
             {
-                result.ExtraDry = new DomainProperty<bool>(false);
-                result.ExtraEco = new DomainProperty<bool>(false);
-                result.ExtraSoak = new DomainProperty<bool>(false);
-                result.ExtraQuick = new DomainProperty<bool>(false);
-                result.ExtraPrewash = new DomainProperty<bool>(false);
-                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false);
-                result.ExtraDryPlus = new DomainProperty<bool>(readOnly: true, visibility: true);
+                result.ExtraDry = new DomainProperty<bool>(false, false);
+                result.ExtraEco = new DomainProperty<bool>(false, false);
+                result.ExtraSoak = new DomainProperty<bool>(false, false);
+                result.ExtraQuick = new DomainProperty<bool>(false, false);
+                result.ExtraPrewash = new DomainProperty<bool>(false, false);
+                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false, false);
+                result.ExtraDryPlus = new DomainProperty<bool>(false, true);
             }
             else if (fabnumber == "Geschirrspüler 2")
             {
-                result.ExtraDry = new DomainProperty<bool>(false);
-                result.ExtraEco = new DomainProperty<bool>(false);
-                result.ExtraSoak = new DomainProperty<bool>(false);
-                result.ExtraQuick = new DomainProperty<bool>(false);
-                result.ExtraPrewash = new DomainProperty<bool>(false);
-                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false);
-                result.ExtraDryPlus = new DomainProperty<bool>(readOnly: true, visibility: true) { Value = true };
+                result.ExtraDry = new DomainProperty<bool>(false, false);
+                result.ExtraEco = new DomainProperty<bool>(false, false);
+                result.ExtraSoak = new DomainProperty<bool>(false, false);
+                result.ExtraQuick = new DomainProperty<bool>(false, false);
+                result.ExtraPrewash = new DomainProperty<bool>(false, false);
+                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false, false);
+                result.ExtraDryPlus = new DomainProperty<bool>(false, true) { Value = true };
             }
             else if (fabnumber == "Geschirrspüler 3")
             {
-                result.ExtraDry = new DomainProperty<bool>(false);
-                result.ExtraEco = new DomainProperty<bool>(false);
-                result.ExtraSoak = new DomainProperty<bool>(false);
-                result.ExtraQuick = new DomainProperty<bool>(false);
-                result.ExtraPrewash = new DomainProperty<bool>(false);
-                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false);
-                result.ExtraDryPlus = new DomainProperty<bool>(false);
+                result.ExtraDry = new DomainProperty<bool>(false, false);
+                result.ExtraEco = new DomainProperty<bool>(false, false);
+                result.ExtraSoak = new DomainProperty<bool>(false, false);
+                result.ExtraQuick = new DomainProperty<bool>(false, false);
+                result.ExtraPrewash = new DomainProperty<bool>(false, false);
+                result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false, false);
+                result.ExtraDryPlus = new DomainProperty<bool>(false, false);
             }
             else
             {
@@ -97,7 +97,7 @@ namespace Torrito.Core.DomainMapping.Mocks
                 result.ExtraIntensiveLowerRack = GenerateRandomExtra();
             }
 
-            result.TabCount = new DomainProperty<int>(visibility: true);
+            result.TabCount = new DomainProperty<int>(false, true);
             // The upper bound of Next is exclusive, so the tab count is anywhere from 0 to 255.
             result.TabCount.Value = rand.Next(0, 256);
 
@@ -119,7 +119,7 @@ namespace Torrito.Core.DomainMapping.Mocks
                     List<ProductListItem> resultList = new List<ProductListItem>();
                     resultList.Add(new ProductListItem()
                     {
-                        AccessType = ShopProductAccessTypeEnum.PushButton,
+                        AccessType = ShopProductAccessTypeEnum.DishwasherTabsHome,
                         Level = 50.0f,
                         ProductId = "1",
                         ProductIdPackage = "1234",
@@ -228,7 +228,7 @@ namespace Torrito.Core.DomainMapping.Mocks
             // Contains check keeps each id only once while preserving enum order.
             foreach (DishWasherProgrammId var in Enum.GetValues(typeof(DishWasherProgrammId)))
             {
-                if (var != DishWasherProgrammId.Unknown)
+                if (var != DishWasherProgrammId.None)
                 {
                     if (!result.Contains((int)var))
                     {
@@ -309,13 +309,13 @@ namespace Torrito.Core.DomainMapping.Mocks
             result.EcoFeedback.ConsumptionEstimationPower.IsVisible = true;
             result.EcoFeedback.EnergyConsumptionLastProg.Value = 50;
             result.EcoFeedback.WaterConsumptionLastProg.Value = 30;
-            result.ExtraDry = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraEco = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraSoak = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraQuick = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraPrewash = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraIntensiveLowerRack = new DomainProperty<bool>(readOnly: true, visibility: true);
-            result.ExtraDryPlus = new DomainProperty<bool>(readOnly: true, visibility: true);
+            result.ExtraDry = new DomainProperty<bool>(false, true);
+            result.ExtraEco = new DomainProperty<bool>(false, true);
+            result.ExtraSoak = new DomainProperty<bool>(false, true);
+            result.ExtraQuick = new DomainProperty<bool>(false, true);
+            result.ExtraPrewash = new DomainProperty<bool>(false, true);
+            result.ExtraIntensiveLowerRack = new DomainProperty<bool>(false, true);
+            result.ExtraDryPlus = new DomainProperty<bool>(false, true);
             result.Consumables.RinseAidLevel.Value = 90;
             result.Consumables.RinseAidLevel.IsVisible = true;
             result.Consumables.SaltLevel.Value = 40;

@@ -39,7 +39,7 @@ namespace Torrito.Core.DomainMapping.Mocks
 
             // The steam-oven subtype is checked before the plain steam-oven branch; if the order
             // were swapped, the subtype branch could never be reached.
-            if (device.IsDeviceType(DeviceTypeEnum.HCSteamOven) && device.DeviceIdentification.DeviceSubType == DeviceSubTypeEnum.Ambient)
+            if (device.IsDeviceType(DeviceTypeEnum.SteamOven) && device.DeviceIdentification.DeviceSubType == DeviceSubTypeEnum.DialogOven)
             {
                 result.ProgramId.Value = 31;
                 // The fixed program id is written back to the device state, so the device and the
@@ -77,7 +77,7 @@ namespace Torrito.Core.DomainMapping.Mocks
 
                 result.State.Value = device.DeviceState.Status;
             }
-            else if (device.IsDeviceType(DeviceTypeEnum.HCSteamOven))
+            else if (device.IsDeviceType(DeviceTypeEnum.SteamOven))
             {
                 result.ProgramId.Value = 453;
                 result.ProgramId.IsVisible = true;
@@ -103,7 +103,7 @@ namespace Torrito.Core.DomainMapping.Mocks
 
             // The stop action is shown only for a running device; the caller's status at creation
             // time decides this once for the cached entry.
-            if (device.DeviceState.Status == StatusEnum.Running)
+            if (device.DeviceState.Status == StatusEnum.RUNNING)
             {
                 result.StopAction.IsVisible = true;
             }
@@ -117,7 +117,7 @@ namespace Torrito.Core.DomainMapping.Mocks
             // Next(1, 15) gives 1 to 14, so the grill step is a multiple of ten from 10 to 140.
             result.GrillStep.Value = rand.Next(1, 15) * 10;
             result.GrillStep.IsVisible = true;
-            if (device.DeviceIdentification.DeviceSubType == DeviceSubTypeEnum.Ambient)
+            if (device.DeviceIdentification.DeviceSubType == DeviceSubTypeEnum.DialogOven)
             {
                 // The cast applies before the multiplication, so the result is an int: the target
                 // is 10 to 140 and the absorbed value is 10 to 130.

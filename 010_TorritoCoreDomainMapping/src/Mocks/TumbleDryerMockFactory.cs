@@ -88,18 +88,15 @@ namespace Torrito.Core.DomainMapping.Mocks
             }
 
             selection.ResidualMoisture.PossibleValues.AddRange(new List<ResidualMoistureLevel>() {
-                ResidualMoistureLevel.Nix, ResidualMoistureLevel.NormalMinus, ResidualMoistureLevel.NormalPlus,
-                ResidualMoistureLevel.Schr, ResidualMoistureLevel.Feinschrank, ResidualMoistureLevel.Extraschrank
+                ResidualMoistureLevel.None,
+                ResidualMoistureLevel.ClosetDry, ResidualMoistureLevel.ClosetDryPlus
             });
 
             selection.ResidualMoisture.PossibleValuesLocalizationKeys = new Dictionary<ResidualMoistureLevel, string>()
             {
-                { ResidualMoistureLevel.Nix,            string.Format("TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__{0}" ,(int)ResidualMoistureLevel.Nix)},
-                { ResidualMoistureLevel.NormalMinus,    string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.NormalMinus)},
-                { ResidualMoistureLevel.NormalPlus,     string.Format("WA__VERSCHMUTZUNGSGRADENUM_{0}",(int)ResidualMoistureLevel.NormalPlus)},
-                { ResidualMoistureLevel.Schr,           string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.Schr)},
-                { ResidualMoistureLevel.Feinschrank,    string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.Feinschrank)},
-                { ResidualMoistureLevel.Extraschrank,   string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.Extraschrank)}
+                { ResidualMoistureLevel.None,            string.Format("TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__{0}" ,(int)ResidualMoistureLevel.None)},
+                { ResidualMoistureLevel.ClosetDry,           string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDry)},
+                { ResidualMoistureLevel.ClosetDryPlus,   string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDryPlus)}
             };
 
             return selection;
@@ -188,20 +185,13 @@ namespace Torrito.Core.DomainMapping.Mocks
                     selection.Programm.Value = _mockTumbledryer[device.FabricationNumber].ProgramId.Value;
                     selection.Programm.PossibleValues = new List<long>()
                     {
-                        (int)TumbleDryerProgrammId.Cotton,
-                        (int)TumbleDryerProgrammId.Comfort30min,
-                        (int)TumbleDryerProgrammId.Sports,
-                        (int)TumbleDryerProgrammId.Gentle,
-                        (int)TumbleDryerProgrammId.Easy,
+                        (int)TumbleDryerProgrammId.Baumwolle,
+                        (int)TumbleDryerProgrammId.Sport,
+                        (int)TumbleDryerProgrammId.Fein,
+                        (int)TumbleDryerProgrammId.Pflegeleicht,
                         (int)TumbleDryerProgrammId.Jeans,
-                        (int)TumbleDryerProgrammId.SingleVario,
                         (int)TumbleDryerProgrammId.Hygiene,
-                        (int)TumbleDryerProgrammId.EasyWithSteam,
-                        (int)TumbleDryerProgrammId.ShrinkingWithSteam,
-                        (int)TumbleDryerProgrammId.Wool,
-                        (int)TumbleDryerProgrammId.Drying,
-                        (int)TumbleDryerProgrammId.SportsAirblow,
-                        (int)TumbleDryerProgrammId.TimeClothesCleanStay,
+                        (int)TumbleDryerProgrammId.Wolle,
                     };
                     selection.Programm.IsWritable = true;
                     selection.Programm.IsVisible = true;
@@ -215,7 +205,7 @@ namespace Torrito.Core.DomainMapping.Mocks
                 {
                     // NoProgram is excluded from the selectable list, so the random current value
                     // may not be one of the listed possibilities.
-                    if ((TumbleDryerProgrammId)item != TumbleDryerProgrammId.NoProgram)
+                    if ((TumbleDryerProgrammId)item != TumbleDryerProgrammId.keinProgrammgewaehlt)
                         list.Add((int)item);
                 }
 
@@ -272,7 +262,7 @@ namespace Torrito.Core.DomainMapping.Mocks
             dryer.IsMobileControlOn.Value = true;
             dryer.IsMobileControlOn.IsVisible = true;
 
-            dryer.ProgramId.Value = (int)TumbleDryerProgrammId.Cotton;
+            dryer.ProgramId.Value = (int)TumbleDryerProgrammId.Baumwolle;
             dryer.ProgramId.IsVisible = true;
             dryer.ProgramId.LocalizationKey = "TR__APPDATAPROGRAMMWAHLPROGRAMMIDENUM__1";
 
@@ -291,7 +281,6 @@ namespace Torrito.Core.DomainMapping.Mocks
             dryer.MaxLoad.IsVisible = true;
 
             //dryingstep
-            dryer.DryingStep.Value = (int)ResidualMoistureLevel.NormalMinus;
             dryer.DryingStep.LocalizationKey = "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__2";
             dryer.DryingStep.IsVisible = true;
             // Drying steps 1 to 4; the localization keys below are built from these values, e.g.

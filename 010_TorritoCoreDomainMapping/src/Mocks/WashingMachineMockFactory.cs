@@ -41,6 +41,20 @@ namespace Torrito.Core.DomainMapping.Mocks
         }
 
         /// <summary>
+        /// The first selection of a machine: its current program, every other setting at the
+        /// selection's defaults. The machine is generated first when none is cached yet.
+        /// </summary>
+        private static WashingMachineProgrammSelection GenerateProgramSelection(string fabNumber, Device device)
+        {
+            if (!_mockWashingMachine.ContainsKey(fabNumber))
+                _mockWashingMachine.Add(fabNumber, GenerateWashingMachine(device));
+
+            var selection = new WashingMachineProgrammSelection();
+            selection.Programm.Value = _mockWashingMachine[fabNumber].ProgramId.Value;
+            return selection;
+        }
+
+        /// <summary>
         /// Always an empty list; no products are simulated.
         /// </summary>
         public async Task<List<ProductListItem>> GetProductList()
@@ -382,13 +396,13 @@ namespace Torrito.Core.DomainMapping.Mocks
         {
             switch (value)
             {
-                case ProtocolWashingMachine.Temperature.Temperature30:
+                case ProtocolWashingMachine.Temperature._30_DEG:
                     return 30;
-                case ProtocolWashingMachine.Temperature.Temperature40:
+                case ProtocolWashingMachine.Temperature._40_DEG:
                     return 40;
-                case ProtocolWashingMachine.Temperature.Temperature60:
+                case ProtocolWashingMachine.Temperature._60_DEG:
                     return 60;
-                case ProtocolWashingMachine.Temperature.Temperature90:
+                case ProtocolWashingMachine.Temperature._90_DEG:
                     return 90;
             }
             return 0;

@@ -8,7 +8,7 @@ using Torrito.Core.Model.Exceptions;
 using Torrito.Core.DomainMapping;
 using Torrito.Core.DomainMapping.Mapper.Dop;
 using Newtonsoft.Json;
-using Torrito.Core.Protocols.Dop.Dto.Dop.Dto.TD;
+using Dop.Dto.Dop.Dto.TD;
 using Torrito.Logging;
 using Torrito.Core.Protocols.Dop.Dto.Dop;
 using System;

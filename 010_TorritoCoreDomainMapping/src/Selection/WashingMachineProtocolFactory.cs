@@ -3,8 +3,9 @@ namespace Torrito.Core.DomainMapping.Selection
     using System;
     using System.Threading.Tasks;
     using CloudConnection;
+    using Cloud.Interfaces;
     using Dop.Dto.Dop.Dto.WM;
-    using Logging;
+    using Torrito.Logging;
     using Model.Extensions;
     using Model.ProgrammSelection;
     using Newtonsoft.Json;
@@ -167,7 +168,7 @@ namespace Torrito.Core.DomainMapping.Selection
 
                 // An interaction other than UnUsed is sent on its own, taking precedence over a
                 // programme change.
-                if (selection.Interactions.Value != Model.Devices.UserInteraction.UnUsed)
+                if (selection.Interactions.Value != Model.Devices.UserInteraction.NO_USE)
                 {
                     try
                     {

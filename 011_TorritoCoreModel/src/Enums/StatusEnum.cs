@@ -294,6 +294,8 @@ namespace Torrito.Core.Model.Enums
         PROPRIETARY_252 = 252,
         PROPRIETARY_253 = 253,
         PROPRIETARY_254 = 254,
+        // The code gives no value for FussyProgram; 256 is the first number no other member holds.
+        FussyProgram = 256,
         /// <summary>
         /// Unknown is int.MaxValue, far above the single-byte range, so it cannot collide with any
         /// listed code.

@@ -4,7 +4,7 @@ using Torrito.Core.Model.ProgrammSelection;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dop.Dto.DW.Enumerations;
+using static Dop.Dto.DW.Enumerations;
 
 namespace Torrito.Core.DomainMapping.Mapper.Dop
 {
@@ -71,7 +71,7 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
         /// This plain device-state overload reads nothing from the state and returns a default
         /// ProtocolDishWasher.
         /// </summary>
-        internal ProtocolDishWasher GetStateDetails(DeviceState_ currentState)
+        internal ProtocolDishWasher GetStateDetails(DeviceState_Redesign_ currentState)
         {
             return new ProtocolDishWasher();
         }
@@ -218,13 +218,13 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
 
             // Each extra is sent as Ein when its selection value is true and Aus otherwise,
             // including extras the device marks as not writable.
-            setDTO.Extras_BitField.ExtraEinweichen =  dishWasherProgrammSelection.ExtraSoak.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraKurz = dishWasherProgrammSelection.ExtraQuick.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraTrocken = dishWasherProgrammSelection.ExtraDry.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraSparsam = dishWasherProgrammSelection.ExtraEco.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraVorspuelen = dishWasherProgrammSelection.ExtraPrewash.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraUntenIntensiv = dishWasherProgrammSelection.ExtraIntensiveLowerRack.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
-            setDTO.Extras_BitField.ExtraZusatztrocknung = dishWasherProgrammSelection.ExtraDryPlus.Value ? EinAusEnum.Ein : EinAusEnum.Aus;
+            setDTO.Extras_BitField.ExtraEinweichen = (int)(dishWasherProgrammSelection.ExtraSoak.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraKurz = (int)(dishWasherProgrammSelection.ExtraQuick.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraTrocken = (int)(dishWasherProgrammSelection.ExtraDry.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraSparsam = (int)(dishWasherProgrammSelection.ExtraEco.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraVorspuelen = (int)(dishWasherProgrammSelection.ExtraPrewash.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraUntenIntensiv = (int)(dishWasherProgrammSelection.ExtraIntensiveLowerRack.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
+            setDTO.Extras_BitField.ExtraZusatztrocknung = (int)(dishWasherProgrammSelection.ExtraDryPlus.Value ? EinAusEnum.Ein : EinAusEnum.Aus);
             return setDTO;
         }
 

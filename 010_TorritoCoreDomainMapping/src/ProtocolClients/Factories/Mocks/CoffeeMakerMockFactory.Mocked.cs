@@ -83,7 +83,7 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
                         new PayloadParameter()
                         {
                             DataType = typeof(byte),
-                            Enums = new Enums() { Items = new List<EnumItem>() { new EnumItem(){ Ordinal = 1, BoolValue = true, LocalizationKey = ""}, new EnumItem(){ Ordinal = 2, BoolValue = false, LocalizationKey = ""}}},
+                            Enums = new Model.Devices.Enums() { Items = new List<EnumItem>() { new EnumItem(){ Ordinal = 1, BoolValue = true, LocalizationKey = ""}, new EnumItem(){ Ordinal = 2, BoolValue = false, LocalizationKey = ""}}},
                             Format = new Format() { NumeralSystem = "DECIMAL" }
                         }
                     }

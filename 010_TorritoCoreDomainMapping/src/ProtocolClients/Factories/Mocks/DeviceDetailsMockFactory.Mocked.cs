@@ -84,7 +84,7 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
                 // Wenn das MobileControl an ist dann auf DelayIsRunning setzen
                 if (enabled)
                 {
-                    this._instance.State = new DomainPropertyEnum<StatusEnum>(true, true) { Value = StatusEnum.DelayIsRunning };
+                    this._instance.State = new DomainPropertyEnum<StatusEnum>(true, true) { Value = StatusEnum.PROGRAMMED_WAITING_TO_START };
                 }
 
                 return this;

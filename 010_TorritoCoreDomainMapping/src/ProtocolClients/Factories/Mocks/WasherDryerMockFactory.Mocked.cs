@@ -69,7 +69,7 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
             device.DeviceState.StartDuration = new TimeSpan(3, 37, 0);
             device.DeviceState.RemainingTime = new TimeSpan(5, 49, 0);
             device.DeviceState.ElapsedTime = new TimeSpan();
-            device.DeviceState.Status = StatusEnum.Running;
+            device.DeviceState.Status = StatusEnum.RUNNING;
             device.DeviceState.SmartGrid = SmartGrid.NaN;
             device.DeviceState.SpinningSpeed = 1600;
             // -32768 is the smallest 16-bit value, used in all three slots.

@@ -23,6 +23,7 @@ public class Enumerations : BaseDopObject
       Version2_LE_ = 130, //0x82 LE
       Version3_LE_ = 131, //0x83 LE
       Version4_LE_ = 132, //0x84 LE
+      Aktuell = 1, // the version the app writes, as the start-time write sends 1
   }
   public enum AktivInaktivEnum
   {

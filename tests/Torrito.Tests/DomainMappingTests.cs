@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Torrito.Core.Cloud.DataModels.Device;
+using Torrito.Core.Cloud.Interfaces;
+using Torrito.Core.Cloud.Services;
+using Torrito.Core.DomainMapping.Selection;
+using Torrito.Core.Model.Enums;
+using Torrito.Core.Model.ProgrammSelection;
+using Xunit;
+
+namespace Torrito.Tests
+{
+    public class DomainMappingTests
+    {
+        /// <summary>Answers every DOP read with the given message and records every write.</summary>
+        private class DopCloud : IRestClient
+        {
+            public string ReadHex;
+            public readonly List<(string Resource, JObject Body)> Writes = new List<(string, JObject)>();
+
+            public Task<RestResponse> GetAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
+                => Task.FromResult(new RestResponse(200, new JObject { ["Response"] = "00000000" + ReadHex }.ToString()));
+
+            public Task<RestResponse> PutAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
+            {
+                Writes.Add((resourceURI, JObject.Parse(content)));
+                return Task.FromResult(new RestResponse(200, ""));
+            }
+
+            public Task<RestResponse> GetInsecureAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, CancellationToken ct = default(CancellationToken)) => throw new NotSupportedException();
+            public Task<RestResponse> PostAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken)) => throw new NotSupportedException();
+            public Task<RestResponse> DeleteAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken)) => throw new NotSupportedException();
+        }
+
+        private static Device Dryer(long programId = 0) => new Device
+        {
+            FabricationNumber = "000123456789",
+            DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.TumbleDryer, ProtocolVersion = ProtocolVersionEnum.DOP },
+            DeviceState = new DeviceState { ProgramId = programId }
+        };
+
+        /// <summary>The 56-byte TD program-selection status: program, residual moisture, extras and the offered levels.</summary>
+        private static string DryerStatus(byte moisture, params byte[] offered)
+        {
+            var bytes = new byte[56];
+            bytes[2] = 9;                      // Programm_ID (big-endian): Baumwolle
+            bytes[9] = moisture;               // RestfeuchteStufe
+            bytes[17] = 1;                     // ExtraEco: Ein
+            bytes[39] = (byte)offered.Length;  // number of offered levels
+            Array.Copy(offered, 0, bytes, 40, offered.Length);
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
+
+        [Fact]
+        public async Task TumbleDryerStateReadFromDopBytesBecomesDomainValues()
+        {
+            var cloud = new DopCloud { ReadHex = DryerStatus(2, 0, 2) };
+
+            var selection = await new TumbleDryerProtocolFactory(cloud).GetProgrammSelection(Dryer());
+
+            Assert.Equal((long)TumbleDryerProgrammId.Baumwolle, selection.Programm.Value);
+            Assert.Equal(ResidualMoistureLevel.ClosetDry, selection.ResidualMoisture.Value);
+            Assert.Equal(new[] { ResidualMoistureLevel.ExtraDry, ResidualMoistureLevel.ClosetDry }, selection.ResidualMoisture.PossibleValues);
+            Assert.True(selection.ExtraEco.Value);
+            Assert.False(selection.ExtraShort.Value);
+        }
+
+        [Fact]
+        public async Task TumbleDryerUnknownMoistureLevelReadsAsNone()
+        {
+            var cloud = new DopCloud { ReadHex = DryerStatus(200) };
+
+            var selection = await new TumbleDryerProtocolFactory(cloud).GetProgrammSelection(Dryer());
+
+            Assert.Equal(ResidualMoistureLevel.None, selection.ResidualMoisture.Value);
+        }
+
+        [Fact]
+        public async Task TumbleDryerProgramSelectionIsWrittenAsDopBytes()
+        {
+            var cloud = new DopCloud();
+            var selection = new TumbleDryerProgrammSelection();
+            selection.Programm.Value = (long)TumbleDryerProgrammId.Oberhemden;
+
+            Assert.True(await new TumbleDryerProtocolFactory(cloud).SetProgrammAsync(Dryer(), selection));
+
+            var write = Assert.Single(cloud.Writes);
+            Assert.EndsWith("/DOP/8602", write.Resource);
+            // A program other than the running one goes out alone: version 1, then program 14.
+            Assert.StartsWith("01000E", (string)write.Body["Payload"], StringComparison.OrdinalIgnoreCase);
+            Assert.True((bool)write.Body["WaitForResponse"]);
+        }
+
+        [Fact]
+        public async Task TumbleDryerStartTimeIsWrittenAsDopBytes()
+        {
+            var cloud = new DopCloud();
+            var selection = new TumbleDryerProgrammSelection();
+            selection.StartTime.Value = new TimeSpan(2, 30, 0);
+            selection.StartTime.UserValue = selection.StartTime.Value;
+
+            Assert.True(await new TumbleDryerProtocolFactory(cloud).SetProgrammAsync(Dryer(), selection));
+
+            var write = Assert.Single(cloud.Writes);
+            Assert.EndsWith("/DOP/1105", write.Resource);
+            Assert.Equal("011E02", ((string)write.Body["Payload"]).ToUpperInvariant());
+        }
+    }
+}
