@@ -38,9 +38,10 @@ namespace Torrito.Core.ApplianceSpecification
 
         public AppSpecRepository()
         {
-            // Looks up GetExecutingAssembly by reflection and invokes it statically;
-            // FirstOrDefault returns null if no method has that name, and Invoke then fails.
-            this.ExecutingAssembly = (Assembly) typeof(Assembly).GetRuntimeMethods().FirstOrDefault(m => m.Name.Equals("GetExecutingAssembly")).Invoke(null, null);
+            // Looks up the parameterless GetExecutingAssembly by reflection (runtimes also hold
+            // overloads with parameters) and invokes it statically; FirstOrDefault returns null if
+            // no such method exists, and Invoke then fails.
+            this.ExecutingAssembly = (Assembly) typeof(Assembly).GetRuntimeMethods().FirstOrDefault(m => m.Name.Equals("GetExecutingAssembly") && m.GetParameters().Length == 0).Invoke(null, null);
             this.AllResources = new HashSet<string>(this.ExecutingAssembly.GetManifestResourceNames());
         }
 

@@ -11,13 +11,13 @@ namespace Torrito.Core.ApplianceSpecification
     /// </summary>
     public class ApplianceSpecificationSchema
     {
-        private JsonSchema4 _applianceSpecificationJsonSchema;
+        private JsonSchema _applianceSpecificationJsonSchema;
 
         /// <summary>
         /// Lazily generated and cached in the field. If generation fails, the error is logged and
         /// null is returned, and the next access tries again.
         /// </summary>
-        private JsonSchema4 ApplianceSpecificationJsonSchema
+        private JsonSchema ApplianceSpecificationJsonSchema
         {
             get
             {
@@ -33,7 +33,7 @@ namespace Torrito.Core.ApplianceSpecification
                         DefaultEnumHandling = EnumHandling.String
                     };
                     // now create the schema
-                    _applianceSpecificationJsonSchema = JsonSchema4.FromTypeAsync<AppSpecDto>(schemaGenerationSettings).Result;
+                    _applianceSpecificationJsonSchema = JsonSchema.FromType<AppSpecDto>(schemaGenerationSettings);
                     // The title carries the generation time in RFC1123 format, so two schemas
                     // built at different times never compare equal as text.
                     _applianceSpecificationJsonSchema.Title = string.Format("{0} {1:r}", nameof(AppSpecDto), DateTime.Now);

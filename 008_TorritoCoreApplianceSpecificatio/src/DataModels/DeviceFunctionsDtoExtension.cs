@@ -1,9 +1,10 @@
 using System;
 using Torrito.Core.ApplianceSpecification.Model;
-using Torrito.Core.Protocols.Dop2.Utils;
 
 namespace Torrito.Core.ApplianceSpecification.DataModels
 {
+    using Logging = Torrito.Logging;
+
     public static class DeviceFunctionsDtoExtension
     {
         /// <summary>

@@ -5,6 +5,8 @@ using Torrito.Core.Model.Devices;
 
 namespace Torrito.Core.ApplianceSpecification.DataModels
 {
+    using Enums = Torrito.Core.Model.Devices.Enums;
+
     public static class EnumListExtension
     {
         /// <summary>

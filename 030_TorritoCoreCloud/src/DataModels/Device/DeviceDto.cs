@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
@@ -43,11 +44,20 @@ namespace Torrito.Core.Cloud.DataModels.Device
 
     /// <summary>
     /// The state as the cloud sends it: the status as a number (255 = the appliance is not
-    /// reachable) and the other values as in <see cref="DeviceState"/>.
+    /// reachable) and the other values as in <see cref="DeviceState"/>. The values that the
+    /// specification's cloud resources name ("State/ProgramID", ...) are typed properties.
     /// </summary>
     public class DeviceStateDto
     {
         public int Status { get; set; }
+
+        public long ProgramId { get; set; }
+
+        public TimeSpan RemainingTime { get; set; }
+
+        public uint? Light { get; set; }
+
+        public uint? VentilationStep { get; set; }
 
         [JsonExtensionData]
         public IDictionary<string, JToken> Values { get; set; } = new Dictionary<string, JToken>();
@@ -57,6 +67,10 @@ namespace Torrito.Core.Cloud.DataModels.Device
             var state = new JObject(Values.Select(v => new JProperty(v.Key, v.Value)));
             var model = state.ToObject<DeviceState>();
             model.Status = (StatusEnum)Status;
+            model.ProgramId = ProgramId;
+            model.RemainingTime = RemainingTime;
+            model.Light = Light;
+            model.VentilationStep = VentilationStep;
             return model;
         }
     }

@@ -36,10 +36,10 @@ namespace Torrito.Core.Cloud.Services
                 var devices = _repository.ManagedDevices.Select(m => m.Device).ToList();
                 var id = resourceURI.Substring(CloudResources.Devices.Length).Trim('/');
                 if (id.Length == 0)
-                    return Answer(200, JsonConvert.SerializeObject(devices.Select(ToDto)));
+                    return Answer(200, JsonConvert.SerializeObject(devices.Select(DeviceExtension.ToDto)));
                 var found = devices.FirstOrDefault(d => d.FabricationNumber == id);
                 if (found != null)
-                    return Answer(200, JsonConvert.SerializeObject(ToDto(found)));
+                    return Answer(200, JsonConvert.SerializeObject(found.ToDto()));
             }
             return _innerClient?.GetAsync(resourceURI, device, extraHeaders, callerHandlesUnauthorized, ct)
                 ?? base.GetAsync(resourceURI, device, extraHeaders, callerHandlesUnauthorized, ct);
@@ -64,16 +64,5 @@ namespace Torrito.Core.Cloud.Services
         }
 
         private static Task<RestResponse> Answer(int status, string body) => Task.FromResult(new RestResponse(status, body));
-
-        private static DeviceDto ToDto(Device device) => new DeviceDto
-        {
-            FabricationNumber = device.FabricationNumber,
-            Hostname = device.Hostname,
-            HostType = device.HostType,
-            DeviceIdentification = device.DeviceIdentification,
-            DeviceState = new DeviceStateDto { Status = (int)(device.DeviceState?.Status ?? 0) },
-            ProductList = device.ProductList,
-            Services = device.Services
-        };
     }
 }
