@@ -1,0 +1,621 @@
+// Stand-in for the Xamarin.Android host (Mono.Android): Android.App. Nothing renders. ActivityHost plays
+// the part of the Android system that starts the application and runs activities through their lifecycle.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Theme { get; set; }
+        public string Name { get; set; }
+        public string Icon { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public bool Exported { get; set; }
+        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+        public SoftInput WindowSoftInputMode { get; set; }
+        public string ParentActivity { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ApplicationAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Theme { get; set; }
+        public string Icon { get; set; }
+        public bool Debuggable { get; set; }
+        public bool AllowBackup { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ServiceAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public bool Exported { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions) { Actions = actions; }
+        public string[] Actions { get; }
+        public string[] Categories { get; set; }
+        public string DataScheme { get; set; }
+        public string DataHost { get; set; }
+    }
+
+    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+    public class Application : ContextWrapper
+    {
+        public Application() { }
+        public Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        /// <summary>The running application (set by ActivityHost when it starts one).</summary>
+        public static Context Context { get; internal set; }
+
+        public virtual void OnCreate() { }
+        public virtual void OnTerminate() { }
+        public virtual void OnLowMemory() { }
+        public virtual void OnConfigurationChanged(Configuration newConfig) { }
+    }
+
+    public abstract class Service : ContextWrapper
+    {
+        protected Service() { }
+        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public virtual void OnCreate() { }
+        public virtual void OnDestroy() { }
+    }
+
+    /// <summary>
+    /// The host's side of the lifecycle: starts the application, then runs activities one after
+    /// another. StartActivity queues an intent; RunNext starts the queued activity through
+    /// OnCreate, OnStart and OnResume and stops the one before it.
+    /// </summary>
+    public static class ActivityHost
+    {
+        static readonly Queue<Intent> pending = new Queue<Intent>();
+        static readonly List<Activity> started = new List<Activity>();
+
+        public static Application Application { get; private set; }
+        public static Activity Current { get; private set; }
+        public static IReadOnlyList<Activity> Started => started;
+        public static int PendingCount { get { lock (pending) return pending.Count; } }
+
+        /// <summary>Raised with each activity that reached OnResume.</summary>
+        public static event Action<Activity> ActivityResumed;
+
+        /// <summary>Creates the application object and runs its OnCreate.</summary>
+        public static T StartApplication<T>() where T : Application
+        {
+            var app = (T)Create(typeof(T));
+            Application = app;
+            Application.Context = app;
+            app.OnCreate();
+            return app;
+        }
+
+        internal static void Enqueue(Intent intent)
+        {
+            if (intent == null) throw new ArgumentNullException(nameof(intent));
+            if (intent.ComponentType == null) return; // implicit intents (browser, dialer, ...) go nowhere here
+            lock (pending) pending.Enqueue(intent);
+        }
+
+        /// <summary>Starts the next queued activity, or returns null when none is queued.</summary>
+        public static Activity RunNext()
+        {
+            Intent next;
+            lock (pending)
+            {
+                if (pending.Count == 0) return null;
+                next = pending.Dequeue();
+            }
+            return Launch(next);
+        }
+
+        /// <summary>Starts the activity of the given type through its lifecycle.</summary>
+        public static Activity Launch(Type activityType) => Launch(new Intent(Application, activityType));
+
+        public static Activity Launch(Intent intent)
+        {
+            var previous = Current;
+            var activity = (Activity)Create(intent.ComponentType);
+            activity.Intent = intent;
+            activity.Attach(Application);
+            started.Add(activity);
+
+            if (previous != null && previous.State == Activity.LifecycleState.Resumed)
+            {
+                previous.State = Activity.LifecycleState.Paused;
+                previous.OnPause();
+            }
+
+            Current = activity;
+            activity.State = Activity.LifecycleState.Created;
+            activity.OnCreate(null);
+            if (!activity.IsFinishing)
+            {
+                activity.State = Activity.LifecycleState.Started;
+                activity.OnStart();
+                activity.OnPostCreate(null);
+                activity.State = Activity.LifecycleState.Resumed;
+                activity.OnResume();
+                ActivityResumed?.Invoke(activity);
+            }
+
+            if (previous != null && previous.State != Activity.LifecycleState.Destroyed)
+            {
+                previous.State = Activity.LifecycleState.Stopped;
+                previous.OnStop();
+            }
+
+            if (activity.IsFinishing) Destroy(activity);
+            if (previous != null && previous.IsFinishing) Destroy(previous);
+            return activity;
+        }
+
+        /// <summary>Runs the activity's teardown (OnPause, OnStop, OnDestroy as far as needed).</summary>
+        internal static void Destroy(Activity activity)
+        {
+            if (activity.State == Activity.LifecycleState.Destroyed) return;
+            if (activity.State == Activity.LifecycleState.Resumed) { activity.State = Activity.LifecycleState.Paused; activity.OnPause(); }
+            if (activity.State == Activity.LifecycleState.Paused || activity.State == Activity.LifecycleState.Started) { activity.State = Activity.LifecycleState.Stopped; activity.OnStop(); }
+            activity.State = Activity.LifecycleState.Destroyed;
+            activity.OnDestroy();
+            if (Current == activity) Current = null;
+        }
+
+        internal static object Create(Type type)
+        {
+            var ctor = type.GetConstructor(Type.EmptyTypes);
+            if (ctor != null) return ctor.Invoke(null);
+            return Activator.CreateInstance(type, IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+        }
+    }
+
+    public class Activity : ContextThemeWrapper
+    {
+        internal enum LifecycleState { Initialized, Created, Started, Resumed, Paused, Stopped, Destroyed }
+
+        readonly LayoutView root;
+        Intent intent;
+
+        public Activity()
+        {
+            root = new LayoutView(this);
+        }
+
+        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+            root = new LayoutView(this);
+        }
+
+        internal LifecycleState State { get; set; }
+
+        internal void Attach(Application application) => Application = application;
+
+        public Application Application { get; private set; }
+        public virtual Intent Intent { get => intent ?? (intent = new Intent()); set => intent = value; }
+        public bool IsFinishing { get; private set; }
+        public bool IsDestroyed => State == LifecycleState.Destroyed;
+        public virtual string Title { get; set; }
+        public Java.Lang.ICharSequence TitleFormatted { get; set; }
+        public Window Window { get; } = new Window();
+        public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
+        public virtual MenuInflater MenuInflater => new MenuInflater(this);
+        FragmentManager fragmentManager;
+        public virtual FragmentManager FragmentManager => fragmentManager ?? (fragmentManager = new FragmentManager { Activity = this });
+        public ActionBar ActionBar { get; } = new ActionBar();
+        public virtual Window CurrentFocusWindow => Window;
+        public View CurrentFocus => null;
+        public int RequestedOrientationValue { get; set; }
+        public Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
+        public Result ResultCode { get; private set; }
+        public Intent ResultData { get; private set; }
+
+        /// <summary>The root of the content view; children are made when first looked up.</summary>
+        public View ContentView => root;
+
+        protected internal virtual void OnCreate(Bundle savedInstanceState) { }
+        protected internal virtual void OnPostCreate(Bundle savedInstanceState) { }
+        protected internal virtual void OnStart() { }
+        protected internal virtual void OnRestart() { }
+        protected internal virtual void OnResume() { }
+        protected internal virtual void OnPostResume() { }
+        protected internal virtual void OnPause() { }
+        protected internal virtual void OnStop() { }
+        protected internal virtual void OnDestroy() { }
+        protected internal virtual void OnNewIntent(Intent intent) { }
+        protected virtual void OnSaveInstanceState(Bundle outState) { }
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+
+        public virtual void OnBackPressed() => Finish();
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => false;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual void OnConfigurationChanged(Configuration newConfig) { }
+        public virtual void OnWindowFocusChanged(bool hasFocus) { }
+        public virtual void OnAttachedToWindow() { }
+        public virtual void OnDetachedFromWindow() { }
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+        public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+
+        public virtual void SetContentView(int layoutResId) { root.RemoveAllViews(); root.LayoutResource = layoutResId; }
+        public virtual void SetContentView(View view) { root.RemoveAllViews(); root.AddView(view); }
+
+        public T FindViewById<T>(int id) where T : View => root.FindViewById<T>(id);
+        public View FindViewById(int id) => root.FindViewById(id);
+
+        public virtual void Finish()
+        {
+            IsFinishing = true;
+            if (State == LifecycleState.Resumed || State == LifecycleState.Paused || State == LifecycleState.Stopped)
+                ActivityHost.Destroy(this);
+        }
+
+        public void SetResult(Result resultCode) => ResultCode = resultCode;
+        public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
+        public void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+        public void StartActivityForResult(Type activityType, int requestCode) => StartActivity(activityType);
+        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
+        public void RunOnUiThread(Action action) => action();
+        public void InvalidateOptionsMenu() { }
+        public void RequestPermissions(string[] permissions, int requestCode) { }
+        public void SetTheme(int resid) { }
+        public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
+    }
+
+    public class ActionBar : Java.Lang.Object
+    {
+        public string Title { get; set; }
+        public bool IsShowing { get; private set; } = true;
+        public void Show() => IsShowing = true;
+        public void Hide() => IsShowing = false;
+        public void SetDisplayHomeAsUpEnabled(bool value) { }
+        public void SetHomeButtonEnabled(bool value) { }
+    }
+
+    /// <summary>A dialog keeps its content and whether it is showing; nothing is drawn.</summary>
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        readonly LayoutView root;
+
+        public Dialog(Context context) : this(context, 0) { }
+
+        public Dialog(Context context, int themeResId)
+        {
+            Context = context;
+            root = new LayoutView(context);
+        }
+
+        protected Dialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public Context Context { get; }
+        public bool IsShowing { get; private set; }
+        public bool Cancelable { get; private set; } = true;
+        public Window Window { get; } = new Window();
+        public View ContentView => root;
+
+        public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
+        public event EventHandler ShowEvent;
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+
+        public virtual void Show()
+        {
+            IsShowing = true;
+            ShowEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public virtual void Cancel()
+        {
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+            Dismiss();
+        }
+
+        public void Hide() => IsShowing = false;
+        public void SetCancelable(bool flag) => Cancelable = flag;
+        public void SetCanceledOnTouchOutside(bool cancel) { }
+        public virtual void SetTitle(string title) => Title = title;
+        public string Title { get; private set; }
+        public void SetContentView(int layoutResId) { root.RemoveAllViews(); root.LayoutResource = layoutResId; }
+        public void SetContentView(View view) { root.RemoveAllViews(); root.AddView(view); }
+        public T FindViewById<T>(int id) where T : View => root.FindViewById<T>(id);
+        public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => DismissEvent += (s, e) => listener?.OnDismiss(this);
+    }
+
+    public interface IDialogInterfaceOnDismissListener : IJavaObject
+    {
+        void OnDismiss(IDialogInterface dialog);
+    }
+
+    public class AlertDialog : Dialog
+    {
+        protected AlertDialog(Context context) : base(context) { }
+
+        public string Message { get; internal set; }
+        public View View { get; internal set; }
+        internal readonly Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>> Buttons = new Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
+
+        /// <summary>Presses one of the dialog's buttons: raises its handler and dismisses the dialog.</summary>
+        public void Press(DialogButtonType which)
+        {
+            if (Buttons.TryGetValue(which, out var button)) button.Value?.Invoke(this, new DialogClickEventArgs((int)which));
+            Dismiss();
+        }
+
+        public void SetMessage(string message) => Message = message;
+        public void SetView(View view) => View = view;
+
+        readonly Dictionary<int, Button> buttonViews = new Dictionary<int, Button>();
+
+        /// <summary>The button view for Positive, Negative or Neutral; clicking it presses that button.</summary>
+        public Button GetButton(int whichButton)
+        {
+            if (!buttonViews.TryGetValue(whichButton, out var button))
+            {
+                button = new Button(Context);
+                if (Buttons.TryGetValue((DialogButtonType)whichButton, out var b)) button.Text = b.Key;
+                button.Click += (s, e) => Press((DialogButtonType)whichButton);
+                buttonViews[whichButton] = button;
+            }
+            return button;
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context context;
+            string title, message;
+            View view;
+            bool cancelable = true;
+            readonly Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>> buttons = new Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
+
+            public Builder(Context context) { this.context = context; }
+            public Builder(Context context, int themeResId) { this.context = context; }
+
+            public Builder SetTitle(string value) { title = value; return this; }
+            public Builder SetTitle(int resId) { title = context.GetString(resId); return this; }
+            public Builder SetMessage(string value) { message = value; return this; }
+            public Builder SetMessage(int resId) { message = context.GetString(resId); return this; }
+            public Builder SetView(View value) { view = value; return this; }
+            public Builder SetCancelable(bool value) { cancelable = value; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Positive] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler); return this; }
+            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(context.GetString(textId), handler);
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Negative] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler); return this; }
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(context.GetString(textId), handler);
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Neutral] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler); return this; }
+
+            public AlertDialog Create()
+            {
+                var dialog = new AlertDialog(context) { Message = message, View = view };
+                dialog.SetTitle(title);
+                dialog.SetCancelable(cancelable);
+                foreach (var kv in buttons) dialog.Buttons[kv.Key] = kv.Value;
+                return dialog;
+            }
+
+            public AlertDialog Show()
+            {
+                var dialog = Create();
+                dialog.Show();
+                return dialog;
+            }
+        }
+    }
+
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
+        public bool Indeterminate { get; set; }
+        public void SetProgressStyle(ProgressDialogStyle style) { }
+        public static ProgressDialog Show(Context context, string title, string message) { var d = new ProgressDialog(context); d.SetTitle(title); d.SetMessage(message); d.Show(); return d; }
+        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate) { var d = Show(context, title, message); d.Indeterminate = indeterminate; return d; }
+    }
+
+    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+
+    public class DatePickerDialog : AlertDialog
+    {
+        readonly IOnDateSetListener listener;
+
+        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base(context)
+        {
+            this.listener = listener;
+            DatePicker = new DatePicker(context);
+            DatePicker.UpdateDate(year, month, dayOfMonth);
+        }
+
+        public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : this(context, (IOnDateSetListener)null, year, monthOfYear, dayOfMonth)
+        {
+            DateSet += callBack;
+        }
+
+        public DatePicker DatePicker { get; }
+        public event EventHandler<DateSetEventArgs> DateSet;
+
+        /// <summary>Confirms the picker's date, as the OK button does.</summary>
+        public void Confirm()
+        {
+            listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth);
+            DateSet?.Invoke(this, new DateSetEventArgs(DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
+            Dismiss();
+        }
+
+        public interface IOnDateSetListener : IJavaObject
+        {
+            void OnDateSet(DatePicker view, int year, int month, int dayOfMonth);
+        }
+
+        public class DateSetEventArgs : EventArgs
+        {
+            public DateSetEventArgs(int year, int month, int day) { Date = new DateTime(year, month + 1, day); }
+            public DateTime Date { get; }
+        }
+    }
+
+    public class TimePickerDialog : AlertDialog
+    {
+        public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
+        {
+            TimeSet += callBack;
+            HourOfDay = hourOfDay;
+            Minute = minute;
+        }
+
+        public TimePickerDialog(Context context, int themeResId, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : this(context, callBack, hourOfDay, minute, is24HourView) { }
+
+        public int HourOfDay { get; private set; }
+        public int Minute { get; private set; }
+        public event EventHandler<TimeSetEventArgs> TimeSet;
+
+        public void UpdateTime(int hourOfDay, int minute) { HourOfDay = hourOfDay; Minute = minute; }
+
+        /// <summary>Confirms the current time, as the OK button does.</summary>
+        public void Confirm()
+        {
+            TimeSet?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute));
+            Dismiss();
+        }
+
+        public class TimeSetEventArgs : EventArgs
+        {
+            public TimeSetEventArgs(int hourOfDay, int minute) { HourOfDay = hourOfDay; Minute = minute; }
+            public int HourOfDay { get; }
+            public int Minute { get; }
+        }
+    }
+
+    /// <summary>Native (non-support) fragments: only dialog fragments are used.</summary>
+    public class Fragment : Java.Lang.Object
+    {
+        public Activity Activity { get; internal set; }
+        public Bundle Arguments { get; set; }
+        public string Tag { get; internal set; }
+        public virtual void OnCreate(Bundle savedInstanceState) { }
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnResume() { }
+        public virtual void OnPause() { }
+    }
+
+    public class DialogFragment : Fragment
+    {
+        public Dialog Dialog { get; private set; }
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
+
+        public virtual void Show(FragmentManager manager, string tag)
+        {
+            Tag = tag;
+            Activity = manager.Activity;
+            OnCreate(null);
+            Dialog = OnCreateDialog(null);
+            Dialog?.Show();
+            OnResume();
+        }
+
+        public virtual void Dismiss()
+        {
+            OnPause();
+            Dialog?.Dismiss();
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        internal Activity Activity { get; set; }
+    }
+
+    public enum NotificationImportance { None = 0, Min = 1, Low = 2, Default = 3, High = 4, Max = 5 }
+
+    [Flags]
+    public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
+
+    [Flags]
+    public enum PendingIntentFlags { OneShot = 0x40000000, NoCreate = 0x20000000, CancelCurrent = 0x10000000, UpdateCurrent = 0x08000000, Immutable = 0x04000000 }
+
+    public sealed class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; Importance = importance; }
+        public string Id { get; }
+        public string Name { get; }
+        public NotificationImportance Importance { get; }
+        public string Description { get; set; }
+    }
+
+    /// <summary>Keeps channels and the notifications posted to it.</summary>
+    public sealed class NotificationManager : Java.Lang.Object
+    {
+        static readonly NotificationManager shared = new NotificationManager();
+        readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+        public Dictionary<int, Notification> Posted { get; } = new Dictionary<int, Notification>();
+
+        public static NotificationManager FromContext(Context context) => context?.GetSystemService(Context.NotificationService) as NotificationManager ?? shared;
+
+        public NotificationChannel GetNotificationChannel(string channelId) => channels.TryGetValue(channelId, out var c) ? c : null;
+        public void CreateNotificationChannel(NotificationChannel channel) => channels[channel.Id] = channel;
+        public void Notify(int id, Notification notification) => Posted[id] = notification;
+        public void Cancel(int id) => Posted.Remove(id);
+    }
+
+    public sealed class PendingIntent : Java.Lang.Object
+    {
+        PendingIntent(Intent intent) { Intent = intent; }
+        public Intent Intent { get; }
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent);
+    }
+
+    public sealed class Notification : Java.Lang.Object
+    {
+        public string ChannelId { get; private set; }
+        public string ContentTitle { get; private set; }
+        public string ContentText { get; private set; }
+        public PendingIntent ContentIntent { get; private set; }
+
+        public sealed class Builder : Java.Lang.Object
+        {
+            readonly Notification n = new Notification();
+
+            public Builder(Context context) { }
+            public Builder(Context context, string channelId) { n.ChannelId = channelId; }
+
+            public Builder SetSmallIcon(int icon) => this;
+            public Builder SetColor(int argb) => this;
+            public Builder SetContentTitle(string title) { n.ContentTitle = title; return this; }
+            public Builder SetContentText(string text) { n.ContentText = text; return this; }
+            public Builder SetVibrate(long[] pattern) => this;
+            public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
+            public Builder SetDefaults(NotificationDefaults defaults) => this;
+            public Builder SetAutoCancel(bool autoCancel) => this;
+            public Notification Build() => n;
+        }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    public enum Permission { Denied = -1, Granted = 0 }
+}

@@ -1,0 +1,92 @@
+// Stand-in for the Xamarin.Android host (Mono.Android): Android.OS. No device, no rendering.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Android.Runtime;
+
+namespace Android.OS
+{
+    public enum BuildVersionCodes { Base = 1, Kitkat = 19, Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29 }
+
+    public static class Build
+    {
+        public static string Manufacturer { get; set; } = "stand-in";
+        public static string Model { get; set; } = "stand-in";
+
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
+            public static string Release { get; set; } = "9";
+        }
+    }
+
+    public interface IParcelable : IJavaObject
+    {
+    }
+
+    /// <summary>A key/value bag that keeps what is put into it.</summary>
+    public sealed class Bundle : Java.Lang.Object, IParcelable
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public Bundle() { }
+        public Bundle(Bundle other) { if (other != null) foreach (var kv in other.values) values[kv.Key] = kv.Value; }
+
+        public ICollection<string> KeySet() => values.Keys;
+        public bool ContainsKey(string key) => key != null && values.ContainsKey(key);
+        public void Remove(string key) => values.Remove(key);
+        public void PutAll(Bundle other) { if (other != null) foreach (var kv in other.values) values[kv.Key] = kv.Value; }
+
+        public void PutString(string key, string value) => values[key] = value;
+        public void PutInt(string key, int value) => values[key] = value;
+        public void PutLong(string key, long value) => values[key] = value;
+        public void PutBoolean(string key, bool value) => values[key] = value;
+        public void PutFloat(string key, float value) => values[key] = value;
+        public void PutDouble(string key, double value) => values[key] = value;
+        public void PutSerializable(string key, Java.IO.ISerializable value) => values[key] = value;
+        public void PutParcelable(string key, IParcelable value) => values[key] = value;
+
+        T Get<T>(string key, T fallback) => key != null && values.TryGetValue(key, out var v) && v is T t ? t : fallback;
+
+        public string GetString(string key) => Get<string>(key, null);
+        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
+        public int GetInt(string key) => Get(key, 0);
+        public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+        public long GetLong(string key) => Get(key, 0L);
+        public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
+        public bool GetBoolean(string key) => Get(key, false);
+        public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
+        public float GetFloat(string key) => Get(key, 0f);
+        public float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
+        public double GetDouble(string key) => Get(key, 0d);
+        public double GetDouble(string key, double defaultValue) => Get(key, defaultValue);
+        public Java.IO.ISerializable GetSerializable(string key) => Get<Java.IO.ISerializable>(key, null);
+        public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
+        public object Get(string key) => Get<object>(key, null);
+    }
+
+    public sealed class Looper
+    {
+        static readonly Looper main = new Looper();
+        public static Looper MainLooper => main;
+        public static Looper MyLooper() => main;
+    }
+
+    /// <summary>Runs posted actions on the thread pool (the stand-in has no UI thread loop).</summary>
+    public class Handler : Java.Lang.Object
+    {
+        public Handler() { }
+        public Handler(Looper looper) { }
+
+        public bool Post(Action action) { ThreadPool.QueueUserWorkItem(_ => action()); return true; }
+
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            new Timer(_ => action(), null, delayMillis, Timeout.Infinite);
+            return true;
+        }
+
+        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { }
+    }
+
+}
