@@ -39,7 +39,7 @@ namespace Com.Github.Druk.Dnssd
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.github.druk.dnssd']/class[@name='DNSSDEmbedded']/constructor[@name='DNSSDEmbedded' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public DNSSDEmbedded () : base (((global::System.IntPtr)0), JniHandleOwnership.DoNotTransfer)
+		public unsafe DNSSDEmbedded () : base (((global::System.IntPtr)0), JniHandleOwnership.DoNotTransfer)
 		{
 
 			// A non-zero handle means the Java side already created this peer, so no second Java

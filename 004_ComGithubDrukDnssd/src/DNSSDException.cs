@@ -52,7 +52,7 @@ namespace Com.Github.Druk.Dnssd
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.github.druk.dnssd']/class[@name='DNSSDException']/constructor[@name='DNSSDException' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public DNSSDException () : base (((global::System.IntPtr)0), JniHandleOwnership.DoNotTransfer)
+		public unsafe DNSSDException () : base (((global::System.IntPtr)0), JniHandleOwnership.DoNotTransfer)
 		{
 
 			// A non-zero handle means the Java side already created this peer, so a second Java
