@@ -1,0 +1,7 @@
+namespace Torrito.Application.Base.Services
+{
+    public interface IBrowserService
+    {
+        void OpenBrowser(string url);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torrito.Application.Base.Services
+{
+    public interface IStartupService
+    {
+        bool NeedsToAcceptTermsOfUseAndDataProtectionByDate();
+    }
+}

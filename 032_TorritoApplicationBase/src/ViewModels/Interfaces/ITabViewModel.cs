@@ -1,0 +1,14 @@
+namespace Torrito.Application.Base.ViewModels.Interfaces
+{
+    /// <summary>A page of a tabbed screen.</summary>
+    public interface ITabViewModel : IViewModelBase
+    {
+        string TabTitle { get; }
+    }
+
+    /// <summary>A tab page that shows messages of type <typeparamref name="TMessages"/>.</summary>
+    public interface IMessageTabViewModel<TMessages> : ITabViewModel
+    {
+        TMessages Messages { get; set; }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Torrito.Application.Base.Services;
+using Torrito.Application.Base.ViewModels.Interfaces;
+using Torrito.Core.ComponentModel;
+
+namespace Torrito.Application.Base.ViewModels
+{
+    /// <summary>
+    /// Base of the screen view models: property change notification, the loading flags, the
+    /// module title and the event that asks the screen for a network connection.
+    /// </summary>
+    public abstract class ViewModelBase : PropertyChangedBase, IViewModelBase, IDisposable
+    {
+        private bool _isDataLoading;
+        private bool _isDataLoaded;
+        private string _moduleTitle;
+
+        protected ViewModelBase()
+        {
+        }
+
+        protected ViewModelBase(IMainThreadDispatcher mainThreadDispatcher)
+        {
+            MainThreadDispatcher = mainThreadDispatcher;
+        }
+
+        protected IMainThreadDispatcher MainThreadDispatcher { get; }
+
+        public event EventHandler<NoActiveNetworkConnectionEventArguments> NoActiveNetworkConnectionEvent;
+
+        public string ModuleTitle
+        {
+            get => _moduleTitle;
+            set => SetProperty(ref _moduleTitle, value);
+        }
+
+        public bool IsDataLoading
+        {
+            get => _isDataLoading;
+            set => SetProperty(ref _isDataLoading, value);
+        }
+
+        public bool IsDataLoaded
+        {
+            get => _isDataLoaded;
+            set => SetProperty(ref _isDataLoaded, value);
+        }
+
+        protected void TriggerNoActiveNetworkConnectionEvent(object sender, NoActiveNetworkConnectionEventArguments args)
+        {
+            NoActiveNetworkConnectionEvent?.Invoke(sender, args);
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Sets the field and notifies when the value changed; returns whether it changed.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Torrito.Application.Base;
+using Torrito.Application.Base.Enums;
+using Torrito.Application.Base.ObjectModel;
+using Torrito.Application.Base.Services;
+using Torrito.Application.Base.StatedLoading;
+using Torrito.Application.Base.StringLocalizationExtensions;
+using Torrito.Application.Base.ViewModels;
+using Torrito.Application.Base.ViewModels.Interfaces;
+using Torrito.Core.Model.Enums;
+using Torrito.Core.Model.Model.RecipesModels;
+using Xunit;
+
+namespace Torrito.Tests
+{
+    public class ApplicationBaseTests
+    {
+        public class TestSettingsModule : ISettingsModule
+        {
+            public TestSettingsModule(ApplicationGestalt gestalt, List<DeviceTypeEnum> enabledDeviceTypes)
+            {
+                Gestalt = gestalt;
+                EnabledDeviceTypes = enabledDeviceTypes;
+            }
+
+            public ApplicationGestalt Gestalt { get; }
+            public List<DeviceTypeEnum> EnabledDeviceTypes { get; }
+            public string Icon => "settings";
+            public string Title => "Settings";
+            public int BadgeCount => 0;
+            public IViewModelLocatorService ViewModelLocatorService => null;
+            public void ClearUserRelatedData() { }
+        }
+
+        private class TestServiceModule : IServiceModule
+        {
+            public string Icon => "service";
+            public string Title => "Service";
+            public int BadgeCount { get; set; }
+            public void ClearUserRelatedData() { }
+        }
+
+        // Like the app's factory: handles its own module, hands every other one on to the base.
+        private class AppModulesFactory : BaseModulesFactory
+        {
+            public AppModulesFactory() : base(ApplicationGestalt.Application_Pro, new List<DeviceTypeEnum> { DeviceTypeEnum.Hood }) { }
+
+            public override IModule CreateModule<TModule>()
+                => typeof(TModule) == typeof(IServiceModule) ? new TestServiceModule() : base.CreateModule<TModule>();
+        }
+
+        [Fact]
+        public void ModuleFactoryCreatesKnownModulesAndRegistryHandsThemOut()
+        {
+            var factory = new AppModulesFactory();
+            var settings = Assert.IsType<TestSettingsModule>(factory.CreateModule<ISettingsModule>());
+            Assert.Equal(ApplicationGestalt.Application_Pro, settings.Gestalt);
+            Assert.Equal(new[] { DeviceTypeEnum.Hood }, settings.EnabledDeviceTypes);
+            Assert.IsType<TestServiceModule>(factory.CreateModule<IServiceModule>());
+            Assert.Null(factory.CreateModule<IOrderModule>());
+
+            var registry = new ModuleRegistry();
+            registry.RegisterModules(factory);
+            Assert.IsType<TestSettingsModule>(registry.GetEntry<ISettingsModule>());
+            Assert.NotNull(registry.GetEntry<TestServiceModule>());
+            Assert.Null(registry.GetEntry<IOrderModule>());
+        }
+
+        private class TestViewModel : ViewModelBase
+        {
+            private string _name;
+            public string Name { get => _name; set => SetProperty(ref _name, value); }
+        }
+
+        [Fact]
+        public void ViewModelNotifiesOnlyChangedProperties()
+        {
+            var viewModel = new TestViewModel();
+            var changed = new List<string>();
+            viewModel.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            viewModel.Name = "a";
+            viewModel.Name = "a";
+            Assert.Equal(new[] { nameof(TestViewModel.Name) }, changed);
+        }
+
+        private class TestLoadingViewModel : BaseContentLoadingViewModel<ObservableRangeCollection<string>>
+        {
+            private readonly Func<IEnumerable<string>> _load;
+            public List<ReadOnlyLoadState> States { get; } = new List<ReadOnlyLoadState>();
+            public TestLoadingViewModel(Func<IEnumerable<string>> load) { _load = load; }
+            protected override IContentLoader<ObservableRangeCollection<string>> CreateContentLoader()
+                => new EnumerableContentLoader<string>(() => Task.FromResult(_load()));
+            protected override void OnLoadStateChanged(ReadOnlyLoadState newState) => States.Add(newState);
+        }
+
+        [Fact]
+        public async Task ContentLoadingReportsLoadedEmptyAndError()
+        {
+            var loaded = new TestLoadingViewModel(() => new[] { "a", "b" });
+            await loaded.LoadContentAsync();
+            Assert.True(loaded.States[0].IsLoading);
+            Assert.True(loaded.LoadState.HasRegularContent);
+            Assert.Equal(new[] { "a", "b" }, loaded.Content);
+
+            var empty = new TestLoadingViewModel(() => null);
+            await empty.LoadContentAsync();
+            Assert.True(empty.LoadState.IsNoDataAvailable);
+            Assert.Empty(empty.Content);
+
+            var failing = new TestLoadingViewModel(() => throw new InvalidOperationException("offline"));
+            await failing.LoadContentAsync();
+            Assert.True(failing.LoadState.IsFatalErrorOccured);
+            Assert.False(failing.LoadState.IsLoading);
+        }
+
+        private class TestPagedViewModel : BasePagedContentLoadingViewModel<string>
+        {
+            public TestPagedViewModel() : base(2) { }
+            protected override Task<PagedContentLoadResult<string>> LoadPageAsync(Pagination page)
+                => Task.FromResult(new PagedContentLoadResult<string>(
+                    new[] { $"{page.CurrentPage}a", $"{page.CurrentPage}b" }, page.CurrentPage < 2));
+        }
+
+        [Fact]
+        public async Task PagedLoadingAddsPagesUntilTheLastOne()
+        {
+            var viewModel = new TestPagedViewModel();
+            await viewModel.LoadContentAsync();
+            await viewModel.LoadNextPageAsync();
+            await viewModel.LoadNextPageAsync();
+            Assert.Equal(new[] { "1a", "1b", "2a", "2b" }, viewModel.Content);
+            Assert.False(viewModel.HasMorePages);
+        }
+
+        [Fact]
+        public void LocalizeKnownAndMissingKeys()
+        {
+            Assert.Equal("Service", "APP__SERVICE_TITLE_PRO__INFO".Localize());
+            Assert.Equal("The command could not be sent to Oven.", StringLocalizationExtensions.Localize("APP__ERROR_SEND_COMMAND__INFO", "Oven"));
+            Assert.Equal("APP__NO_SUCH_KEY", "APP__NO_SUCH_KEY".Localize());
+        }
+    }
+}
