@@ -245,33 +245,33 @@ namespace Torrito.Core.DomainMapping
 
             switch (dataType)
             {
-                case DataType.Boolean:
+                case DataType.bool_type:
                     return CreateDomainProperty((bool) val, factor, localizationKey, isVisible, unit);
-                case DataType.UInt8:
+                case DataType.u8_type:
                 // Enum data types use the unsigned type of the same width, so their ordinals stay
                 // plain numbers.
-                case DataType.UInt8Enum:
+                case DataType.e8_type:
                     return CreateDomainProperty((byte) val, factor, localizationKey, isVisible, unit);
-                case DataType.UInt16:
-                case DataType.UInt16Enum:
+                case DataType.u16_type:
+                case DataType.e16_type:
                     return CreateDomainProperty((ushort) val, factor, localizationKey, isVisible, unit);
-                case DataType.UInt32:
-                case DataType.UInt32Enum:
+                case DataType.u32_type:
+                case DataType.e32_type:
                     return CreateDomainProperty((uint) val, factor, localizationKey, isVisible, unit);
-                case DataType.UInt64:
-                case DataType.UInt64Enum:
+                case DataType.u64_type:
+                case DataType.e64_type:
                     return CreateDomainProperty((ulong) val, factor, localizationKey, isVisible, unit);
-                case DataType.Int8:
+                case DataType.s8_type:
                     return CreateDomainProperty((sbyte) val, factor, localizationKey, isVisible, unit);
-                case DataType.Int16:
+                case DataType.s16_type:
                     return CreateDomainProperty((short) val, factor, localizationKey, isVisible, unit);
-                case DataType.Int32:
+                case DataType.s32_type:
                     return CreateDomainProperty((int) val, factor, localizationKey, isVisible, unit);
-                case DataType.Int64:
+                case DataType.s64_type:
                     return CreateDomainProperty((long) val, factor, localizationKey, isVisible, unit);
-                case DataType.Real32:
+                case DataType.float_type:
                     return CreateDomainProperty((float) val, factor, localizationKey, isVisible, unit);
-                case DataType.Real64:
+                case DataType.double_type:
                     return CreateDomainProperty((double) val, factor, localizationKey, isVisible, unit);
                 default:
                     // Stops an attached debugger on an unknown data type before the throw.

@@ -55,7 +55,7 @@ namespace Torrito.Core.DomainMapping
 
             IDomainProperty retVal = null;
 
-            applianceLogger.Log(Severity.Debug, identifier, propertyName, $"Property.Read: condition evaluated: '{condition}' => '{isVisible}'");
+            applianceLogger.Log(Severity.DEBUG, identifier, propertyName, $"Property.Read: condition evaluated: '{condition}' => '{isVisible}'");
 
             // Time definitions take precedence over enum and value references; when both Time and
             // TimeAbsolute are set, only Time is read.
@@ -100,9 +100,9 @@ namespace Torrito.Core.DomainMapping
                 if (!valReference.IsNull() && !valReference.IsUndefined())
                 {
                     string localizationKey = AppSpecDomainConvert.ReadLocalizationKey(valReference, read);
-                    applianceLogger.Log(Severity.Debug, identifier, propertyName, $"Property.Read: localization evaluated: '{valReference}' => '{localizationKey}'");
+                    applianceLogger.Log(Severity.DEBUG, identifier, propertyName, $"Property.Read: localization evaluated: '{valReference}' => '{localizationKey}'");
 
-                    Unit unit = read.Value?.Unit ?? Unit.NoUnit;
+                    Unit unit = read.Value?.Unit ?? Unit.none;
 
                     // These type checks are independent ifs; a JS value matches only one of them,
                     // so at most one branch assigns retVal.
@@ -144,7 +144,7 @@ namespace Torrito.Core.DomainMapping
                                 Unit = unit,
                             };
                         }
-                        else if (read.Value.DataType == DataType.UnixEpoch)
+                        else if (read.Value.DataType == DataType.unixTimestamp_type)
                         {
                             // Only the time of day of the epoch seconds is kept, in UTC; e.g.
                             // 90061 seconds gives 01:01:01 and the date part is dropped.
@@ -160,7 +160,7 @@ namespace Torrito.Core.DomainMapping
                                 Unit = unit
                             };
                         }
-                        else if (read.Value.DataType == DataType.UInt_DurationMinutes)
+                        else if (read.Value.DataType == DataType.timeSpanMinutes_type)
                         {
                             // The number is taken as minutes; e.g. 95 gives 1:35:00.
                             var timeSpan = TimeSpan.FromMinutes(value);
@@ -196,36 +196,36 @@ namespace Torrito.Core.DomainMapping
                             ? engine.Execute($"{read.Value.NumberValidElementsRef}").GetCompletionValue()
                             : null;
 
-                        // The old and new variants of each unsigned array type map to the same
+                        // The plain and enum variants of each unsigned array type map to the same
                         // element type; an unlisted data type leaves retVal null.
                         switch (read.Value.DataType)
                         {
-                            case DataType.Array_Byte:
-                            case DataType.Array_Byte_New:
+                            case DataType.au8_type:
+                            case DataType.ae8_type:
                                 retVal = GetDomainPropertyList<byte>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_SByte:
+                            case DataType.as8_type:
                                 retVal = GetDomainPropertyList<sbyte>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_UInt:
-                            case DataType.Array_UInt_New:
+                            case DataType.au16_type:
+                            case DataType.ae16_type:
                                 retVal = GetDomainPropertyList<ushort>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_SInt:
+                            case DataType.as16_type:
                                 retVal = GetDomainPropertyList<short>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_ULInt:
-                            case DataType.Array_ULInt_New:
+                            case DataType.au32_type:
+                            case DataType.ae32_type:
                                 retVal = GetDomainPropertyList<uint>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_SLInt:
+                            case DataType.as32_type:
                                 retVal = GetDomainPropertyList<int>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_ULLInt:
-                            case DataType.Array_ULLInt_New:
+                            case DataType.au64_type:
+                            case DataType.ae64_type:
                                 retVal = GetDomainPropertyList<ulong>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
-                            case DataType.Array_SLLInt:
+                            case DataType.as64_type:
                                 retVal = GetDomainPropertyList<long>(currentObject, isVisible, localizationKey, labelLocalizationKey, refNumberValidElements);
                                 break;
                         }

@@ -13,7 +13,7 @@ namespace Torrito.Core.DomainMapping
         /// </summary>
         public static IDictionary<long, string> GetProgramNames(this Cloud.DataModels.Device.Device device)
         {
-            return device.GetTranslations(ComplexAppName.NoOpComplexAppName, TranslationKey.NameKey);
+            return device.GetTranslations(ComplexAppName.mobileControl, TranslationKey.programName);
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace Torrito.Core.DomainMapping
         /// </summary>
         public static IDictionary<long, string> GetProgramInfos(this Cloud.DataModels.Device.Device device)
         {
-            return device.GetTranslations(ComplexAppName.NoOpComplexAppName, TranslationKey.InfoKey);
+            return device.GetTranslations(ComplexAppName.mobileControl, TranslationKey.programInfo);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Torrito.Core.DomainMapping
         /// </summary>
         public static IDictionary<long, string> GetDryingSteps(this Cloud.DataModels.Device.Device device)
         {
-            return device.GetTranslations(ComplexAppName.NoOpComplexAppName, TranslationKey.DryingSteps);
+            return device.GetTranslations(ComplexAppName.mobileControl, TranslationKey.dryingStepSet);
         }
 
         /// <summary>

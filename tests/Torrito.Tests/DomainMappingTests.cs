@@ -6,9 +6,12 @@ using Newtonsoft.Json.Linq;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Cloud.Services;
+using Torrito.Core.DomainMapping;
 using Torrito.Core.DomainMapping.Selection;
+using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.ProgrammSelection;
+using Torrito.Core.Protocols.Utils;
 using Xunit;
 
 namespace Torrito.Tests
@@ -19,10 +22,12 @@ namespace Torrito.Tests
         private class DopCloud : IRestClient
         {
             public string ReadHex;
+            public byte[] Dop2;
             public readonly List<(string Resource, JObject Body)> Writes = new List<(string, JObject)>();
 
             public Task<RestResponse> GetAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
-                => Task.FromResult(new RestResponse(200, new JObject { ["Response"] = "00000000" + ReadHex }.ToString()));
+                => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2)
+                    : new RestResponse(200, new JObject { ["Response"] = "00000000" + ReadHex }.ToString()));
 
             public Task<RestResponse> PutAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
             {
@@ -107,6 +112,43 @@ namespace Torrito.Tests
             var write = Assert.Single(cloud.Writes);
             Assert.EndsWith("/DOP/1105", write.Resource);
             Assert.Equal("011E02", ((string)write.Body["Payload"]).ToUpperInvariant());
+        }
+
+        private static Device DishWasher(long programId) => new Device
+        {
+            FabricationNumber = "000200000002",
+            DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.Dishwasher, ProtocolVersion = ProtocolVersionEnum.DOP2_HDR },
+            DeviceState = new DeviceState { Status = StatusEnum.PROGRAMMED, ProgramId = programId }
+        };
+
+        [Fact]
+        public async Task DishWasherSpecificationValuesBecomeDomainValuesThroughTheConnection()
+        {
+            // Program phase 0 comes from the appliance's DOP2 object; the program id from the cloud state.
+            var phase = new Dop2Object(new List<Dop2Attribute> { new Dop2_U16(1, 9), new Dop2_U16(2, 0) });
+            var cloud = new DopCloud { Dop2 = new Dop2Message<Dop2Object>(new List<Dop2Instance<Dop2Object>> { new Dop2Instance<Dop2Object>(1, 1, phase) }, 2, 1586).GetAsByte() };
+
+            var details = await CloudDeviceConnectionFactory.GetNewConnection(cloud, DishWasher(5)).GetExtendedDetailsAsync<Torrito.Core.Model.Devices.DishWasher>();
+
+            Assert.Equal(5, details.ProgramId.Value);
+            Assert.Equal(0, details.ProgramPhase.Value);
+            Assert.True(details.StartAction.IsWritable);
+            Assert.True(details.ChangeProgrammAction.IsWritable);
+        }
+
+        [Fact]
+        public async Task DishWasherProgramSelectionIsWrittenAsDopBytes()
+        {
+            var cloud = new DopCloud();
+            var selection = new DishWasherProgrammSelection();
+            selection.Programm.Value = 3;
+
+            Assert.True(await CloudDeviceConnectionFactory.GetNewConnection(cloud, DishWasher(0)).SetProgrammAsync(selection));
+
+            var write = Assert.Single(cloud.Writes);
+            Assert.EndsWith("/DOP/8906", write.Resource);
+            // Another program than the running one goes out alone: version 1, program 3 (Eco), no extras set.
+            Assert.Equal("01030000", ((string)write.Body["Payload"]).ToUpperInvariant());
         }
     }
 }

@@ -41,6 +41,9 @@ namespace Torrito.Core.ApplianceSpecification.DataModels
         string_type,
         hexString_type,
         timeSpanMinutes_type,
-        unixTimestamp_type
+        unixTimestamp_type,
+        ushort8_type,
+        ushort16_type,
+        ushort32_type
     }
 }

@@ -19,9 +19,9 @@ namespace Torrito.Core.DomainMapping.Extensions
             {
                 // All three unsigned widths collapse to UInt16, so Convert.ToUInt16 throws
                 // OverflowException outside 0..65535, e.g. 70000 or -1.
-                case DataType.UShort8:
-                case DataType.UShort16:
-                case DataType.UShort32:
+                case DataType.ushort8_type:
+                case DataType.ushort16_type:
+                case DataType.ushort32_type:
                     {
                         if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
                         {
@@ -37,9 +37,9 @@ namespace Torrito.Core.DomainMapping.Extensions
 
                 // All signed widths collapse to Int16; values outside -32768..32767 throw
                 // OverflowException.
-                case DataType.Short8:
-                case DataType.Short16:
-                case DataType.Short32:
+                case DataType.s8_type:
+                case DataType.s16_type:
+                case DataType.s32_type:
                     {
                         if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
                         {
@@ -53,9 +53,9 @@ namespace Torrito.Core.DomainMapping.Extensions
 
                 // These become int, so a UInt32 above 2147483647 throws OverflowException rather
                 // than wrapping.
-                case DataType.UInt8:
-                case DataType.UInt16:
-                case DataType.UInt32:
+                case DataType.u8_type:
+                case DataType.u16_type:
+                case DataType.u32_type:
                     {
                         if (!jsValue.IsPrimitive() || !jsValue.IsNumber())
                         {
@@ -67,7 +67,7 @@ namespace Torrito.Core.DomainMapping.Extensions
                         };
                     }
 
-                case DataType.Bool:
+                case DataType.bool_type:
                     {
                         if (!jsValue.IsBoolean())
                         {
@@ -81,7 +81,7 @@ namespace Torrito.Core.DomainMapping.Extensions
 
                 // Float narrows the script double, losing precision beyond about seven significant
                 // digits.
-                case DataType.Float:
+                case DataType.float_type:
                     {
                         if (!jsValue.IsNumber())
                         {
@@ -93,7 +93,7 @@ namespace Torrito.Core.DomainMapping.Extensions
                         };
                     }
 
-                case DataType.Double:
+                case DataType.double_type:
                     {
                         if (!jsValue.IsNumber())
                         {
@@ -105,7 +105,7 @@ namespace Torrito.Core.DomainMapping.Extensions
                         };
                     }
 
-                case DataType.String:
+                case DataType.string_type:
                     {
                         if (!jsValue.IsString())
                         {

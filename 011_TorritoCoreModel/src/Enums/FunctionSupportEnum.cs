@@ -20,5 +20,7 @@ namespace Torrito.Core.Model.Enums
         FeatureController = 4,
         Reserved = 8,
         Unknown = int.MaxValue,
+        XKMVisible = 16,
+        XKMConnectable = 32,
     }
 }

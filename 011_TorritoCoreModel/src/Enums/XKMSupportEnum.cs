@@ -15,6 +15,9 @@ namespace Torrito.Core.Model.Enums
         /// Unknown has every low 31 bits set, so HasFlag of any other member is true for it;
         /// compare it with == first.
         /// </summary>
-        Unknown = 0x7FFFFFFF
+        Unknown = 0x7FFFFFFF,
+        SupportsWaitingTimes = 0x00000010,
+        SupportsCurrentEnergyConsumption = 0x00000020,
+        SupportsNutrientChoice = 0x00000040
     }
 }

@@ -44,17 +44,17 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
             CloudDeviceConnection connection = CloudDeviceConnectionFactory.GetNewConnection(restClient, device);
 
             // Result blocks the pool thread until the read completes.
-            var propertiesDict = Torrito.Core.ApplianceSpecification.AppSpecService.Instance.ReadDeviceValuesAsync(connection, null).Result;
+            var propertiesDict = AppSpecService.Instance.ReadDeviceValuesAsync(connection, null).Result;
             AppSpecProperties appspecProperties = new AppSpecProperties(restClient, device);
             // Properties must be evaluated before mapping, since the mapping reads
             // EvaluatedProperties and EvaluatedActions.
             appspecProperties.EvaluateProperties(propertiesDict);
             WasherDryer result = new WasherDryer();
             // DeviceDetails
-            PropertyMapper.Map(appspecProperties.EvaluatedProperties, result, Factories.AppSpec.AppSpecDomainMapperFactory.GetDeviceDetailsMapAction());
+            PropertyMapper.Map(appspecProperties.EvaluatedProperties, result, AppSpecDomainMapperFactory.GetDeviceDetailsMapAction());
             // WasherDryerProperties
-            PropertyMapper.Map(appspecProperties.EvaluatedProperties, result, Factories.AppSpec.AppSpecDomainMapperFactory.GetWasherDryerPropertyMapAction());
-            PropertyMapper.Map(appspecProperties.EvaluatedActions, result, Factories.AppSpec.AppSpecDomainMapperFactory.GetWasherDryerActionMapAction());
+            PropertyMapper.Map(appspecProperties.EvaluatedProperties, result, AppSpecDomainMapperFactory.GetWasherDryerPropertyMapAction());
+            PropertyMapper.Map(appspecProperties.EvaluatedActions, result, AppSpecDomainMapperFactory.GetWasherDryerActionMapAction());
             return result;
         }
 
@@ -75,7 +75,7 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
             // -32768 is the smallest 16-bit value, used in all three slots.
             device.DeviceState.Temperature = new int[] { -32768, -32768, -32768 };
             device.DeviceState.TargetTemperature = new int[] { 6000 };
-            device.DeviceState.MobileControl = MobileControl.Off;
+            device.DeviceState.MobileControl = MobileControl.Disabled;
             device.DeviceState.DryingStep = 2;
             device.DeviceState.ProgramPhase = 256;
             // Raw extended state string passed through as is for the evaluation to parse.
