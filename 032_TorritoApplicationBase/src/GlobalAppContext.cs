@@ -33,6 +33,8 @@ namespace Torrito.Application.Base
 
         public AppCallbackService AppCallbackService { get; set; } = new AppCallbackService();
 
+        public IConnectivity Connectivity { get; set; }
+
         public ISettingsService SettingsService { get; set; }
 
         public IRestClient RestClient { get; set; }

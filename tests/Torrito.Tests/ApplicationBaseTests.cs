@@ -18,29 +18,8 @@ namespace Torrito.Tests
 {
     public class ApplicationBaseTests
     {
-        public class TestSettingsModule : ISettingsModule
+        public interface IUnknownModule : IModule
         {
-            public TestSettingsModule(ApplicationGestalt gestalt, List<DeviceTypeEnum> enabledDeviceTypes)
-            {
-                Gestalt = gestalt;
-                EnabledDeviceTypes = enabledDeviceTypes;
-            }
-
-            public ApplicationGestalt Gestalt { get; }
-            public List<DeviceTypeEnum> EnabledDeviceTypes { get; }
-            public string Icon => "settings";
-            public string Title => "Settings";
-            public int BadgeCount => 0;
-            public IViewModelLocatorService ViewModelLocatorService => null;
-            public void ClearUserRelatedData() { }
-        }
-
-        private class TestServiceModule : IServiceModule
-        {
-            public string Icon => "service";
-            public string Title => "Service";
-            public int BadgeCount { get; set; }
-            public void ClearUserRelatedData() { }
         }
 
         // Like the app's factory: handles its own module, hands every other one on to the base.
@@ -49,24 +28,22 @@ namespace Torrito.Tests
             public AppModulesFactory() : base(ApplicationGestalt.Application_Pro, new List<DeviceTypeEnum> { DeviceTypeEnum.Hood }) { }
 
             public override IModule CreateModule<TModule>()
-                => typeof(TModule) == typeof(IServiceModule) ? new TestServiceModule() : base.CreateModule<TModule>();
+                => typeof(TModule) == typeof(IServiceModule) ? new Torrito.Service.ServiceModule() : base.CreateModule<TModule>();
         }
 
         [Fact]
         public void ModuleFactoryCreatesKnownModulesAndRegistryHandsThemOut()
         {
             var factory = new AppModulesFactory();
-            var settings = Assert.IsType<TestSettingsModule>(factory.CreateModule<ISettingsModule>());
-            Assert.Equal(ApplicationGestalt.Application_Pro, settings.Gestalt);
-            Assert.Equal(new[] { DeviceTypeEnum.Hood }, settings.EnabledDeviceTypes);
-            Assert.IsType<TestServiceModule>(factory.CreateModule<IServiceModule>());
-            Assert.Null(factory.CreateModule<IOrderModule>());
+            Assert.IsType<Torrito.Order.OrderModule>(factory.CreateModule<IOrderModule>());
+            Assert.IsType<Torrito.Service.ServiceModule>(factory.CreateModule<IServiceModule>());
+            Assert.Null(factory.CreateModule<IUnknownModule>());
 
             var registry = new ModuleRegistry();
             registry.RegisterModules(factory);
-            Assert.IsType<TestSettingsModule>(registry.GetEntry<ISettingsModule>());
-            Assert.NotNull(registry.GetEntry<TestServiceModule>());
-            Assert.Null(registry.GetEntry<IOrderModule>());
+            Assert.IsType<Torrito.Order.OrderModule>(registry.GetEntry<IOrderModule>());
+            Assert.NotNull(registry.GetEntry<Torrito.Service.ServiceModule>());
+            Assert.Null(registry.GetEntry<IUnknownModule>());
         }
 
         private class TestViewModel : ViewModelBase

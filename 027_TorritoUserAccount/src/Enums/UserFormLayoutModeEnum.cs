@@ -18,6 +18,11 @@ namespace Torrito.UserAccount.Enums
         /// <summary>
         /// The form is used to register new user.
         /// </summary>
-        Register = 2
+        Register = 2,
+
+        // The names the form's views use for the same modes.
+        READ_ONLY = View,
+        MY_DATA = Edit,
+        CREATE_NEW = Register
     }
 }

@@ -59,7 +59,10 @@ namespace Torrito.Core.Cloud.Interfaces
     {
         Task<List<Country>> GetAvailableCountriesAsync();
 
-        Task SaveSelectedCountry(Country country);
+        /// <summary>
+        /// Saves the country with this code, in its default language, as the user's locale.
+        /// </summary>
+        Task SaveSelectedCountry(string countryCode);
 
         /// <summary>
         /// The code of the picked country, or null when none is picked.
@@ -87,25 +90,6 @@ namespace Torrito.Core.Cloud.Interfaces
     }
 
     /// <summary>
-    /// Registers appliances for the maker's service (warranty) records.
-    /// </summary>
-    public interface ISAPHostRegistrationService
-    {
-        Task<List<Device>> GetUnregisteredDevices(bool forceReload);
-
-        Task RegisterDevice(string fabricationNumber, DateTime dateOfPurchase);
-    }
-
-    public interface IHostNetworkSettingsService
-    {
-        Task<HostNetworkSettings> GetHostNetworkSettingsAsync(string hostName);
-
-        Task SetHostNetworkSettingsAsync(HostNetworkSettings settings, string hostName);
-
-        Task<RemoteAccess> GetRemoteAccessAsync(string hostName);
-    }
-
-    /// <summary>
     /// The cloud environment the app talks to.
     /// </summary>
     public interface IEnvironmentService
@@ -122,6 +106,28 @@ namespace Torrito.Core.Cloud.Interfaces
         void LoadCloudStage(CloudStage stage);
 
         void PersistUserCloudStage(CloudStage stage);
+    }
+}
+
+namespace Torrito.Core.CloudConnection.REST.Interfaces
+{
+    /// <summary>
+    /// Registers appliances for the maker's service (warranty) records.
+    /// </summary>
+    public interface ISAPHostRegistrationService
+    {
+        Task<List<Device>> GetUnregisteredDevices(bool forceReload);
+
+        Task RegisterDevice(string fabricationNumber, DateTime dateOfPurchase);
+    }
+
+    public interface IHostNetworkSettingsService
+    {
+        Task<HostNetworkSettings> GetHostNetworkSettingsAsync(string hostName);
+
+        Task SetHostNetworkSettingsAsync(HostNetworkSettings settings, string hostName);
+
+        Task<RemoteAccess> GetRemoteAccessAsync(string hostName);
     }
 }
 

@@ -16,7 +16,11 @@ namespace Torrito.Application.Base.StringLocalizationExtensions
 
         private static readonly Lazy<IDictionary<string, string>> _texts = new Lazy<IDictionary<string, string>>(LoadTexts);
 
-        public static string Localize(this string key)
+        /// <summary>
+        /// The text of the key. Not an extension, so that files importing this class with
+        /// 'using static' can call it as Localize(key); "KEY".Localize() binds to the overload below.
+        /// </summary>
+        public static string Localize(string key)
         {
             if (key == null)
             {

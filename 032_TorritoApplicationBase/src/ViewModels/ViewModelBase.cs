@@ -11,7 +11,7 @@ namespace Torrito.Application.Base.ViewModels
     /// Base of the screen view models: property change notification, the loading flags, the
     /// module title and the event that asks the screen for a network connection.
     /// </summary>
-    public abstract class ViewModelBase : PropertyChangedBase, IViewModelBase, IDisposable
+    public abstract class ViewModelBase : PropertyChangedBase, IViewModelBase
     {
         private bool _isDataLoading;
         private bool _isDataLoaded;
@@ -71,10 +71,6 @@ namespace Torrito.Application.Base.ViewModels
             field = value;
             OnPropertyChanged(propertyName);
             return true;
-        }
-
-        public virtual void Dispose()
-        {
         }
     }
 }

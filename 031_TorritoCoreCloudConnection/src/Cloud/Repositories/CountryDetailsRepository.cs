@@ -36,13 +36,13 @@ namespace Torrito.Core.Cloud.Repositories
                 .ToList() ?? new List<Country>();
         }
 
-        public async Task SaveSelectedCountry(Country country)
+        public async Task SaveSelectedCountry(string countryCode)
         {
             var locales = await GetLocalesFromCloudAsync();
             CountryDetails details = null;
-            locales.Countries?.TryGetValue(country.CountryCode, out details);
+            locales.Countries?.TryGetValue(countryCode, out details);
             var language = details?.DefaultLanguage ?? GetLocales()?.LanguageCode ?? "en";
-            _sessionStore.Locale = $"{language}-{country.CountryCode}";
+            _sessionStore.Locale = $"{language}-{countryCode}";
         }
 
         public Task<string> GetSelectedCountryAsync() => Task.FromResult(GetLocales()?.CountryCode);

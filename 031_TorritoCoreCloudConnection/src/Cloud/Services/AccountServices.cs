@@ -9,6 +9,7 @@ using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Extensions;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection.Constants;
+using Torrito.Core.CloudConnection.REST.Interfaces;
 using Torrito.Core.Model.DataModels;
 using Torrito.Core.Model.Model;
 using Torrito.Core.PlatformDependent.Interfaces;

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Runtime;
+using Torrito.Application.Base;
+using Torrito.Application.Droid.Base;
+using Torrito.Application.Droid.Base.Helpers;
+using Torrito.Telemetry;
+
+namespace Torrito.Application.Droid.Modules.Base
+{
+    /// <summary>
+    /// The app's Application: at start it sets up the services, creates the portable modules
+    /// through <see cref="ModuleFactory"/> and their Droid modules through
+    /// <see cref="DroidModuleFactory"/>; <see cref="InitializeMainView"/> then opens the first
+    /// module of the first navigation set.
+    /// </summary>
+    public abstract class ModulesApplication : Android.App.Application
+    {
+        private IDictionary<int, List<Type>> _navigationModules;
+
+        protected ModulesApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        /// <summary>The app's gestalt, theme and enabled device types.</summary>
+        public abstract IApplicationConfiguration AppConfig { get; }
+
+        /// <summary>Creates the portable modules.</summary>
+        protected abstract IModuleFactory ModuleFactory { get; }
+
+        /// <summary>Creates the Droid module of each portable module.</summary>
+        protected abstract BaseDroidModuleFactory DroidModuleFactory { get; }
+
+        /// <summary>Per navigation id (a menu resource id), the Droid module types it shows, in order.</summary>
+        protected abstract IDictionary<int, List<Type>> NavigationModules { get; }
+
+        /// <summary>The navigation ids in the order the app lists them.</summary>
+        public IEnumerable<int> NavigationModuleIds => Navigation.Keys;
+
+        private IDictionary<int, List<Type>> Navigation => _navigationModules ?? (_navigationModules = NavigationModules ?? new Dictionary<int, List<Type>>());
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
+            SetupServices();
+            ModuleRegistry.Instance.RegisterModules(ModuleFactory);
+            RegisterDroidModules();
+        }
+
+        /// <summary>Sets the services that the app's screens read from the global app context.</summary>
+        public virtual void SetupServices()
+        {
+            var context = GlobalAppContext.Instance;
+            if (context.MainThreadDispatcher == null)
+            {
+                context.MainThreadDispatcher = new MainThreadDispatcher();
+            }
+
+            if (context.TelemetryService == null)
+            {
+                context.TelemetryService = new TelemetryService();
+            }
+        }
+
+        /// <summary>Runs once the user has logged in; an app overrides it to act on the new session.</summary>
+        public virtual void LoggedIn()
+        {
+        }
+
+        /// <summary>The Droid modules of the navigation set with the given id, in order; empty for an unknown id.</summary>
+        public IList<IDroidModule> GetModuleSet(int navigationId)
+        {
+            if (!Navigation.TryGetValue(navigationId, out var types) || types == null)
+            {
+                return new List<IDroidModule>();
+            }
+
+            return types.Select(type => AndroidModuleRegistry.Instance.GetEntry(type)).Where(module => module != null).ToList();
+        }
+
+        /// <summary>Opens the first module of the first navigation set.</summary>
+        public void InitializeMainView()
+        {
+            var first = NavigationModuleIds.SelectMany(GetModuleSet).FirstOrDefault();
+            first?.Show(CurrentActivityHelper.CurrentContext ?? this);
+        }
+
+        /// <summary>
+        /// Creates a Droid module for each registered portable module, then each navigation module
+        /// that none of those is, from its own constructor.
+        /// </summary>
+        private void RegisterDroidModules()
+        {
+            // Reading the navigation sets first loads the assemblies of the Droid modules they name.
+            var navigation = Navigation;
+            var factory = DroidModuleFactory;
+            foreach (var module in ModuleRegistry.Instance.Entries)
+            {
+                AndroidModuleRegistry.Instance.Register(factory?.CreateModule(module));
+            }
+
+            foreach (var type in navigation.Values.Where(types => types != null).SelectMany(types => types).Distinct())
+            {
+                if (AndroidModuleRegistry.Instance.GetEntry(type) == null && typeof(IDroidModule).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+                {
+                    AndroidModuleRegistry.Instance.Register((IDroidModule)Activator.CreateInstance(type));
+                }
+            }
+        }
+    }
+}

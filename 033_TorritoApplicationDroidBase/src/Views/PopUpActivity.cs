@@ -1,0 +1,22 @@
+using Android.OS;
+using Torrito.Application.Base.ViewModels.Interfaces;
+
+namespace Torrito.Application.Droid.Base.Views
+{
+    /// <summary>
+    /// An activity shown as a pop-up over the current screen; its fragment goes into the
+    /// popupcontainer frame.
+    /// </summary>
+    public class PopUpActivity<TViewModel> : BaseViewModelActivity<TViewModel> where TViewModel : class, IViewModelBase
+    {
+        public PopUpActivity() : base((TViewModel)null)
+        {
+        }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.popup_activity);
+        }
+    }
+}
