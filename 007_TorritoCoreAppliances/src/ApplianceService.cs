@@ -153,7 +153,7 @@ namespace Torrito.Core.Appliances
             // last observer of the identifier.
             _deviceRepository.AddObserver(identifier, OnPropertyChanged);
 
-            ApplianceLogger.Log(Severity.Info, identifier, $"Registered Observer: {observerIdentifier}");
+            ApplianceLogger.Log(Severity.INFO, identifier, $"Registered Observer: {observerIdentifier}");
             PrintObservers();
 
             return appliance;
@@ -223,7 +223,7 @@ namespace Torrito.Core.Appliances
                 identifier,
                 (observedAppliance?.ObservedPropertyNames?.Any() == true) || (observedAppliance?.ObservedActionNames?.Any() == true));
             
-            ApplianceLogger.Log(Severity.Info, identifier, $"Removed Observer: {observerIdentifier}");
+            ApplianceLogger.Log(Severity.INFO, identifier, $"Removed Observer: {observerIdentifier}");
             PrintObservers();
         }
         
@@ -342,7 +342,7 @@ namespace Torrito.Core.Appliances
                             throw new NullReferenceException($"Missing Device for identifier {identifier}");
                         }
 
-                        ApplianceLogger.Log(Severity.Info, identifier, String.Format("DEVICE TYPE: {0}", managedDevice.Device.DeviceIdentification.DeviceType));
+                        ApplianceLogger.Log(Severity.INFO, identifier, String.Format("DEVICE TYPE: {0}", managedDevice.Device.DeviceIdentification.DeviceType));
 
                         var appSpec =
                             AppSpecService.Instance.GetAppSpecFor(managedDevice.Device);
@@ -365,7 +365,7 @@ namespace Torrito.Core.Appliances
                 }
                 catch (Exception e)
                 {
-                    ApplianceLogger.Log(Severity.Error, identifier, $"Could not evaluated Device, Please Check.: {e.Message}");
+                    ApplianceLogger.Log(Severity.ERROR, identifier, $"Could not evaluated Device, Please Check.: {e.Message}");
                 }
                 finally
                 {
@@ -518,17 +518,17 @@ namespace Torrito.Core.Appliances
                         }
 
                         var evaluatedValue = evaluation.AsBoolean();
-                        ApplianceLogger.Log(Severity.Trace, appliance.Identifier, actionName, $"Action.{nameof(action.Write)}: Condition: '{write.Condition}' => '{evaluatedValue}'");
+                        ApplianceLogger.Log(Severity.VERBOSE, appliance.Identifier, actionName, $"Action.{nameof(action.Write)}: Condition: '{write.Condition}' => '{evaluatedValue}'");
 
                         ApplianceCache.AddOrUpdateAction(appliance.Identifier, action.Name, write, evaluatedValue);
                     }
                     catch (ArgumentException e)
                     {
-                        ApplianceLogger.Log(Severity.Error, appliance.Identifier, actionName, $"Action.Write: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                        ApplianceLogger.Log(Severity.ERROR, appliance.Identifier, actionName, $"Action.Write: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
                     }
                     catch (Exception e)
                     {
-                        ApplianceLogger.Log(Severity.Error, appliance.Identifier, actionName, $"Action.Write: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                        ApplianceLogger.Log(Severity.ERROR, appliance.Identifier, actionName, $"Action.Write: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
                     }
                 }
             }
@@ -556,7 +556,7 @@ namespace Torrito.Core.Appliances
                     }
                     catch (Exception e)
                     {
-                        ApplianceLogger.Log(Severity.Error, appliance.Identifier, property.Name, e.Message);
+                        ApplianceLogger.Log(Severity.ERROR, appliance.Identifier, property.Name, e.Message);
                     }
                 }
 
@@ -568,7 +568,7 @@ namespace Torrito.Core.Appliances
                     }
                     catch (Exception e)
                     {
-                        ApplianceLogger.Log(Severity.Error, appliance.Identifier, property.Name, e.Message);
+                        ApplianceLogger.Log(Severity.ERROR, appliance.Identifier, property.Name, e.Message);
                     }
                 }
             }
@@ -607,17 +607,17 @@ namespace Torrito.Core.Appliances
             try
             {
                 var domainProperty = AppSpecReadPropertyUtil.ReadValue(propertyName, read, labelLocalizationKey, identifier, engine, ApplianceLogger);
-                ApplianceLogger.Log(Severity.Trace, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Read)}: Evaluated to domain property '{domainProperty}'");
+                ApplianceLogger.Log(Severity.VERBOSE, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Read)}: Evaluated to domain property '{domainProperty}'");
 
                 ApplianceCache.AddOrUpdateProperty(identifier, propertyName, domainProperty, read);
             }
             catch (ArgumentException e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, propertyName, $"Property.Read: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, propertyName, $"Property.Read: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
             }
             catch (Exception e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, propertyName, $"Property.Read: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, propertyName, $"Property.Read: Condition could not be evaluated, Please Check the Condition.: {e.Message}");
             }
         }
 
@@ -672,7 +672,7 @@ namespace Torrito.Core.Appliances
                     evaluatedValue = true;
                 }
 
-                ApplianceLogger.Log(Severity.Trace, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Write)}: condition evaluated: '{write.Condition}' => '{evaluatedValue}'");
+                ApplianceLogger.Log(Severity.VERBOSE, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Write)}: condition evaluated: '{write.Condition}' => '{evaluatedValue}'");
                 // When no read has produced a domain property yet, a boolean placeholder is
                 // created so that writability can still be recorded.
                 if (!appliance.EvaluatedProperties.ContainsKey(propertyName))
@@ -724,17 +724,17 @@ namespace Torrito.Core.Appliances
                     appliance.AllEvaluatedWriteProperties[propertyName] = new List<WriteValueContainer> { new WriteValueContainer() { write = write, domainProperty = domainProperty } };
                 }
 
-                ApplianceLogger.Log(Severity.Trace, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Write)}: Evaluated to domain property '{domainProperty}'");
+                ApplianceLogger.Log(Severity.VERBOSE, identifier, propertyName, $"{nameof(Property)}.{nameof(Property.Write)}: Evaluated to domain property '{domainProperty}'");
 
                 ApplianceCache.AddOrUpdateProperty(identifier, propertyName, domainProperty, write);
             }
             catch (ArgumentException e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, propertyName, $"Property.Write: Write Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, propertyName, $"Property.Write: Write Condition could not be evaluated, Please Check the Condition.: {e.Message}");
             }
             catch (Exception e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, propertyName, $"Property.Write: Write Condition could not be evaluated, Please Check the Condition.: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, propertyName, $"Property.Write: Write Condition could not be evaluated, Please Check the Condition.: {e.Message}");
             }
         }
         
@@ -780,15 +780,15 @@ namespace Torrito.Core.Appliances
             }
             catch (ConversionException e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
             }
             catch (ArgumentException e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
             }
             catch (Exception e)
             {
-                ApplianceLogger.Log(Severity.Error, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
+                ApplianceLogger.Log(Severity.ERROR, identifier, transformerName, $"Transformer.Read: Could not be evaluated. Please Check the transformation: {transformer.Transformation}. Exception: {e.Message}");
             }
 
             return false;

@@ -19,7 +19,6 @@ using Torrito.Core.Appliances.Extensions;
 using Device = Torrito.Core.Cloud.DataModels.Device.Device;
 using System.Reflection;
 using Torrito.Core.Cloud.Repositories;
-using Torrito.Core.CloudConnection.Proxies;
 using Torrito.Core.CloudConnection;
 
 namespace Torrito.Core.Appliances
@@ -55,7 +54,7 @@ namespace Torrito.Core.Appliances
 
         public async Task<IEnumerable<Dishwasher.DishWasherConnector>> GetDishWasherConnectors()
         {
-            var devicesWithDev = await this.CompatibleDevicesWithDetails<DishWasher>(this.AllDevices(), DeviceTypeEnum.DishWasher);
+            var devicesWithDev = await this.CompatibleDevicesWithDetails<DishWasher>(this.AllDevices(), DeviceTypeEnum.Dishwasher);
 
             return devicesWithDev.Select(item => new Dishwasher.DishWasherConnector(item.Item1, item.Item2, this._cloudDeviceConnectionFactory.GetNewConnection(_restClient, item.Item1)));
         }
@@ -186,17 +185,17 @@ namespace Torrito.Core.Appliances
                 // Each step may be null; a null type matches none of the three below and falls
                 // through to the generic list.
                 DeviceTypeEnum? deviceType = device?.Device?.DeviceIdentification?.DeviceType;
-                if (DeviceTypeEnum.Tumbledryer.Equals(deviceType) || DeviceTypeEnum.Dishwasher.Equals(deviceType) || DeviceTypeEnum.Washingmachine.Equals(deviceType))
+                if (DeviceTypeEnum.TumbleDryer.Equals(deviceType) || DeviceTypeEnum.Dishwasher.Equals(deviceType) || DeviceTypeEnum.WashingMachine.Equals(deviceType))
                 {
                     // A writable StartStop property replaces the generic list with a fixed pair: a
                     // light grey entry that writes false and a dark grey entry that writes true.
                     // Nothing from appliance.Actions or Properties is added in this case.
-                    if (appliance.AllWriteProperties.Any(p => DataModels.PropertyName.StartStop.Equals(p.Key)))
+                    if (appliance.AllWriteProperties.Any(p => DataModels.PropertyName.mobileStartActiveProp.Equals(p.Key)))
                     {
                         return new List<ApplianceAction>()
                         {
-                            DataModels.PropertyName.StartStop.ToListApplianceAction(true, value: false, style:  ApplianceActionStyle.LightGrey),
-                            DataModels.PropertyName.StartStop.ToListApplianceAction(false, value: true, style: ApplianceActionStyle.DarkGrey),
+                            DataModels.PropertyName.mobileStartActiveProp.ToListApplianceAction(true, value: false, style:  ApplianceActionStyle.LightGrey),
+                            DataModels.PropertyName.mobileStartActiveProp.ToListApplianceAction(false, value: true, style: ApplianceActionStyle.DarkGrey),
                         };
 
                     }

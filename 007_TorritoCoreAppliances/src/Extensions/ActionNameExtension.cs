@@ -10,31 +10,31 @@ namespace Torrito.Core.Appliances.Extensions
             ApplianceAction action = new ApplianceAction();
             switch (actionName)
             {
-                case ActionName.ProgramStart:
+                case ActionName.processStartAction:
                     action.ApplianceActionType = ApplianceActionType.Start;
                     action.ApplianceActionStyle = ApplianceActionStyle.Orange;
                     action.LocalizationKey = "APP__HOTBUTTON_START";
                     return action;
 
-                case ActionName.ProgramStop:
+                case ActionName.processStopAction:
                     action.ApplianceActionType = ApplianceActionType.Stop;
                     action.ApplianceActionStyle = ApplianceActionStyle.Orange;
                     action.LocalizationKey = "APP__HOTBUTTON_STOP";
                     return action;
 
-                case ActionName.OpenDoor:
+                case ActionName.openDoorAction:
                     action.ApplianceActionType = ApplianceActionType.OpenDoor;
                     action.ApplianceActionStyle = ApplianceActionStyle.LightGrey;
                     action.LocalizationKey = "APP__DISHWASHER_DETAILS_VIEW_BUTTON_OPEN_DOOR_TITLE__INFO";
                     return action;
 
-                case ActionName.LightOn:
+                case ActionName.actionLightOn:
                     action.ApplianceActionType = ApplianceActionType.LightOn;
                     action.ApplianceActionStyle = ApplianceActionStyle.LightGrey;
                     action.LocalizationKey = "APP__HOTBUTTON_LIGHT_ON";
                     return action;
 
-                case ActionName.LightOff:
+                case ActionName.actionLightOff:
                     action.ApplianceActionType = ApplianceActionType.LightOff;
                     action.ApplianceActionStyle = ApplianceActionStyle.LightGrey;
                     action.LocalizationKey = "APP__HOTBUTTON_LIGHT_OFF";

@@ -8,59 +8,59 @@ namespace Torrito.Core.Appliances.Extensions
         private static Dictionary<ApplianceActionType, ActionName> _mapping = new Dictionary<ApplianceActionType, ActionName> { 
         { 
             ApplianceActionType.Start,
-            ActionName.ProgramStart
+            ActionName.processStartAction
         }, 
         { 
             ApplianceActionType.Stop,
-            ActionName.ProgramStop
+            ActionName.processStopAction
         }, 
         { 
             ApplianceActionType.LightOn,
-            ActionName.LightOn
+            ActionName.actionLightOn
         }, 
         { 
             ApplianceActionType.LightOff,
-            ActionName.LightOff
+            ActionName.actionLightOff
         }, 
         { 
             ApplianceActionType.OpenDoor,
-            ActionName.OpenDoor
+            ActionName.openDoorAction
         }, 
         { 
             ApplianceActionType.SwitchOn,
-            ActionName.SwitchOn
+            ActionName.switchOnAction
         }, 
         { 
             ApplianceActionType.SwitchOff,
-            ActionName.SwitchOff
+            ActionName.switchOffAction
         }, 
         { 
             ApplianceActionType.DelayStartAction,
-            ActionName.DelayedStart
+            ActionName.processStartDelayAction
         }, 
         { 
             ApplianceActionType.DelayedStartCancel,
-            ActionName.CancelDelayedStart
+            ActionName.processStartDelayAbortAction
         }, 
         { 
             ApplianceActionType.ChangeProgramm,
-            ActionName.ChangeProgram
+            ActionName.changeProgrammAction
         }, 
         { 
             ApplianceActionType.HeightAdjustUp,
-            ActionName.HeightAdjustmentUp
+            ActionName.heightAdjustUp
         }, 
         { 
             ApplianceActionType.HeightAdjustDown,
-            ActionName.HeightAdjustmentDown
+            ActionName.heightAdjustDown
         }, 
         { 
             ApplianceActionType.HeightAdjustStop,
-            ActionName.HeightAdjustmentStop
+            ActionName.heightAdjustStop
         }, 
         { 
             ApplianceActionType.ResetState,
-            ActionName.Timer
+            ActionName.resetStateAction
         }
      };
 
@@ -94,15 +94,15 @@ namespace Torrito.Core.Appliances.Extensions
             {
                 case ApplianceActionType.StartSupercooling:
                 case ApplianceActionType.StopSupercooling:
-                    return new PropertyName?(PropertyName.SuperCooling);
+                    return new PropertyName?(PropertyName.superCoolingProp);
 
                 case ApplianceActionType.StartSuperfreezing:
                 case ApplianceActionType.StopSuperfreezing:
-                    return new PropertyName?(PropertyName.SuperFreezing);
+                    return new PropertyName?(PropertyName.superFreezingProp);
 
                 case ApplianceActionType.LightOn:
                 case ApplianceActionType.LightOff:
-                    return new PropertyName?(PropertyName.Light);
+                    return new PropertyName?(PropertyName.lightProp);
             }
             return null;
         }

@@ -8,195 +8,195 @@ namespace Torrito.Core.Appliances.Extensions
         private static Dictionary<AppliancePropertyType, PropertyName> _mapping = new Dictionary<AppliancePropertyType, PropertyName> { 
         { 
             AppliancePropertyType.IsPowerOn,
-            PropertyName.IsOn
+            PropertyName.applianceIsSwitchedOnProp
         }, 
         { 
             AppliancePropertyType.State,
-            PropertyName.State
+            PropertyName.stateProp
         }, 
         { 
             AppliancePropertyType.DialogOvenGourmentUnitsAbsorbed,
-            PropertyName.ChefGourmetUnitsAbsorbed
+            PropertyName.rfUnitsAbsorbedProp
         }, 
         { 
             AppliancePropertyType.DialogOvenGourmentUnitsTarget,
-            PropertyName.ChefGourmetUnitsTarget
+            PropertyName.rfUnitsTargetProp
         }, 
         { 
             AppliancePropertyType.DialogOvenGourmentMode,
-            PropertyName.ChefGourmetMode
+            PropertyName.rfModeProp
         }, 
         { 
             AppliancePropertyType.MobileControlSupported,
-            PropertyName.MobileControlSupported
+            PropertyName.mobileControlSupportedProp
         }, 
         { 
             AppliancePropertyType.MobileControlActive,
-            PropertyName.MobileControlState
+            PropertyName.mobileControlActiveProp
         }, 
         { 
             AppliancePropertyType.RemoteControlSetting,
-            PropertyName.RemoteControlSetting
+            PropertyName.remoteControlSettingProp
         }, 
         { 
             AppliancePropertyType.PossiblePrograms,
-            PropertyName.PossiblePrograms
+            PropertyName.possibleProgramIdsProp
         }, 
         { 
             AppliancePropertyType.ProgramId,
-            PropertyName.Program
+            PropertyName.programIdProp
         }, 
         { 
             AppliancePropertyType.ProgramInfo,
-            PropertyName.CurrentPhase
+            PropertyName.programInfoProp
         }, 
         { 
             AppliancePropertyType.UseAutoDos,
-            PropertyName.UseAutoDos
+            PropertyName.useAutoDosProp
         }, 
         { 
             AppliancePropertyType.StartTime,
-            PropertyName.ProgramStartTimestamp
+            PropertyName.startTimeProp
         }, 
         { 
             AppliancePropertyType.PossibleDelayedStartModes,
-            PropertyName.PossibleDelayedStartModes
+            PropertyName.possibleDelayedStartModesProp
         }, 
         { 
             AppliancePropertyType.DelayedStartMode,
-            PropertyName.DelayedStartMode
+            PropertyName.delayedStartModeProp
         }, 
         { 
             AppliancePropertyType.Duration,
-            PropertyName.Duration
+            PropertyName.durationProp
         }, 
         { 
             AppliancePropertyType.ExtraExpress,
-            PropertyName.ExtraKey1
+            PropertyName.extraExpressProp
         }, 
         { 
             AppliancePropertyType.ExtraHotZone,
-            PropertyName.ExtraKey2
+            PropertyName.extraHotZoneProp
         }, 
         { 
             AppliancePropertyType.ExtraClean,
-            PropertyName.ExtraKey3
+            PropertyName.extraCleanProp
         }, 
         { 
             AppliancePropertyType.ExtraDry,
-            PropertyName.ExtraDry
+            PropertyName.extraDryProp
         }, 
         { 
             AppliancePropertyType.BrilliantLight,
-            PropertyName.BrilliantLight
+            PropertyName.brilliantLightProp
         }, 
         { 
             AppliancePropertyType.SettingClean,
-            PropertyName.TabletPlusClean
+            PropertyName.settingCleanProp
         }, 
         { 
             AppliancePropertyType.SettingDry,
-            PropertyName.TabletPlusDry
+            PropertyName.settingDryProp
         }, 
         { 
             AppliancePropertyType.EcoStartAvailable,
-            PropertyName.EcoStartAvailable
+            PropertyName.ecoStartSelectableProp
         }, 
         { 
             AppliancePropertyType.SmartStartAvailable,
-            PropertyName.SmartStartAvailable
+            PropertyName.smartStartSelectableProp
         }, 
         { 
             AppliancePropertyType.EcoFeedbackEnergyForecast,
-            PropertyName.EcoFeedbackEnergyForecast
+            PropertyName.ecoFeedbackEnergyForecastProp
         }, 
         { 
             AppliancePropertyType.EcoFeedbackWaterForecast,
-            PropertyName.EcoFeedbackWaterForecast
+            PropertyName.ecoFeedbackWaterForecastProp
         }, 
         { 
             AppliancePropertyType.EnergyConsumptionLastProg,
-            PropertyName.EnergyConsumptionLastProg
+            PropertyName.ecoFeedbackEnergyConsumptionLastProgProp
         }, 
         { 
             AppliancePropertyType.WaterConsumptionLastProg,
-            PropertyName.WaterConsumptionLastProg
+            PropertyName.ecoFeedbackWaterConsumptionLastProgProp
         }, 
         { 
             AppliancePropertyType.CurrentEnergyConsumption,
-            PropertyName.CurrentEnergyConsumption
+            PropertyName.ecoFeedbackCurrentEnergyConsumptionProp
         }, 
         { 
             AppliancePropertyType.CurrentWaterConsumption,
-            PropertyName.CurrentWaterConsumption
+            PropertyName.ecoFeedbackCurrentWaterConsumptionProp
         }, 
         { 
             AppliancePropertyType.ConsumptionEstimationEnergy,
-            PropertyName.ConsumptionEstimationEnergy
+            PropertyName.consumptionEstimationEnergyProp
         }, 
         { 
             AppliancePropertyType.ConsumptionEstimationWater,
-            PropertyName.ConsumptionEstimationWater
+            PropertyName.consumptionEstimationWaterProp
         }, 
         { 
             AppliancePropertyType.SaltLevel,
-            PropertyName.WaterSoftenerStatus
+            PropertyName.saltLevelProp
         }, 
         { 
             AppliancePropertyType.RinseAidLevel,
-            PropertyName.RinseAidStatus
+            PropertyName.rinseAidLevelProp
         }, 
         { 
             AppliancePropertyType.TabCount,
-            PropertyName.DetergentSettingStatus
+            PropertyName.tabCountProp
         }, 
         { 
             AppliancePropertyType.ExternalDosageActive,
-            PropertyName.ExternalDosageActive
+            PropertyName.dosageExternalActiveProp
         }, 
         { 
             AppliancePropertyType.RemainingTime,
-            PropertyName.RemainingTime
+            PropertyName.remainingTimeProp
         }, 
         { 
             AppliancePropertyType.SignalInfo,
-            PropertyName.SignalInfo
+            PropertyName.signalInfoProp
         }, 
         { 
             AppliancePropertyType.ActualControl,
-            PropertyName.ActualControl
+            PropertyName.actualControlProp
         }, 
         { 
             AppliancePropertyType.IsAutoDosContainerInserted,
-            PropertyName.IsAutoDosInserted
+            PropertyName.isAutoDosContainerInsertedProp
         }, 
         { 
             AppliancePropertyType.SafetyStartupLock,
-            PropertyName.SafetyStartupLock
+            PropertyName.safetyStartupLockProp
         }, 
         { 
             AppliancePropertyType.InfoMessage,
-            PropertyName.InfoMessage
+            PropertyName.infoMessageProp
         }, 
         { 
             AppliancePropertyType.ErrorMessage,
-            PropertyName.ErrorMessage
+            PropertyName.errorMessageProp
         }, 
         { 
             AppliancePropertyType.Message,
-            PropertyName.Message
+            PropertyName.messageProp
         }, 
         { 
             AppliancePropertyType.DescalingCartridge,
-            PropertyName.DescalingCartridge
+            PropertyName.descalingCartridgeProp
         }, 
         { 
             AppliancePropertyType.CupsUntilDescale,
-            PropertyName.ProductsUsageCoffeeDescale
+            PropertyName.cupsUntilDescaleProp
         }, 
         { 
             AppliancePropertyType.CupsUntilDegrease,
-            PropertyName.ProductsUsageCoffeeDegrease
+            PropertyName.cupsUntilDegreaseProp
         }
      };
 

@@ -73,6 +73,11 @@ namespace Torrito.Core.Model.Devices
         ScheduleButton,
         ConsumablesPowerDisc,
         CapDosing,
-        SafetyStartupLock
+        SafetyStartupLock,
+        ActualPhase,
+        RemainingTime,
+        SelectStartTime,
+        SelectingProgram,
+        IsAutoDosContainerInserted
     }
 }

@@ -296,6 +296,8 @@ namespace Torrito.Core.Model.Enums
         PROPRIETARY_254 = 254,
         // The code gives no value for FussyProgram; 256 is the first number no other member holds.
         FussyProgram = 256,
+        // The code gives no value for View either; 257 is the next free number.
+        View = 257,
         /// <summary>
         /// Unknown is int.MaxValue, far above the single-byte range, so it cannot collide with any
         /// listed code.

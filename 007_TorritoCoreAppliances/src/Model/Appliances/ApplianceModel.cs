@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using Torrito.Core.Appliances.Actions;
 using Torrito.Core.Model;
-using Torrito.Core.Model.Comparer;
 using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
-using Torrito.Core.Model.Results;
 using Torrito.Core.Urls.DevicePath;
 
 namespace Torrito.Core.Appliances.Model.Appliances
@@ -63,7 +61,7 @@ namespace Torrito.Core.Appliances.Model.Appliances
             // MobileControlActive still returns true.
             return State != null && MobileControlActive != null && (
                        MobileControlActive.IsVisible &&
-                       (State.Value == StatusEnum.DelayedStart || State.Value == StatusEnum.Idle)
+                       (State.Value == StatusEnum.PROGRAMMED_WAITING_TO_START || State.Value == StatusEnum.IDLE)
                    );
         }
 
@@ -101,7 +99,7 @@ namespace Torrito.Core.Appliances.Model.Appliances
 
             // Type is listed whenever the program id is visible, whatever the state.
             if (ProgramId?.IsVisible == true)
-                result.Add(Field.Type);
+                result.Add(Field.Program);
 
             return result;
         }

@@ -100,71 +100,71 @@ namespace Torrito.Core.Appliances.Model.T7DishWasher.G7000
             if (HasSignalInfo?.Value == true && HasSignalInfo.IsVisible)
                 result.Add(Field.SignalInfo);
             if (OpenDoorAction?.IsVisible == true)
-                result.Add(Field.OpenDoor);
+                result.Add(Field.OpenDoorButton);
             if (UseAutoDos?.IsVisible == true)
-                result.Add(Field.UseAutoDos);
+                result.Add(Field.AutoDos);
             if (StartAction?.IsVisible == true)
-                result.Add(Field.Start);
+                result.Add(Field.StartButton);
             if (StopAction?.IsVisible == true)
-                result.Add(Field.Stop);
+                result.Add(Field.StopButton);
             if (EcoStartAvailable?.IsVisible == true ||
                 SmartStartAvailable?.IsVisible == true)
-                result.Add(Field.Preferences); //wenn technisch möglich, also die Einstellungen des DEVICE. Die eigentliche User-Einstellung ist in DeviceSettings.
+                result.Add(Field.StartOptions); //wenn technisch möglich, also die Einstellungen des DEVICE. Die eigentliche User-Einstellung ist in DeviceSettings.
 
             // In mobile-control mode (DelayedStart or Idle with MobileControlActive visible) the
             // status branches below are skipped, and extras show when they are writable, not only
             // when set.
             if (IsMobileControllable())
             {
-                result.Add(Field.Date);
+                result.Add(Field.StartEndTime);
                 result.Add(Field.Duration);
                 if (EcoStartAvailable?.IsVisible == true ||
                     SmartStartAvailable?.IsVisible == true)
-                    result.Add(Field.Preferences); //wenn technisch möglich, also die Einstellungen des DEVICE. Die eigentliche User-Einstellung ist in DeviceSettings.
+                    result.Add(Field.StartOptions); //wenn technisch möglich, also die Einstellungen des DEVICE. Die eigentliche User-Einstellung ist in DeviceSettings.
                 if (IsExtrasVisible)
                     result.Add(Field.Extras);
                 if (IsEcoFeedbackForecastVisible)
-                    result.Add(Field.EcoForecast);
+                    result.Add(Field.EnergyWaterEstimated);
             }
             else
             {
                 // A null State, or any status not listed, adds nothing beyond the fields above.
                 switch (State?.Value)
                 {
-                    case StatusEnum.InUse:
-                        result.Add(Field.Date);
+                    case StatusEnum.RUNNING:
+                        result.Add(Field.StartEndTime);
                         result.Add(Field.Duration);
                         // While running, extras are listed only if at least one is on; writability
                         // is not considered here.
                         if (IsExtrasSet)
                             result.Add(Field.Extras);
                         if (IsEcoFeedbackForecastVisible)
-                            result.Add(Field.EcoForecast);
+                            result.Add(Field.EnergyWaterEstimated);
                         break;
-                    case StatusEnum.Finished:
-                        result.Add(Field.Date);
-                        result.Add(Field.Date);
+                    case StatusEnum.END_PROGRAMMED:
+                        result.Add(Field.StartEndTime);
+                        result.Add(Field.StartEndTime);
                         if (IsExtrasSet)
                             result.Add(Field.Extras);
 
                         if (IsCurrentConsumptionVisible)
-                            result.Add(Field.Consumption);
+                            result.Add(Field.EnergyWaterConsumptionCurrent);
                         break;
 
-                    case StatusEnum.Idle: //Idle = completley empty => Noch keine Programmstartzeit vorhanden
+                    case StatusEnum.IDLE: //Idle = completley empty => Noch keine Programmstartzeit vorhanden
                         // With no program start time yet, Duration is shown but Date is not.
                         result.Add(Field.Duration);
                         if (IsExtrasVisible)
                             result.Add(Field.Extras);
                         if (IsEcoFeedbackForecastVisible)
-                            result.Add(Field.EcoForecast);
+                            result.Add(Field.EnergyWaterEstimated);
                         break;
 
                     // Service shows consumption of the last program rather than current
                     // consumption.
-                    case StatusEnum.Service: //Service error
+                    case StatusEnum.SERVICE: //Service error
                         if (IsLastProgramConsumptionVisible)
-                            result.Add(Field.ConsumptionListProgram);
+                            result.Add(Field.EnergyWaterLastProg);
                         if (IsExtrasSet)
                             result.Add(Field.Extras);
                         break;

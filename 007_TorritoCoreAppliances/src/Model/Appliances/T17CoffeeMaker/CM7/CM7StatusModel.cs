@@ -4,7 +4,6 @@ using Torrito.Core.Appliances.Actions;
 using Torrito.Core.Devices;
 using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
-using Torrito.Core.Protocols.Dop2.Communication.Base;
 
 namespace Torrito.Core.Appliances.Model.Appliances.T17CoffeeMaker.CM7
 {

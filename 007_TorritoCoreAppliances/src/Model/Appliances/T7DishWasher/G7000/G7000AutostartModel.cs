@@ -32,7 +32,7 @@ namespace Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000
 
             if (UseAutoDos?.IsVisible == true)
             {
-                fields.Add(Field.UseAutoDos);
+                fields.Add(Field.AutoDos);
             }
 
             // Program selection needs both a writable program id and at least one possible

@@ -56,14 +56,14 @@ namespace Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000
                 // Extras show when any extra can be written or any is already on.
                 if (IsExtrasVisible)
                 {
-                    fields.Add(Field.SelectExtras);
+                    fields.Add(Field.Extras);
                 }
 
                 return fields;
             }
 
             //fine gradiation for power on
-            if (State?.Value == StatusEnum.Process)
+            if (State?.Value == StatusEnum.RUNNING)
             {
                 fields.Add(Field.ActualPhase);
                 fields.Add(Field.RemainingTime);
@@ -71,16 +71,16 @@ namespace Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000
                 // when they are merely writable.
                 if (IsExtrasSet)
                 {
-                    fields.Add(Field.SelectExtras);
+                    fields.Add(Field.Extras);
                 }
             }
-            else if (State?.Value == StatusEnum.Delayed)
+            else if (State?.Value == StatusEnum.PROGRAMMED_WAITING_TO_START)
             {
                 fields.Add(Field.ActualPhase);
                 fields.Add(Field.ActualPhase);
                 if (IsExtrasSet)
                 {
-                    fields.Add(Field.SelectExtras);
+                    fields.Add(Field.Extras);
                 }
             }
             else if (State?.Value == StatusEnum.View)
@@ -89,7 +89,7 @@ namespace Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000
                 // In View state extras also show when they are only writable.
                 if (IsExtrasVisible)
                 {
-                    fields.Add(Field.SelectExtras);
+                    fields.Add(Field.Extras);
                 }
             }
             // Any other state, or a null State, adds nothing beyond the base fields.

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Torrito.Core.Appliances;
+using Torrito.Core.Appliances.Actions;
+using Torrito.Core.Appliances.Model.T7DishWasher.G7000;
+using Torrito.Core.Cloud.Repositories;
+using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.REST;
+using Torrito.Core.CloudConnection.Services;
+using Torrito.Core.Model.Model.Devices.AppSpec.Enums;
+using Torrito.Core.PlatformDependent.Interfaces;
+using Torrito.Core.Protocols.Utils;
+using Xunit;
+
+namespace Torrito.Tests
+{
+    /// <summary>
+    /// Part 007: the appliance service over the cloud stand-in (stubs/Cloud), with the shipped
+    /// dishwasher specification: start needs a program (programIdVar > 0) and program phase 0.
+    /// </summary>
+    public class AppliancesCoreTests : IDisposable
+    {
+        private const string Dishwasher = "000200000002";
+        private global::Cloud.CloudServer _cloud;
+        private readonly Session _session = new Session();
+
+        public void Dispose() => _cloud?.Dispose();
+
+        /// <summary>The stand-in's data with the dishwasher's type and program set, its phase in DOP2 1586.</summary>
+        private async Task<IAppliancesConnections> ConnectAsync(ushort programPhase)
+        {
+            JObject data;
+            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
+                data = JObject.Parse(new StreamReader(stream).ReadToEnd());
+            var dishwasher = data["devices"][Dishwasher];
+            dishwasher["DeviceIdentification"]["DeviceType"] = 7;
+            dishwasher["DeviceState"]["ProgramId"] = 3;
+            _cloud = new global::Cloud.CloudServer(0, data.ToString());
+
+            var client = new RestClient(new EnvironmentService(_session, _cloud.BaseUrl), _session);
+            await new LoginService(client, _session).LoginAsync("user@example.com", "secret");
+            var phase = new Dop2Object(new List<Dop2Attribute> { new Dop2_U16(1, 9), new Dop2_U16(2, programPhase) });
+            await new Torrito.Core.Cloud.Dop2.Dop2Client(client).WriteMessageAsync(new Torrito.Core.Cloud.DataModels.Device.Device { FabricationNumber = Dishwasher }, "2", "1586",
+                new Dop2Message<Dop2Object>(new List<Dop2Instance<Dop2Object>> { new Dop2Instance<Dop2Object>(1, 1, phase) }, 2, 1586).GetAsByte());
+            _cloud.Actions.Clear();
+
+            var repository = new DeviceRepository(client);
+            await repository.ForceDeviceUpdateAsync();
+            return new AppliancesConnections(repository, client, new CloudDeviceConnectionFactoryProxy());
+        }
+
+        /// <summary>Observes the dishwasher's model and waits until the service has evaluated it (actions, then properties).</summary>
+        private static async Task<G7000ApplianceModel> ObserveAsync(IAppliancesConnections connections)
+        {
+            var evaluated = new SemaphoreSlim(0);
+            connections.Observe<G7000ApplianceModel>(Dishwasher, (s, e) =>
+            {
+                if (e.PropertyName == nameof(AppliancePropertyType.ProgramId)) evaluated.Release();
+            });
+            Assert.True(await evaluated.WaitAsync(TimeSpan.FromSeconds(20)));
+            return connections.GetApplianceModel<G7000ApplianceModel>(Dishwasher);
+        }
+
+        [Fact]
+        public async Task ObservedAppliance_IsCachedWithItsProperties_AndStartsAndChangesProgramThroughTheCloud()
+        {
+            var connections = await ConnectAsync(programPhase: 0);
+            var model = await ObserveAsync(connections);
+
+            Assert.Equal(3L, model.ProgramId.Value);
+            Assert.True(model.StartAction.IsVisible);
+            var start = connections.GetActiveActions(Dishwasher).Single();
+            Assert.Equal(ApplianceActionType.Start, start.ApplianceActionType);
+
+            // As the detail screens send it (BaseDeviceDetailsViewModel.SendWriteRequest).
+            await connections.ExecuteActionAsync(Dishwasher, start, new Dictionary<ParameterName, object>());
+            await connections.ExecuteActionAsync(Dishwasher, new ApplianceAction { ApplianceActionType = ApplianceActionType.ChangeProgramm },
+                new Dictionary<ParameterName, object> { { ParameterName.ProgId, 5 } });
+            Assert.Equal("PUT Devices/" + Dishwasher + "/State {\"ProcessAction\":1}", _cloud.Actions[0]);
+            Assert.StartsWith("PUT Devices/" + Dishwasher + "/DOP2/2/1589 ", _cloud.Actions[1]);
+            Assert.Contains("00010005", _cloud.Actions[1]);
+        }
+
+        [Fact]
+        public async Task StartIsRefused_WhileTheProgramRuns()
+        {
+            var connections = await ConnectAsync(programPhase: 2);
+            var model = await ObserveAsync(connections);
+
+            Assert.False(model.StartAction.IsVisible);
+            Assert.Empty(connections.GetActiveActions(Dishwasher));
+            await connections.ExecuteActionAsync(Dishwasher, new ApplianceAction { ApplianceActionType = ApplianceActionType.Start }, new Dictionary<ParameterName, object>());
+            Assert.Empty(_cloud.Actions);
+        }
+
+        private class Session : ISessionStore
+        {
+            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
+            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
+            public void DeleteSession() => AppToken = null;
+            public bool SessionExists => AppToken != null;
+            public string Email { get; set; }
+            public string AppToken { get; private set; }
+            public string AppTokenValidity { get; set; }
+            public long LastAppTokenRefresh => 0;
+            public string Locale { get; set; }
+            public string UserCloudStage { get; set; }
+            public string ForeignOrderContactData { get; set; }
+            public string PushToken { get; set; }
+            public bool PushTokenIsSynchronized { get; set; }
+        }
+    }
+}
