@@ -77,6 +77,8 @@ namespace Torrito.Application.Base
 
         public IShopService ShopService { get; set; }
 
+        public ICm7BeansListProviderService BeansListProviderService { get; set; }
+
         public IBrowserService BrowserService { get; set; }
 
         public IWhatsNewService WhatsNewService { get; set; }

@@ -37,21 +37,7 @@ namespace Torrito.Application.Base.DialogBox.TextDialog
     }
 }
 
-namespace Torrito.Application.Base.Extensions
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Torrito.Application.Base.Factories
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Torrito.Application.Base.Miscellaneous
 {
     internal static class NamespaceMarker
     {

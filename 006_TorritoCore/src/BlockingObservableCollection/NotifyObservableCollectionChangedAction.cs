@@ -14,6 +14,10 @@ namespace Torrito.Core.BlockingObservableCollection
     Replace = 3,
     Move = 4,
     MoveAll = 5,
-    Reset = 6
+    Reset = 6,
+    /// <summary>
+    /// Another name of <see cref="MoveAll"/>: several moves reported at once in FromIndexToIndexMapping.
+    /// </summary>
+    Batched = MoveAll
   }
 }

@@ -29,6 +29,15 @@ namespace Torrito.Application.Base.ObjectModel
             NotifyReset();
         }
 
+        /// <summary>
+        /// Puts the item at the index, raising a Replace change even when it is the same item, so
+        /// that its view is bound again.
+        /// </summary>
+        public void ReplaceItem(int index, T item)
+        {
+            SetItem(index, item);
+        }
+
         public void ReplaceRange(IEnumerable<T> collection)
         {
             CheckReentrancy();

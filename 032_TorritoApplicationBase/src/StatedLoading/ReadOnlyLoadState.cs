@@ -39,6 +39,16 @@ namespace Torrito.Application.Base.StatedLoading
 
         public bool IsFatalErrorOccured => Error != null;
 
+        /// <summary>
+        /// True in every state but the initial one.
+        /// </summary>
+        public bool TriedLoadingAtLeastOnce => this != Initial;
+
+        /// <summary>
+        /// True while there is content to show, loaded or still being added to.
+        /// </summary>
+        public bool HasAnyContent => HasRegularContent;
+
         public Exception Error { get; }
     }
 }

@@ -34,6 +34,16 @@ namespace Torrito.Application.Base.ViewModels
 
         public string LoadErrorMessage => "APP__ERROR_LOADING_DATA__INFO".Localize();
 
+        /// <summary>
+        /// The text the screen shows when loading found no data.
+        /// </summary>
+        public string LoadEmptyContentMessage { get; set; }
+
+        /// <summary>
+        /// Set by the screen: shows a short notice (a toast) with the text it is given.
+        /// </summary>
+        public ICommand ShortUserNotificationCommand { get; set; }
+
         public ICommand RetryCommand => _retryCommand ?? (_retryCommand = new RelayCommand(OnHandleRetryCommand));
 
         protected virtual void OnLoadStateChanged(ReadOnlyLoadState newState)

@@ -17,7 +17,7 @@ namespace Torrito.Application.Base.ViewModels
 
         protected abstract IContentLoader<T> CreateContentLoader();
 
-        private IContentLoader<T> ContentLoader => _contentLoader ?? (_contentLoader = CreateContentLoader());
+        protected IContentLoader<T> ContentLoader => _contentLoader ?? (_contentLoader = CreateContentLoader());
 
         /// <summary>
         /// Loads the content and reports the load's states through <see cref="BaseContentHoldingViewModel{T}.LoadState"/>.

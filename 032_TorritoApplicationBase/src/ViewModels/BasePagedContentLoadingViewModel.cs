@@ -19,6 +19,7 @@ namespace Torrito.Application.Base.ViewModels
         private Pagination _lastPage;
         private bool _hasMorePages;
         private bool _isLoadingPage;
+        private PagedLoader _pagedContentLoader;
 
         protected BasePagedContentLoadingViewModel(int pageSize)
         {
@@ -26,6 +27,12 @@ namespace Torrito.Application.Base.ViewModels
         }
 
         protected virtual bool ProvidesFallbackContent => false;
+
+        /// <summary>
+        /// Lets the view model start over: ResetAsync empties the list and forgets the pages,
+        /// ReloadAsync loads the first page again.
+        /// </summary>
+        protected PagedLoader PagedContentLoader => _pagedContentLoader ?? (_pagedContentLoader = new PagedLoader(this));
 
         public bool HasMorePages => _hasMorePages;
 
@@ -89,6 +96,27 @@ namespace Torrito.Application.Base.ViewModels
             {
                 _isLoadingPage = false;
             }
+        }
+
+        protected sealed class PagedLoader
+        {
+            private readonly BasePagedContentLoadingViewModel<TItem> _owner;
+
+            internal PagedLoader(BasePagedContentLoadingViewModel<TItem> owner)
+            {
+                _owner = owner;
+            }
+
+            public Task ResetAsync()
+            {
+                _owner._hasMorePages = false;
+                _owner._lastPage = null;
+                _owner.Content?.Clear();
+                _owner.LoadState = ReadOnlyLoadState.Initial;
+                return Task.CompletedTask;
+            }
+
+            public Task ReloadAsync() => _owner.LoadContentAsync();
         }
     }
 }

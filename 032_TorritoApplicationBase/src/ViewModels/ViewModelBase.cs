@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Torrito.Application.Base.Services;
+using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Application.Base.ViewModels.Interfaces;
 using Torrito.Core.ComponentModel;
 
@@ -30,6 +31,13 @@ namespace Torrito.Application.Base.ViewModels
 
         public event EventHandler<NoActiveNetworkConnectionEventArguments> NoActiveNetworkConnectionEvent;
 
+        /// <summary>
+        /// Raised when loading or an action fails; the screen shows the error.
+        /// </summary>
+        public event EventHandler<ErrorEventArgs> ErrorOccured;
+
+        public string NoInternetAvailableErrorMessage => "APP__NO_INTERNET_CONNECTION_AVAILABLE__INFO".Localize();
+
         public string ModuleTitle
         {
             get => _moduleTitle;
@@ -51,6 +59,11 @@ namespace Torrito.Application.Base.ViewModels
         protected void TriggerNoActiveNetworkConnectionEvent(object sender, NoActiveNetworkConnectionEventArguments args)
         {
             NoActiveNetworkConnectionEvent?.Invoke(sender, args);
+        }
+
+        protected void OnErrorOccured(object sender, ErrorEventArgs args)
+        {
+            ErrorOccured?.Invoke(sender, args);
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

@@ -34,5 +34,8 @@ namespace Akavache
 
         /// <summary>Removes the entry only when it was stored as T.</summary>
         IObservable<Unit> InvalidateObject<T>(string key);
+
+        /// <summary>Null when no live entry stored as T stands under the key.</summary>
+        IObservable<DateTimeOffset?> GetObjectCreatedAt<T>(string key);
     }
 }

@@ -83,6 +83,11 @@ namespace Akavache
             });
         }
 
+        public IObservable<DateTimeOffset?> GetObjectCreatedAt<T>(string key)
+        {
+            return Run(() => Find(key) is Entry entry && entry.TypeName == typeof(T).FullName ? entry.CreatedAt : (DateTimeOffset?)null);
+        }
+
         public virtual void Dispose()
         {
         }
