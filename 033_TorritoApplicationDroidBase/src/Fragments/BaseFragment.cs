@@ -64,10 +64,12 @@ namespace Torrito.Application.Droid.Base.Fragments
             Subscribe();
             SubscribeCallbacks();
             _update_all();
+            RegisterEvents();
         }
 
         public override void OnPause()
         {
+            UnregisterEvents();
             UnSubscribeCallbacks();
             Unsubscribe();
             base.OnPause();
@@ -89,6 +91,16 @@ namespace Torrito.Application.Droid.Base.Fragments
 
         /// <summary>Drops what <see cref="SubscribeCallbacks"/> subscribed; runs on each pause.</summary>
         protected virtual void UnSubscribeCallbacks()
+        {
+        }
+
+        /// <summary>Subscribes the view events; runs on each resume, after the views are brought up to date.</summary>
+        public virtual void RegisterEvents()
+        {
+        }
+
+        /// <summary>Drops the view events; runs on each pause.</summary>
+        public virtual void UnregisterEvents()
         {
         }
 

@@ -5,6 +5,7 @@ using Android.Runtime;
 using Torrito.Application.Base;
 using Torrito.Application.Droid.Base;
 using Torrito.Application.Droid.Base.Helpers;
+using Torrito.Application.Droid.Base.Services;
 using Torrito.Telemetry;
 
 namespace Torrito.Application.Droid.Modules.Base
@@ -61,6 +62,10 @@ namespace Torrito.Application.Droid.Modules.Base
             {
                 context.TelemetryService = new TelemetryService();
             }
+
+            context.BrowserService = context.BrowserService ?? new BrowserService();
+            context.SettingsService = context.SettingsService ?? new SettingsService(this);
+            context.PlatformHelper = context.PlatformHelper ?? new PlatformHelper(this);
         }
 
         /// <summary>Runs once the user has logged in; an app overrides it to act on the new session.</summary>
