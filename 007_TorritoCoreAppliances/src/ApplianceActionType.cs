@@ -30,5 +30,14 @@ namespace Torrito.Core.Appliances
 		HeightAdjustUp = 260,
 		HeightAdjustDown = 261,
 		HeightAdjustStop = 262,
+		/// <summary>
+		/// Device list entries of part 001: hob status, hob timer and hob settings, and the
+		/// dishwasher's autostart entries; the code gives no values, so they follow on.
+		/// </summary>
+		HobStatus = 263,
+		HobTimer = 264,
+		HobSettings = 265,
+		SetReadyForAutoStart = 266,
+		SetAutoStartTime = 267,
 	}
 }

@@ -53,6 +53,12 @@ namespace Torrito.Core.Appliances
 		Message = 44,
 		CupsUntilDescale = 45,
 		DescalingCartridge = 46,
-		CupsUntilDegrease = 47
+		CupsUntilDegrease = 47,
+		/// <summary>
+		/// Written by part 001: the remote start of a delayed program and a coffee maker's drink
+		/// started with its parameters.
+		/// </summary>
+		RemoteStatusChange = 48,
+		StartWithParametersProcess = 49
 	}
 }

@@ -3,6 +3,7 @@ using Torrito.Application.Base.Services;
 using Torrito.Application.Base.ViewModels.Interfaces;
 using Torrito.Order.ViewModels;
 using Torrito.Order.ViewModels.Consumables;
+using Torrito.Order.ViewModels.ForeignOrder.Contact;
 using Torrito.Order.ViewModels.ForeignOrder.Done;
 
 namespace Torrito.Order
@@ -24,6 +25,11 @@ namespace Torrito.Order
             if (typeof(T) == typeof(ForeignOrderViewModel))
             {
                 return new ForeignOrderViewModel(context.PlatformServiceLocator.SerializationService) as T;
+            }
+
+            if (typeof(T) == typeof(ForeignOrderContactViewModel))
+            {
+                return new ForeignOrderContactViewModel(context.SessionStore) as T;
             }
 
             if (typeof(T) == typeof(ForeignOrderDoneViewModel))

@@ -29,6 +29,7 @@ namespace Torrito.Recipes
         private IFilterHoldingService _filterHoldingService;
         private IPurchaseListService _purchaseListService;
         private ITemplateService _templateService;
+        private ITimerService _timerService;
 
         /// <summary>
         ///     Initializes a new instance of the <see cref="RecipesModule" /> class.
@@ -161,9 +162,13 @@ namespace Torrito.Recipes
         public IVideoPlayerService VideoPlayerService { get; set; }
 
         /// <summary>
-        /// Not set by either constructor; stays null until assigned.
+        /// Not set by either constructor; built on the first read unless the host assigns its own.
         /// </summary>
-        public ITimerService TimerService { get; set; }
+        public ITimerService TimerService
+        {
+            get { return _timerService ?? (_timerService = new TimerService()); }
+            set { _timerService = value; }
+        }
 
         /// <summary>
         ///     The PrintService service.

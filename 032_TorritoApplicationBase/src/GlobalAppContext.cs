@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Torrito.Application.Base.Images;
 using Torrito.Application.Base.Services;
 using Torrito.Application.Base.Services.Interfaces;
+using Torrito.Core.Appliances;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection.REST.Interfaces;
 using Torrito.Core.Model;
@@ -38,6 +39,8 @@ namespace Torrito.Application.Base
         public ISettingsService SettingsService { get; set; }
 
         public IRestClient RestClient { get; set; }
+
+        public IAppliancesConnections AppliancesConnections { get; set; }
 
         public IPlatformHelper PlatformHelper { get; set; }
 

@@ -24,6 +24,12 @@ namespace Torrito.Application.Droid.Base
         /// <summary>The activity that this module opens.</summary>
         protected abstract Type ActivityType { get; }
 
+        /// <summary>Opens the module's screen from the activity in the foreground.</summary>
+        public void Show()
+        {
+            Show(Helpers.CurrentActivityHelper.CurrentContext);
+        }
+
         public virtual void Show(Context context)
         {
             var intent = new Intent(context, ActivityType);

@@ -22,6 +22,11 @@ namespace Torrito.Tests
         {
         }
 
+        public class NullProxy : System.Reflection.DispatchProxy
+        {
+            protected override object Invoke(System.Reflection.MethodInfo method, object[] args) => null;
+        }
+
         // Like the app's factory: handles its own module, hands every other one on to the base.
         private class AppModulesFactory : BaseModulesFactory
         {
@@ -34,7 +39,10 @@ namespace Torrito.Tests
         [Fact]
         public void ModuleFactoryCreatesKnownModulesAndRegistryHandsThemOut()
         {
+            // The app sets its platform helper before the modules are made; the recipes module reads it.
+            GlobalAppContext.Instance.PlatformHelper ??= System.Reflection.DispatchProxy.Create<Torrito.Core.Model.IPlatformHelper, NullProxy>();
             var factory = new AppModulesFactory();
+            Assert.IsType<Torrito.Recipes.RecipesModule>(factory.CreateModule<IRecipesModule>());
             Assert.IsType<Torrito.Order.OrderModule>(factory.CreateModule<IOrderModule>());
             Assert.IsType<Torrito.Service.ServiceModule>(factory.CreateModule<IServiceModule>());
             Assert.Null(factory.CreateModule<IUnknownModule>());

@@ -36,6 +36,10 @@ namespace Torrito.Core.Model.Enums
         Microwave_Double = 42, // Mikrowelle Doppel
         ElectricalOven_Microwave_Double = 43, // ElectricalOven_Microwave_Double
         SteamOven_Microwave = 45, // SteamOven_Microwave
+        // The code gives no value for DifferentialCoolingFridge; 46 is the next free number.
+        DifferentialCoolingFridge = 46,
+        // The code gives no value for DifferentialCoolingFreezerFridge either; 47 is the next one.
+        DifferentialCoolingFreezerFridge = 47,
 
         // Note: this value is not part of the official enum but has been created to distinguish
         // between the Torrito supported types and others

@@ -68,13 +68,13 @@ namespace Torrito.Recipes.HtmlTemplates
             // member access throws.
             TagColor = (recipe.MainTag as CommonTag).Color.ToString();
             TagTitle = (recipe.MainTag as CommonTag).Name;
-            // Torrito and Studio map to their own labels; every other creator value, including new
-            // ones, falls back to the Chef24 label.
+            // Torrito and Kitchen Stories map to their own labels; every other creator value, including new
+            // ones, falls back to the Unknown label.
             Creator = recipe.Creator switch
             {
                 CreatorType.Torrito => DtoCreatorType.Torrito.GetEnumMemberValue(),
-                CreatorType.Studio => DtoCreatorType.Studio.GetEnumMemberValue(),
-                _ => DtoCreatorType.Chef24.GetEnumMemberValue(),
+                CreatorType.KitchenStories => DtoCreatorType.KitchenStories.GetEnumMemberValue(),
+                _ => DtoCreatorType.Unknown.GetEnumMemberValue(),
             };
             Rating = recipe.Rating;
             CreateDurations();

@@ -84,6 +84,147 @@ namespace Torrito.Recipes.Services
             await this._cache.InvalidateObject<T>(key);
         }
 
+        public async Task<IDictionary<string, T>> GetObjectsAsync<T>(IEnumerable<string> keys, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetObjects<T>(keys);
+        }
+
+        public async Task InsertObjectsAsync<T>(IDictionary<string, T> keyValuePairs, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.InsertObjects(keyValuePairs, absoluteExpiration);
+        }
+
+        public async Task InvalidateAsync(string key, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.Invalidate(key);
+        }
+
+        public async Task InvalidateAsync(IEnumerable<string> keys, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.Invalidate(keys);
+        }
+
+        public async Task InvalidateObjectsAsync<T>(IEnumerable<string> keys, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.InvalidateObjects<T>(keys);
+        }
+
+        public async Task InvalidateAllAsync(CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.InvalidateAll();
+        }
+
+        public async Task InvalidateAllObjectsAsync<T>(CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.InvalidateAllObjects<T>();
+        }
+
+        public async Task<IDictionary<string, byte[]>> GetAsync(IEnumerable<string> keys, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.Get(keys);
+        }
+
+        public async Task InsertAsync(string key, byte[] data, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.Insert(key, data, absoluteExpiration);
+        }
+
+        public async Task InsertAsync(IDictionary<string, byte[]> keyValuePairs, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.Insert(keyValuePairs, absoluteExpiration);
+        }
+
+        public async Task<IEnumerable<string>> GetAllKeysAsync(CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetAllKeys();
+        }
+
+        public async Task<DateTimeOffset?> GetCreatedAtAsync(string key, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetCreatedAt(key);
+        }
+
+        public async Task<DateTimeOffset?> GetObjectCreatedAtAsync<T>(string key, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetObjectCreatedAt<T>(key);
+        }
+
+        public async Task<IDictionary<string, DateTimeOffset?>> GetCreatedAtAsync(IEnumerable<string> keys, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetCreatedAt(keys);
+        }
+
+        public async Task<T> GetOrFetchObjectAsync<T>(string key, Func<Task<T>> fetchFunc, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetOrFetchObject(key, fetchFunc, absoluteExpiration);
+        }
+
+        public async Task<T> GetOrCreateObjectAsync<T>(string key, Func<T> fetchFunc, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetOrCreateObject(key, fetchFunc, absoluteExpiration);
+        }
+
+        /// <summary>
+        /// The task ends with the latest value the observable gives: the fetched one when a fetch
+        /// runs, else the cached one.
+        /// </summary>
+        public async Task<T> GetAndFetchLatestAsync<T>(string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null, DateTimeOffset? absoluteExpiration = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.GetAndFetchLatest(key, fetchFunc, fetchPredicate, absoluteExpiration).LastAsync();
+        }
+
+        public async Task VacuumAsync(CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            await this._cache.Vacuum();
+        }
+
+        /// <summary>
+        /// The stand-in cache has no bitmap decoder, so this fails with NotSupportedException
+        /// once the bytes are read.
+        /// </summary>
+        public async Task<IBitmap> LoadImageAsync(string key, float? desiredWidth = null, float? desiredHeight = null, CancellationToken ct = default(CancellationToken))
+        {
+            ct.ThrowIfCancellationRequested();
+
+            return await this._cache.LoadImage(key, desiredWidth, desiredHeight);
+        }
+
         public async Task<IBitmap> LoadImageFromUrlAsync(string url, Boolean           fetchAlways = false, float? desiredWidth = null,
                                                          float?   desiredHeight = null, DateTimeOffset? absoluteExpiration = null,
                                                          CancellationToken                              ct = default(CancellationToken))

@@ -451,7 +451,7 @@ namespace Torrito.Recipes.ViewModels
 
             // Ids that match no loaded tag are dropped, so SelectedFilters holds only tags present
             // in the current groups.
-            SelectedFilters = selectedFilterTags.ToList();
+            SelectedFilters = selectedFilterTags.ToList<BaseTag>();
 
             // Clearing the pending ids makes later reloads use the live selection instead of
             // reapplying stale ids.

@@ -32,7 +32,7 @@ namespace Torrito.Recipes.ViewModels
 			{
 				return new List<DeviceTypeEnum>
 				{
-					DeviceTypeEnum.FridgeFreezer,
+					DeviceTypeEnum.Refrigerator_Freezer,
 					DeviceTypeEnum.DifferentialCoolingFridge,
 					DeviceTypeEnum.DifferentialCoolingFreezerFridge
 				};
@@ -102,27 +102,27 @@ namespace Torrito.Recipes.ViewModels
 			foreach (var managedDevice in managedDevicesByType)
 			{
 				var viewModels = new List<CoolingSwitchViewModel>();
-				// ActiveDelay counts as active for both the cooling and the freezing switch.
-				var isCoolingActive = (managedDevice.Device.DeviceState?.Status == StatusEnum.SuperCoolingActive) ||
-				                      (managedDevice.Device.DeviceState?.Status == StatusEnum.ActiveDelay);
-				var isFreezingActive = (managedDevice.Device.DeviceState?.Status == StatusEnum.SuperFreezingActive) ||
-				                       (managedDevice.Device.DeviceState?.Status == StatusEnum.ActiveDelay);
-				// FridgeFreezer gets only a super-cool switch, DifferentialCoolingFridge only a
+				// A programmed, waiting appliance counts as active for both the cooling and the freezing switch.
+				var isCoolingActive = (managedDevice.Device.DeviceState?.Status == StatusEnum.SUPERCOOLING) ||
+				                      (managedDevice.Device.DeviceState?.Status == StatusEnum.PROGRAMMED_WAITING_TO_START);
+				var isFreezingActive = (managedDevice.Device.DeviceState?.Status == StatusEnum.SUPERFREEZING) ||
+				                       (managedDevice.Device.DeviceState?.Status == StatusEnum.PROGRAMMED_WAITING_TO_START);
+				// A fridge-freezer gets only a super-cool switch, DifferentialCoolingFridge only a
 				// super-freeze switch, and the freezer-fridge type gets both, cool first.
 				switch (managedDevice.Device.DeviceIdentification.DeviceType)
 				{
-					case DeviceTypeEnum.FridgeFreezer:
-						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SuperCoolingActive, SuperCoolString,
+					case DeviceTypeEnum.Refrigerator_Freezer:
+						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SUPERCOOLING, SuperCoolString,
 							isCoolingActive, SwitchValueChanged, managedDevice.Device));
 						break;
 					case DeviceTypeEnum.DifferentialCoolingFridge:
-						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SuperFreezingActive, SuperFreezeString,
+						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SUPERFREEZING, SuperFreezeString,
 							isFreezingActive, SwitchValueChanged, managedDevice.Device));
 						break;
 					case DeviceTypeEnum.DifferentialCoolingFreezerFridge:
-						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SuperCoolingActive, SuperCoolString,
+						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SUPERCOOLING, SuperCoolString,
 							isCoolingActive, SwitchValueChanged, managedDevice.Device));
-						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SuperFreezingActive, SuperFreezeString,
+						viewModels.Add(new CoolingSwitchViewModel(StatusEnum.SUPERFREEZING, SuperFreezeString,
 							isFreezingActive, SwitchValueChanged, managedDevice.Device));
 						break;
 				}
@@ -164,11 +164,11 @@ namespace Torrito.Recipes.ViewModels
 			// Any type other than the two handled here sends no request and still returns true.
 			switch (type)
 			{
-				case StatusEnum.SuperFreezingActive:
+				case StatusEnum.SUPERFREEZING:
 					await cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperFreezingActive.RestActions, start)
 						.ContinueWith(UpdateRepository);
 					break;
-				case StatusEnum.SuperCoolingActive:
+				case StatusEnum.SUPERCOOLING:
 					await cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperCoolingActive.RestActions, start)
 						.ContinueWith(UpdateRepository);
 					break;

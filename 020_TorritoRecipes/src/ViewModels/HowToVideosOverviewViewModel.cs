@@ -42,7 +42,7 @@ namespace Torrito.Recipes.ViewModels
             // page, so the cursor only moves forward.
             _currentPage = _currentPage == null ? Pagination.First(PageSize) : _currentPage.Next();
 
-            var videos = await _recipeService.GetVideosAsync(null, VideoType.howToVideo, _currentPage, cancellationToken);
+            var videos = await _recipeService.GetVideosAsync(null, VideoType.How_dash_To, _currentPage, cancellationToken);
 
             // A null response, null Data or an empty list all end paging with a null result.
             if (videos?.Data?.Any() != true)

@@ -81,7 +81,7 @@ namespace Torrito.Recipes.ViewModels
             
             var data =
                 await _recipesService
-                    .SearchAsync(null, null, page, cancellationToken)
+                    .SearchAsync(null, (string[])null, page, cancellationToken)
                     .ConfigureAwait(false);
             // A missing or empty result returns null content, which the base treats as nothing to
             // show rather than an error.
@@ -94,8 +94,8 @@ namespace Torrito.Recipes.ViewModels
                         recipe: d.Result, 
                         pluralizer: _pluralizer, 
                         recipesService: _recipesService, 
-                        voteCount: null, 
-                        matchType: d.MatchType))
+                        index: null, 
+                        type: d.MatchType))
                     .ToList<INotifyPropertyChanged>();
             // Only the first page gets the buttons at index 0 and the heading at index 1; later
             // pages hold recipes only.

@@ -21,6 +21,7 @@ using Torrito.Recipes.ViewModels.Items;
 using Torrito.Recipes.ViewModels.Items.Filter;
 using Torrito.Recipes.ViewModels.Items.Recipes;
 using Torrito.Core.Model.Model.RecipesModels;
+using MatchType = Torrito.Core.Model.Model.RecipesModels.MatchType;
 using Torrito.Recipes.Enums;
 using Torrito.Recipes.Services;
 

@@ -89,7 +89,7 @@ namespace Torrito.Recipes.ViewModels
                 // into a collection that is changing.
                 CancelAutoRoll();
 
-                var slidesResult = await _recipesService.GetSlideshowAsync(cancellationToken: _contentLoadingCancellationTokenSource.Token).ConfigureAwait(false);
+                var slidesResult = await _recipesService.GetSlideshowAsync(ct: _contentLoadingCancellationTokenSource.Token).ConfigureAwait(false);
 
                 // Clears the existing collection in place before building the new one.
                 Items.Clear();
@@ -104,7 +104,7 @@ namespace Torrito.Recipes.ViewModels
                         // creator is KitchenStories; other slide types make none.
                         if (item.NavigationType == SlideShowNavigationType.Recipe)
                         {
-                            var recipe = await _recipesService.GetAsync(item.NavigationLink, cancellationToken: _contentLoadingCancellationTokenSource.Token).ConfigureAwait(false);
+                            var recipe = await _recipesService.GetAsync(item.NavigationLink, ct: _contentLoadingCancellationTokenSource.Token).ConfigureAwait(false);
                             item.IsKitchenStory = recipe?.Creator == CreatorType.KitchenStories;
                         }
 

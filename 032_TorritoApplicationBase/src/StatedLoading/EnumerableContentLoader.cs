@@ -24,5 +24,7 @@ namespace Torrito.Application.Base.StatedLoading
         }
 
         public virtual bool HasContent(ObservableRangeCollection<TItem> content) => content != null && content.Count > 0;
+
+        public Action<ReadOnlyLoadState> LoadStateChanged { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 
 namespace Torrito.Application.Base.StatedLoading
@@ -10,5 +11,11 @@ namespace Torrito.Application.Base.StatedLoading
         Task<T> LoadContentAsync();
 
         bool HasContent(T content);
+
+        /// <summary>
+        /// Set by the view model that uses the loader: a loader that changes the content it handed
+        /// out reports the view model's new load state through it.
+        /// </summary>
+        Action<ReadOnlyLoadState> LoadStateChanged { get; set; }
     }
 }

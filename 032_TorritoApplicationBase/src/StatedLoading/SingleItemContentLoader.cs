@@ -18,5 +18,7 @@ namespace Torrito.Application.Base.StatedLoading
         public Task<T> LoadContentAsync() => _load();
 
         public bool HasContent(T content) => content != null;
+
+        public Action<ReadOnlyLoadState> LoadStateChanged { get; set; }
     }
 }

@@ -17,7 +17,19 @@ namespace Torrito.Application.Base.ViewModels
 
         protected abstract IContentLoader<T> CreateContentLoader();
 
-        protected IContentLoader<T> ContentLoader => _contentLoader ?? (_contentLoader = CreateContentLoader());
+        protected IContentLoader<T> ContentLoader
+        {
+            get
+            {
+                if (_contentLoader == null)
+                {
+                    _contentLoader = CreateContentLoader();
+                    _contentLoader.LoadStateChanged = state => LoadState = state;
+                }
+
+                return _contentLoader;
+            }
+        }
 
         /// <summary>
         /// Loads the content and reports the load's states through <see cref="BaseContentHoldingViewModel{T}.LoadState"/>.

@@ -24,6 +24,7 @@ namespace Torrito.Application.Base.ViewModels
         protected BasePagedContentLoadingViewModel(int pageSize)
         {
             _pageSize = pageSize;
+            Content = new ObservableRangeCollection<TItem>();
         }
 
         protected virtual bool ProvidesFallbackContent => false;

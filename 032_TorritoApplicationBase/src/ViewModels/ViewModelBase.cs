@@ -17,6 +17,7 @@ namespace Torrito.Application.Base.ViewModels
         private bool _isDataLoading;
         private bool _isDataLoaded;
         private string _moduleTitle;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
 
         protected ViewModelBase()
         {
@@ -24,10 +25,13 @@ namespace Torrito.Application.Base.ViewModels
 
         protected ViewModelBase(IMainThreadDispatcher mainThreadDispatcher)
         {
-            MainThreadDispatcher = mainThreadDispatcher;
+            _mainThreadDispatcher = mainThreadDispatcher;
         }
 
-        protected IMainThreadDispatcher MainThreadDispatcher { get; }
+        /// <summary>
+        /// The dispatcher given to the constructor, else the app's own one.
+        /// </summary>
+        protected IMainThreadDispatcher MainThreadDispatcher => _mainThreadDispatcher ?? GlobalAppContext.Instance.MainThreadDispatcher;
 
         public event EventHandler<NoActiveNetworkConnectionEventArguments> NoActiveNetworkConnectionEvent;
 

@@ -52,7 +52,7 @@ namespace Torrito.Application.Droid.Base.Fragments
                 _viewModel = value;
                 if (subscribed)
                 {
-                    Subscribe();
+                    SubscribeToViewModelProperties();
                     _update_all();
                 }
             }
@@ -61,7 +61,7 @@ namespace Torrito.Application.Droid.Base.Fragments
         public override void OnResume()
         {
             base.OnResume();
-            Subscribe();
+            SubscribeToViewModelProperties();
             SubscribeCallbacks();
             _update_all();
             RegisterEvents();
@@ -104,7 +104,8 @@ namespace Torrito.Application.Droid.Base.Fragments
         {
         }
 
-        private void Subscribe()
+        /// <summary>Subscribes to the view model's property changes; runs on each resume.</summary>
+        protected virtual void SubscribeToViewModelProperties()
         {
             if (_subscribed || ViewModel == null)
             {

@@ -17,6 +17,11 @@ namespace Torrito.Application.Droid.Base.Interfaces
         void ShowFragment(Android.Support.V4.App.Fragment fragment, string tag);
 
         void EnableSupportActionBar(bool enable);
+
+        void SetTitle(string title);
+
+        /// <summary>Puts back the activity's own title.</summary>
+        void SetDefaultTitle();
     }
 
     /// <summary>A screen that handles the back button itself.</summary>

@@ -51,7 +51,7 @@ namespace Torrito.Core.Model.Model.RecipesModels
         public string BlsKey { get; }
 
         [DataMember(Name = "checkedAt")]
-        public DateTimeOffset? CheckedAt { get; }
+        public DateTimeOffset? CheckedAt { get; set; }
 
         [DataMember(Name = "grocery")]
         public Grocery Grocery { get; }

@@ -14,7 +14,7 @@ namespace Torrito.Core.Model.Model.RecipesModels
         public Nullable<bool> IsExpanded { get; set; }
         public string Name { get; set; }
         public Nullable<int> SortOrder { get; set; }
-        public IReadOnlyList<BaseTag> Tags { get; set; }
+        public List<BaseTag> Tags { get; set; }
         public TagGroup(string id, IReadOnlyList<BaseTag> tags, string name, Nullable<bool> isExpanded = null, Nullable<int> sortOrder = null)
         : base(id)
         {
@@ -41,7 +41,7 @@ namespace Torrito.Core.Model.Model.RecipesModels
                 throw new DomainModelCreationException<TagGroup>(id, exception);
             }
 
-            this.Tags = tags;
+            this.Tags = new List<BaseTag>(tags);
             this.Name = name;
             this.IsExpanded = isExpanded;
             this.SortOrder = sortOrder;

@@ -56,7 +56,7 @@ namespace Torrito.Recipes.ViewModels.Items
             ResultCount = resultCount;
             MatchType = matchType;
 
-            var fittingText = matchType == MatchType.All ? _fittingAll : _fittingSome;
+            var fittingText = matchType == MatchType.Perfect ? _fittingAll : _fittingSome;
             // The header text is built only here. A later change to ResultCount does not update
             // it.
             FilteredHeaderText = string.Format(fittingText, resultCount);

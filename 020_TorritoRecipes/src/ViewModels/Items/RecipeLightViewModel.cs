@@ -63,7 +63,7 @@ namespace Torrito.Recipes.ViewModels.Items
 
         public ICommand<RecipeLightViewModel> IsFavoriteChangedCommand;
 
-        public bool IsKitchenStory => RecipeData?.Creator == CreatorType.KitchenStory;
+        public bool IsKitchenStory => RecipeData?.Creator == CreatorType.KitchenStories;
 
         public MatchType MatchType { get; }
 
@@ -83,9 +83,9 @@ namespace Torrito.Recipes.ViewModels.Items
 
             MatchType = type;
 
-            // Durations must not be null. Only the first OverallTime entry is used. For example,
+            // Durations must not be null. Only the first Overall entry is used. For example,
             // the value 5 with unit minute shows "5 " followed by the pluralizer's form for 5.
-            var overallDuration = recipe.Durations.FirstOrDefault(d => d.DurationType == DurationType.OverallTime);
+            var overallDuration = recipe.Durations.FirstOrDefault(d => d.DurationType == DurationType.Overall);
             if (overallDuration != null)
             {
                 OverallDurationText = $"{overallDuration.Value} {pluralizer.PluralFormFor(overallDuration.Value, overallDuration.Unit)}";

@@ -666,10 +666,10 @@ namespace Torrito.Recipes.ViewModels.RecipeDetails
         {
             // Only settings for the smart fridge type that carry a program URI can produce a send
             // button. The device type is stored as the numeric enum value in string form.
-            var setting = formulationStep?.Settings?.FirstOrDefault(i => i.DeviceType == ((int)DeviceTypeEnum.Smartfridge).ToString() && i.Program != null);
+            var setting = formulationStep?.Settings?.FirstOrDefault(i => i.DeviceType == ((int)Torrito.Core.Model.Enums.DeviceTypeEnum.Refrigerator).ToString() && i.Program != null);
             // Mocked devices are excluded, so a button is active only with a real paired smart
             // fridge and an existing session. Without both it is still shown but inactive.
-            var device = _deviceRepository.ManagedDevices?.FirstOrDefault(i => !(i.Device is MockedDevice) && i.Device.DeviceIdentification.DeviceType == Torrito.Core.Model.Enums.DeviceTypeEnum.Smartfridge && i.Device.DeviceIdentification.DeviceSubType == Torrito.Core.Model.Enums.DeviceSubTypeEnum.Smartfridge);
+            var device = _deviceRepository.ManagedDevices?.FirstOrDefault(i => !(i.Device is MockedDevice) && i.Device.DeviceIdentification.DeviceType == Torrito.Core.Model.Enums.DeviceTypeEnum.Refrigerator && i.Device.DeviceIdentification.DeviceSubType == Torrito.Core.Model.Enums.DeviceSubTypeEnum.Smartfridge);
 
             if (setting == null)
             {

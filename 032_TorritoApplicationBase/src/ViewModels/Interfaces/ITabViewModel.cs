@@ -6,14 +6,14 @@ namespace Torrito.Application.Base.ViewModels.Interfaces
     public interface ITabViewModel : IViewModelBase
     {
         string TabTitle { get; }
+
+        bool IsTabSelected { get; set; }
     }
 
     /// <summary>A tab page that shows the data of type <typeparamref name="TData"/> its screen hands it.</summary>
     public interface ITabViewModel<TData> : ITabViewModel
     {
         TData Data { get; set; }
-
-        bool IsTabSelected { get; set; }
 
         ICommand TabSelectedCommand { get; set; }
     }

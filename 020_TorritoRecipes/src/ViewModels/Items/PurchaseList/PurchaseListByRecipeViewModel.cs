@@ -64,7 +64,7 @@ namespace Torrito.Recipes.ViewModels.Items.PurchaseList
       {
         // One recipe header per entry; every header shares this view model's single delete
         // command, which receives the recipe id.
-        var recipeViewModel = new PurchaseListRecipeLightItemViewModel(entry.Recipe, Pluralizer, RecipesService, type: MatchType.DoesNotMatch)
+        var recipeViewModel = new PurchaseListRecipeLightItemViewModel(entry.Recipe, Pluralizer, RecipesService, type: MatchType.None)
         {
           DeleteRecipeCommand = DeleteRecipeCommand
         };

@@ -73,7 +73,7 @@ namespace Torrito.Recipes.ViewModels.Items.PurchaseList
       IPluralizer pluralizer,
       IRecipesService recipesService,
       int? index = null,
-      MatchType type = MatchType.DoesNotMatch)
+      MatchType type = MatchType.None)
       : base(recipe, pluralizer, recipesService, index, type)
     {
     }

@@ -26,7 +26,10 @@ namespace Torrito.Recipes.ViewModels.Items.Recipes
 
         #endregion
 
-        public HeadlineViewModel(string headline, RecipeHeadlineType type, int preferredColumn = 0, bool preferredFullSpan = true)
+        /// <summary>Tells the list to show the item without the animation of a content change.</summary>
+        public bool HideContentStateChangeAnimation { get; }
+
+        public HeadlineViewModel(string headline, RecipeHeadlineType type, int preferredColumn = 0, bool preferredFullSpan = true, bool hideContentStateChangeAnimation = false)
         {
             if (string.IsNullOrWhiteSpace(headline))
             {
@@ -37,6 +40,7 @@ namespace Torrito.Recipes.ViewModels.Items.Recipes
             HeadlineType = type;
             _preferredColumn = preferredColumn;
             _preferredFullSpan = preferredFullSpan;
+            HideContentStateChangeAnimation = hideContentStateChangeAnimation;
         }
     }
 }

@@ -62,10 +62,10 @@ namespace Torrito.Recipes.ViewModels.Items.Recipes
         public NutritionsViewModel(NutritionFacts nutritionFacts, IPluralizer pluraliser)
         {
             _pluralizer = pluraliser;
-            EnergyFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Energy);
-            FatFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Fat);
-            ProteinFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Protein);
-            CarbFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Carbohydrates);
+            EnergyFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.EngeryLargeCalorie_GCAL);
+            FatFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Fat_ZF);
+            ProteinFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Protein_ZE);
+            CarbFact = nutritionFacts?.Facts?.FirstOrDefault(i => i.Type == NutritionType.Carbohydrates_ZK);
         }
 
         /// <summary>

@@ -17,13 +17,18 @@ namespace Torrito.Recipes.ViewModels.Items.Recipes
 
         public bool PrefersFullSpan => _prefersFullSpan;
 
+        /// <summary>Tells the list to show the item without the animation of a content change.</summary>
+        public bool HideContentStateChangeAnimation { get; }
+
         public SimpleTextViewModel(string text,
                                    int preferredColumn = 0,
-                                   bool prefersFullSpan = false)
+                                   bool prefersFullSpan = false,
+                                   bool hideContentStateChangeAnimation = false)
         {
             Text = text;
             _preferredColumn = preferredColumn;
             _prefersFullSpan = prefersFullSpan;
+            HideContentStateChangeAnimation = hideContentStateChangeAnimation;
         }
     }
 }

@@ -33,6 +33,8 @@ namespace Torrito.Core.Model.Model.Devices.AppSpec.Enums
         Temperature,
         TemperatureInfo,
         Parameter,
-        Parameter1
+        Parameter1,
+        Status,
+        Enabled
     }
 }
