@@ -156,6 +156,7 @@ namespace Android.Views
         public virtual int ScrollX { get; set; }
         public virtual int ScrollY { get; set; }
         public bool IsAttachedToWindow => Parent != null;
+        public ViewStates WindowVisibility => IsAttachedToWindow ? ViewStates.Visible : ViewStates.Gone;
         public bool IsShown => Visibility == ViewStates.Visible;
         public virtual bool HapticFeedbackEnabled { get; set; }
         public virtual bool SoundEffectsEnabled { get; set; }

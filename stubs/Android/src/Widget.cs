@@ -218,6 +218,9 @@ namespace Android.Widget
         public virtual bool EnoughToFilter() => Text.Length >= Threshold;
         public void ShowDropDown() => IsPopupShowing = true;
         public void DismissDropDown() => IsPopupShowing = false;
+        /// <summary>Asks the adapter's filter for the text; here it only opens the list.</summary>
+        protected virtual void PerformFiltering(Java.Lang.ICharSequence text, int keyCode) => ShowDropDown();
+        protected void PerformFiltering(string text, int keyCode) => PerformFiltering(new Java.Lang.String(text), keyCode);
         public void PerformItemClick(View view, int position, long id) => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, view, position, id));
     }
 

@@ -295,6 +295,8 @@ namespace Android.Support.V4.App
         }
 
         /// <summary>Pops down to the named entry (and it too when flags is PopBackStackInclusive).</summary>
+        public bool PopBackStackImmediate(int id, int flags) => id >= 0 && id < backStack.Count && PopBackStackImmediate(backStack[id].Name, flags);
+
         public bool PopBackStackImmediate(string name, int flags)
         {
             if (name == null) return (flags & PopBackStackInclusive) != 0 ? PopAll() : PopBackStackImmediate();
