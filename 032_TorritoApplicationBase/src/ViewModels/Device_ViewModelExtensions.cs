@@ -1,4 +1,6 @@
 using Torrito.Application.Base.Miscellaneous;
+using Torrito.Application.Base.StringLocalizationExtensions;
+using Torrito.Core.Appliances.Model.Appliances;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Model.Enums;
 
@@ -15,6 +17,16 @@ namespace Torrito.Application.Base.ViewModels
         public static string DeviceType_DisplayString(this DeviceIdentification deviceIdentification)
         {
             return deviceIdentification == null ? string.Empty : DeviceIdentificationHelper.DeviceType_DisplayString((int)deviceIdentification.DeviceType);
+        }
+
+        /// <summary>
+        /// The localized text of the device's state; the appliance model's state wins where the
+        /// screen has one. A device without a state gives an empty text.
+        /// </summary>
+        public static string DeviceState_DisplayString(this Device device, ApplianceModel applianceModel = null)
+        {
+            var status = applianceModel?.State?.Value ?? device?.DeviceState?.Status;
+            return status == null ? string.Empty : ("APP__DEVICE_STATUS_" + status.Value.ToString().ToUpperInvariant() + "__INFO").Localize();
         }
 
         /// <summary>

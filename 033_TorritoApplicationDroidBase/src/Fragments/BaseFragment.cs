@@ -50,12 +50,24 @@ namespace Torrito.Application.Droid.Base.Fragments
                 var subscribed = _subscribed;
                 Unsubscribe();
                 _viewModel = value;
+                OnViewModelSet();
                 if (subscribed)
                 {
                     SubscribeToViewModelProperties();
                     _update_all();
                 }
             }
+        }
+
+        /// <summary>Hands the fragment a view model made elsewhere (kept in ViewModelCache) in place of the located one.</summary>
+        protected void SetCustomViewModel(TViewModel viewModel)
+        {
+            ViewModel = viewModel;
+        }
+
+        /// <summary>Runs when a view model is handed to the fragment.</summary>
+        protected virtual void OnViewModelSet()
+        {
         }
 
         public override void OnResume()
