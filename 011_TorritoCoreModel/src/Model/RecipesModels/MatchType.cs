@@ -19,13 +19,5 @@ namespace Torrito.Core.Model.Model.RecipesModels
         /// The partial
         /// </summary>
         Partial = 2,
-        /// <summary>
-        /// Not a search hit (a recipe listed for another reason, such as the purchase list)
-        /// </summary>
-        DoesNotMatch = 3,
-        /// <summary>
-        /// A group of hits that fit all filters
-        /// </summary>
-        All = 4,
     }
 }
