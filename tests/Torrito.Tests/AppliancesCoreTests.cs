@@ -87,15 +87,19 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task StartIsRefused_WhileTheProgramRuns()
+        public async Task StartIsRefused_WhileTheProgramRuns_AndStopIsSent()
         {
             var connections = await ConnectAsync(programPhase: 2);
             var model = await ObserveAsync(connections);
 
             Assert.False(model.StartAction.IsVisible);
-            Assert.Empty(connections.GetActiveActions(Dishwasher));
             await connections.ExecuteActionAsync(Dishwasher, new ApplianceAction { ApplianceActionType = ApplianceActionType.Start }, new Dictionary<ParameterName, object>());
             Assert.Empty(_cloud.Actions);
+
+            var stop = connections.GetActiveActions(Dishwasher).Single();
+            Assert.Equal(ApplianceActionType.Stop, stop.ApplianceActionType);
+            await connections.ExecuteActionAsync(Dishwasher, stop, new Dictionary<ParameterName, object>());
+            Assert.Equal("PUT Devices/" + Dishwasher + "/State {\"ProcessAction\":2}", _cloud.Actions.Single());
         }
 
         private class Session : ISessionStore
