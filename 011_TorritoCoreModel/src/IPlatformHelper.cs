@@ -34,11 +34,12 @@ namespace Torrito.Core.Model
     public enum PlatformEnum
     {
         Android,
-        iOS
+        iOS,
+        Phone
     }
 
     /// <summary>
-    /// Unknown is last so new types go before it.
+    /// Values follow declaration order; the types after Unknown were added later.
     /// </summary>
     public enum ProductType
     {
@@ -54,6 +55,10 @@ namespace Torrito.Core.Model
         CleaningTabs,
         CleaningPowder,
         PowerDisc,
-        Unknown
+        Unknown,
+        Wand,
+        ScaleHolder,
+        BrewAssistentApp,
+        Generic
     }
 }

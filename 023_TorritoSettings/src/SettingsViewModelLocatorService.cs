@@ -183,10 +183,10 @@ namespace Torrito.Settings
             // share a badge count.
             if (typeof(T) == typeof(SettingsBadgeCountViewModel))
             {
-                return _settingsBadgeCountViewModel ?? (_settingsBadgeCountViewModel = new SettingsBadgeCountViewModel(
+                return (_settingsBadgeCountViewModel ?? (_settingsBadgeCountViewModel = new SettingsBadgeCountViewModel(
                     GlobalAppContext.Instance.SAPHostRegistrationService,
                     GlobalAppContext.Instance.GatewayService,
-                    GlobalAppContext.Instance.MainThreadDispatcher)) as T;
+                    GlobalAppContext.Instance.MainThreadDispatcher))) as T;
             }
 
             if (typeof(T) == typeof(ConsumablesOverviewViewModel))

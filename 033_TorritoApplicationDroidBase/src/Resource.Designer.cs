@@ -43,6 +43,10 @@ namespace Torrito.Application.Droid.Base
 			public const int retry_button = 2131231588;
 			public const int retryloadingview = 2131231591;
 			public const int vertical_recyclerview = 2131231815;
+			public const int bindable_keyvalue_item_keytextview = 2131230880;
+			public const int bindable_keyvalue_item_valuetextview = 2131230881;
+			public const int bindable_titlesubtitle_item_subtitleview = 2131230883;
+			public const int bindable_titlesubtitle_item_titleview = 2131230884;
 		}
 
 		public partial class Layout

@@ -47,8 +47,10 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Service.ServiceModule>(factory.CreateModule<IServiceModule>());
             Assert.Null(factory.CreateModule<IUnknownModule>());
 
+            // The whole set (RegisterModules) needs the app's services and is run by the start test.
             var registry = new ModuleRegistry();
-            registry.RegisterModules(factory);
+            registry.Register(factory.CreateModule<IOrderModule>());
+            registry.Register(factory.CreateModule<IServiceModule>());
             Assert.IsType<Torrito.Order.OrderModule>(registry.GetEntry<IOrderModule>());
             Assert.NotNull(registry.GetEntry<Torrito.Service.ServiceModule>());
             Assert.Null(registry.GetEntry<IUnknownModule>());

@@ -27,7 +27,7 @@ namespace Torrito.Appliances.Services
         }
 
         /// <inheritdoc />
-        public async Task<(bool IsSuccess, bool IsAlreadyPaired, ApplianceGroup Group)> ProcessApplianceCloudGroupModeIfNecassary(
+        public async Task<(bool isValid, bool cloudIsReachable, ApplianceGroup group)> ProcessApplianceCloudGroupModeIfNecassary(
             string applianceHostName,
             HostType hostType,
             ApplianceGroup group = null,

@@ -14,7 +14,7 @@ namespace Torrito.Appliances.Services
         /// <param name="group">the Group information(optional)</param>
         /// <param name="retryCount">number of Retries(optional)</param>
         /// <returns>true if the ApplianceCloudGroup Mode enabled</returns>
-        Task<(bool groupRegistrationSuccessful, bool appliancePaired, ApplianceGroup group)> ProcessApplianceCloudGroupModeIfNecassary(string applianceHostName, HostType hostType, ApplianceGroup group = null, int retryCount = 1);
+        Task<(bool isValid, bool cloudIsReachable, ApplianceGroup group)> ProcessApplianceCloudGroupModeIfNecassary(string applianceHostName, HostType hostType, ApplianceGroup group = null, int retryCount = 1);
 
         /// <summary>
         /// get the ApplianceGroup information from the Cloud or create a new one
@@ -31,7 +31,7 @@ namespace Torrito.Appliances.Services
         /// <param name="retryCount">the count of Retries(optional)</param> 
         /// <param name="hostType">the HostType </param> 
         /// <returns>true if the appliance group is registered in the cloud</returns>
-        Task<(bool, bool)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType, int retryCount = 1);
+        Task<(bool IsSuccess, bool IsAlreadyPaired)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType, int retryCount = 1);
 
         /// <summary>Enable the ApplianceGroupMode</summary>
         /// <param name="group">the group(optional)</param>
@@ -45,6 +45,6 @@ namespace Torrito.Appliances.Services
         /// </summary>
         /// <param name="retryCount">the count of retries(optional)</param>
         /// <returns>A Torrito@Home-Group or an Error</returns>
-        Task<(bool, ApplianceGroup)> GetGroupFromCloudAsync(int retryCount = 1);
+        Task<(bool IsSuccess, ApplianceGroup Group)> GetGroupFromCloudAsync(int retryCount = 1);
     }
 }

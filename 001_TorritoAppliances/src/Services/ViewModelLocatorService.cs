@@ -109,11 +109,11 @@ namespace Torrito.Appliances.Services
             {
                 return new Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs.CM7DrinksViewModel(mainThreadDispatcher, deviceRepository, restClient, connectionService, telemetryService, toastService) as T;
             }
-            if (typeof(T) == typeof(Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs.CM7BeansViewModel))
+            if (typeof(T) == typeof(Appliances.ViewModels.DeviceDetails.CM7.CM7BeansViewModel))
             {
                 // Takes only the REST client and the module's beans list service, with no
                 // dispatcher or repository.
-                return new Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs.CM7BeansViewModel(restClient, appliancesModule.BeansListService) as T;
+                return new Appliances.ViewModels.DeviceDetails.CM7.CM7BeansViewModel(restClient, appliancesModule.BeansListService) as T;
             }
             if (typeof(T) == typeof(Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs.CM7StatusViewModel))
             {
@@ -184,7 +184,7 @@ namespace Torrito.Appliances.Services
             {
                 // The configuration and callback service are read only when this branch matches,
                 // unlike the shared dependencies read at the top.
-                var platformGestalt = GlobalAppConfiguration.Instance.Config.Gestalt;
+                var platformGestalt = GlobalAppConfiguration.Instance.Gestalt;
                 var appCallbackService = GlobalAppContext.Instance.AppCallbackService;
                 return new Appliances.ViewModels.DeviceList.EmptyDeviceListViewModel(platformGestalt, appCallbackService) as T;
             }

@@ -72,7 +72,7 @@ namespace Torrito.Appliances.ViewModels
 
         public bool DeviceIsProgrammed => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED;
         public bool DeviceIsProgrammedWithoutMobileControl => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED && !Device.IsMobileControlOn();
-        public bool DeviceIsWaitingToStart => Device?.DeviceState?.Status == StatusEnum.WAITINGTOSTART;
+        public bool DeviceIsWaitingToStart => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED_WAITING_TO_START;
         public bool DeviceIsRunning => Device?.DeviceState?.Status == StatusEnum.RUNNING;
         public virtual bool ApplianceIsLoaded => ApplianceModel != null;
 
@@ -277,7 +277,7 @@ namespace Torrito.Appliances.ViewModels
             }
         }
 
-        protected async Task SendWriteRequest(ApplianceAction applianceAction, Dictionary<ParameterName, object> parameters)
+        protected async Task SendWriteRequest(ApplianceAction applianceAction, Dictionary<ParameterName, object> parameters = null)
         {
             try
             {
@@ -496,16 +496,16 @@ namespace Torrito.Appliances.ViewModels
                         // devices, which keep showing the full view while off.
                         result = Device?.IsG7000DishWasher() != true && Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.AdaptivePlate;
                         break;
-                    case StatusEnum.ERROR:
+                    case StatusEnum.FAILURE:
                     case StatusEnum.PROGRAMMINGORSETTINGS:
-                    case StatusEnum.UNKNOWN:
+                    case StatusEnum.Unknown:
                         result = true;
                         break;
                     case StatusEnum.ON:
                         // When the status is ON, only the general info is shown until mobile
                         // control is switched on. AdaptivePlate is exempt.
                         if (Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.AdaptivePlate
-                            && Device?.DeviceState.MobileControl != MobileControl.ON)
+                            && Device?.DeviceState.MobileControl != MobileControl.Enabled)
                         {
                             result = true;
                         }
@@ -536,12 +536,12 @@ namespace Torrito.Appliances.ViewModels
                     return StringLocalizationExtensions.Localize("APP__DEVICE_OFF_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.ERROR)
+                if (Device.DeviceState.Status == StatusEnum.FAILURE)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_IS_ERROR_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.UNKNOWN)
+                if (Device.DeviceState.Status == StatusEnum.Unknown)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_NOT_CONNECTED_MESSAGE__INFO");
                 }
@@ -551,7 +551,7 @@ namespace Torrito.Appliances.ViewModels
                     return StringLocalizationExtensions.Localize("APP__DEVICE_IS_PROGRAMMING_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.ON && Device.DeviceState.MobileControl != MobileControl.ON)
+                if (Device.DeviceState.Status == StatusEnum.ON && Device.DeviceState.MobileControl != MobileControl.Enabled)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_ACTIVATE_MOBILE_CONTROL_MESSAGE__INFO");
                 }
@@ -579,12 +579,12 @@ namespace Torrito.Appliances.ViewModels
                     return StringLocalizationExtensions.Localize("APP__DEVICE_OFF_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.ERROR)
+                if (Device.DeviceState.Status == StatusEnum.FAILURE)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_IS_ERROR_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.UNKNOWN)
+                if (Device.DeviceState.Status == StatusEnum.Unknown)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_NOT_CONNECTED_EXPLANATION__INFO");
                 }
@@ -595,7 +595,7 @@ namespace Torrito.Appliances.ViewModels
                 }
 
                 if (Device.DeviceState.Status == StatusEnum.ON &&
-                    Device.DeviceState.MobileControl != MobileControl.ON &&
+                    Device.DeviceState.MobileControl != MobileControl.Enabled &&
                     Device.DeviceState.Status == StatusEnum.ON)
                 {
                     return StringLocalizationExtensions.Localize("APP__DEVICE_ACTIVATE_MOBILE_CONTROL_EXPLANATION__INFO");
@@ -701,6 +701,16 @@ namespace Torrito.Appliances.ViewModels
             }
         }
 
+        private bool _isEditable;
+        /// <summary>
+        /// Whether the screen takes input at all; demo screens set it to false.
+        /// </summary>
+        public bool IsEditable
+        {
+            get => _isEditable;
+            set => SetProperty(ref _isEditable, value);
+        }
+
         public IEnumerable<Torrito.Core.Model.Devices.Field> EditableFields
         {
             get => _editableFields ?? (_editableFields = new List<Torrito.Core.Model.Devices.Field>());
@@ -732,23 +742,23 @@ namespace Torrito.Appliances.ViewModels
             // UpdateFieldVisibilities overwrites the list.
             _visibleFields = new List<Torrito.Core.Model.Devices.Field>
             {
-                Torrito.Core.Model.Devices.Field.DURATION,
-                Torrito.Core.Model.Devices.Field.PROGRAM_PHASE,
-                Torrito.Core.Model.Devices.Field.FILL_LEVELS,
-                Torrito.Core.Model.Devices.Field.SIGNAL_INFO,
-                Torrito.Core.Model.Devices.Field.TEMPERATURE,
+                Torrito.Core.Model.Devices.Field.Duration,
+                Torrito.Core.Model.Devices.Field.ActualPhase,
+                Torrito.Core.Model.Devices.Field.Consumables,
+                Torrito.Core.Model.Devices.Field.SignalInfo,
+                Torrito.Core.Model.Devices.Field.Temperature,
                 Torrito.Core.Model.Devices.Field.REMOTE_CONTROL_SETTING,
-                Torrito.Core.Model.Devices.Field.START_TIME,
-                Torrito.Core.Model.Devices.Field.REMAINING_TIME,
-                Torrito.Core.Model.Devices.Field.START_DELAY,
-                Torrito.Core.Model.Devices.Field.PROGRAM,
+                Torrito.Core.Model.Devices.Field.StartEndTime,
+                Torrito.Core.Model.Devices.Field.RemainingTime,
+                Torrito.Core.Model.Devices.Field.StartOptions,
+                Torrito.Core.Model.Devices.Field.Program,
                 Torrito.Core.Model.Devices.Field.MOBILE_CONTROL,
-                Torrito.Core.Model.Devices.Field.PROGRAM_OPTIONS,
+                Torrito.Core.Model.Devices.Field.Options,
                 Torrito.Core.Model.Devices.Field.DOOR_LOCK,
                 Torrito.Core.Model.Devices.Field.ECO,
                 Torrito.Core.Model.Devices.Field.COOL_DOWN,
-                Torrito.Core.Model.Devices.Field.END_TIME,
-                Torrito.Core.Model.Devices.Field.SPIN_SPEED
+                Torrito.Core.Model.Devices.Field.StartEndTime,
+                Torrito.Core.Model.Devices.Field.SpinningSpeed
             };
         }
 
@@ -771,14 +781,14 @@ namespace Torrito.Appliances.ViewModels
             {
                 editableFields.AddRange(new List<Torrito.Core.Model.Devices.Field>
                 {
-                    Torrito.Core.Model.Devices.Field.PROGRAM,
-                    Torrito.Core.Model.Devices.Field.PROGRAM_OPTIONS,
+                    Torrito.Core.Model.Devices.Field.Program,
+                    Torrito.Core.Model.Devices.Field.Options,
                 });
             }
 
             if (ApplianceModel.StartTime?.IsWritable == true)
             {
-                editableFields.Add(Torrito.Core.Model.Devices.Field.START_TIME);
+                editableFields.Add(Torrito.Core.Model.Devices.Field.StartEndTime);
             }
 
             EditableFields = editableFields;

@@ -4,7 +4,7 @@ namespace Torrito.Appliances.ViewModels
     using DeviceDetails.Tx;
     using Core.Cloud.Interfaces;
     using Core.Model.Enums;
-    using ProgrammSelection;
+    using Core.Model.ProgrammSelection;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -62,9 +62,9 @@ namespace Torrito.Appliances.ViewModels
             set { SetProperty(ref _possibleProgramms, value, nameof(PossibleProgramms)); }
         }
 
-        public TimeSpan AbsoluteStartTime { get; private set; }
+        public TimeSpan AbsoluteStartTime { get; protected set; }
 
-        public TimeSpan AbsoluteEndTime { get; private set; }
+        public TimeSpan AbsoluteEndTime { get; protected set; }
 
         public bool WasDelayTimePickerDragged { get; set; }
 
@@ -121,12 +121,12 @@ namespace Torrito.Appliances.ViewModels
 
             switch(e.PropertyName)
             {
-                case nameof(MobileControlModel.PossiblePrograms):
+                case nameof(AppliancePropertyType.PossiblePrograms):
                 case nameof(MobileControlModel.ProgramId):
                     UpdatePossibleProgramms();
                     break;
 
-                case nameof(MobileControlModel.RemoteControlSetting):
+                case nameof(AppliancePropertyType.RemoteControlSetting):
                     DisplayRemoteControlMessage();
                     break;
 
@@ -323,7 +323,7 @@ namespace Torrito.Appliances.ViewModels
 
             // A finished DOP2 dishwasher gets the absolute start time written directly; every
             // other case goes through the program selection as a time relative to now.
-            if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher && Device.IsProtocolVersion(ProtocolVersionEnum.DOP2) && Device.DeviceState.Status == StatusEnum.Finished)
+            if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher && Device.IsProtocolVersion(ProtocolVersionEnum.DOP2_MBUS) && Device.DeviceState.Status == StatusEnum.END_PROGRAMMED)
             {
                 Enqueue(WorkItem.WriteToDevice, async () => await SetDOP2StartTimeAsync(AbsoluteStartTime), true);
             }
@@ -337,11 +337,11 @@ namespace Torrito.Appliances.ViewModels
                 TimeSpan relativeStartTime = ConvertToRelativeStartTime(absoluteStartTime);
                 // Marking ChangeStartTime as an interaction is what makes StartProgramm take the
                 // delayed-start path later.
-                ProgrammSelection.Interactions.PossibleValues.Add(UserInteraction.ChangeStartTime);
+                ProgrammSelection.Interactions.PossibleValues.Add(UserInteraction.START_DELAY);
                 // Value and UserValue are set together so both hold the same relative start time.
                 ProgrammSelection.StartTime.Value = ProgrammSelection.StartTime.UserValue = relativeStartTime;
 
-                if (Device.DeviceState.Status == StatusEnum.Finished)
+                if (Device.DeviceState.Status == StatusEnum.END_PROGRAMMED)
                 {
                     Enqueue(WorkItem.WriteToDevice, SetProgrammAsync, true);
                 }
@@ -384,18 +384,18 @@ namespace Torrito.Appliances.ViewModels
         {
             // DOP2 dishwashers use their own start actions; other devices start either delayed or
             // through the base class.
-            if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher && Device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2)
+            if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher && Device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2_MBUS)
             {
                 // A machine that is off first gets the stored start time written, so the start
                 // command queued next uses it.
-                if (Device.DeviceState.Status == StatusEnum.Off)
+                if (Device.DeviceState.Status == StatusEnum.OFF)
                 {
                     Enqueue(WorkItem.WriteToDevice, async () => await SetDOP2StartTimeAsync(AbsoluteStartTime), true);
                 }
 
                 // Only a dragged delay picker on a machine that is off leads to a delayed start;
                 // in every other case it starts at once.
-                if (WasDelayTimePickerDragged && Device.DeviceState.Status == StatusEnum.Off)
+                if (WasDelayTimePickerDragged && Device.DeviceState.Status == StatusEnum.OFF)
                 {
                     Enqueue(WorkItem.WriteToDevice, DelayStartProgramDOP2, true);
                 }
@@ -404,7 +404,7 @@ namespace Torrito.Appliances.ViewModels
                     Enqueue(WorkItem.WriteToDevice, StartProgramDOP2, true);
                 }    
             }
-            else if (ProgrammSelection?.Interactions.PossibleValues.Contains(UserInteraction.ChangeStartTime) == true)
+            else if (ProgrammSelection?.Interactions.PossibleValues.Contains(UserInteraction.START_DELAY) == true)
             {
                 //Delayed start
                 DelayedProgramStart();
@@ -494,13 +494,13 @@ namespace Torrito.Appliances.ViewModels
             {
                 // Program and start time can be edited together only while the program id is
                 // writable and a program list exists.
-                list.Add(Field.Programm);
-                list.Add(Field.StartTime);
+                list.Add(Field.Program);
+                list.Add(Field.StartEndTime);
             }
             else
             {
-                list.Remove(Field.Programm);
-                list.Remove(Field.StartTime);
+                list.Remove(Field.Program);
+                list.Remove(Field.StartEndTime);
             }
         }
 

@@ -34,7 +34,7 @@ namespace Torrito.Appliances.ViewModels
 
         private const float ProgramUpdateTimeoutInSeconds = 10f;
 
-        public DeviceDetails DeviceDetails
+        public Core.Model.Devices.DeviceDetails DeviceDetails
         {
             get { return _deviceDetails; }
             // Every new DeviceDetails value recomputes the visible and editable fields.
@@ -63,10 +63,10 @@ namespace Torrito.Appliances.ViewModels
         public IDictionary<long, string> ProgramNames { get; private set; }
         public IDictionary<long, string> ProgramInfos { get; private set; }
 
-        public bool DeviceIsProgrammed => Device?.DeviceState?.Status == StatusEnum.Programmed;
-        public bool DeviceIsProgrammedWithoutMobileControl => Device?.DeviceState?.Status == StatusEnum.Programmed && !Device.IsMobileControlOn();
-        public bool DeviceIsWaitingToStart => Device?.DeviceState?.Status == StatusEnum.Waiting_to_start;
-        public bool DeviceIsRunning => Device?.DeviceState?.Status == StatusEnum.running;
+        public bool DeviceIsProgrammed => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED;
+        public bool DeviceIsProgrammedWithoutMobileControl => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED && !Device.IsMobileControlOn();
+        public bool DeviceIsWaitingToStart => Device?.DeviceState?.Status == StatusEnum.PROGRAMMED_WAITING_TO_START;
+        public bool DeviceIsRunning => Device?.DeviceState?.Status == StatusEnum.RUNNING;
 
         public IDeviceScheduler DeviceScheduler { get; }
 
@@ -394,17 +394,17 @@ namespace Torrito.Appliances.ViewModels
             {
                 switch (_deviceStatus)
                 {
-                    case StatusEnum.off when Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.RobotVacuumCleaner &&
-                                             (Device?.DeviceIdentification?.DeviceType == DeviceTypeEnum.RobotVacuumCleaner01 ||
-                                              Device?.DeviceIdentification?.DeviceType == DeviceTypeEnum.CoffeeSystem ||
+                    case StatusEnum.OFF when Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.Robot_Vacuum_Cleaner &&
+                                             (Device?.DeviceIdentification?.DeviceType == DeviceTypeEnum.Robot_Vacuum_Cleaner ||
+                                              Device?.DeviceIdentification?.DeviceType == DeviceTypeEnum.CoffeeMaker ||
                                               Device?.DeviceIdentification?.DeviceType == DeviceTypeEnum.Dishwasher):
-                    case StatusEnum.delayed when Device.DeviceIdentification?.DeviceType != DeviceTypeEnum.Dishwasher &&
-                                                 Device.DeviceIdentification.DeviceType != DeviceTypeEnum.CoffeeSystem &&
-                                                 Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.RobotVacuumCleaner &&
-                                                 Device?.DeviceState.MobileControl != MobileControl.On:
-                    case StatusEnum.Error:
-                    case StatusEnum.Service:
-                    case StatusEnum.unknownApplianceStatus:
+                    case StatusEnum.PROGRAMMED_WAITING_TO_START when Device.DeviceIdentification?.DeviceType != DeviceTypeEnum.Dishwasher &&
+                                                 Device.DeviceIdentification.DeviceType != DeviceTypeEnum.CoffeeMaker &&
+                                                 Device?.DeviceIdentification?.DeviceType != DeviceTypeEnum.Robot_Vacuum_Cleaner &&
+                                                 Device?.DeviceState.MobileControl != MobileControl.Enabled:
+                    case StatusEnum.FAILURE:
+                    case StatusEnum.SERVICE:
+                    case StatusEnum.Unknown:
                         return true;
                     default:
                         return false;
@@ -428,29 +428,29 @@ namespace Torrito.Appliances.ViewModels
                     return TranslationExtension.Localize("APP__EMPTY_VIEW_DEVICE_LIST_TITLE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.off)
+                if (Device.DeviceState.Status == StatusEnum.OFF)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_OFF_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.Error)
+                if (Device.DeviceState.Status == StatusEnum.FAILURE)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_IS_ERROR_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.unknownApplianceStatus)
+                if (Device.DeviceState.Status == StatusEnum.Unknown)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_NOT_CONNECTED_MESSAGE__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.Service)
+                if (Device.DeviceState.Status == StatusEnum.SERVICE)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_IS_PROGRAMMING_MESSAGE__INFO");
                 }
 
                 // A delayed appliance gets a hint only while mobile control is not on. In every
                 // other status the headline is empty.
-                if (Device.DeviceState.Status == StatusEnum.delayed  && Device.DeviceState.MobileControl != MobileControl.On)
+                if (Device.DeviceState.Status == StatusEnum.PROGRAMMED_WAITING_TO_START  && Device.DeviceState.MobileControl != MobileControl.Enabled)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_ACTIVATE_MOBILE_CONTROL_MESSAGE__INFO");
                 }
@@ -470,29 +470,29 @@ namespace Torrito.Appliances.ViewModels
                     return TranslationExtension.Localize("APP__EMPTY_VIEW_DEVICE_LIST_DESCRIPTION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.off)
+                if (Device.DeviceState.Status == StatusEnum.OFF)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_OFF_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.Error)
+                if (Device.DeviceState.Status == StatusEnum.FAILURE)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_IS_ERROR_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.unknownApplianceStatus)
+                if (Device.DeviceState.Status == StatusEnum.Unknown)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_NOT_CONNECTED_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.Service)
+                if (Device.DeviceState.Status == StatusEnum.SERVICE)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_IS_PROGRAMMING_EXPLANATION__INFO");
                 }
 
-                if (Device.DeviceState.Status == StatusEnum.delayed
-                    && Device.DeviceState.MobileControl != MobileControl.On
-                    && Device.DeviceState.Status == StatusEnum.delayed)
+                if (Device.DeviceState.Status == StatusEnum.PROGRAMMED_WAITING_TO_START
+                    && Device.DeviceState.MobileControl != MobileControl.Enabled
+                    && Device.DeviceState.Status == StatusEnum.PROGRAMMED_WAITING_TO_START)
                 {
                     return TranslationExtension.Localize("APP__DEVICE_ACTIVATE_MOBILE_CONTROL_EXPLANATION__INFO");
                 }
@@ -503,7 +503,7 @@ namespace Torrito.Appliances.ViewModels
 
         public string SubTitleText => Device_ViewModelExtensions.DeviceState_DisplayString(Device);
 
-        private DeviceDetails _deviceDetails;
+        private Core.Model.Devices.DeviceDetails _deviceDetails;
         protected const string NoValue = "--";
 
         private StatusEnum? _deviceStatus;
@@ -565,6 +565,16 @@ namespace Torrito.Appliances.ViewModels
             }
         }
 
+        private bool _isEditable;
+        /// <summary>
+        /// Whether the screen takes input at all; demo screens set it to false.
+        /// </summary>
+        public bool IsEditable
+        {
+            get { return _isEditable; }
+            set { SetProperty(ref _isEditable, value); }
+        }
+
         private IEnumerable<Field> _editableFields;
         public IEnumerable<Field> EditableFields
         {
@@ -598,14 +608,14 @@ namespace Torrito.Appliances.ViewModels
                 Field.RestrictionsEnergyForecast,
                 Field.RestrictionsWater,
                 Field.RestrictionsDuration,
-                Field.ProgramId,
-                Field.StartTime,
-                Field.EndTime,
+                Field.Program,
+                Field.StartEndTime,
+                Field.StartEndTime,
                 Field.RestrictionsSpinSpeed,
                 Field.Status,
                 Field.ActualEndTime,
-                Field.EcoStart,
-                Field.ProgramPhase,
+                Field.StartOptions,
+                Field.ActualPhase,
                 Field.RestrictionsTemperature,
                 Field.ProgramInfo,
                 Field.ProgramPhaseLongText,
@@ -627,12 +637,12 @@ namespace Torrito.Appliances.ViewModels
 
             if (DeviceDetails.ProgramId.IsWritable)
             {
-                editableFields.Add(Field.ProgramId);
+                editableFields.Add(Field.Program);
             }
 
             if (DeviceDetails.StartTime?.IsWritable ?? false)
             {
-                editableFields.Add(Field.StartTime);
+                editableFields.Add(Field.StartEndTime);
             }
 
             EditableFields = editableFields;

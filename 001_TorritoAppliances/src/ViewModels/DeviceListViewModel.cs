@@ -188,7 +188,7 @@ namespace Torrito.Appliances.ViewModels
                             Items.First(x => x.FabricationNumber == e.ChangedItem.Identifier).AddObserver();
 
                         break;
-                    case NotifyObservableCollectionChangedAction.AddRange:
+                    case NotifyObservableCollectionChangedAction.AddAll:
                         // New items are collected first and added in a single AddRange call.
                         var newItems = new List<ItemViewModel>();
                         foreach (var device in e.ChangedItems)
@@ -316,12 +316,12 @@ namespace Torrito.Appliances.ViewModels
                     try
                     {
                         var hosts = await _deviceCloudService.GetHostsAsync();
-                        // Selects Primary, Qivicon and XGW3000 hosts whose group is empty or
+                        // Selects Wi-Fi appliance, Qivicon and XGW3000 hosts whose group is empty or
                         // differs from this group, so hosts already in the group are not
                         // registered again.
                         hostsForGroupRegistering.AddRange(hosts?
                             .Where(h =>
-                                (h.Type.ToPairingHostType() == HostType.Primary
+                                (h.Type.ToPairingHostType() == HostType.Appliance
                                  || h.Type.ToPairingHostType() == HostType.Qivicon
                                  || h.Type.ToPairingHostType() == HostType.XGW3000)
                                 && (string.IsNullOrEmpty(h.GroupID)
@@ -425,7 +425,7 @@ namespace Torrito.Appliances.ViewModels
                     // A missing device counts as not connected, and DeviceIsOn below is false in
                     // that case as well.
                     return null != Device
-                           && Device.DeviceState.Status != StatusEnum.NotConnected;
+                           && Device.DeviceState.Status != StatusEnum.NOT_CONNECTED;
                 }
             }
 
@@ -434,7 +434,7 @@ namespace Torrito.Appliances.ViewModels
                 get
                 {
                     return null != Device
-                           && Device.DeviceState.Status != StatusEnum.Off;
+                           && Device.DeviceState.Status != StatusEnum.OFF;
                 }
             }
 
@@ -487,7 +487,7 @@ namespace Torrito.Appliances.ViewModels
                 {
                     // && binds tighter than ||, so a dialog oven reports progress even when it is
                     // not InUse with a positive remaining time.
-                    return Device?.DeviceState?.Status == StatusEnum.InUse &&
+                    return Device?.DeviceState?.Status == StatusEnum.RUNNING &&
                            Device?.DeviceState?.ElapsedTime.TotalSeconds >= 0 &&
                            Device?.DeviceState?.RemainingTime.TotalSeconds > 0
                            || DialogOvenHasProgress();
@@ -534,9 +534,9 @@ namespace Torrito.Appliances.ViewModels
                 get
                 {
                     // True while InUse with time remaining, or once the program has ended.
-                    return Device?.DeviceState?.Status == StatusEnum.InUse &&
+                    return Device?.DeviceState?.Status == StatusEnum.RUNNING &&
                            Device?.DeviceState?.RemainingTime.TotalSeconds > 0
-                           || Device?.DeviceState?.Status == StatusEnum.End;
+                           || Device?.DeviceState?.Status == StatusEnum.END_PROGRAMMED;
                 }
             }
 
@@ -544,7 +544,7 @@ namespace Torrito.Appliances.ViewModels
             {
                 get
                 {
-                    if (Device?.DeviceState?.Status == StatusEnum.InUse &&
+                    if (Device?.DeviceState?.Status == StatusEnum.RUNNING &&
                         Device?.DeviceState?.RemainingTime.TotalSeconds > 0)
                     {
                         // Adds the remaining time to the current time of day to show a clock time
@@ -553,7 +553,7 @@ namespace Torrito.Appliances.ViewModels
                         return DateTime.Now.TimeOfDay.Add(Device.DeviceState.RemainingTime).ToString(@"hh\:mm");
                     }
 
-                    if (Device?.DeviceState?.Status == StatusEnum.End) return "APP__TEMPCONTROL_MINUTEMINDER_END".Localize();
+                    if (Device?.DeviceState?.Status == StatusEnum.END_PROGRAMMED) return "APP__TEMPCONTROL_MINUTEMINDER_END".Localize();
 
                     return string.Empty;
                 }
@@ -563,13 +563,13 @@ namespace Torrito.Appliances.ViewModels
             {
                 get
                 {
-                    if (Device?.DeviceState?.Status == StatusEnum.InUse &&
+                    if (Device?.DeviceState?.Status == StatusEnum.RUNNING &&
                         Device?.DeviceState?.RemainingTime.TotalSeconds > 0)
                         return "APP__TEMPCONTROL_MINUTEMINDER_END".Localize();
 
                     // At End the title shows the end time, while RemainingTimeValue shows the end
                     // text.
-                    if (Device?.DeviceState?.Status == StatusEnum.End)
+                    if (Device?.DeviceState?.Status == StatusEnum.END_PROGRAMMED)
                         return Device?.DeviceState?.EndTime().ToString(@"hh\:mm");
 
                     return string.Empty;
@@ -603,7 +603,7 @@ namespace Torrito.Appliances.ViewModels
                 // SetReadyForAutoStart is then followed, 250 ms later, by a SetAutoStartTime
                 // action with null day, hour and minute. All other devices get the action with no
                 // parameters.
-                if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.DishWasher
+                if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Dishwasher
                     && Device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.Eco)
                 {
                     await _appliancesConnections.ExecuteActionAsync(Device?.FabricationNumber, applianceAction,

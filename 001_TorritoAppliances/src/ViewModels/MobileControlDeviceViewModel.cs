@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Torrito.Appliances.ViewModels.DeviceDetails.Tx;
 using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Application.Base.ViewModels;
+using Torrito.Core.ApplianceSpecification.DataModels;
 using Torrito.Core.Cloud.Exceptions;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Model;
@@ -79,7 +80,7 @@ namespace Torrito.Appliances.ViewModels
 
 			// Robot cleaners always refresh mobile control; other devices need mobile control
 			// support and it switched on, or the INACTION status.
-			if ((Device.DeviceIdentification.AppSupport.HasFlag(AppSupportEnum.MobileControl) && Device.IsMobileControlOn()) || Device.DeviceState?.Status == StatusEnum.INACTION || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.RoboticVacuumCleaner || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.RobotCleaner)
+			if ((Device.DeviceIdentification.AppSupport.HasFlag(AppSupportEnum.MobileControl) && Device.IsMobileControlOn()) || Device.DeviceState?.Status == StatusEnum.INACTION || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Robot_Vacuum_Cleaner || Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Robot_Vacuum_Cleaner)
 				Enqueue(WorkItem.UpdateMobileControlItem, UpdateMobileControlAsync, shouldShowLoadingIndicator);
 		}
 
@@ -228,7 +229,7 @@ namespace Torrito.Appliances.ViewModels
 
 			// DOP2 beverage systems in INACTION get the absolute start time written directly and
 			// skip ProgrammSelection.
-			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.BeverageSystems && Device.IsProtocolVersion(ProtocolVersionEnum.DOP2) && Device.DeviceState.Status == StatusEnum.INACTION)
+			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.CoffeeMaker && Device.IsProtocolVersion(ProtocolVersionEnum.DOP2_MBUS) && Device.DeviceState.Status == StatusEnum.INACTION)
 			{
 				Enqueue(WorkItem.WriteToDevice, async () => {
 					await SetDOP2StartTimeAsync(AbsoluteStartTime);
@@ -243,7 +244,7 @@ namespace Torrito.Appliances.ViewModels
 			var relativeStartTime = ConvertToRelativeStartTime(absoluteStartTime);
 
 			// Adding StartTime here is what later makes StartProgramm take the delayed start path.
-			ProgrammSelection.Interactions.PossibleValues.Add(UserInteraction.StartTime);
+			ProgrammSelection.Interactions.PossibleValues.Add(UserInteraction.START_DELAY);
 			// Value and UserValue both get the relative start time.
 			ProgrammSelection.StartTime.Value = ProgrammSelection.StartTime.UserValue = relativeStartTime;
 
@@ -257,7 +258,7 @@ namespace Torrito.Appliances.ViewModels
 			if (DeviceDetails.StartTime.IsWritable) 
 			{
 				await Connection.WriteAppSpecRequestAsync(DeviceDetails.StartTime, new Dictionary<ParameterName, object>{ 
-				{ ParameterName.Value, null}, 
+				{ ParameterName.CurrentValue, null}, 
 				{ ParameterName.Type, DataType.IntegerN1}, 
 				{ ParameterName.Time, absoluteStartTime }}); 
 			}
@@ -285,16 +286,16 @@ namespace Torrito.Appliances.ViewModels
 			// For DOP2 beverage systems the start time is written only during program selection; a
 			// dragged delay picker in that state triggers a delayed start, otherwise an immediate
 			// start.
-			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.BeverageSystems && Device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2)
+			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.CoffeeMaker && Device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2_MBUS)
 			{
-				if (Device.DeviceState.Status == StatusEnum.SelectionProgramme)
+				if (Device.DeviceState.Status == StatusEnum.PROGRAMMED)
 				{
 					Enqueue(WorkItem.WriteToDevice, async () => {
 						await SetDOP2StartTimeAsync(AbsoluteStartTime);
 					});
 				}
 
-				if(WasDelayTimePickerDragged && Device.DeviceState.Status == StatusEnum.SelectionProgramme){
+				if(WasDelayTimePickerDragged && Device.DeviceState.Status == StatusEnum.PROGRAMMED){
 						Enqueue(WorkItem.WriteToDevice, DelayStartProgramDOP2);
 				}
 				else
@@ -302,7 +303,7 @@ namespace Torrito.Appliances.ViewModels
 					Enqueue(WorkItem.WriteToDevice, StartProgramDOP2);
 				}
 			}
-			else if (ProgrammSelection?.Interactions.PossibleValues.Contains(UserInteraction.StartTime) == true)
+			else if (ProgrammSelection?.Interactions.PossibleValues.Contains(UserInteraction.START_DELAY) == true)
 			{
 				DelayedProgramStart();
 			}
@@ -344,7 +345,7 @@ namespace Torrito.Appliances.ViewModels
 			var delayStartAction = DeviceDetails.DelayStartAction.RestActions;
 
 			//Tumble dryers may lack a delay start action, so one is derived from the start action.
-			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.TWD)
+			if (Device.DeviceIdentification.DeviceType == DeviceTypeEnum.Washer_Dryer)
 			{
 				if (delayStartAction is null || (delayStartAction?.Count == 0))
 				{

@@ -60,8 +60,8 @@ namespace Torrito.Appliances.ViewModels
 
                 // Running, paused and user-action states show the remaining-time label; every
                 // other state, and a missing device, show the start label.
-                if (this.Device.DeviceState.Status == StatusEnum.Running ||
-                    this.Device.DeviceState.Status == StatusEnum.Pause ||
+                if (this.Device.DeviceState.Status == StatusEnum.RUNNING ||
+                    this.Device.DeviceState.Status == StatusEnum.PAUSE ||
                     this.Device.DeviceState.Status == StatusEnum.UserAction)
                 {
                     return "APP__TEMPCONTROL_REMAINING".Localize();
@@ -73,7 +73,7 @@ namespace Torrito.Appliances.ViewModels
 
         public string EndTimeLocalized
         {
-            get { return this.EndTime.ToString(this.TimeFormat); }
+            get { return this.EndTime.ToString(TimeFormat); }
         }
 
         public string StartTimeLocalized
@@ -93,11 +93,11 @@ namespace Torrito.Appliances.ViewModels
                     // will start: now plus the delay, e.g. 14:30 + 1:15 gives 15:45. Without a
                     // start delay it shows the remaining time itself, not a clock time.
                     time = time.Add(OvenDetails.StartTime.Value);
-                    return time.ToString(this.TimeFormat);
+                    return time.ToString(TimeFormat);
                 }
 
                 TimeSpan value = OvenDetails.RemainingTime.Value;
-                return value.ToString(this.TimeFormat);
+                return value.ToString(TimeFormat);
             }
         }
 
@@ -268,7 +268,7 @@ namespace Torrito.Appliances.ViewModels
                     return string.Empty;
                 }
 
-                return this.Device.DeviceState.RemainingTime.ToString(this.TimeFormat);
+                return this.Device.DeviceState.RemainingTime.ToString(TimeFormat);
             }
         }
 
@@ -316,8 +316,8 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return this.VisibleFields.Contains(Field.TargetTemperatureCore) ||
-                       this.VisibleFields.Contains(Field.TemperatureCore);
+                return this.VisibleFields.Contains(Field.TargetCoreTemperature) ||
+                       this.VisibleFields.Contains(Field.CoreTemperature);
             }
         }
 
@@ -325,8 +325,8 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return this.VisibleFields.Contains(Field.TargetTemperatureOven) ||
-                       this.VisibleFields.Contains(Field.CurrentTemperatureOven);
+                return this.VisibleFields.Contains(Field.TargetTemperature) ||
+                       this.VisibleFields.Contains(Field.Temperature);
             }
         }
 

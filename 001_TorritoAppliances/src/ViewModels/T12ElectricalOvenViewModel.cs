@@ -40,12 +40,12 @@ namespace Torrito.Appliances.ViewModels
 
         public string UnitTarget
         {
-            get { return OvenDetails?.RfUnitTarget?.Value != null ? OvenDetails.RfUnitTarget.Value.ToString() : this.NoValue; }
+            get { return OvenDetails?.RfUnitTarget?.Value != null ? OvenDetails.RfUnitTarget.Value.ToString() : NoValue; }
         }
 
         public string UnitAbsorbed
         {
-            get { return OvenDetails?.RfUnitAbsorbed?.Value != null ? OvenDetails.RfUnitAbsorbed.Value.ToString() : this.NoValue; }
+            get { return OvenDetails?.RfUnitAbsorbed?.Value != null ? OvenDetails.RfUnitAbsorbed.Value.ToString() : NoValue; }
         }
 
         public long GourmetAbsorbed

@@ -277,7 +277,7 @@ namespace Torrito.Appliances.ViewModels
             {
                 // Hidden while the device status is Off; a missing device makes the comparison
                 // true, leaving the visible fields to decide.
-                return (Device?.DeviceState.Status != StatusEnum.Off) && VisibleFields.Contains(Field.HeightAdjustmentUpDown);
+                return (Device?.DeviceState.Status != StatusEnum.OFF) && VisibleFields.Contains(Field.HeightAdjustment);
                 
             }
         }
@@ -286,7 +286,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return VisibleFields.Contains(Field.VentilationStepPower);
+                return VisibleFields.Contains(Field.PowerStage);
             }
         }
 
@@ -294,7 +294,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return VisibleFields.Contains(Field.FollowUpTimeUpDown) || VisibleFields.Contains(Field.FollowUpTimePower);
+                return VisibleFields.Contains(Field.FollowUpTime) || VisibleFields.Contains(Field.FollowUpTime);
             }
         }
 
@@ -302,7 +302,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return (Device?.DeviceState.Status != StatusEnum.Off) && (VisibleFields.Contains(Field.LightOnOff) || VisibleFields.Contains(Field.DimmingLight1Power));
+                return (Device?.DeviceState.Status != StatusEnum.OFF) && (VisibleFields.Contains(Field.Light) || VisibleFields.Contains(Field.DimmingLight1));
             }
         }
 
@@ -310,7 +310,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return VisibleFields.Contains(Field.DimmingLight2Power);
+                return VisibleFields.Contains(Field.DimmingLight2);
             }
         }
 
@@ -318,7 +318,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return (Device?.DeviceState.Status != StatusEnum.Off) && (VisibleFields.Contains(Field.FilterCoalReadOnly) || VisibleFields.Contains(Field.FilterGreaseReadOnly));
+                return (Device?.DeviceState.Status != StatusEnum.OFF) && (VisibleFields.Contains(Field.CoalFilter) || VisibleFields.Contains(Field.GreaseFilter));
             }
         }
 
@@ -326,7 +326,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                return VisibleFields.Contains(Field.StartProgram) || VisibleFields.Contains(Field.StopProgram);
+                return VisibleFields.Contains(Field.StartButton) || VisibleFields.Contains(Field.StopButton);
             }
         }
 
@@ -418,7 +418,7 @@ namespace Torrito.Appliances.ViewModels
         {
             if (Device?.ProductList != null)
             {
-                return Device.ProductList.Any(d => d != null && d.AccessType == ShopProductAccessTypeEnum.HoodCoalFilter);                
+                return Device.ProductList.Any(d => d != null && d.AccessType == ShopProductAccessTypeEnum.DustHoodActivCarbonFilter);                
             }
             return false;
         }
@@ -427,7 +427,7 @@ namespace Torrito.Appliances.ViewModels
         {
             if (Device?.ProductList != null)
             {
-                return Device.ProductList.Any(d => d != null && d.AccessType == ShopProductAccessTypeEnum.HoodGreaseFilter);
+                return Device.ProductList.Any(d => d != null && d.AccessType == ShopProductAccessTypeEnum.DustHoodGreaseFilter);
             }
             return false;
         }

@@ -2,7 +2,7 @@ using System;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Services;
 using Torrito.Core.Cloud.Interfaces;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 using Torrito.Core.Serialization;
 
 namespace Torrito.Appliances.ViewModels

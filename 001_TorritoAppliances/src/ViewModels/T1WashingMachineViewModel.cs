@@ -13,7 +13,7 @@ using Torrito.Core.Extensions;
 using Torrito.Core.Model;
 using Torrito.Core.Model.DataModels;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 using Torrito.Core.Model.Extensions;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Telemetry;
@@ -351,7 +351,7 @@ namespace Torrito.Appliances.ViewModels
                     WashingMachineDetails.ExtraQuick.GetLocalizationKey().Localize(),
                     WashingMachineDetails.ExtraQuick.Value,
                     WashingMachineDetails.ExtraQuick.IsWritable,
-                    ExtraOption.ExtraQuick));
+                    ExtraOption.Quick));
             }
             if (WashingMachineDetails.ExtraRinsingPlus.IsVisible && WashingMachineDetails.ExtraRinsingPlus.IsWritable)
             {
@@ -359,7 +359,7 @@ namespace Torrito.Appliances.ViewModels
                     WashingMachineDetails.ExtraRinsingPlus.GetLocalizationKey().Localize(),
                     WashingMachineDetails.ExtraRinsingPlus.Value,
                     WashingMachineDetails.ExtraRinsingPlus.IsWritable,
-                    ExtraOption.RinsingPlus));
+                    ExtraOption.ExtraRinsing));
             }
             if (WashingMachineDetails.ExtraPreWash.IsVisible && WashingMachineDetails.ExtraPreWash.IsWritable)
             {
@@ -426,13 +426,13 @@ namespace Torrito.Appliances.ViewModels
                 return managerExtraItems;
             }
 
-            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.MasterCareAggressive))
+            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.INTENSIVE))
             {
                 managerExtraItems.Add(GenerateExtraOption(
                     "WA__WA_MASTERCAREENUM__1".Localize(),
-                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.MasterCareAggressive,
+                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.INTENSIVE,
                     true,
-                    ExtraOption.MasterCareAggressive));
+                    ExtraOption.MasterCareIntensive));
             }
             if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.MasterCareDefault))
             {
@@ -442,11 +442,11 @@ namespace Torrito.Appliances.ViewModels
                     true,
                     ExtraOption.MasterCareDefault));
             }
-            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.MasterCareGentle))
+            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.EXTRA_GENTLE))
             {
                 managerExtraItems.Add(GenerateExtraOption(
                     "WA__WA_MASTERCAREENUM__3".Localize(),
-                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.MasterCareGentle,
+                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.EXTRA_GENTLE,
                     true,
                     ExtraOption.MasterCareGentle));
             }
@@ -458,13 +458,13 @@ namespace Torrito.Appliances.ViewModels
                     true,
                     ExtraOption.MasterCareMicro));
             }
-            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.MasterCareEnvironment))
+            if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.ECO))
             {
                 managerExtraItems.Add(GenerateExtraOption(
                     "WA__WA_MASTERCAREENUM__5".Localize(),
-                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.MasterCareEnvironment,
+                    WashingMachineProgrammSelection.MasterCare.Value == MasterCareOption.ECO,
                     true,
-                    ExtraOption.MasterCareEnvironment));
+                    ExtraOption.MasterCareEco));
             }
             if (WashingMachineProgrammSelection.MasterCare.PossibleValues.Contains(MasterCareOption.MasterCareBearing))
             {
@@ -556,7 +556,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraFatDrop.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraFatDrop.Value,
                     washingMachineDetails.StainExtraFatDrop.IsWritable,
-                    StainExtras.FatDrop));
+                    StainExtras.Fat));
             }
             if (washingMachineDetails.StainExtraFruitVegetableJuice.IsVisible)
             {
@@ -628,7 +628,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraMakeup.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraMakeup.Value,
                     washingMachineDetails.StainExtraMakeup.IsWritable,
-                    StainExtras.MakeUp));
+                    StainExtras.Makeup));
             }
             if (washingMachineDetails.StainExtraMayonnaise.IsVisible)
             {
@@ -636,7 +636,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraMayonnaise.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraMayonnaise.Value,
                     washingMachineDetails.StainExtraMayonnaise.IsWritable,
-                    StainExtras.Mayo));
+                    StainExtras.Mayonnaise));
             }
             if (washingMachineDetails.StainExtraFruit.IsVisible)
             {
@@ -660,7 +660,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraRedwine.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraRedwine.Value,
                     washingMachineDetails.StainExtraRedwine.IsWritable,
-                    StainExtras.RedWine));
+                    StainExtras.Redwine));
             }
             if (washingMachineDetails.StainExtraSandSoil.IsVisible)
             {
@@ -684,7 +684,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraSweat.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraSweat.Value,
                     washingMachineDetails.StainExtraSweat.IsWritable,
-                    StainExtras.SweatStain));
+                    StainExtras.Sweat));
             }
             if (washingMachineDetails.StainExtraTea.IsVisible)
             {
@@ -700,7 +700,7 @@ namespace Torrito.Appliances.ViewModels
                     washingMachineDetails.StainExtraUrine.GetLocalizationKey().Localize(),
                     washingMachineDetails.StainExtraUrine.Value,
                     washingMachineDetails.StainExtraUrine.IsWritable,
-                    StainExtras.UrineStain));
+                    StainExtras.Urine));
             }
             return result;
         }
@@ -762,11 +762,11 @@ namespace Torrito.Appliances.ViewModels
             {
                 if (WashingMachineDetails.ProgramId.IsWritable)
                 {
-                    editableFields.Add(Field.ProgrammTypeEdit);
+                    editableFields.Add(Field.Program);
                 }
                 if (WashingMachineDetails.SpinningSpeed.IsWritable)
                 {
-                    editableFields.Add(Field.WashingSpeed);
+                    editableFields.Add(Field.SpinningSpeed);
                 }
                 if (WashingMachineDetails.Temperature.IsWritable)
                 {
@@ -774,11 +774,11 @@ namespace Torrito.Appliances.ViewModels
                 }
                 if (WashingMachineDetails.CapDosing.IsWritable)
                 {
-                    editableFields.Add(Field.CapType);
+                    editableFields.Add(Field.CapDosing);
                 }
                 if (WashingMachineDetails.StartTime.IsWritable)
                 {
-                    editableFields.Add(Field.StartTime);
+                    editableFields.Add(Field.StartEndTime);
                 }
                 if (WashingMachineDetails.IsOptionsWriteable)
                 {
@@ -792,7 +792,7 @@ namespace Torrito.Appliances.ViewModels
                 if (Device.IsMobileControlOn() && DeviceDetails.ProgramId.Value == 0)
                 {
                     // The machine is in program select state and we allow touch interaction
-                    VisibleFields = new List<Field> { Field.ProgrammTypeEdit };
+                    VisibleFields = new List<Field> { Field.Program };
                 }
 
                 // With mobile control on, these fields are made editable without checking each
@@ -802,13 +802,13 @@ namespace Torrito.Appliances.ViewModels
                     // The machine is already running and we konw it's visible
                     editableFields.AddRange(new List<Field>
                     {
-                        Field.WashingSpeed,
+                        Field.SpinningSpeed,
                         Field.Temperature,
-                        Field.SoilAndExtras,
-                        Field.CapType,
-                        Field.TwinCapDose,
-                        Field.LoadInfo,
-                        Field.ProgramTime
+                        Field.Soiling,
+                        Field.CapDosing,
+                        Field.Detergent,
+                        Field.Load,
+                        Field.Duration
                     });
                 }
                 // Fill level becomes editable when either container's fill level can be written.
@@ -816,7 +816,7 @@ namespace Torrito.Appliances.ViewModels
                 {
                     editableFields.AddRange(new List<Field>
                     {
-                        Field.FillLevel
+                        Field.Consumables
                     });
                 }
             }
@@ -867,7 +867,7 @@ namespace Torrito.Appliances.ViewModels
                 case ExtraOption.Soaking:
                     WashingMachineProgrammSelection.Soaking.Value = !WashingMachineProgrammSelection.Soaking.Value;
                     break;
-                case ExtraOption.ExtraQuick:
+                case ExtraOption.Quick:
                     WashingMachineProgrammSelection.ExtraQuick.Value = !WashingMachineProgrammSelection.ExtraQuick.Value;
                     break;
                 case ExtraOption.RinseStop:
@@ -882,7 +882,7 @@ namespace Torrito.Appliances.ViewModels
                 case ExtraOption.SingleWash:
                     WashingMachineProgrammSelection.SingleWash.Value = !WashingMachineProgrammSelection.SingleWash.Value;
                     break;
-                case ExtraOption.RinsingPlus:
+                case ExtraOption.ExtraRinsing:
                     WashingMachineProgrammSelection.RinsingPlus.Value = !WashingMachineProgrammSelection.RinsingPlus.Value;
                     break;
                 case ExtraOption.SteamSmoothing:
@@ -894,7 +894,7 @@ namespace Torrito.Appliances.ViewModels
                 case ExtraOption.Eco:
                     WashingMachineProgrammSelection.Eco.Value = !WashingMachineProgrammSelection.Eco.Value;
                     break;
-                case ExtraOption.ExtremelyGentle:
+                case ExtraOption.ExtraGentle:
                     WashingMachineProgrammSelection.ExtreGentle.Value = !WashingMachineProgrammSelection.ExtreGentle.Value;
                     break;
                 case ExtraOption.ExtraQuiet:
@@ -903,20 +903,20 @@ namespace Torrito.Appliances.ViewModels
                 case ExtraOption.AllergoWash:
                     WashingMachineProgrammSelection.AllergoWash.Value = !WashingMachineProgrammSelection.AllergoWash.Value;
                     break;
-                case ExtraOption.MasterCareAggressive:
-                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareAggressive;
+                case ExtraOption.MasterCareIntensive:
+                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.INTENSIVE;
                     break;
                 case ExtraOption.MasterCareDefault:
                     WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareDefault;
                     break;
                 case ExtraOption.MasterCareGentle:
-                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareGentle;
+                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.EXTRA_GENTLE;
                     break;
                 case ExtraOption.MasterCareMicro:
                     WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareMicro;
                     break;
-                case ExtraOption.MasterCareEnvironment:
-                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareEnvironment;
+                case ExtraOption.MasterCareEco:
+                    WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.ECO;
                     break;
                 case ExtraOption.MasterCareBearing:
                     WashingMachineProgrammSelection.MasterCare.Value = MasterCareOption.MasterCareBearing;
@@ -947,7 +947,7 @@ namespace Torrito.Appliances.ViewModels
                 case StainExtras.Egg:
                     WashingMachineProgrammSelection.StainsEgg.Value = !WashingMachineProgrammSelection.StainsEgg.Value;
                     break;
-                case StainExtras.FatDrop:
+                case StainExtras.Fat:
                     WashingMachineProgrammSelection.StainsFat.Value = !WashingMachineProgrammSelection.StainsFat.Value;
                     break;
                 case StainExtras.FruitVegetableJuice:
@@ -974,10 +974,10 @@ namespace Torrito.Appliances.ViewModels
                 case StainExtras.LipStick:
                     WashingMachineProgrammSelection.StainsLipStick.Value = !WashingMachineProgrammSelection.StainsLipStick.Value;
                     break;
-                case StainExtras.MakeUp:
+                case StainExtras.Makeup:
                     WashingMachineProgrammSelection.StainsMakeUp.Value = !WashingMachineProgrammSelection.StainsMakeUp.Value;
                     break;
-                case StainExtras.Mayo:
+                case StainExtras.Mayonnaise:
                     WashingMachineProgrammSelection.StainsMayo.Value = !WashingMachineProgrammSelection.StainsMayo.Value;
                     break;
                 case StainExtras.Fruit:
@@ -986,7 +986,7 @@ namespace Torrito.Appliances.ViewModels
                 case StainExtras.OilGrease:
                     WashingMachineProgrammSelection.StainsOilGrease.Value = !WashingMachineProgrammSelection.StainsOilGrease.Value;
                     break;
-                case StainExtras.RedWine:
+                case StainExtras.Redwine:
                     WashingMachineProgrammSelection.StainsRedWine.Value = !WashingMachineProgrammSelection.StainsRedWine.Value;
                     break;
                 case StainExtras.SandSoil:
@@ -995,13 +995,13 @@ namespace Torrito.Appliances.ViewModels
                 case StainExtras.Chocolate:
                     WashingMachineProgrammSelection.StainsChocolate.Value = !WashingMachineProgrammSelection.StainsChocolate.Value;
                     break;
-                case StainExtras.SweatStain:
+                case StainExtras.Sweat:
                     WashingMachineProgrammSelection.StainsSweat.Value = !WashingMachineProgrammSelection.StainsSweat.Value;
                     break;
                 case StainExtras.Tea:
                     WashingMachineProgrammSelection.StainsTea.Value = !WashingMachineProgrammSelection.StainsTea.Value;
                     break;
-                case StainExtras.UrineStain:
+                case StainExtras.Urine:
                     WashingMachineProgrammSelection.StainsUrine.Value = !WashingMachineProgrammSelection.StainsUrine.Value;
                     break;
                 case StainExtras.Universal:
@@ -1502,44 +1502,44 @@ namespace Torrito.Appliances.ViewModels
         {
             switch (temperature)
             {
-                case Temperature.ColdWater:
+                case Temperature.Cold:
                     return "WA__WA_TEMPERATURENUM__0".Localize();
-                case Temperature.Celsius20:
+                case Temperature._20_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(20, fractionDigits: 0);
-                case Temperature.Celsius25:
+                case Temperature._25_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(25, fractionDigits: 0);
-                case Temperature.Celsius30:
+                case Temperature._30_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(30, fractionDigits: 0);
-                case Temperature.Celsius35:
+                case Temperature._35_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(35, fractionDigits: 0);
-                case Temperature.Celsius40Eco:
+                case Temperature.ECO_40_39_DEG:
                     // The eco variants reuse the plain 40 and 60 degree text with an "ECO" prefix.
                     return $"ECO {TemperatureConverter.CelsiusToLocalizedString(40, fractionDigits: 0)}";
-                case Temperature.Celsius40:
+                case Temperature._40_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(40, fractionDigits: 0);
-                case Temperature.Celsius45:
+                case Temperature._45_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(45, fractionDigits: 0);
-                case Temperature.Celsius50:
+                case Temperature._50_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(50, fractionDigits: 0);
-                case Temperature.Celsius55:
+                case Temperature._55_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(55, fractionDigits: 0);
-                case Temperature.Celsius60Eco:
+                case Temperature.ECO_60_59_DEG:
                     return $"ECO {TemperatureConverter.CelsiusToLocalizedString(60, fractionDigits: 0)}";
-                case Temperature.Celsius60:
+                case Temperature._60_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(60, fractionDigits: 0);
-                case Temperature.Celsius65:
+                case Temperature._65_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(65, fractionDigits: 0);
-                case Temperature.Celsius70:
+                case Temperature._70_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(70, fractionDigits: 0);
-                case Temperature.Celsius75:
+                case Temperature._75_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(75, fractionDigits: 0);
-                case Temperature.Celsius80:
+                case Temperature._80_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(80, fractionDigits: 0);
-                case Temperature.Celsius85:
+                case Temperature._85_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(85, fractionDigits: 0);
-                case Temperature.Celsius90:
+                case Temperature._90_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(90, fractionDigits: 0);
-                case Temperature.Celsius95:
+                case Temperature._95_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(95, fractionDigits: 0);
                 // Any enum value not listed above throws, so new temperature values must be added
                 // to this switch before they reach GetPossibleTemperaturesTheOldWay.

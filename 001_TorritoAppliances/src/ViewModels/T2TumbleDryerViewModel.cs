@@ -118,7 +118,7 @@ namespace Torrito.Appliances.ViewModels
 
                 // True only when the dryer is in use while mobile control is off. A null device
                 // yields false.
-                return !Device.IsMobileControlOn() && Device?.DeviceState?.Status == StatusEnum.InUse;
+                return !Device.IsMobileControlOn() && Device?.DeviceState?.Status == StatusEnum.RUNNING;
             }
         }
 
@@ -189,7 +189,7 @@ namespace Torrito.Appliances.ViewModels
                 // DOP protocol devices and units that are unassigned or in pieces show whole
                 // numbers, so 7.5 becomes "8". All other units show one decimal, so 7.5 stays
                 // "7.5".
-                if (Device.DeviceIdentification.ProtocolVersion.IsDOP() || DryerDetails.MaxLoad.Unit == Unit.NotAssigned || DryerDetails.MaxLoad.Unit == Unit.Pieces)
+                if (Device.DeviceIdentification.ProtocolVersion.IsDOP() || DryerDetails.MaxLoad.Unit == Unit.none || DryerDetails.MaxLoad.Unit == Unit.piece)
                 {
                     return DryerDetails.MaxLoad.LocalizationKey.Localize(domainPropertyValue.ToString("F0"));
                 }
@@ -227,7 +227,7 @@ namespace Torrito.Appliances.ViewModels
             {
                 VisibleFields = new List<Field>()
                 {
-                    Field.ProgramId
+                    Field.Program
                 };
             }
 
@@ -237,7 +237,7 @@ namespace Torrito.Appliances.ViewModels
             {
                 editableFields.AddRange(new List<Field>()
                 {
-                    Field.ResidualMoisture
+                    Field.DryLevel
                 });
                 // Only programs 6, 7, 60 and 70 allow the start time to be edited.
                 if (DeviceDetails.ProgramId.Value == 6L ||
@@ -247,7 +247,7 @@ namespace Torrito.Appliances.ViewModels
                 {
                     editableFields.AddRange(new List<Field>()
                     {
-                        Field.StartTime
+                        Field.StartEndTime
                     });
                 }
             }
@@ -429,14 +429,14 @@ namespace Torrito.Appliances.ViewModels
         {
             switch (level)
             {
-                case ResidualMoistureLevel.MHigh: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__0".Localize();
-                case ResidualMoistureLevel.MLow: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__1".Localize();
-                case ResidualMoistureLevel.PlusEtwasMehr: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__2".Localize();
-                case ResidualMoistureLevel.PlusMehr: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__3".Localize();
-                case ResidualMoistureLevel.PlusStark: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__4".Localize();
-                case ResidualMoistureLevel.Schranktrocken: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__5".Localize();
-                case ResidualMoistureLevel.Bugeltrocken: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__6".Localize();
-                case ResidualMoistureLevel.Buegelfeucht: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__7".Localize();
+                case ResidualMoistureLevel.ExtraDry: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__0".Localize();
+                case ResidualMoistureLevel.ClosetDryPlus: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__1".Localize();
+                case ResidualMoistureLevel.ClosetDry: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__2".Localize();
+                case ResidualMoistureLevel.SlightlyDry: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__3".Localize();
+                case ResidualMoistureLevel.IronHumid1: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__4".Localize();
+                case ResidualMoistureLevel.IronHumid2: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__5".Localize();
+                case ResidualMoistureLevel.MangelHumid: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__6".Localize();
+                case ResidualMoistureLevel.Soothing: return "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__7".Localize();
                 // Levels without a mapping show an empty title.
                 default: return string.Empty;
             }
@@ -469,7 +469,7 @@ namespace Torrito.Appliances.ViewModels
                 }
 
                 // Counts an extra that is editable even when it is not selected.
-                return Extras.Exists(x => x.IsSelected || x.IsEditable);
+                return Extras.Exists(x => x.IsSelected || x.IsWriteable);
             }
         }
 

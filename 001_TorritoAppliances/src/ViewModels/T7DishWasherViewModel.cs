@@ -7,7 +7,7 @@ using Torrito.Application.Base.Contracts;
 using Torrito.Application.Base.Converters;
 using Torrito.Application.Base.Services;
 using Torrito.Application.Base.StringLocalizationExtensions;
-using Torrito.Core.CloudConnection.FurtherCloudClient;
+using static Torrito.Core.CloudConnection.FurtherCloudClient;
 using Torrito.Core.Cloud.Exceptions;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Extensions;
@@ -233,7 +233,7 @@ namespace Torrito.Appliances.ViewModels
         /// HasSelectedExtras flag return true for desired action elements like 'change/choose Programm' icon button
         /// because it depends on if any extras are selected
         /// </summary>
-        public bool HasSelectedExtras => Extras?.Exists(x => x.IsSelected || x.IsEditable) == true;
+        public bool HasSelectedExtras => Extras?.Exists(x => x.IsSelected || x.IsWriteable) == true;
 
         public bool IsExtraVisibleByState()
         {
@@ -280,7 +280,7 @@ namespace Torrito.Appliances.ViewModels
             }
             else
             {
-                DishWasherProgramSelection.StartOption = DishWasherStartOptions.Off;
+                DishWasherProgramSelection.StartOption = DishWasherStartOptions.Normal;
             }
             UpdateViewStates();
         }
@@ -340,12 +340,12 @@ namespace Torrito.Appliances.ViewModels
         public string EnergyConsumptionLastProg =>
                DishWasherDetails?.EcoFeedback.EnergyConsumptionLastProg?.FactorizedValue == null
                 ? string.Empty
-            : $"{DishWasherDetails?.EcoFeedback.EnergyConsumptionLastProg?.FactorizedValue?.ToString("F1", System.Globalization.CultureInfo.CurrentCulture)} {kiloWattHour}";
+            : $"{DishWasherDetails?.EcoFeedback.EnergyConsumptionLastProg?.FactorizedValue.ToString("F1", System.Globalization.CultureInfo.CurrentCulture)} {kiloWattHour}";
 
         public string WaterConsumptionLastProg =>
             DishWasherDetails?.EcoFeedback.WaterConsumptionLastProg?.FactorizedValue == null
                 ? string.Empty
-                : LiquidConverter.LiterToLocalizedString((float)DishWasherDetails.EcoFeedback.WaterConsumptionLastProg.FactorizedValue.Value, 1);
+                : LiquidConverter.LiterToLocalizedString((float)DishWasherDetails.EcoFeedback.WaterConsumptionLastProg.FactorizedValue, 1);
 
         public bool HasExternalDetergent => DishWasherDetails?.ExternalDosageActive?.Value ?? false;
 
@@ -378,7 +378,7 @@ namespace Torrito.Appliances.ViewModels
                 if (DishWasherDetails.EcoStartAvailable.Value)
                     return DishWasherStartOptions.EcoStart;
 
-                return DishWasherStartOptions.Off;
+                return DishWasherStartOptions.Normal;
             }
         }
 
@@ -440,7 +440,7 @@ namespace Torrito.Appliances.ViewModels
             }
 
             // Visibility is recomputed even when the device lacks the tab counter flag, so
-            // Field.TabCount stays out of the list.
+            // Field.ConsumablesTabs stays out of the list.
             UpdateFieldVisibilities();
         }
 
@@ -480,7 +480,7 @@ namespace Torrito.Appliances.ViewModels
 
             var visibleFields = DishWasherDetails.GetVisibleFields();
             if (_hasTabConsumable.HasValue && _hasTabConsumable.Value)
-                visibleFields.Add(Field.TabCount);
+                visibleFields.Add(Field.ConsumablesTabs);
 
             // EcoStart has a start time that is still pending, so its countdown field is shown.
             if (DishWasherProgramSelection?.StartOption == DishWasherStartOptions.EcoStart)
@@ -514,7 +514,7 @@ namespace Torrito.Appliances.ViewModels
                 // Program id 0 means no program is set, so only the program field is shown.
                 if (DeviceDetails.ProgramId.Value == 0)
                 {
-                    VisibleFields = new List<Field> { Field.ProgramId };
+                    VisibleFields = new List<Field> { Field.Program };
                 }
             }
 

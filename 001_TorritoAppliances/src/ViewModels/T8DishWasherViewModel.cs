@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Torrito.Appliances.ViewModels;
 using Torrito.Core.Cloud.Exceptions;
 using Torrito.Core.Cloud.Interfaces;
-using Torrito.Core.CloudConnection.FurtherCloudClient;
+using static Torrito.Core.CloudConnection.FurtherCloudClient;
 using Torrito.Core.CloudConnection.Services.Mocks;
 using Torrito.Core.Extensions;
 using Torrito.Core.Model.Devices;
@@ -258,7 +258,7 @@ namespace Torrito.Appliances.ViewModels
             get
             {
                 // A missing details object or level counts as 0 before rounding.
-                var value = DishWasherDetails?.Consumables.SaltLevel?.Value ?? 0;
+                int value = DishWasherDetails?.Consumables.SaltLevel?.Value ?? 0;
 
 
                 return value.RoundUpToDecimal();
@@ -269,7 +269,7 @@ namespace Torrito.Appliances.ViewModels
         {
             get
             {
-                var value = DishWasherDetails?.Consumables.RinseAidLevel?.Value ?? 0;
+                int value = DishWasherDetails?.Consumables.RinseAidLevel?.Value ?? 0;
 
 
                 return value.RoundUpToDecimal();
@@ -322,31 +322,31 @@ namespace Torrito.Appliances.ViewModels
             {
                 EditableFields = new List<Field>
                 {
-                    Field.Start,
+                    Field.StartButton,
                     Field.DeviceState,
                     Field.Program
                 };
                 return;
             }
-            if ((long)StatusEnum.Running == (long?)status)
+            if ((long)StatusEnum.RUNNING == (long?)status)
             {
                 EditableFields = new List<Field>();
                 return;
             }
 
-            if ((long)StatusEnum.Idle == (long?)status)
+            if ((long)StatusEnum.IDLE == (long?)status)
             {
                 EditableFields = new List<Field>();
                 return;
             }
 
-            if ((long)StatusEnum.ProgramSelected == (long?)status)
+            if ((long)StatusEnum.PROGRAMMED == (long?)status)
             {
                 EditableFields = new List<Field>();
                 return;
             }
 
-            if ((long)StatusEnum.Off == (long?)status)
+            if ((long)StatusEnum.OFF == (long?)status)
             {
                 EditableFields = new List<Field>();
                 return;

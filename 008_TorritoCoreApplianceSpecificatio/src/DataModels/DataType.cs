@@ -44,6 +44,7 @@ namespace Torrito.Core.ApplianceSpecification.DataModels
         unixTimestamp_type,
         ushort8_type,
         ushort16_type,
-        ushort32_type
+        ushort32_type,
+        IntegerN1
     }
 }

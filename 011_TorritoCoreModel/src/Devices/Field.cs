@@ -78,6 +78,27 @@ namespace Torrito.Core.Model.Devices
         RemainingTime,
         SelectStartTime,
         SelectingProgram,
-        IsAutoDosContainerInserted
+        IsAutoDosContainerInserted,
+        ECO,
+        REMOTE_CONTROL_SETTING,
+        MOBILE_CONTROL,
+        DOOR_LOCK,
+        COOL_DOWN,
+        Mode,
+        RemainingStartTime,
+        TemperaturFridge,
+        TemperaturFreezer,
+        DeviceState,
+        Status,
+        TargetRemainingTime,
+        ActualEndTime,
+        ProgramInfo,
+        ProgramPhaseLongText,
+        RestrictionsEnergyForecast,
+        RestrictionsWater,
+        RestrictionsDuration,
+        RestrictionsSpinSpeed,
+        RestrictionsTemperature,
+        RestrictionsDrynessLevel
     }
 }

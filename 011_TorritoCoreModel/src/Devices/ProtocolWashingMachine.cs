@@ -81,7 +81,10 @@ namespace Torrito.Core.Model.Devices
             WaterPlus,
             ExtraRinsing,
             SteamSmoothing,
-            SingleWash
+            SingleWash,
+            MasterCareDefault,
+            MasterCareMicro,
+            MasterCareBearing
         }
 
         public enum LoadingUnit

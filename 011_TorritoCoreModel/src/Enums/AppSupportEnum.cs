@@ -16,6 +16,8 @@ namespace Torrito.Core.Model.Enums {
         ConnectedCare = 32,
         Connectivity = 64,
         Reserved = 128,
+        // The code gives no value for TabCounter; 256 is the next free flag.
+        TabCounter = 256,
         Unknown = 2147483647,
     }
 }

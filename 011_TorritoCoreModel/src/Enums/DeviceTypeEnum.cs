@@ -40,6 +40,10 @@ namespace Torrito.Core.Model.Enums
         DifferentialCoolingFridge = 46,
         // The code gives no value for DifferentialCoolingFreezerFridge either; 47 is the next one.
         DifferentialCoolingFreezerFridge = 47,
+        // The code gives no value for AdaptivePlate; 48 is the next free number.
+        AdaptivePlate = 48,
+        // The code gives no value for TeaSystem; 49 is the next free number.
+        TeaSystem = 49,
 
         // Note: this value is not part of the official enum but has been created to distinguish
         // between the Torrito supported types and others

@@ -13,6 +13,8 @@ namespace Torrito.Core.Model.Enums
 		DOP = 2,
 		DOP2_MBUS = 3,
 		DOP2_HDR = 4,
+		// The code gives no value for Eco; 5 is the next free number.
+		Eco = 5,
 		Unknown = int.MaxValue,
 	}
 }

@@ -49,6 +49,13 @@ namespace Torrito.Core.Model.Enums
 
 		// Product access types for TwinDos
 		TwindosDealType1 = 51,
-		TwindosDealType2 = 52
+		TwindosDealType2 = 52,
+
+		// The code gives no values for the members below; each takes the next free number.
+		CleaningPowder = 53,
+		TabBrewAssistantMobileAppArticle = 54,
+		TabTfAppScale = 55,
+		TabClaringWandMobileApp = 56,
+		TabDegreasing = 57
 	}
 }

@@ -298,6 +298,14 @@ namespace Torrito.Core.Model.Enums
         FussyProgram = 256,
         // The code gives no value for View either; 257 is the next free number.
         View = 257,
+        // The code gives no value for DEMO; 258 is the next free number.
+        DEMO = 258,
+        // The code gives no value for INACTION; 259 is the next free number.
+        INACTION = 259,
+        // The code gives no value for PROGRAMMINGORSETTINGS; 260 is the next free number.
+        PROGRAMMINGORSETTINGS = 260,
+        // The code gives no value for UserAction; 261 is the next free number.
+        UserAction = 261,
         /// <summary>
         /// Unknown is int.MaxValue, far above the single-byte range, so it cannot collide with any
         /// listed code.

@@ -7,6 +7,7 @@ namespace Torrito.Core.Model.ProgrammSelection
     {
         Normal,
         EcoStart,
-        SmartStart
+        SmartStart,
+        DelayedStart
     }
 }

@@ -32,6 +32,12 @@ namespace Torrito.Core.Model.ProgrammSelection
         /// <summary>
         /// Short
         /// </summary>
-        SHORT = 6
+        SHORT = 6,
+        // The code gives no value for MasterCareDefault; 7 is the next free number.
+        MasterCareDefault = 7,
+        // The code gives no value for MasterCareMicro; 8 is the next free number.
+        MasterCareMicro = 8,
+        // The code gives no value for MasterCareBearing; 9 is the next free number.
+        MasterCareBearing = 9
     }
 }

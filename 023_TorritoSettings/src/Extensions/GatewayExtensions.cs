@@ -69,7 +69,7 @@ namespace Torrito.Settings.Extensions
 
             switch (gateway.Type)
             {
-                case GatewayType.Wlan:
+                case GatewayType.WifiXKM:
                     {
                         // Two or more devices use the count-formatted text, for example 3 devices
                         // gives the multiple-devices text with 3 filled in; zero, one or null use
@@ -98,7 +98,7 @@ namespace Torrito.Settings.Extensions
                         }
                         break;
                     }
-                case GatewayType.QiviconApRouter:
+                case GatewayType.Qivicon:
 
                     {
                         // Each Qivicon text is chosen only by count bucket and carries no number;

@@ -11,6 +11,8 @@ namespace Torrito.Telemetry.Model
         Action,
         Label,
         Value,
-        Exception
+        Exception,
+        Item,
+        SubCategory
     }
 }

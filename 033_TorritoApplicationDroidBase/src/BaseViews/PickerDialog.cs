@@ -21,6 +21,11 @@ namespace Torrito.Application.Droid.BaseViews
             Selection = selection;
         }
 
+        /// <summary>Marks the value equal to <paramref name="selection"/>, none when no value is.</summary>
+        public PickerDialog(Context context, string[] values, string selection) : this(context, values, values == null ? -1 : Array.IndexOf(values, selection))
+        {
+        }
+
         /// <summary>Raised when the user confirms a value.</summary>
         public event EventHandler<PickerSelectionEventArgs> PickerSelected;
 

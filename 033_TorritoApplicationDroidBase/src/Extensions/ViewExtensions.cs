@@ -1,3 +1,4 @@
+using Android.Content;
 using Android.Widget;
 
 namespace Torrito.Application.Droid.Base.Extensions
@@ -13,6 +14,17 @@ namespace Torrito.Application.Droid.Base.Extensions
             }
 
             textView.Text = text ?? textView.Text;
+        }
+
+        /// <summary>Shows the app's drawable of that name; a name that names none leaves the image empty.</summary>
+        public static void SetImageResource(this ImageView imageView, string drawableName, Context context)
+        {
+            if (imageView == null || context == null || string.IsNullOrEmpty(drawableName))
+            {
+                return;
+            }
+
+            imageView.SetImageResource(context.Resources.GetIdentifier(drawableName, "drawable", context.PackageName));
         }
     }
 }

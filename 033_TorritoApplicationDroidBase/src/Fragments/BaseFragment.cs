@@ -70,6 +70,13 @@ namespace Torrito.Application.Droid.Base.Fragments
         {
         }
 
+        /// <summary>The name of the property the expression reads, as PropertyChanged reports it.</summary>
+        protected static string NameOf<T>(System.Linq.Expressions.Expression<Func<T, object>> property)
+        {
+            var body = property.Body is System.Linq.Expressions.UnaryExpression unary ? unary.Operand : property.Body;
+            return (body as System.Linq.Expressions.MemberExpression)?.Member.Name;
+        }
+
         public override void OnResume()
         {
             base.OnResume();

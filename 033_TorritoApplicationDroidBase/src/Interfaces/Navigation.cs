@@ -14,7 +14,7 @@ namespace Torrito.Application.Droid.Base.Interfaces
     /// <summary>An activity that shows one fragment at a time in a single pane.</summary>
     public interface ISinglePaneFragmentNavigation
     {
-        void ShowFragment(Android.Support.V4.App.Fragment fragment, string tag);
+        void ShowFragment(Android.Support.V4.App.Fragment fragment, string tag = null);
 
         void EnableSupportActionBar(bool enable);
 

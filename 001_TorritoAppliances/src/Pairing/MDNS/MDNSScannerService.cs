@@ -162,7 +162,7 @@ namespace Torrito.Appliances.Pairing.MDNS
             // Determine unpaired hosts
             if(_unpairedFilter != null &&
                (_unpairedFilter == true &&
-                mdnsRecord.ApplianceToCloudConnectionState != ApplianceToCloudConnectionState.NotWebEnabled &&
+                mdnsRecord.ApplianceToCloudConnectionState != ApplianceToCloudConnectionState.NotConnected &&
                 ApplianceToCloudConnectionState.Undefined != mdnsRecord.ApplianceToCloudConnectionState))
             {
                 return;

@@ -117,7 +117,7 @@ namespace Torrito.Appliances.Services.Cm7
                 {
                     // Only products with the ConnectTriggerAppFeature access type count as bean
                     // products.
-                    if (product.AccessType == ShopProductAccessTypeEnum.ConnectTriggerAppFeature)
+                    if (product.AccessType == ShopProductAccessTypeEnum.Cm7Beans)
                     {
                         beanProductList.Add(product);
                     }

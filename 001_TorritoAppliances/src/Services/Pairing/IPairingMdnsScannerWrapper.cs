@@ -10,6 +10,6 @@ namespace Torrito.Appliances.Services.Pairing
         /// A null host name or timeout is allowed; the result status tells whether the record was
         /// found.
         /// </summary>
-        Task<(PairingMdnsScannerWrapper.Result, MDNSRecordTorrito)> FindMDNSRecord(string hostName = null, TimeSpan? timeout = null);
+        Task<(PairingMdnsScannerWrapper.Result result, MDNSRecordTorrito mdnsRecord)> FindMDNSRecord(string hostName = null, TimeSpan? timeout = null);
     }
 }

@@ -42,7 +42,7 @@ namespace Torrito.Appliances.Services.Pairing
 		/// <returns >'true' when successful or 'false' on error</returns >
 		/// applianceBaseURL the appliance BaseUrl(required)
         ///  
-        Task<(bool, UpdateInformation)> GetUpdateInformation(string applianceBaseURL, ApplianceGroup group);
+        Task<(bool success, UpdateInformation updateInformation)> GetUpdateInformation(string applianceBaseURL, ApplianceGroup group);
 
         /// <summary>
         /// start an Appliance Update
@@ -56,19 +56,19 @@ namespace Torrito.Appliances.Services.Pairing
 		/// get the TAN from cloud
 		/// </summary>
         /// 
-        Task<(bool, string )> GetTanFromCloud();
+        Task<(bool success, string tan)> GetTanFromCloud();
         /// <summary>
 		/// get all the Appliances from the Torrito Cloud 
 		/// </summary>
         /// 
-        Task<(bool, IList<Host> )> GetHostsFromCloud();
+        Task<(bool success, IList<Host> hosts)> GetHostsFromCloud();
 
         /// <summary>
 		/// get a List of GroupKeyIdDto from Torrito@Home Cloud for the actual tenant
 		/// </summary>
 		///  <returns>a List of GroupKeyIdDto or empty list on error</returns>
         ///  
-        Task<(bool, List<GroupKeyIdDto>)> GetGroupListFromCloud();
+        Task<(bool success, List<GroupKeyIdDto> groupKeyIdList)> GetGroupListFromCloud();
 
         /// <summary>
         /// Enable the Appliance Group Mode
@@ -87,6 +87,6 @@ namespace Torrito.Appliances.Services.Pairing
         /// <param name="hostType">the hostType of the Appliance (required)</param>
         /// <returns>true or false</returns>
         ///  
-        Task<(bool, bool)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType);
+        Task<(bool IsSuccess, bool IsAlreadyPaired)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType);
     }
 }

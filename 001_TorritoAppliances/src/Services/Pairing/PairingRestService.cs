@@ -123,7 +123,7 @@ namespace Torrito.Appliances.Services.Pairing
         /// <summary>
         ///   Gets the current update state (needsUpdate) and the update file version (if an update is required) of an appliance.
         /// </summary>
-        public async Task<(bool, UpdateInformation)> GetUpdateInformation(string applianceBaseURL, ApplianceGroup group)
+        public async Task<(bool success, UpdateInformation updateInformation)> GetUpdateInformation(string applianceBaseURL, ApplianceGroup group)
         {
             HttpVerb httpVerb = HttpVerb.GET;
             string restURL = "Update/";
@@ -336,7 +336,7 @@ namespace Torrito.Appliances.Services.Pairing
         /// <summary>
         ///     Registers an appliance in the group list in the Torrito cloud. An appliance may only be registered in one group at the same time.
         /// </summary>
-        public async Task<(bool cloudResponseSuccess, bool registerSuccess)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType)
+        public async Task<(bool IsSuccess, bool IsAlreadyPaired)> RegisterApplianceGroupInCloud(string applianceHostname, ApplianceGroup group, HostType hostType)
         {
             HostGroupKeyIdDto stateChange = new HostGroupKeyIdDto()
             {

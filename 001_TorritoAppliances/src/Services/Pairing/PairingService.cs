@@ -80,7 +80,7 @@ namespace Torrito.Appliances.Services.Pairing
         /// Scans the network for the appliance
         /// </summary>
         /// <returns>The appliance's mDns object</returns>
-        public async Task<MDNSRecordTorrito> ScanForAppliance(string applianceHostName)
+        public async Task<MDNSRecordTorrito> ScanForAppliance(string applianceHostName = null)
         {
             // A fresh wrapper is created per scan because a wrapper with an unfinished search
             // throws on a second search.

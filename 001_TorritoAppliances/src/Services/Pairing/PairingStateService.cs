@@ -120,7 +120,7 @@ namespace Torrito.Appliances.Services.Pairing
 			// False while the model name info is shown. Otherwise true when any type of the
 			// selection is a washing machine or tumble dryer.
 			return !ShouldShowModelNameInfo &&
-				ApplianceSelection.TypeEnums.Any(type => type == Core.Model.Enums.DeviceTypeEnum.WashingMachineEnum || type == Core.Model.Enums.DeviceTypeEnum.TumbleDryerEnum);
+				ApplianceSelection.TypeEnums.Any(type => type == Core.Model.Enums.DeviceTypeEnum.WashingMachine || type == Core.Model.Enums.DeviceTypeEnum.TumbleDryer);
 		}
 
 		public static bool ApplianceModelsExist => State.ApplianceModelsExist;

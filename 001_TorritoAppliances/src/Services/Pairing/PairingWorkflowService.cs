@@ -1,12 +1,11 @@
 using Torrito.Appliances.Models;
-using Torrito.Appliances.Models.Pairing.PairingState;
+using static Torrito.Appliances.Models.Pairing.PairingState;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Application.Base;
 using Torrito.Application.Base.DependencyInjection;
 using Torrito.Core;
 using Torrito.Core.Model;
 using System;
-using TestIds;
 using Torrito.Core.Appliances.Interfaces;
 using Torrito.Core.Appliances.Appliances;
 using Torrito.Appliances.ViewModels.Abstractions;

@@ -23,7 +23,7 @@ namespace Torrito.Appliances.ViewModels.DeviceList
             {
                 // Home gets the consumer description; every other gestalt gets the professional
                 // one.
-                if (_applicationGestalt == ApplicationGestalt.Home)
+                if (_applicationGestalt == ApplicationGestalt.Application_Home)
                 {
                     return StringLocalizationExtensions.Localize("APP__ONBOARDING_APPLIANCES_DESCRIPTION__INFO");
                 }

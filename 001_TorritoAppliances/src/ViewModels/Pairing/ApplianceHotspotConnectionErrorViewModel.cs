@@ -13,7 +13,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         /// </summary>
         public override string Image => ConfigurationService.GetImageName(PairingView, nameof(Image)) ?? "pairing_generic_no_wifi";
 
-        public override (string text, string placeHolder)[] Hints
+        public override (string, string)[] Hints
         {
             get
             {

@@ -35,7 +35,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         /// pairing shows only the first hint, while direct pairing adds a second hint with a
         /// placeholder.
         /// </summary>
-        public override (string text, string placeHolder)[] Hints 
+        public override (string, string)[] Hints 
         {
             get
             {

@@ -16,7 +16,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         /// Only the first checklist item carries a link text; a null link means the item is shown
         /// without one.
         /// </summary>
-        public override (string Item1, string Link)[] Hints => new[]
+        public override (string, string)[] Hints => new[]
         {
             ("APP__PAIRING_CONNECT_GATEWAY_WRONG_VERSION_FAIL_CHECKLIST_ITEM1__INFO".Localize(), "APP__PAIRING_CONNECT_GATEWAY_NOT_FOUND_FAIL_CHECKLIST_ITEM2_LINK__INFO".Localize()),
             ("APP__PAIRING_CONNECT_GATEWAY_WRONG_VERSION_FAIL_CHECKLIST_ITEM2__INFO".Localize(), (string)null)

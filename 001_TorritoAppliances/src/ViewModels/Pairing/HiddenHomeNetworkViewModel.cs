@@ -142,7 +142,7 @@ namespace Torrito.Appliances.ViewModels.Pairing {
 
 		public bool ShowPasswordSection {
 			get {
-				return SecurityMode != WifiSecurityProtocol.None;
+				return SecurityMode != WifiSecurityProtocol.Open;
 			}
 		}
 
@@ -155,7 +155,7 @@ namespace Torrito.Appliances.ViewModels.Pairing {
 
 		private bool PasswordValid {
 			get {
-				return SecurityMode == WifiSecurityProtocol.None || Password?.Length >= MinimumPasswordLength;
+				return SecurityMode == WifiSecurityProtocol.Open || Password?.Length >= MinimumPasswordLength;
 			}
 		}
 

@@ -6,7 +6,7 @@ using System;
 using System.Threading.Tasks;
 using Torrito.Appliances.Pairing.MDNS.Base;
 using Torrito.Appliances.Services.Pairing;
-using Torrito.Appliances.Models.Pairing.PairingState;
+using static Torrito.Appliances.Models.Pairing.PairingState;
 using Torrito.Appliances.Models.Pairing;
 using Torrito.Appliances.ViewModels.Pairing.Base;
 using Torrito.Appliances.Pairing.MDNS.Model;

@@ -19,7 +19,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         private string hint_1 = "APP__PAIRING_WELCOME_CHECKLIST_ITEM_2_PRO__INFO".Localize();
         private string hint_2 = "APP__PAIRING_WELCOME_CHECKLIST_ITEM_3_PRO__INFO".Localize();
 
-        public override bool BackButtonVisible { get; } = false;
+        public override bool BackButtonVisible => false;
         public override string Title => "APP__PAIRING_WELCOME_TITLE_PRO__INFO".Localize();
         public override string NavigationTitleAndroid => Title;
         public override string Description => "APP__PAIRING_WELCOME_SUBTITLE_PRO__INFO".Localize();

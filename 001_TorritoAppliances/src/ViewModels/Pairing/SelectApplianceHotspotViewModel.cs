@@ -102,7 +102,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
                 return;
             }
             // A disabled device type still passes when it carries a subtype.
-            if (!ModuleRegistry.Instance.GetEntry<AppliancesModule>().EnabledDeviceTypes.Contains(wifi.DeviceType) && wifi.DeviceSubType == DeviceSubTypeEnum.NONE)
+            if (!ModuleRegistry.Instance.GetEntry<AppliancesModule>().EnabledDeviceTypes.Contains(wifi.DeviceType) && wifi.DeviceSubType == DeviceSubTypeEnum.Invalid)
             {
                 return;
             }

@@ -62,7 +62,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
             string manufacturer = string.Empty;
             // Appliance hosts get their localized type name and a space in front of the model
             // name; other hosts get the empty prefix, leaving just the model name.
-            string basedOnHostType = FoundAppliances[index].HostType == Appliance_SE.Common.HostTypeEnum.Appliance ? ConfigurationService.GetApplianceLocalization(FoundAppliances[index]).Localize() + " " : manufacturer;
+            string basedOnHostType = FoundAppliances[index].HostType == HostType.Appliance ? ConfigurationService.GetApplianceLocalization(FoundAppliances[index]).Localize() + " " : manufacturer;
 
             return basedOnHostType + modelName;
         }

@@ -26,7 +26,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         /// True when the name yields either a device type or a subtype; reading it runs the lazy
         /// SSID parse.
         /// </summary>
-        public bool IsApplianceHotspot => DeviceType != DeviceTypeEnum.Undefined || DeviceSubType != DeviceSubTypeEnum.Undefined;
+        public bool IsApplianceHotspot => DeviceType != DeviceTypeEnum.UnrecognizedDevice || DeviceSubType != DeviceSubTypeEnum.Invalid;
 
         public DeviceTypeEnum DeviceType
         {
@@ -99,7 +99,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
         {
             if (string.IsNullOrWhiteSpace(ssid))
             {
-                return (DeviceTypeEnum.Undefined, DeviceSubTypeEnum.Undefined, ssid);
+                return (DeviceTypeEnum.UnrecognizedDevice, DeviceSubTypeEnum.Invalid, ssid);
             }
 
             // Counts hyphens, not parts: "Torrito@home-123-Oven" gives three parts and
@@ -111,7 +111,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
             // groups; more than three hyphens is rejected before the regex runs.
             if (numberOfComponents > 3 || (!Regex.IsMatch(ssid, "^Torrito@home(-.*-.*)?$")))
             {
-                return (DeviceTypeEnum.Undefined, DeviceSubTypeEnum.Undefined, ssid);
+                return (DeviceTypeEnum.UnrecognizedDevice, DeviceSubTypeEnum.Invalid, ssid);
             }
             
             // The last hyphen part is tried both as a device type and as a subtype; for the bare
@@ -121,23 +121,23 @@ namespace Torrito.Appliances.ViewModels.Pairing
             
 
             // A subtype of NOT_SET counts as unrecognised here, just like Undefined.
-            if (deviceType == DeviceTypeEnum.Undefined &&
-                (deviceSubtype == DeviceSubTypeEnum.Undefined || deviceSubtype == DeviceSubTypeEnum.NOT_SET))
+            if (deviceType == DeviceTypeEnum.UnrecognizedDevice &&
+                (deviceSubtype == DeviceSubTypeEnum.Invalid || deviceSubtype == DeviceSubTypeEnum.Invalid))
             {
-                return (DeviceTypeEnum.Undefined, DeviceSubTypeEnum.Undefined, ssid);
+                return (DeviceTypeEnum.UnrecognizedDevice, DeviceSubTypeEnum.Invalid, ssid);
             }
             
 
 
             var applianceType = string.Empty;
 
-            if (deviceType != DeviceTypeEnum.Undefined)
+            if (deviceType != DeviceTypeEnum.UnrecognizedDevice)
             {
                 applianceType = deviceType.ToString();
             }
 
             // CoffeeSystem is labelled as TeaSystem in the display text.
-            if (deviceType == DeviceTypeEnum.CoffeeSystem)
+            if (deviceType == DeviceTypeEnum.CoffeeMaker)
             {
                 applianceType = DeviceTypeEnum.TeaSystem.ToString();
             }
@@ -145,7 +145,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
 
             // With no device type, the subtype name is the label; a localized configuration entry
             // below overrides either.
-            if (deviceType == DeviceTypeEnum.Undefined && deviceSubtype != DeviceSubTypeEnum.Undefined)
+            if (deviceType == DeviceTypeEnum.UnrecognizedDevice && deviceSubtype != DeviceSubTypeEnum.Invalid)
             {
                 applianceType = deviceSubtype.ToString();
             }

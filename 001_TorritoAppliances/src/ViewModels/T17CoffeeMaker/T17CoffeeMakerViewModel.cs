@@ -12,7 +12,6 @@ namespace Torrito.Appliances.ViewModels.T17CoffeeMaker
     using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Items;
     using Torrito.Application.Base.StringLocalizationExtensions;
     using Telemetry;
-    using static Torrito.Appliances.ViewModels.T2TumbleDryer.ProgrammProgressViewModel;
 
     /// <summary>
     /// Coffee machine detail screen: light switch and care-status widgets built from consumable

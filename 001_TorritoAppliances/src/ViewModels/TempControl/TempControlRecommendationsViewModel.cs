@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Torrito.Application.Base;
 using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Application.Base.ViewModels;
-using Torrito.Application.Model.UseCases.TempControl;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.ComponentModel;
 using Torrito.Core.ObjectModel;

@@ -241,7 +241,7 @@ namespace Torrito.Settings.ViewModels.Gateways
                     ActionButtonTitle = RemoveQiviconString;
                     break;
 
-                case GatewayType.GWPlus:
+                case GatewayType.XGW3000:
                     Title = TitleGateway;
                     ActionButtonTitle = RemoveGatewayString;
                     break;

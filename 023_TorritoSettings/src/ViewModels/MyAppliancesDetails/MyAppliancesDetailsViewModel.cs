@@ -269,7 +269,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails
 
         public bool IsWifiEnabledDevice =>
             MyAppliance is not null &&
-            MyAppliance.HostType == HostTypeEnum.WiFiHost;
+            MyAppliance.HostType == HostTypeEnum.WIFI;
 
         public string HostName => MyAppliance?.Hostname;
 
@@ -485,7 +485,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails
         /// <summary>
         /// Creates the general setting section
         /// </summary>
-        protected virtual (string GroupName, List<BaseMenuItemViewModel>) CreateGeneralSection(bool useMultiColumns = false)
+        protected virtual (string title, List<BaseMenuItemViewModel> entries) CreateGeneralSection(bool useMultiColumns = false)
         {
             var section = (GeneralCategoryTitle, new List<BaseMenuItemViewModel>());
             return section;
@@ -494,7 +494,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails
         /// <summary>
         /// Creates the timer setting section 
         /// </summary>
-        protected virtual (string GroupName, List<BaseMenuItemViewModel>) CreateTimerSection(bool useMultiColumns = false)
+        protected virtual (string title, List<BaseMenuItemViewModel> entries) CreateTimerSection(bool useMultiColumns = false)
         {
             var section = (TimerCategoryTitle, new List<BaseMenuItemViewModel>());
             return section;
@@ -503,7 +503,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails
         /// <summary>
         ///  Creates the mode setting section 
         /// </summary>
-        protected virtual (string GroupName, List<BaseMenuItemViewModel>) CreateModesSection(bool useMultiColumns = false)
+        protected virtual (string title, List<BaseMenuItemViewModel> entries) CreateModesSection(bool useMultiColumns = false)
         {
             var section = (ModeCategoryTitle, new List<BaseMenuItemViewModel>());
             return section;

@@ -1,5 +1,6 @@
 using Torrito.Application.Base.Interfaces;
 using Torrito.Application.Base.ViewModels;
+using static Torrito.Application.Base.StringLocalizationExtensions.StringLocalizationExtensions;
 
 namespace Torrito.Settings.ViewModels.SettingsOverview
 {
@@ -28,6 +29,11 @@ namespace Torrito.Settings.ViewModels.SettingsOverview
         /// visibility - default always visible
         /// </summary>
         public bool Visible { get; set; } = true;
+
+        /// <summary>
+        /// Button text of the error screen that a menu row opens.
+        /// </summary>
+        public string CancelButtonText => Localize("APP__BUTTON_CANCEL");
 
         /// <see cref="IColumnPreferring.PreferredColumn"/>
         public virtual int PreferredColumn { get; set; }

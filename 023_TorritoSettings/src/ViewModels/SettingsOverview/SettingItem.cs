@@ -34,6 +34,9 @@ namespace Torrito.Settings.ViewModels.SettingsOverview
         ShowroomMode,
         ContactUs,
         DeviceDetailInformation,
-        NetworkInformation
+        NetworkInformation,
+        WebPageLegalNotice,
+        WebPageOnboarding,
+        OverlayOnboarding
     }
 }

@@ -41,6 +41,8 @@ namespace Torrito.Settings.ViewModels.SettingsOverview
 
         public string RequestErrorTitle => Localize("APP__STANDARD_ERROR_BEHAVIOUR_DEFAULT_TITLE__INFO");
 
+        public string AuthenticationErrorTitle => Localize("APP__APPLIANCE_LIST_AUTHENTICATION_ERROR__INFO");
+
         public string ShowroomModeAlertDescription => Localize("APP__TRADE_FAIR_PERMISSION_ALERT_VIEW_MESSAGE__INFO");
         /// <summary>
         /// Fields, so their text is fixed at construction, unlike the properties above.

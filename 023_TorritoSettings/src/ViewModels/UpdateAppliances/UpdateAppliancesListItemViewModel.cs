@@ -58,7 +58,7 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
             // version means firmware is still being read, even when an update is flagged.
             get
             {
-                if (UpdateInProgress == GatewayUpdateStatus.Updating)
+                if (UpdateInProgress == GatewayUpdateStatus.InProgress)
                 {
                     return _updateInProgressText;
                 }

@@ -3,9 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
 using Torrito.Application.Base;
+using Torrito.Application.Base.Services;
 using Torrito.Application.Droid.Base;
 using Torrito.Application.Droid.Base.Helpers;
 using Torrito.Application.Droid.Base.Services;
+using Torrito.Core.Appliances;
+using Torrito.Core.Cloud.Repositories;
+using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.REST;
+using Torrito.Core.CloudConnection.REST.Push;
+using Torrito.Core.CloudConnection.Services;
 using Torrito.Telemetry;
 
 namespace Torrito.Application.Droid.Modules.Base
@@ -66,6 +73,26 @@ namespace Torrito.Application.Droid.Modules.Base
             context.BrowserService = context.BrowserService ?? new BrowserService();
             context.SettingsService = context.SettingsService ?? new SettingsService(this);
             context.PlatformHelper = context.PlatformHelper ?? new PlatformHelper(this);
+
+            // The cloud: its address comes from the environment service (TORRITO_CLOUD_URL).
+            context.SessionStore = context.SessionStore ?? new SessionStore(this);
+            context.EnvironmentService = context.EnvironmentService ?? new EnvironmentService(context.SessionStore);
+            context.RestClient = context.RestClient ?? new RestClient(context.EnvironmentService, context.SessionStore);
+            context.Connectivity = context.Connectivity ?? new NetworkConnectivity();
+            context.DeviceRepository = context.DeviceRepository ?? new DeviceRepository(context.RestClient);
+            context.DeviceCloudService = context.DeviceCloudService ?? new DeviceCloudService(context.RestClient);
+            context.CountryDetailsRepository = context.CountryDetailsRepository ?? new CountryDetailsRepository(context.RestClient, context.SessionStore);
+            context.LoginService = context.LoginService ?? new LoginService(context.RestClient, context.SessionStore);
+            context.SignUpService = context.SignUpService ?? new SignUpService();
+            context.ShopService = context.ShopService ?? new ShopService();
+            context.UserAccountDataService = context.UserAccountDataService ?? new UserAccountDataService(context.RestClient);
+            context.SAPHostRegistrationService = context.SAPHostRegistrationService ?? new SAPHostRegistrationService(context.RestClient);
+            context.HostNetworkSettingsService = context.HostNetworkSettingsService ?? new HostNetworkSettingsService(context.RestClient);
+            context.GatewayService = context.GatewayService ?? new GatewayService(context.DeviceCloudService, context.RestClient);
+            context.DeviceAutostartService = context.DeviceAutostartService ?? new DeviceAutostartService(context.RestClient);
+            context.PushNotificationConfigurationService = context.PushNotificationConfigurationService ?? new PushNotificationConfigurationService(context.RestClient, context.SessionStore);
+            context.UserAccountLayoutService = context.UserAccountLayoutService ?? new UserAccountLayoutService(context.SignUpService, context.CountryDetailsRepository, context.EnvironmentService);
+            context.AppliancesConnections = context.AppliancesConnections ?? new AppliancesConnections(context.DeviceRepository, context.RestClient, new CloudDeviceConnectionFactoryProxy());
         }
 
         /// <summary>Runs once the user has logged in; an app overrides it to act on the new session.</summary>

@@ -97,7 +97,7 @@ namespace Torrito.Appliances.Pairing.MDNS.Base
                 return HostType.WiFiXKM;
             }
 
-            if(deviceType != DeviceTypeEnum.UnrecognizedDeviceType)
+            if(deviceType != DeviceTypeEnum.UnrecognizedDevice)
             {
                 return HostType.Appliance;
             }

@@ -83,7 +83,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher
 		/// </summary>
 		public override void ResetDevice()
 		{
-			DeviceDidUpdate(deviceWasReseted: true);
+			DeviceDidUpdate(true);
 		}
 	}
 }

@@ -12,7 +12,7 @@ using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Extensions;
 using Torrito.Core.Model.Devices;
-using Torrito.Core.Model.Devices.ProtocolWashingMachine;
+using static Torrito.Core.Model.Devices.ProtocolWashingMachine;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model.Devices.AppSpec;
 using Torrito.Core.Model.ProgrammSelection;
@@ -117,43 +117,43 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
         {
             switch (temperature)
             {
-                case Temperature.kalt:
+                case Temperature.Cold:
                     return "WA__WA_TEMPERATURENUM__0".Localize();
-                case Temperature.x20C:
+                case Temperature._20_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(20);
-                case Temperature.x25C:
+                case Temperature._25_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(25);
-                case Temperature.x30C:
+                case Temperature._30_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(30);
-                case Temperature.x35C:
+                case Temperature._35_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(35);
-                case Temperature.ECONumberBreak40C:
+                case Temperature.ECO_40_39_DEG:
                     return "ECO " + TemperatureConverter.CelsiusToLocalizedString(40);
-                case Temperature.x40C:
+                case Temperature._40_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(40);
-                case Temperature.x45C:
+                case Temperature._45_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(45);
-                case Temperature.x50C:
+                case Temperature._50_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(50);
-                case Temperature.x55C:
+                case Temperature._55_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(55);
-                case Temperature.ECONumberBreak60C:
+                case Temperature.ECO_60_59_DEG:
                     return "ECO " + TemperatureConverter.CelsiusToLocalizedString(60);
-                case Temperature.x60C:
+                case Temperature._60_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(60);
-                case Temperature.x65C:
+                case Temperature._65_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(65);
-                case Temperature.x70C:
+                case Temperature._70_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(70);
-                case Temperature.x75C:
+                case Temperature._75_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(75);
-                case Temperature.x80C:
+                case Temperature._80_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(80);
-                case Temperature.x85C:
+                case Temperature._85_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(85);
-                case Temperature.x90C:
+                case Temperature._90_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(90);
-                case Temperature.x95C:
+                case Temperature._95_DEG:
                     return TemperatureConverter.CelsiusToLocalizedString(95);
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -237,10 +237,10 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
         {
             // This adds to PossibleValues on every call, so choosing a time repeatedly adds the
             // same entry more than once.
-            WasherDryerProgramSelection.Interactions.PossibleValues.Add(UserInteraction.AbsoluteStartInput);
+            WasherDryerProgramSelection.Interactions.PossibleValues.Add(UserInteraction.START_DELAY);
             WasherDryerProgramSelection.StartTime.Value = WasherDryerProgramSelection.StartTime.UserValue = relativeStartTime;
 
-            if (Device.DeviceState.Status == StatusEnum.Delayed)
+            if (Device.DeviceState.Status == StatusEnum.PROGRAMMED_WAITING_TO_START)
             {
                 Enqueue(WorkItem.WriteToDevice, SetProgrammAsync);
             }
@@ -563,7 +563,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
 
                 if ((DeviceDetails?.State != null))
                 {
-                    if (StatusEnum.Delayed == DeviceDetails.State.Value)
+                    if (StatusEnum.PROGRAMMED_WAITING_TO_START == DeviceDetails.State.Value)
                     {
                         startTime = DeviceDetails.StartTime.Value;
                         startTime = startTime.Add(DateTime.Now.TimeOfDay);
@@ -571,7 +571,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                         return startTime.ToString(TimeFormat);
                     }
 
-                    if (StatusEnum.Programmed == DeviceDetails.State.Value)
+                    if (StatusEnum.PROGRAMMED == DeviceDetails.State.Value)
                     {
                         startTime = DeviceDetails.RemainingTime.Value;
                         return startTime.ToString(TimeFormat);
@@ -584,13 +584,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                     return startTime.ToString(TimeFormat);
                 }
 
-                if (StatusEnum.Delayed == Device.DeviceState.Status)
+                if (StatusEnum.PROGRAMMED_WAITING_TO_START == Device.DeviceState.Status)
                 {
                     startTime = (Device.DeviceState.StartTime());
                     return startTime.ToString(TimeFormat);
                 }
 
-                if (StatusEnum.Programmed == Device.DeviceState.Status)
+                if (StatusEnum.PROGRAMMED == Device.DeviceState.Status)
                 {
                     startTime = Device.DeviceState.RemainingTime;
                     return startTime.ToString(TimeFormat);
@@ -617,13 +617,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                 // instead.
                 if ((DeviceDetails?.State != null))
                 {
-                    if (StatusEnum.Delayed == DeviceDetails.State.Value)
+                    if (StatusEnum.PROGRAMMED_WAITING_TO_START == DeviceDetails.State.Value)
                     {
                         var relativeStartTime = DeviceDetails.StartTime.Value;
                         return relativeStartTime.Add(DateTime.Now.TimeOfDay);
                     }
 
-                    if (StatusEnum.Programmed == DeviceDetails.State.Value)
+                    if (StatusEnum.PROGRAMMED == DeviceDetails.State.Value)
                     {
                         return DeviceDetails.RemainingTime.Value;
                     }
@@ -634,12 +634,12 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                     return DateTime.Now.TimeOfDay;
                 }
 
-                if (StatusEnum.Delayed == Device.DeviceState.Status)
+                if (StatusEnum.PROGRAMMED_WAITING_TO_START == Device.DeviceState.Status)
                 {
                     return (Device.DeviceState.StartTime());
                 }
 
-                if (StatusEnum.Programmed == Device.DeviceState.Status)
+                if (StatusEnum.PROGRAMMED == Device.DeviceState.Status)
                 {
                     return Device.DeviceState.RemainingTime;
                 }
@@ -674,12 +674,12 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                     return DateTime.Now.TimeOfDay;
                 }
 
-                if (StatusEnum.Delayed == Device.DeviceState.Status)
+                if (StatusEnum.PROGRAMMED_WAITING_TO_START == Device.DeviceState.Status)
                 {
                     return Device.DeviceState.EndTime();
                 }
 
-                if ((Device.DeviceState.Status != StatusEnum.Programmed) 
+                if ((Device.DeviceState.Status != StatusEnum.PROGRAMMED) 
                     && (DeviceDetails != null) 
                     && DeviceDetails.RemainingTime.IsVisible && DeviceDetails.StartTime.IsVisible)
                 {

@@ -52,8 +52,8 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler
             Zones.Clear();
 
             // Show a single placeholder zone if device has error or is off
-            if (CoolingDeviceDetails?.State?.Value == StatusEnum.Error
-                || CoolingDeviceDetails?.State?.Value == StatusEnum.Off)
+            if (CoolingDeviceDetails?.State?.Value == StatusEnum.FAILURE
+                || CoolingDeviceDetails?.State?.Value == StatusEnum.OFF)
             {
                 // Int32.MinValue marks both temperatures as having no reading. Only one zone is
                 // added in this state, so index 0 is the only entry.
@@ -68,7 +68,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler
             // minimum and maximum.
             Zones.Add(new CoolingZoneViewModel()
             {
-                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.BottomTemperature),
+                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.WineStorageLowerZone),
                 Title = UpperZoneLabel,
                 MinTemperature = CoolingDeviceDetails?.MinTemperature?.Value ?? default,
                 MaxTemperature = CoolingDeviceDetails?.MaxTemperature?.Value ?? default,
@@ -78,7 +78,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler
 
             Zones.Add(new CoolingZoneViewModel()
             {
-                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.MidTemperature),
+                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.WineStorageMiddleZone),
                 Title = MiddleZoneLabel,
                 MinTemperature = CoolingDeviceDetails?.MinTemperature?.Value ?? default,
                 MaxTemperature = CoolingDeviceDetails?.MaxTemperature?.Value ?? default,
@@ -88,7 +88,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler
 
             Zones.Add(new CoolingZoneViewModel()
             {
-                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.TopTemperature),
+                IsVisible = VisibleFields.Contains(Core.Model.Devices.Field.WineStorageUpperZone),
                 Title = LowerZoneLabel,
                 MinTemperature = CoolingDeviceDetails?.MinTemperature?.Value ?? default,
                 MaxTemperature = CoolingDeviceDetails?.MaxTemperature?.Value ?? default,
@@ -107,9 +107,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler
             base.UpdateViewStates();      
             EditableFields = new List<Core.Model.Devices.Field>
             {
-                Core.Model.Devices.Field.BottomTemperature,
-                Core.Model.Devices.Field.MidTemperature,
-                Core.Model.Devices.Field.TopTemperature,
+                Core.Model.Devices.Field.WineStorageLowerZone,
+                Core.Model.Devices.Field.WineStorageMiddleZone,
+                Core.Model.Devices.Field.WineStorageUpperZone,
             };
         }
 

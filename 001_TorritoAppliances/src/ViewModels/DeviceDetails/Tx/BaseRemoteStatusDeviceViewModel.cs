@@ -202,7 +202,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
             var oldProgramId = RemoteStatusModel?.ProgramId?.Value;
             await SendWriteRequest(AppliancePropertyType.ProgramId, new Dictionary<ParameterName, object>
             {
-                { ParameterName.ProgramID, programId },
+                { ParameterName.ProgId, programId },
             });
 
             // The poll is skipped when the id is unchanged, since the value would never differ and

@@ -72,8 +72,8 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
                 // A zero timer means no minute minder is running, so zero is shown instead of the
                 // current clock time.
                 return this.HobDetails == null
-                            ? TimeSpan.Zero.ToString(this.TimeFormat)
-                            : (this.HobDetails.HobTimer.Value != TimeSpan.Zero ? DateTime.Now.TimeOfDay.Add(this.HobDetails.HobTimer.Value) : TimeSpan.Zero).ToString(this.TimeFormat);
+                            ? TimeSpan.Zero.ToString(TimeFormat)
+                            : (this.HobDetails.HobTimer.Value != TimeSpan.Zero ? DateTime.Now.TimeOfDay.Add(this.HobDetails.HobTimer.Value) : TimeSpan.Zero).ToString(TimeFormat);
             }
         }
 
@@ -82,7 +82,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
             get
             {
                 // Zero is shown when there are no hob details.
-                return this.HobDetails?.HobTimer.Value.ToString(this.TimeFormat) ?? TimeSpan.Zero.ToString(this.TimeFormat);
+                return this.HobDetails?.HobTimer.Value.ToString(TimeFormat) ?? TimeSpan.Zero.ToString(TimeFormat);
             }
         }
 

@@ -184,7 +184,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
             await this.Connection.WriteAppSpecRequestAsync(this.DeviceDetails.ProgramId,
             new Dictionary<ParameterName, object>
             {
-                { ParameterName.ProgramID, programId },
+                { ParameterName.ProgId, programId },
             });
         }
 

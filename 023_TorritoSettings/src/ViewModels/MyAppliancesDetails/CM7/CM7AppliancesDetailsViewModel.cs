@@ -51,7 +51,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
             {
                 Title = PowerTitle,
                 Description = PowerSubtitle,
-                Value = DeviceDetails?.State.Value == StatusEnum.On ? false : true,
+                Value = DeviceDetails?.State.Value == StatusEnum.ON ? false : true,
                 AccessibilityIdentifier = TestIds.SettingsMyAppliancesDetailsPowerNameCell,
                 ToggleCommand = new RelayCommand<bool>(PowerToggleChanged),
                 PreferredColumn = 0,
@@ -116,7 +116,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
 
             // While the state is On the switch-on action is written, otherwise the switch-off
             // action.
-            DomainProperty<bool> powerValue = DeviceDetails.State.Value == StatusEnum.On ? DeviceDetails.SwitchOnAction : DeviceDetails.SwitchOffAction;
+            DomainProperty<bool> powerValue = DeviceDetails.State.Value == StatusEnum.ON ? DeviceDetails.SwitchOnAction : DeviceDetails.SwitchOffAction;
 
             // The continuation runs only when the write faults, restoring the toggle from the last
             // read state.
@@ -124,7 +124,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
                     .ContinueWith(task =>
                     {
                         _currentDeviceState = DeviceDetails.State.Value;
-                        _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.On ? false : true;
+                        _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON ? false : true;
                     }
                                    , TaskContinuationOptions.OnlyOnFaulted);
         }
@@ -172,7 +172,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
             if (DeviceOnOffStateChanged() && _powerToggle != null && DeviceDetails != null)
             {
                 _currentDeviceState = DeviceDetails.State.Value;
-                _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.On ? false : true;
+                _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON ? false : true;
             }
 
             if (_cupHeatingToggle != null && DeviceDetails != null)
@@ -195,15 +195,15 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
         /// </summary>
         private bool DeviceOnOffStateChanged()
         {
-            if (_currentDeviceState == StatusEnum.On && DeviceDetails.State.Value != StatusEnum.On)
+            if (_currentDeviceState == StatusEnum.ON && DeviceDetails.State.Value != StatusEnum.ON)
             {
                 return true;
             }
-            if (_currentDeviceState != StatusEnum.On && DeviceDetails.State.Value == StatusEnum.On)
+            if (_currentDeviceState != StatusEnum.ON && DeviceDetails.State.Value == StatusEnum.ON)
             {
                 return true;
             }
-            if (_currentDeviceState == StatusEnum.NotAvailable)
+            if (_currentDeviceState == StatusEnum.NOT_CONNECTED)
             {
                 return true;
             }

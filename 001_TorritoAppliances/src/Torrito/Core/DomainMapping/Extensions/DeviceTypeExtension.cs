@@ -21,12 +21,12 @@ namespace Torrito.Core.DomainMapping.Extensions
             {
                 case DeviceTypeEnum.WashingMachine:
                 case DeviceTypeEnum.TumbleDryer:
-                case DeviceTypeEnum.WashingMachineSemiProfessional:
-                case DeviceTypeEnum.TumbleDryerSemiProfessional:
+                case DeviceTypeEnum.Semi_Professional_WashingMachine:
+                case DeviceTypeEnum.Semi_Professional_TumbleDryer:
                 case DeviceTypeEnum.Dishwasher:
-                case DeviceTypeEnum.DishwasherSemiProfessional:
-                case DeviceTypeEnum.WasherDryer:
-                case DeviceTypeEnum.DishWarmer:
+                case DeviceTypeEnum.Semi_Professional_Dishwasher:
+                case DeviceTypeEnum.Washer_Dryer:
+                case DeviceTypeEnum.WarmerDrawer:
                     // Appliances that run programs offer Start and Stop from the device list.
                     return new List<ApplianceActionType>
                     {
@@ -35,7 +35,7 @@ namespace Torrito.Core.DomainMapping.Extensions
                     };
 
                 // The coffee system gets the light actions plus Stop, but no Start.
-                case DeviceTypeEnum.CoffeeSystem:
+                case DeviceTypeEnum.CoffeeMaker:
                     return new List<ApplianceActionType>
                     {
                         ApplianceActionType.LightOn,
@@ -45,9 +45,9 @@ namespace Torrito.Core.DomainMapping.Extensions
 
                 // These types only offer light control; none of them has a Stop action.
                 case DeviceTypeEnum.Hood:
-                case DeviceTypeEnum.WineCabinet:
-                case DeviceTypeEnum.WineConditioningUnit:
-                case DeviceTypeEnum.WineStorageConditioningUnit:
+                case DeviceTypeEnum.WineStorageCabinet:
+                case DeviceTypeEnum.WineTemperatureCabinet:
+                case DeviceTypeEnum.WineTemperature_StorageCabinet:
                     return new List<ApplianceActionType>
                     {
                         ApplianceActionType.LightOn,
@@ -55,17 +55,17 @@ namespace Torrito.Core.DomainMapping.Extensions
                     };
 
                 // Cooking appliances can only be stopped remotely, never started from the list.
-                case DeviceTypeEnum.Cooker:
-                case DeviceTypeEnum.Oven:
-                case DeviceTypeEnum.OvenMicrowave:
+                case DeviceTypeEnum.RangeCooker:
+                case DeviceTypeEnum.ElectricalOven:
+                case DeviceTypeEnum.ElectricalOven_Microwave:
                 case DeviceTypeEnum.SteamOven:
                 case DeviceTypeEnum.SteamOvenCombination:
-                case DeviceTypeEnum.DoubleOven:
-                case DeviceTypeEnum.DoubleSteamOven:
-                case DeviceTypeEnum.DoubleSteamOvenCombination:
-                case DeviceTypeEnum.DoubleMicrowave:
-                case DeviceTypeEnum.DoubleMicrowaveOven:
-                case DeviceTypeEnum.SteamOvenMicrowaveCombination:
+                case DeviceTypeEnum.ElectricalOven_Double:
+                case DeviceTypeEnum.SteamOven_Double:
+                case DeviceTypeEnum.SteamOvenCombination_Double:
+                case DeviceTypeEnum.Microwave_Double:
+                case DeviceTypeEnum.ElectricalOven_Microwave_Double:
+                case DeviceTypeEnum.SteamOven_Microwave:
                     return new List<ApplianceActionType>
                     {
                         ApplianceActionType.Stop
@@ -76,29 +76,29 @@ namespace Torrito.Core.DomainMapping.Extensions
                 case DeviceTypeEnum.Freezer:
                     return new List<ApplianceActionType>
                     {
-                        ApplianceActionType.StopSuperFreezing,
-                        ApplianceActionType.StartSuperFreezing
+                        ApplianceActionType.StopSuperfreezing,
+                        ApplianceActionType.StartSuperfreezing
                     };
 
-                case DeviceTypeEnum.Fridge:
+                case DeviceTypeEnum.Refrigerator:
                     return new List<ApplianceActionType>
                     {
-                        ApplianceActionType.StopSuperCooling,
-                        ApplianceActionType.StartSuperCooling
+                        ApplianceActionType.StopSupercooling,
+                        ApplianceActionType.StartSupercooling
                     };
 
-                case DeviceTypeEnum.FridgeFreezer:
+                case DeviceTypeEnum.Refrigerator_Freezer:
                     return new List<ApplianceActionType>
                     {
-                        ApplianceActionType.StopSuperCooling,
-                        ApplianceActionType.StartSuperCooling,
-                        ApplianceActionType.StopSuperFreezing,
-                        ApplianceActionType.StartSuperFreezing
+                        ApplianceActionType.StopSupercooling,
+                        ApplianceActionType.StartSupercooling,
+                        ApplianceActionType.StopSuperfreezing,
+                        ApplianceActionType.StartSuperfreezing
                     };
 
                 // Hobs list status, timer and settings entries instead of run actions.
-                case DeviceTypeEnum.HobHighlight:
-                case DeviceTypeEnum.HobInduction:
+                case DeviceTypeEnum.Hobs:
+                case DeviceTypeEnum.InductionHobs:
                     return new List<ApplianceActionType>
                     {
                         ApplianceActionType.HobStatus,

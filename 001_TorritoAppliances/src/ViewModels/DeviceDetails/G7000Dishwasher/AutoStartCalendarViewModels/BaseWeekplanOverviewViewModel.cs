@@ -47,6 +47,8 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.AutoStartC
             get { return "APP__AUTOSTART2_BUTTON_CLOSE_WEEKLY_OVERVIEW__INFO".Localize(); }
         }
 
+        public string ErrorTitle => "APP__STANDARD_ERROR_BEHAVIOUR_DEFAULT_TITLE__INFO".Localize();
+
         #region Content
 
         private ObservableRangeCollection<BaseRowViewModel> _content;
@@ -95,7 +97,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.AutoStartC
 
             var deviceAppSpec = AppSpecService.Instance.GetAppSpecFor(managedDevice.Device);
 
-            var programIdProperty = deviceAppSpec?.DeviceFunctions?.Properties?.FirstOrDefault(item => item.Key == PropertyName.XProgramId);
+            var programIdProperty = deviceAppSpec?.DeviceFunctions?.Properties?.FirstOrDefault(item => item.Key == PropertyName.programIdProp);
 
             // Only the first read definition's value map is used; ProgramNames stays null when any
             // step of the spec chain is missing, so rows must handle a null map.

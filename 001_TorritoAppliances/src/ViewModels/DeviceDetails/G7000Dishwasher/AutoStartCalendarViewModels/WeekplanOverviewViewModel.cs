@@ -59,7 +59,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.AutoStartC
         }
       }
 
-      var noonEntries = weekdayEntries?.Where(i => i.TimeOfDay == TimeOfDayType.Noon);
+      var noonEntries = weekdayEntries?.Where(i => i.TimeOfDay == TimeOfDayType.Midday);
       if (noonEntries?.Any() == true)
       {
         RinsePlan firstNoonEntry = noonEntries.ElementAtOrDefault(0);

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Torrito.Appliances.ViewModels.DeviceDetails.Base;
 using Torrito.Application.Base.ViewModels.Interfaces;
+using Torrito.Application.Base.ViewModels;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Services;
 using Torrito.Core.Appliances;
@@ -133,7 +134,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
                     // A missing model is handled like the waiting-to-start state, and both request
                     // the connection to enable the appliance. The call is fire-and-forget, so this
                     // handler does not wait for it and does not see its failures.
-                    if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.OnWaitToStart || G7000ApplianceModel == null)
+                    if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.PROGRAMMED_WAITING_TO_START || G7000ApplianceModel == null)
                     {
                         if (Connection != null)
                         {
@@ -144,7 +145,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
                     // Only a running program switches the time header to the info text and clears
                     // the delay-picker drag flag. Every other state, including a null model, shows
                     // the start-delay header.
-                    if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.OnInProgress)
+                    if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.RUNNING)
                     {
                         SectionHeaderTime = "APP__TIME__INFO".Localize();
                         WasDelayTimePickerDragged = false;
@@ -201,7 +202,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
                 // While waiting to start, a visible start time wins. Otherwise a visible remaining
                 // time is returned. If neither is visible, the current time of day is returned, so
                 // the getter never fails on a missing field.
-                if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.OnWaitToStart
+                if (G7000ApplianceModel?.State?.Value == Torrito.Core.Model.Enums.StatusEnum.PROGRAMMED_WAITING_TO_START
                     && G7000ApplianceModel?.StartTime?.IsVisible == true)
                 {
                     return G7000ApplianceModel.StartTime.Value;
@@ -416,7 +417,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
             // does not report it as visible, so the delay picker stays shown.
             if (DishWasherProgramSelection?.StartOption == DishWasherStartOptions.DelayedStart)
             {
-                visibleFields.Add(Field.StartTime);
+                visibleFields.Add(Field.StartEndTime);
             }
             VisibleFields = visibleFields;
         }
@@ -432,7 +433,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
         {
             // Only the Off status leads to a switch-on. Any other status, including states in
             // which a program is running, sends a switch-off.
-            if (Device.DeviceState.Status == Core.Model.Enums.StatusEnum.Off)
+            if (Device.DeviceState.Status == Core.Model.Enums.StatusEnum.OFF)
             {
                 Enqueue(WorkItem.WriteToDevice, DevicePowerOnAsync, true);
             }
@@ -563,39 +564,39 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
                     // Each extra write resends the current delayed-start mode and start time along
                     // with the flag. The flag is the inverse of the model's value at the time the
                     // item runs, not at the time it was queued.
-                    await SendWriteRequest(AppliancePropertyType.Extras7, new Dictionary<ParameterName, object>
+                    await SendWriteRequest(AppliancePropertyType.ExtraClean, new Dictionary<ParameterName, object>
                     {
                         { ParameterName.ActionColumnUsage, null },
                         { ParameterName.DelayedStartMode, G7000ApplianceModel.DelayedStartMode.Value },
-                        { ParameterName.DelayedStartTime, G7000ApplianceModel.StartTime.Value },
-                        { ParameterName.ExtraClean, !G7000ApplianceModel.ExtraClean.Value }
+                        { ParameterName.DelayedStart, G7000ApplianceModel.StartTime.Value },
+                        { ParameterName.Clean, !G7000ApplianceModel.ExtraClean.Value }
                     });
                     break;
                 case G7000DishWasherExtrasType.ExtraExpress:
-                    await SendWriteRequest(AppliancePropertyType.Extras5, new Dictionary<ParameterName, object>
+                    await SendWriteRequest(AppliancePropertyType.ExtraExpress, new Dictionary<ParameterName, object>
                     {
                         { ParameterName.ActionColumnUsage, null },
                         { ParameterName.DelayedStartMode, G7000ApplianceModel.DelayedStartMode.Value },
-                        { ParameterName.DelayedStartTime, G7000ApplianceModel.StartTime.Value },
-                        { ParameterName.ExtraExpress, !G7000ApplianceModel.ExtraExpress.Value }
+                        { ParameterName.DelayedStart, G7000ApplianceModel.StartTime.Value },
+                        { ParameterName.Express, !G7000ApplianceModel.ExtraExpress.Value }
                     });
                     break;
                 case G7000DishWasherExtrasType.ExtraDry:
-                    await SendWriteRequest(AppliancePropertyType.Extras8, new Dictionary<ParameterName, object>
+                    await SendWriteRequest(AppliancePropertyType.ExtraDry, new Dictionary<ParameterName, object>
                     {
                         { ParameterName.ActionColumnUsage, null },
                         { ParameterName.DelayedStartMode, G7000ApplianceModel.DelayedStartMode.Value },
-                        { ParameterName.DelayedStartTime, G7000ApplianceModel.StartTime.Value },
-                        { ParameterName.ExtraDry, !G7000ApplianceModel.ExtraDry.Value }
+                        { ParameterName.DelayedStart, G7000ApplianceModel.StartTime.Value },
+                        { ParameterName.Dry, !G7000ApplianceModel.ExtraDry.Value }
                     });
                     break;
                 case G7000DishWasherExtrasType.ExtraHotZone:
-                    await SendWriteRequest(AppliancePropertyType.Extras6, new Dictionary<ParameterName, object>
+                    await SendWriteRequest(AppliancePropertyType.ExtraHotZone, new Dictionary<ParameterName, object>
                     {
                         { ParameterName.ActionColumnUsage, null },
                         { ParameterName.DelayedStartMode, G7000ApplianceModel.DelayedStartMode.Value },
-                        { ParameterName.DelayedStartTime, G7000ApplianceModel.StartTime.Value },
-                        { ParameterName.ExtraHotZone, !G7000ApplianceModel.ExtraHotZone.Value }
+                        { ParameterName.DelayedStart, G7000ApplianceModel.StartTime.Value },
+                        { ParameterName.HotZone, !G7000ApplianceModel.ExtraHotZone.Value }
                     });
                     break;
             }
@@ -694,6 +695,6 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
         /// <summary>
         /// A null list yields false. Editable items count as well as selected ones.
         /// </summary>
-        public bool HasSelectedExtras => Extras?.Exists(x => x.IsSelected || x.IsEditable) ?? false;
+        public bool HasSelectedExtras => Extras?.Exists(x => x.IsSelected || x.IsWriteable) ?? false;
     }
 }

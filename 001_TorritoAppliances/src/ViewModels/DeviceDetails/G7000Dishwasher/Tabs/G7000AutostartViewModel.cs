@@ -392,10 +392,10 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 
         private async Task SwitchAutoDosAsync()
         {
-            var deviceModel = AppliancePropertyType.ACTION_7000_F_USE_AUTODOS_TYPE;
+            var deviceModel = AppliancePropertyType.UseAutoDos;
             // The current UseAutoDos value is what gets written, so it must already hold the new
             // state when the switch is toggled.
-            var parameters = new Dictionary<ParameterName, object>() { { ParameterName.ACTION_7000_F_USE_AUTODOS_TYPE, UseAutoDos } };
+            var parameters = new Dictionary<ParameterName, object>() { { ParameterName.UseAutoDos, UseAutoDos } };
             await this.SendWriteRequest(deviceModel, parameters);
         }
 

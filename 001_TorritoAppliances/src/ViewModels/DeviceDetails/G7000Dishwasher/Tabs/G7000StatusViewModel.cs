@@ -100,7 +100,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 		{
 			// This reads the appliance's reported level, not _tabCount. It is 0 when there is no
 			// device, no product list, or no tab count product.
-			get => (int)(Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_TabCount)?.Level ?? 0);
+			get => (int)(Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherTabsHome)?.Level ?? 0);
 
 			// The setter starts SelectTabCount without awaiting it, so the result and any later
 			// failure are not seen by the binding.
@@ -109,12 +109,12 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 
 		public int SaltLevel
 		{
-			get => Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_SaltLevel)?.Level.RoundUpToDecimal() ?? 0;
+			get => Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherSaltHome)?.Level.RoundUpToDecimal() ?? 0;
 		}
 
 		public int RinseAidLevel
 		{
-			get => Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_RinseAidLevel)?.Level.RoundUpToDecimal() ?? 0;
+			get => Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherRinseAidHome)?.Level.RoundUpToDecimal() ?? 0;
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 
 		public int PowerDiscLevelPercent
 		{
-			get => (int)(Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_PowerDiscLevel)?.Level ?? 0);
+			get => (int)(Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishWasherPowerDisc)?.Level ?? 0);
 		}
 
 		public async Task<bool> SelectTabCount(int newTabCount)
@@ -165,27 +165,27 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 			// the product list on every update.
 			var fieldList = G7000StatusModel.GetVisibleFields();
 
-			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_RinseAidLevel) != null)
+			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherRinseAidHome) != null)
 			{
-				fieldList.Add(Field.G7000_RinseAidLevel);
+				fieldList.Add(Field.ConsumablesRinseAid);
 			}
 
-			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_SaltLevel) != null)
+			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherSaltHome) != null)
 			{
-				fieldList.Add(Field.G7000_SaltLevel);
+				fieldList.Add(Field.ConsumablesSalt);
 			}
 
-			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_TabCount) != null)
+			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishwasherTabsHome) != null)
 			{
-				fieldList.Add(Field.G7000_TabCount);
+				fieldList.Add(Field.ConsumablesTabs);
 			}
 
 			// The power disc animation comes from the model's visible fields. It is taken out when
 			// the appliance reports no power disc product, while the other three fields are added
 			// only when their product is present.
-			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.T7_DishWasher_PowerDiscLevel) == null)
+			if (Device?.ProductList?.FirstOrDefault(item => item.AccessType == ShopProductAccessTypeEnum.DishWasherPowerDisc) == null)
 			{
-				fieldList.Remove(Field.G7000_PowerDiscAnimation);
+				fieldList.Remove(Field.ConsumablesPowerDisc);
 			}
 
 			VisibleFields = fieldList;

@@ -7,6 +7,7 @@ using Torrito.Appliances.ViewModels.DeviceDetails.Items.Appliance;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Items.Status;
 using Torrito.Core.Appliances;
 using Torrito.Core.Appliances.Model.Appliances.T12Oven;
+using Torrito.Core.Appliances.Model.Appliances;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Extensions;
 using Torrito.Telemetry;
@@ -60,7 +61,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.H7000Oven.Tabs
 
 		internal override ApplianceModel ApplianceModel => H7000ApplianceModel;
 
-		public Services Services
+		public Core.Model.DataModels.Services Services
 		{
 			get;
 			set;

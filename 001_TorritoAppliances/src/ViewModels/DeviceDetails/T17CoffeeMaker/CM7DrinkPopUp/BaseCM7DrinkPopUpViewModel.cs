@@ -159,9 +159,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.CM7DrinkPop
         {
             var requestParameters = GetWriteRequestParameters();
             // Guards overrides that rebuild the dictionary without the program id.
-            if (!requestParameters.ContainsKey(ParameterName.ProgramId))
+            if (!requestParameters.ContainsKey(ParameterName.ProgId))
             {
-                requestParameters.Add(ParameterName.ProgramId, CurrentDrinkProgramId);
+                requestParameters.Add(ParameterName.ProgId, CurrentDrinkProgramId);
             }            
             await SendWriteRequest(AppliancePropertyType.StartWithParametersProcess, requestParameters);
         }
@@ -172,7 +172,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.CM7DrinkPop
         protected virtual Dictionary<ParameterName, object> GetWriteRequestParameters()
         {
             var parameters = new Dictionary<ParameterName, object>();
-            parameters.Add(ParameterName.ProgramId, CurrentDrinkProgramId);
+            parameters.Add(ParameterName.ProgId, CurrentDrinkProgramId);
             return parameters;
         }
         #endregion

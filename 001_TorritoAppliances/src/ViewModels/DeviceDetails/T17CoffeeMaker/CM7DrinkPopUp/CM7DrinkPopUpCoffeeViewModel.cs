@@ -64,7 +64,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.CM7DrinkPop
         {
             var parameters = base.GetWriteRequestParameters();
             // Sent as booleans: true means two cups, false means one.
-            parameters.Add(ParameterName.ParameterCupsId, Cups == CupsAmount.TWO);
+            parameters.Add(ParameterName.NumberOfCups, Cups == CupsAmount.TWO);
             // True means strong, false means normal.
             parameters.Add(ParameterName.ParameterStrengthId, Strength == CoffeeStrength.STRONG);
             return parameters;

@@ -1,7 +1,5 @@
 using Torrito.Application.Base;
 using Torrito.Application.Base.StringLocalizationExtensions;
-using Torrito.Client.View.Common.Interfaces;
-using Torrito.Client.View.Common.ViewModels.DeviceDetails.Widgets.ProgramsStateWidget;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using System.Collections.Generic;

@@ -181,7 +181,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
         {
             base.DeviceStatusChanged();
             //We wait until our model indicates that we are turned on.
-            if (_isWaitingForOnStateChanged && State == StatusEnum.On)
+            if (_isWaitingForOnStateChanged && State == StatusEnum.ON)
             {
                 CancelWaitForStateChange();
             }
@@ -196,7 +196,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
             // pending wait keeps the loading state through transient off reports.
             if (!_isWaitingForOnStateChanged && !_isWaitingForSafetyStartupChanged)
             {
-                if (State == StatusEnum.Off || State == StatusEnum.Undefined)
+                if (State == StatusEnum.OFF || State == StatusEnum.Unknown)
                 {
                     CancelWaitForStateChange();
                     return;
@@ -217,7 +217,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
                         {
                             drink.IsEnabled = (drink.Type != DrinkType.None && drink.Type != DrinkType.Coffeepot && drink.Type != DrinkType.Teapot);
                         }                        
-                        else if (State == StatusEnum.ProgramRunning)
+                        else if (State == StatusEnum.RUNNING)
                         {
                             drink.IsEnabled = possibleProgramIds != null && possibleProgramIds.Any(i => i == ProgramId) && drink.ProgramId == ProgramId;
                         }
@@ -335,5 +335,11 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
             });
         }
         #endregion
+
+        public override ProgrammSelectionViewModel<long> GetProgramSelectionViewModel()
+        {
+            // This tab has no program selection, so callers must handle null.
+            return null;
+        }
     }
 }

@@ -379,5 +379,11 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
             _descalingViewModel = null;
             base.Dispose();
         }
+
+        public override ProgrammSelectionViewModel<long> GetProgramSelectionViewModel()
+        {
+            // This tab has no program selection, so callers must handle null.
+            return null;
+        }
 	}
 }

@@ -35,6 +35,27 @@ namespace Torrito.Core.Model.Model.Devices.AppSpec.Enums
         Parameter,
         Parameter1,
         Status,
-        Enabled
+        Enabled,
+        ActionColumnUsage,
+        MyKey,
+        Trigger,
+        StartCommand,
+        ProcessAction,
+        UseAutoDos,
+        Type,
+        Time,
+        StopProgram,
+        StartTime,
+        SafetyStartupLock,
+        ResetState,
+        RemoteStatusValue,
+        RemoteStartCommand,
+        ParameterStrengthId,
+        DayOfWeek,
+        ColumnDoorOpenEnabled,
+        AutoStartMinute,
+        AutoStartHour,
+        AutoOffMinute,
+        Appliance_Switch_On
     }
 }

@@ -30,13 +30,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Items.Statu
 			    {
 				    switch (this.Item.AccessType)
 				    {
-					case ShopProductAccessTypeEnum.CLEANING_POWDER:
+					case ShopProductAccessTypeEnum.CleaningPowder:
 						title = "APP__SHOP_CONNECT_TITLE_CLEANING_POWDER__INFO".Localize();
 						break;
-					case ShopProductAccessTypeEnum.CALCIFICATION_TABLETS:
+					case ShopProductAccessTypeEnum.Descaler:
 						title = "APP__SHOP_CONNECT_TITLE_DECALCIFICATION_TABLETS__INFO".Localize();
 						break;
-					case ShopProductAccessTypeEnum.CLEANING_TABLETS:
+					case ShopProductAccessTypeEnum.CleaningTabs:
 						title = "APP__SHOP_CONNECT_TITLE_CLEANING_TABLETS__INFO".Localize();
 						break;
 					default:
