@@ -22,12 +22,13 @@ namespace Torrito.Tests
         private class DopCloud : IRestClient
         {
             public string ReadHex;
+            public Dictionary<string, string> ReadHexByHeader; // when set, each DOP read is answered by its request header
             public byte[] Dop2;
             public readonly List<(string Resource, JObject Body)> Writes = new List<(string, JObject)>();
 
             public Task<RestResponse> GetAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
                 => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2)
-                    : new RestResponse(200, new JObject { ["Response"] = "00000000" + ReadHex }.ToString()));
+                    : new RestResponse(200, new JObject { ["Response"] = "00000000" + (ReadHexByHeader?[resourceURI.Substring(resourceURI.LastIndexOf('/') + 1)] ?? ReadHex) }.ToString()));
 
             public Task<RestResponse> PutAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
             {
@@ -149,6 +150,66 @@ namespace Torrito.Tests
             Assert.EndsWith("/DOP/8906", write.Resource);
             // Another program than the running one goes out alone: version 1, program 3 (Eco), no extras set.
             Assert.Equal("01030000", ((string)write.Body["Payload"]).ToUpperInvariant());
+        }
+    
+        private static Device Washer() => new Device
+        {
+            FabricationNumber = "000300000003",
+            DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.WashingMachine, ProtocolVersion = ProtocolVersionEnum.DOP }
+        };
+
+        private static string Hex(int length, params (int At, byte Value)[] set)
+        {
+            var bytes = new byte[length];
+            foreach (var (at, value) in set) bytes[at] = value;
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
+
+        [Fact]
+        public async Task WashingMachineStateReadFromDopBytesBecomesDomainValues()
+        {
+            var cloud = new DopCloud { ReadHexByHeader = new Dictionary<string, string>
+            {
+                // WA program selection (136 bytes, big-endian): program 4, 40 °C, 1200 rpm, container 1 Universal,
+                // ECO extra (bit 12), container 1 and ECO writable, 40 °C and 1200 rpm offered.
+                ["8202"] = Hex(136, (2, 4), (4, 40), (5, 0x04), (6, 0xB0), (8, 7), (18, 0x10), (28, 0x10), (36, 0x10), (56, 0x40), (61, 0x02)),
+                // Device state (89 bytes): detergents set in the machine, Universal and Fein.
+                ["1000"] = Hex(89, (30, 7), (31, 9))
+            } };
+
+            var selection = await new WashingMachineProtocolFactory(cloud).GetProgrammSelection(Washer());
+
+            Assert.Equal((long)WashingMachineProgrammId.DELICATES, selection.Programm.Value);
+            Assert.Equal(ProtocolWashingMachine.Temperature._40_DEG, selection.Temperature.Value);
+            Assert.Equal(new[] { ProtocolWashingMachine.Temperature._40_DEG }, selection.Temperature.PossibleValues);
+            Assert.Equal(ProtocolWashingMachine.SpinningSpeed._1200U_MIN, selection.SpinningSpeed.Value);
+            Assert.Equal(new[] { ProtocolWashingMachine.SpinningSpeed._1200U_MIN }, selection.SpinningSpeed.PossibleValues);
+            Assert.True(selection.Eco.Value && selection.Eco.IsWritable);
+            Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.UNIVERSAL, selection.ContainerOne.Detergent.Value);
+            Assert.True(selection.ContainerOne.IsDetergentSelected.Value);
+            Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.DELICATES, selection.ContainerTwo.Detergent.Value);
+            Assert.False(selection.ContainerTwo.IsDetergentSelected.Value);
+        }
+
+        [Fact]
+        public async Task WashingMachineProgramSelectionIsWrittenAsDopBytes()
+        {
+            var cloud = new DopCloud();
+            var selection = new WashingMachineProgrammSelection();
+            selection.Programm.Value = (long)WashingMachineProgrammId.DELICATES;
+            selection.Temperature.Value = ProtocolWashingMachine.Temperature._40_DEG;
+            selection.SpinningSpeed.Value = ProtocolWashingMachine.SpinningSpeed._1200U_MIN;
+            selection.Eco.Value = true;
+
+            Assert.True(await new WashingMachineProtocolFactory(cloud).SetProgrammAsync(Washer(), selection));
+
+            var write = Assert.Single(cloud.Writes);
+            Assert.EndsWith("/DOP/8201", write.Resource);
+            // Version 1, program 4, type, 40 °C, 1200 rpm, soiling, detergents, cap, MasterCare, favourite, multi-article,
+            // then the two extras masks with ECO (bit 12) set.
+            Assert.Equal("01" + "0004" + "00" + "28" + "04b0" + "00" + "0000" + "00" + "00" + "00" + "00000000" + "00100000" + "00000000",
+                ((string)write.Body["Payload"]).ToLowerInvariant());
+            Assert.True((bool)write.Body["WaitForResponse"]);
         }
     }
 }
