@@ -56,7 +56,7 @@ namespace Torrito.Appliances.Droid
                     var isWash = targetState == TargetState.START;
                     return new T1WashingMachineViewModel(mainThreadDispatcher, deviceRepository, restClient,telemetryService, isWash);
 
-                case DeviceTypeEnum.DishWasher:
+                case DeviceTypeEnum.Dishwasher:
                     return new T8DishWasherViewModel(mainThreadDispatcher, deviceRepository, restClient,telemetryService);
 
                 case DeviceTypeEnum.TumbleDryer:

@@ -25,6 +25,12 @@ namespace Torrito.Appliances.Droid
     /// </summary>
     public abstract class BaseGen7000DeviceDetailsFragment<TViewModel> : BaseFragment<TViewModel>, IDeviceDetailsView where TViewModel : BaseDeviceDetailsViewModel
     {
+        /// <summary>Argument keys of the appliance a detail screen shows, and the extra keys of the selection pop-ups.</summary>
+        protected const string FabricationNumberParameter = "FabricationNumberParameter";
+        protected const string DeviceTypeParameter = "DeviceTypeParameter";
+        protected const string DeviceProtocolTypeParameter = "DeviceProtocolTypeParameter";
+        protected const string ProgrammSelectionVMKey = "ProgrammSelectionVMKey";
+        protected const string ProgrammSelectionVMId = "ProgrammSelectionVMId";
 
         public string FabricationNumber { get; protected set; }
         protected LoadingView LoadingIndicator { get; set; }
@@ -180,11 +186,11 @@ namespace Torrito.Appliances.Droid
         {
             switch (e.PropertyName)
             {
-                case (nameof(ViewModel.DeviceScheduler.SchedulerTaskStarted)):
-                case (nameof(ViewModel.DeviceScheduler.SchedulerTaskFinished)):
+                case (DeviceScheduler.SchedulerTaskStarted):
+                case (DeviceScheduler.SchedulerTaskFinished):
                     PipelineUpdate(ViewModel.DeviceScheduler.IsVisualUserFeedbackRequired);
                     break;
-                case (nameof(ViewModel.DeviceScheduler.SchedulerTaskFailed)):
+                case (DeviceScheduler.SchedulerTaskFailed):
                 {
                     HideLoadingView();
                     // Clears the errors after hiding the loading state, so the same failure is not
@@ -255,8 +261,8 @@ namespace Torrito.Appliances.Droid
 
         public virtual bool ProgramSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.ProgramPhase) ||
-                   ViewModel.VisibleFields.Contains(Field.ProgramID) ||
+            return ViewModel.VisibleFields.Contains(Field.ActualPhase) ||
+                   ViewModel.VisibleFields.Contains(Field.Program) ||
                    ViewModel.VisibleFields.Contains(Field.ProgramType);
         }
 
@@ -265,20 +271,20 @@ namespace Torrito.Appliances.Droid
             return ViewModel.VisibleFields.Contains(Field.SuperFreezing) ||
                    ViewModel.VisibleFields.Contains(Field.SuperCooling) ||
                    ViewModel.VisibleFields.Contains(Field.Hygiene) ||
-                   ViewModel.VisibleFields.Contains(Field.ProgramID);
+                   ViewModel.VisibleFields.Contains(Field.Program);
         }
 
         public virtual bool ProgramInfoSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.ProgramStatus) ||
+            return ViewModel.VisibleFields.Contains(Field.Status) ||
                     ViewModel.VisibleFields.Contains(Field.SpinningSpeed) ||
-                    ViewModel.VisibleFields.Contains(Field.ProcessPhase) ||
-                    ViewModel.VisibleFields.Contains(Field.DryingStep);
+                    ViewModel.VisibleFields.Contains(Field.ActualPhase) ||
+                    ViewModel.VisibleFields.Contains(Field.DryLevel);
         }
 
         public virtual bool CurrentTemperatureVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.CurrentTemperature);
+            return ViewModel.VisibleFields.Contains(Field.Temperature);
         }
 
         public virtual bool TimingSectionVisible()
@@ -297,25 +303,25 @@ namespace Torrito.Appliances.Droid
 
         public virtual bool StartStopSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.StartTime) ||
-                    ViewModel.VisibleFields.Contains(Field.FinishTime) ||
+            return ViewModel.VisibleFields.Contains(Field.StartEndTime) ||
+                    ViewModel.VisibleFields.Contains(Field.StartEndTime) ||
                     ViewModel.VisibleFields.Contains(Field.MoveCounter) ||
                     ViewModel.VisibleFields.Contains(Field.ExpectedProgramEnd);
         }
 
         public virtual bool UpperZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.UpperZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageUpperZone);
         }
 
         public virtual bool MiddleZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.MiddleZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageMiddleZone);
         }
 
         public virtual bool LowerZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.LowerZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageLowerZone);
         }
 
         public virtual bool SignalInfoVisible()

@@ -15,6 +15,7 @@ using Torrito.Application.Base;
 using Android.Support.V7.Widget;
 using Android.Support.V4.Content;
 using Torrito.Application.Droid.Base;
+using Torrito.Application.Droid.Base.Interfaces;
 using System.ComponentModel;
 using System.Linq;
 using Torrito.Appliances.Base;

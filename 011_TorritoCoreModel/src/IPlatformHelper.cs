@@ -59,6 +59,9 @@ namespace Torrito.Core.Model
         Wand,
         ScaleHolder,
         BrewAssistentApp,
-        Generic
+        Generic,
+        BreakDown,
+        Capsules,
+        WaitForAppliance
     }
 }

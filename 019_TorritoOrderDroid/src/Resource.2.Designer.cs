@@ -6,7 +6,6 @@ namespace Torrito.Order.Droid {
 	/// <summary>
 	/// Fassade for your resources.
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 
 		public partial class Styleable {

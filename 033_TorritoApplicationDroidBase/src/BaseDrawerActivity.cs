@@ -51,6 +51,12 @@ namespace Torrito.Application.Droid.Base
             FillDrawerMenu();
         }
 
+        /// <summary>Shows the fragment in the content frame, with no back stack entry.</summary>
+        public virtual void ReplaceFragment(Android.Support.V4.App.Fragment fragment)
+        {
+            SupportFragmentManager.BeginTransaction().Replace(ContentFrameId, fragment).Commit();
+        }
+
         /// <summary>One entry per Droid module of the app's module sets, in their order.</summary>
         private void FillDrawerMenu()
         {

@@ -7,6 +7,7 @@ namespace Torrito.Appliances.Enums
     {
         Create,
         View,
-        Edit
+        Edit,
+        Unknown
     }
 }

@@ -554,6 +554,15 @@ namespace Torrito.Appliances.ViewModels
             }
         }
 
+        /// <summary>
+        /// Fields that the device screens show or edit under these names.
+        /// </summary>
+        public const Field PROGRAMTYPE = Field.Program;
+        public const Field PROGRAMDURATION = Field.Duration;
+        public const Field STARTTIMEENDTIME = Field.StartEndTime;
+        public const Field ENERGYFEEDBACKAVAL = Field.EnergyWaterEstimated;
+        public const Field TUMBLEDRYER_EXTRAS = Field.Extras;
+
         private IEnumerable<Field> _visibleFields;
         public IEnumerable<Field> VisibleFields
         {

@@ -4,6 +4,7 @@ using Torrito.Application.Base.ViewModels.Interfaces;
 using Torrito.Application.Droid.Base.Adapters;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFragments;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs;
+using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
 
 namespace Torrito.Appliances.Droid.Adapters
 {

@@ -42,7 +42,7 @@ namespace Torrito.Appliances.Droid.Adapters
             // the more-info handler.
             switch(baseHolder.ItemViewType)
             {
-                case (int)MessageTypeEnum.RemoteControlMessage:
+                case (int)BaseMessageViewModel.MessageType.RemoteControl:
                     baseHolder.MoreInfoButtonClicked -= ViewHolder_RemoteControlMoreInfoButtonClicked;
                     baseHolder.MoreInfoButtonClicked += ViewHolder_RemoteControlMoreInfoButtonClicked;
                     break;

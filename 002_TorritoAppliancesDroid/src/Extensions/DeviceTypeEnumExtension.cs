@@ -24,30 +24,30 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.Dishwasher:
                 case DeviceTypeEnum.DishwasherWith220v:
                     return AndroidResource.Drawable.img_geschirrspueler;
-                case DeviceTypeEnum.Dryer:
+                case DeviceTypeEnum.TumbleDryer:
                 case DeviceTypeEnum.DryerWith220v:
                     return AndroidResource.Drawable.img_trockner;
-                case DeviceTypeEnum.WashingDryingMachine:
+                case DeviceTypeEnum.Washer_Dryer:
                     return AndroidResource.Drawable.img_waschtrockner;
-                case DeviceTypeEnum.HobInduction:
-                case DeviceTypeEnum.HobHighlight:
+                case DeviceTypeEnum.InductionHobs:
+                case DeviceTypeEnum.Hobs:
                     return AndroidResource.Drawable.img_kochfeld;
-                case DeviceTypeEnum.CoffeeSystem:
+                case DeviceTypeEnum.CoffeeMaker:
                     return AndroidResource.Drawable.img_kaffeevollautomat;
                 case DeviceTypeEnum.SteamOven:
                 case DeviceTypeEnum.SteamOvenTall:
-                case DeviceTypeEnum.SteamOvenMicro:
+                case DeviceTypeEnum.SteamOven_Microwave:
                     return AndroidResource.Drawable.img_dampfgarer;
                 // The oven variants and the microwave-with-grill case below all share the same
                 // baking oven image.
-                case DeviceTypeEnum.Oven:
-                case DeviceTypeEnum.OvenMicrowave:
+                case DeviceTypeEnum.ElectricalOven:
+                case DeviceTypeEnum.ElectricalOven_Microwave:
                 case DeviceTypeEnum.OvenWithFoodSensorAndMicrowaveFunction:
                 case DeviceTypeEnum.SpeedOvenWithMicrowaveFunction:
                     return AndroidResource.Drawable.img_Backofen;
                 case DeviceTypeEnum.CombinationMicrowaveWithGrill:
                     return AndroidResource.Drawable.img_Backofen;
-                case DeviceTypeEnum.CombinationSteamOven:
+                case DeviceTypeEnum.SteamOvenCombination:
                     return AndroidResource.Drawable.img_combi_dampfgarer;
                 case DeviceTypeEnum.Hood:
                     return AndroidResource.Drawable.img_haube;
@@ -55,7 +55,7 @@ namespace Torrito.Appliances.Droid.Extensions
                     return AndroidResource.Drawable.img_gefrierschrank;
                 // The wine storage and the gourmet and cold temperature zone types all share the
                 // wine cabinet image.
-                case DeviceTypeEnum.WineStorage:
+                case DeviceTypeEnum.WineStorageCabinet:
                 case DeviceTypeEnum.GourmetTemperatureZone:
                 case DeviceTypeEnum.ColdTemperatureZone:
                     return AndroidResource.Drawable.img_weinschrank;
@@ -78,7 +78,7 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.WashingMachineWith220v:
                     imageResource = AndroidResource.Drawable.devicelist_icon_washingmachine;
                     break;
-                case DeviceTypeEnum.Dryer:
+                case DeviceTypeEnum.TumbleDryer:
                 case DeviceTypeEnum.DryerWith220v:
                     imageResource = AndroidResource.Drawable.devicelist_icon_dryer;
                     break;
@@ -88,10 +88,10 @@ namespace Torrito.Appliances.Droid.Extensions
                     break;
                 // Each type that gets 0 here has an explicit case. Removing such a case would
                 // change its result to the unrecognized icon, not leave it with no icon.
-                case DeviceTypeEnum.Oven:
+                case DeviceTypeEnum.ElectricalOven:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.OvenMicrowave:
+                case DeviceTypeEnum.ElectricalOven_Microwave:
                     imageResource = 0;
                     break;
                 case DeviceTypeEnum.OvenWithFoodSensorAndMicrowaveFunction:
@@ -100,7 +100,7 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.CombinationMicrowaveWithGrill:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.HobInduction:
+                case DeviceTypeEnum.InductionHobs:
                     imageResource = AndroidResource.Drawable.devicelist_icon_stove;
                     break;
                 case DeviceTypeEnum.SteamOven:
@@ -110,7 +110,7 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.CleanSteelHobOvenCombination:
                     imageResource = AndroidResource.Drawable.devicelist_icon_warmingdrawer;
                     break;
-                case DeviceTypeEnum.CoffeeSystem:
+                case DeviceTypeEnum.CoffeeMaker:
                     imageResource = AndroidResource.Drawable.devicelist_icon_coffeemaker;
                     break;
                 case DeviceTypeEnum.Hood:
@@ -122,20 +122,20 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.Freezer:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.FridgeFreezerCombination:
+                case DeviceTypeEnum.Refrigerator_Freezer:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.WashingDryingMachine:
+                case DeviceTypeEnum.Washer_Dryer:
                     imageResource = AndroidResource.Drawable.devicelist_icon_washdryer;
                     break;
                 // HobHighlight gets 0, even though HobInduction above has the stove icon.
-                case DeviceTypeEnum.HobHighlight:
+                case DeviceTypeEnum.Hobs:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.CombinationSteamOven:
+                case DeviceTypeEnum.SteamOvenCombination:
                     imageResource = AndroidResource.Drawable.devicelist_icon_steamovencombination;
                     break;
-                case DeviceTypeEnum.WineStorage:
+                case DeviceTypeEnum.WineStorageCabinet:
                     imageResource = AndroidResource.Drawable.devicelist_icon_winestorage;
                     break;
                 case DeviceTypeEnum.GourmetTemperatureZone:
@@ -144,7 +144,7 @@ namespace Torrito.Appliances.Droid.Extensions
                 case DeviceTypeEnum.ColdTemperatureZone:
                     imageResource = 0;
                     break;
-                case DeviceTypeEnum.SteamOvenMicro:
+                case DeviceTypeEnum.SteamOven_Microwave:
                     imageResource = AndroidResource.Drawable.devicelist_icon_steamovenmicrowave;
                     break;
                 // This fallback also covers the 220v-free variants not listed here, such as

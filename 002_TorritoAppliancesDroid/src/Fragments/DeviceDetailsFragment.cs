@@ -220,7 +220,7 @@ namespace Torrito.Appliances.Droid.Fragments
                 string remoteControl = device.IsMobileControlOn() == true ? GlobalAppContext.Instance.LocalizationService.Localize("APP__STATUS_LINE_MOBILECONTROL") : ViewModel.SubTitleText;
                 _deviceState.Text = remoteControl; 
                  
-                if (ViewModel?.Device?.DeviceState?.Status == StatusEnum.Running && 
+                if (ViewModel?.Device?.DeviceState?.Status == StatusEnum.RUNNING && 
                     ViewModel?.Device?.DeviceState?.ElapsedTime.TotalSeconds >= 0 && 
                     ViewModel?.Device?.DeviceState?.RemainingTime.TotalSeconds > 0 &&
                     !ViewModel.Device.DeviceIdentification.DeviceType.IsDeviceTypeWithoutProgress())

@@ -111,7 +111,7 @@ namespace Torrito.Appliances.Droid.Fragments
             {
                 // The tapped view is passed on, which the navigator can use as the source of the
                 // shared transition to the detail screen.
-                navigator.GoToDetails(e.Item.Device.DeviceIdentification.DeviceType, e.Item.Device.FabricationNumber, TargetState.Default, e.View);
+                navigator.GoToDetails(e.Item.Device.DeviceIdentification.DeviceType, e.Item.Device.FabricationNumber, TargetState.None, e.View);
             }
         }
 

@@ -53,9 +53,9 @@ namespace Torrito.Appliances.Droid.Fragments
 
             // On washer-dryers with protocol version Two, Stop is not offered in the menu. If Stop
             // is absent, SingleOrDefault returns null and nothing is removed.
-            if (_item.Device.DeviceIdentification.DeviceType == Core.Model.Enums.DeviceTypeEnum.WasherDryer && _item.Device.DeviceIdentification.ProtocolVersion == Core.Model.Enums.ProtocolVersionEnum.Two)
+            if (_item.Device.DeviceIdentification.DeviceType == Core.Model.Enums.DeviceTypeEnum.Washer_Dryer && _item.Device.DeviceIdentification.ProtocolVersion == Core.Model.Enums.ProtocolVersionEnum.Two)
             {
-                var actionToBeRemoved = actions.SingleOrDefault(e => e.ApplianceActionType == Core.Appliances.Actions.ApplianceActionTypeEnum.Stop);
+                var actionToBeRemoved = actions.SingleOrDefault(e => e.ApplianceActionType == Core.Appliances.ApplianceActionType.Stop);
                 // This removes the entry from the PossibleDeviceActions list itself, not from a
                 // copy. DeviceActionClick depends on the menu order matching that list.
                 actions.Remove(actionToBeRemoved);
@@ -159,7 +159,7 @@ namespace Torrito.Appliances.Droid.Fragments
             }
             else
             {
-                _title.SetTextColor(new Android.Graphics.Color(Android.Support.V4.Content.ContextCompat.GetColor(_title.Context, (_item.Device.DeviceState.Status == Core.Model.Enums.StatusEnum.NotConnected) ? Resource.Color.TextColor : Resource.Color.AccentColor)));
+                _title.SetTextColor(new Android.Graphics.Color(Android.Support.V4.Content.ContextCompat.GetColor(_title.Context, (_item.Device.DeviceState.Status == Core.Model.Enums.StatusEnum.NOT_CONNECTED) ? Resource.Color.TextColor : Resource.Color.AccentColor)));
             }
 
             _progressBar.Visibility = _item.HasProgress ? ViewStates.Visible : ViewStates.Gone;

@@ -35,17 +35,17 @@ namespace Torrito.Appliances.Droid.Services
                     return GetSaltResource(fillLevel);
                 // TwinDos phase one and phase two use the small image sets. The big set is reached
                 // only through GetBigTwinDosResource.
-                case ProductType.TwinDosUltraPhaseOne :
+                case ProductType.TwinDosType1UltraPhase :
                     return GetTwinDosUltraPhaseOneResource(fillLevel);
-                case ProductType.TwinDosUltraPhaseTwo:
+                case ProductType.TwinDosType2UltraPhase:
                     return GetTwinDosUltraPhaseTwoResource(fillLevel);
                 case ProductType.GreaseFilter:
                     return GetGreaseFilterResource(fillLevel);
-                case ProductType.Coal:
+                case ProductType.CoalFilter:
                     return GetCoalFilterResource(fillLevel);
                 // Tablets use the power disc images, so this and the DishwasherTabs case below
                 // always draw the same picture.
-                case ProductType.Tablets:
+                case ProductType.Tabs:
                     return GetPowerDiscResource(fillLevel);
                 default:
                     return null;
@@ -60,17 +60,17 @@ namespace Torrito.Appliances.Droid.Services
         {
             switch (type)
             {
-                case PhaseOne:
+                case TwinDosType1UltraPhase:
                     return GetTwinDosUltraPhaseOneResource(fillLevel);
-                case PhaseTwo:
+                case TwinDosType2UltraPhase:
                     return GetTwinDosUltraPhaseTwoResource(fillLevel);
-                case RinseAid:
+                case DishwasherRinseAidHome:
                     return GetRinseAidResource(fillLevel);
-                case Salt:
+                case DishwasherSaltHome:
                     return GetSaltResource(fillLevel);
-                case Coal:
+                case DustHoodActivCarbonFilter:
                     return GetCoalFilterResource(fillLevel);
-                case DishwasherTabs:
+                case DishwasherTabsHome:
                     return GetPowerDiscResource(fillLevel);
                 default:
                     return null;

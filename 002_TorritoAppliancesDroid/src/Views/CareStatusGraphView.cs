@@ -108,13 +108,13 @@ namespace Torrito.Appliances.Droid.Views
             // Any other widget type draws nothing.
             switch (Item.WidgetType)
             {
-                case CareStatusWidgetType.HorizontalProgress:
+                case CareStatusWidgetType.DaysLeft:
                     OnDrawHorizontalProgress(canvas, graphSize, brush);
                     // The square is drawn after the bar so its outline lies on top.
                     OnDrawSquare(canvas, graphSize);
                     break;
 
-                case CareStatusWidgetType.Circle:
+                case CareStatusWidgetType.CupsLeft:
                     OnDrawCircle(canvas, graphSize, brush);
                     break;
             }

@@ -44,6 +44,17 @@ namespace Torrito.Core.Model.Enums
         AdaptivePlate = 48,
         // The code gives no value for TeaSystem; 49 is the next free number.
         TeaSystem = 49,
+        // The code gives no values for the members below; each takes the next free number.
+        WashingMachineWith220v = 50,
+        DishwasherWith220v = 51,
+        DryerWith220v = 52,
+        SteamOvenTall = 53,
+        OvenWithFoodSensorAndMicrowaveFunction = 54,
+        SpeedOvenWithMicrowaveFunction = 55,
+        CombinationMicrowaveWithGrill = 56,
+        CleanSteelHobOvenCombination = 57,
+        GourmetTemperatureZone = 58,
+        ColdTemperatureZone = 59,
 
         // Note: this value is not part of the official enum but has been created to distinguish
         // between the Torrito supported types and others

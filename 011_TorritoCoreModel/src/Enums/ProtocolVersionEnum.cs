@@ -15,6 +15,10 @@ namespace Torrito.Core.Model.Enums
 		DOP2_HDR = 4,
 		// The code gives no value for Eco; 5 is the next free number.
 		Eco = 5,
+		// The code gives no values for the three below; each takes the next free number.
+		Two = 6,
+		TorritoAtHome_direct = 7,
+		TorritoAtHome_indirect = 8,
 		Unknown = int.MaxValue,
 	}
 }

@@ -56,6 +56,11 @@ namespace Torrito.Core.Model.Enums
 		TabBrewAssistantMobileAppArticle = 54,
 		TabTfAppScale = 55,
 		TabClaringWandMobileApp = 56,
-		TabDegreasing = 57
+		TabDegreasing = 57,
+		Normal = 58,
+		CitricAcid = 59,
+		AirfilterContainerViP = 60,
+		Tab = 61,
+		MilkContainer = 62
 	}
 }

@@ -306,6 +306,10 @@ namespace Torrito.Core.Model.Enums
         PROGRAMMINGORSETTINGS = 260,
         // The code gives no value for UserAction; 261 is the next free number.
         UserAction = 261,
+        // The code gives no value for NotConnectedYet; 262 is the next free number.
+        NotConnectedYet = 262,
+        // The code gives no value for ShuttingDown; 263 is the next free number.
+        ShuttingDown = 263,
         /// <summary>
         /// Unknown is int.MaxValue, far above the single-byte range, so it cannot collide with any
         /// listed code.

@@ -7,5 +7,6 @@ namespace Torrito.Core.Model.Enums
     {
         None,
         ShowFillLevel,
+        START,
     }
 }

@@ -18,12 +18,28 @@ namespace Torrito.Order.ViewModels
     {
         private string _webShopUrl;
         private string _webShopUrlWithoutSupplyPack;
+        private bool _containsSupplyPackageProduct;
 
         public FinishOrderViewModel(IMainThreadDispatcher mainThreadDispatcher) : base(mainThreadDispatcher)
         {
         }
 
         public ProductType ProductType { get; set; }
+
+        public string Title => "APP__SHOP_FINISH_ORDER_TITLE__INFO".Localize();
+        public string Description => "APP__SHOP_FINISH_ORDER_DESCRIPTION__INFO".Localize();
+        public string Hint => "APP__SHOP_FINISH_ORDER_HINT__INFO".Localize();
+        public string ContinueButtonTitle => "APP__SHOP_FINISH_ORDER_BUTTON_CONTINUE__INFO".Localize();
+        public string ContinueWithouSupplyButtonTitle => "APP__SHOP_FINISH_ORDER_BUTTON_CONTINUE_WITHOUT_SUPPLY_PACK__INFO".Localize();
+
+        /// <summary>
+        /// Whether a chosen consumable comes with a supply pack, so the two addresses differ.
+        /// </summary>
+        public bool ContainsSupplyPackageProduct
+        {
+            get => _containsSupplyPackageProduct;
+            private set => SetProperty(ref _containsSupplyPackageProduct, value);
+        }
 
         public string WebShopUrl
         {
@@ -40,6 +56,7 @@ namespace Torrito.Order.ViewModels
         public Task CreateWebShopUrl(List<ProductListItem> items)
         {
             var shop = "APP__SHOP_WEBSHOP_URL__INFO".Localize();
+            ContainsSupplyPackageProduct = items.Any(i => !string.IsNullOrEmpty(i.ProductIdPackage));
             WebShopUrl = shop + "?products=" + string.Join(",", items.Select(i => i.ProductIdPackage ?? i.ProductId));
             WebShopUrlWithoutSupplyPack = shop + "?products=" + string.Join(",", items.Select(i => i.ProductId));
             return Task.CompletedTask;

@@ -224,7 +224,7 @@ namespace Torrito.Order.Droid.Fragments
                         {
                             // Every Switch field stores the single InvoiceAddressDifferent flag,
                             // not a value of its own.
-                            case UserFormFieldTypeEnum.Switch:
+                            case UserFormFieldTypeEnum.Boolean:
                                 outState.PutBoolean(key, ViewModel.InvoiceAddressDifferent);
                                 break;
                             default:
@@ -247,7 +247,7 @@ namespace Torrito.Order.Droid.Fragments
 
                     switch (keyType)
                     {
-                        case UserFormFieldTypeEnum.Switch:
+                        case UserFormFieldTypeEnum.Boolean:
                             // A missing key reads as false, so a Switch with no saved entry turns
                             // the separate invoice address off.
                             ViewModel.InvoiceAddressDifferent = savedInstanceState.GetBoolean(key);

@@ -50,7 +50,7 @@ namespace Torrito.Settings.Droid.Controls
 
             ViewModel.NoInternetConnection += (object o, string ea) =>
             {
-                this._errorAction(ViewModel.ErrorTitle, ea);
+                this._errorAction(ViewModel.RequestErrorTitle, ea);
             };
         }
 
@@ -80,7 +80,7 @@ namespace Torrito.Settings.Droid.Controls
 
             // The ok action is skipped when the check returns false. What the user then sees comes
             // only from the view model events handled in OnAttach.
-            _alertDialog.SetPositiveButton(ViewModel.OkButtonText, async (s, e) =>
+            _alertDialog.SetPositiveButton(ViewModel.DialogOkButtonTitle, async (s, e) =>
             {
                 var isPasswordCorrect = await this.ViewModel.CheckCustomerLogin(password.Text);
                 if (isPasswordCorrect)
@@ -88,7 +88,7 @@ namespace Torrito.Settings.Droid.Controls
                     _okClickAction?.Invoke();
                 }
             });
-            _alertDialog.SetNegativeButton(ViewModel.CancelButtonText, (s, ev) =>
+            _alertDialog.SetNegativeButton(ViewModel.DialogSignOutCancelButtonTitle, (s, ev) =>
             {
                 _cancelAction?.Invoke();
             });

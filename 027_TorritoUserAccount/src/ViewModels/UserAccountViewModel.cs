@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Torrito.Application.Base.Services;
@@ -10,6 +11,7 @@ using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection.REST.Interfaces;
 using Torrito.Core.Model;
 using Torrito.Core.Model.DataModels;
+using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model;
 using Torrito.Core.PlatformDependent.Interfaces;
 using Torrito.Telemetry;
@@ -77,6 +79,29 @@ namespace Torrito.UserAccount.ViewModels
             get { return !string.IsNullOrWhiteSpace(User.Email) && PasswordValidationResult.IsValid; }
         }
 
+        /// <summary>
+        /// The form's sections, each a title and its fields, one field for each of the user's
+        /// properties that the form shows.
+        /// </summary>
+        public IList<KeyValuePair<string, List<UserFormField>>> LayoutItems { get; } = new List<KeyValuePair<string, List<UserFormField>>>
+        {
+            Section("APP__USER_ACCOUNT_SECTION_LOGIN__INFO",
+                Field(nameof(User.Email), UserFormFieldTypeEnum.EMail),
+                Field(nameof(User.Password), UserFormFieldTypeEnum.Password)),
+            Section("APP__USER_ACCOUNT_SECTION_PERSON__INFO",
+                Field(nameof(User.FirstName), UserFormFieldTypeEnum.Text),
+                Field(nameof(User.LastName), UserFormFieldTypeEnum.Text),
+                Field(nameof(User.Birthdate), UserFormFieldTypeEnum.Date),
+                Field(nameof(User.MobilePhone), UserFormFieldTypeEnum.PhoneNumber)),
+            Section("APP__USER_ACCOUNT_SECTION_ADDRESS__INFO",
+                Field(nameof(User.Street), UserFormFieldTypeEnum.Text),
+                Field(nameof(User.HouseNumber), UserFormFieldTypeEnum.Text),
+                Field(nameof(User.ZipCode), UserFormFieldTypeEnum.Text),
+                Field(nameof(User.City), UserFormFieldTypeEnum.Text)),
+            Section("APP__USER_ACCOUNT_SECTION_NOTIFICATIONS__INFO",
+                Field(nameof(User.GetNewsletter), UserFormFieldTypeEnum.Boolean))
+        };
+
         public string UserAccountCreateHeaderTitle => "APP__START_CREATE_ACCOUNT_HEADER__INFO".Localize();
 
         public string UserAccountCreateButtonTitle => "APP__START_CREATE_ACCOUNT_FINISH__INFO".Localize();
@@ -102,6 +127,23 @@ namespace Torrito.UserAccount.ViewModels
             User = await _userAccountDataService.GetCustomerProfileAsync() ?? new User();
             IsDataLoading = false;
             IsDataLoaded = true;
+        }
+
+        /// <summary>
+        /// The address check before registering: the form's own validation of what is entered.
+        /// </summary>
+        public Task<bool> ValidateUserAddressAsync()
+        {
+            return Task.FromResult(IsUserDataValidated);
+        }
+
+        /// <summary>
+        /// Registers the entered user. The sign-up service offers no call to send the data to, so
+        /// nothing is sent.
+        /// </summary>
+        public Task RegisterUserAsync()
+        {
+            return Task.CompletedTask;
         }
 
         /// <summary>
@@ -143,6 +185,16 @@ namespace Torrito.UserAccount.ViewModels
         public void SetUserPropertyDataWithTitleChange(string modelName, string value)
         {
             SetUserPropertyData(modelName, value);
+        }
+
+        static KeyValuePair<string, List<UserFormField>> Section(string titleKey, params UserFormField[] fields)
+        {
+            return new KeyValuePair<string, List<UserFormField>>(titleKey.Localize(), fields.ToList());
+        }
+
+        static UserFormField Field(string modelName, UserFormFieldTypeEnum type)
+        {
+            return new UserFormField { ModelName = modelName, Label = ("APP__USER_ACCOUNT_" + modelName.ToUpperInvariant() + "__INFO").Localize(), FieldType = type };
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace Torrito.Core.CloudConnection.Constants
         public const string Products = "Products/";
         public const string Accessories = "Accessories/";
         public const string TabCount = "TabCount/";
+        public const string Beans = "Beans/";
 
         /// <summary>
         /// Resource a gateway answers itself; the request names the gateway in a Host header.

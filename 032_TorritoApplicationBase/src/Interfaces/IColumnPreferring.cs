@@ -4,5 +4,7 @@ namespace Torrito.Application.Base.Interfaces
     public interface IColumnPreferring
     {
         int PreferredColumn { get; }
+
+        bool PrefersFullSpan { get; }
     }
 }

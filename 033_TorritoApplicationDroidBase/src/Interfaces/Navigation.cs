@@ -16,6 +16,9 @@ namespace Torrito.Application.Droid.Base.Interfaces
     {
         void ShowFragment(Android.Support.V4.App.Fragment fragment, string tag = null);
 
+        /// <summary>Shows the fragment in place of the current one.</summary>
+        void ReplaceFragment(Android.Support.V4.App.Fragment fragment);
+
         void EnableSupportActionBar(bool enable);
 
         void SetTitle(string title);

@@ -18,5 +18,11 @@ namespace Torrito.Application.Droid.Base.Views
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.popup_activity);
         }
+
+        /// <summary>Shows the fragment in the popupcontainer frame, with no back stack entry.</summary>
+        public virtual void ReplaceFragment(Android.Support.V4.App.Fragment fragment)
+        {
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.popupcontainer, fragment).Commit();
+        }
     }
 }

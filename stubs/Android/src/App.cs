@@ -317,9 +317,13 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
+        /// <summary>The dialog shown last, so a host or a test can reach it and press its buttons.</summary>
+        public static Dialog LastShown { get; private set; }
+
         public virtual void Show()
         {
             IsShowing = true;
+            LastShown = this;
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -370,6 +374,17 @@ namespace Android.App
         public void SetMessage(string message) => Message = message;
         public void SetView(View view) => View = view;
 
+        /// <summary>The list entries set with Builder.SetItems.</summary>
+        public string[] Items { get; internal set; }
+        internal EventHandler<DialogClickEventArgs> ItemsHandler;
+
+        /// <summary>Picks the list entry at the index: raises the items handler and dismisses the dialog.</summary>
+        public void PressItem(int which)
+        {
+            ItemsHandler?.Invoke(this, new DialogClickEventArgs(which));
+            Dismiss();
+        }
+
         readonly Dictionary<int, Button> buttonViews = new Dictionary<int, Button>();
 
         /// <summary>The button view for Positive, Negative or Neutral; clicking it presses that button.</summary>
@@ -390,6 +405,8 @@ namespace Android.App
             readonly Context context;
             string title, message;
             View view;
+            string[] items;
+            EventHandler<DialogClickEventArgs> itemsHandler;
             bool cancelable = true;
             readonly Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>> buttons = new Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
 
@@ -401,6 +418,7 @@ namespace Android.App
             public Builder SetMessage(string value) { message = value; return this; }
             public Builder SetMessage(int resId) { message = context.GetString(resId); return this; }
             public Builder SetView(View value) { view = value; return this; }
+            public Builder SetItems(string[] values, EventHandler<DialogClickEventArgs> handler) { items = values; itemsHandler = handler; return this; }
             public Builder SetCancelable(bool value) { cancelable = value; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Positive] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(context.GetString(textId), handler);
@@ -410,7 +428,7 @@ namespace Android.App
 
             public AlertDialog Create()
             {
-                var dialog = new AlertDialog(context) { Message = message, View = view };
+                var dialog = new AlertDialog(context) { Message = message, View = view, Items = items, ItemsHandler = itemsHandler };
                 dialog.SetTitle(title);
                 dialog.SetCancelable(cancelable);
                 foreach (var kv in buttons) dialog.Buttons[kv.Key] = kv.Value;

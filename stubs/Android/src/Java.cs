@@ -41,6 +41,9 @@ namespace Java.Lang
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => JNIEnv.Lookup(handle) as T;
 
+        /// <summary>The handle no longer finds this object; the object itself stays usable.</summary>
+        public void UnregisterFromRuntime() => JNIEnv.Remove(handle);
+
         public void Dispose()
         {
             Dispose(true);

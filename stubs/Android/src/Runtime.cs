@@ -46,6 +46,11 @@ namespace Android.Runtime
             }
         }
 
+        internal static void Remove(IntPtr handle)
+        {
+            lock (values) { values.Remove(handle); }
+        }
+
         internal static object Lookup(IntPtr handle)
         {
             if (handle == IntPtr.Zero) return null;

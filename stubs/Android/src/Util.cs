@@ -396,6 +396,9 @@ namespace Android.Webkit
 
 namespace Android.Provider
 {
+    /// <summary>The values Settings.Secure.LocationMode reads as.</summary>
+    public enum SecurityLocationMode { Off = 0, SensorsOnly = 1, BatterySaving = 2, HighAccuracy = 3 }
+
     public static class Settings
     {
         public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";

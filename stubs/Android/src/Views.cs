@@ -32,7 +32,7 @@ namespace Android.Views
     [Flags]
     public enum WindowManagerFlags { Secure = 0x2000, Fullscreen = 0x400, KeepScreenOn = 0x80, TranslucentStatus = 0x04000000, DrawsSystemBarBackgrounds = -2147483648 }
 
-    public enum SoftInput { AdjustResize = 0x10, AdjustPan = 0x20, StateHidden = 0x2, StateAlwaysHidden = 0x3 }
+    public enum SoftInput { AdjustResize = 0x10, AdjustPan = 0x20, AdjustNothing = 0x30, StateHidden = 0x2, StateAlwaysHidden = 0x3 }
 
     public enum DescendantFocusability { BeforeDescendants = 131072, AfterDescendants = 262144, BlockDescendants = 393216 }
 
@@ -212,6 +212,9 @@ namespace Android.Views
         public virtual bool RequestFocus(FocusSearchDirection direction) => SetFocused(true, direction);
         public virtual void ClearFocus() => SetFocused(false, FocusSearchDirection.Forward);
 
+        /// <summary>The focused view in the tree under this view (this one included), or null.</summary>
+        public virtual View FindFocus() => IsFocused ? this : null;
+
         bool SetFocused(bool focused, FocusSearchDirection direction)
         {
             if (IsFocused == focused) return true;
@@ -228,7 +231,11 @@ namespace Android.Views
         public View FindViewById(int id) => FindViewTraversal(id, typeof(View));
         public View FindViewWithTag(Java.Lang.Object tag) => FindTagTraversal(tag);
 
-        internal virtual View FindViewTraversal(int id, Type type) => id == Id ? this : null;
+        /// <summary>
+        /// Only a view of the asked type matches: ids of different parts can be the same number here, so an id
+        /// alone may name another part's view.
+        /// </summary>
+        internal virtual View FindViewTraversal(int id, Type type) => id == Id && type.IsInstanceOfType(this) ? this : null;
         internal virtual View FindTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
 
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var v) ? v : null;
@@ -395,6 +402,17 @@ namespace Android.Views
         public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
         public int IndexOfChild(View child) => Children.IndexOf(child);
 
+        public override View FindFocus()
+        {
+            if (IsFocused) return this;
+            foreach (var child in Children)
+            {
+                var focused = child.FindFocus();
+                if (focused != null) return focused;
+            }
+            return null;
+        }
+
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters);
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
@@ -439,7 +457,7 @@ namespace Android.Views
 
         internal override View FindViewTraversal(int id, Type type)
         {
-            if (id == Id) return this;
+            if (id == Id && type.IsInstanceOfType(this)) return this;
             foreach (var c in Children)
             {
                 var found = c.FindViewTraversal(id, type);

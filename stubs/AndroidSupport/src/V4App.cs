@@ -34,7 +34,7 @@ namespace Android.Support.V4.App
         public Fragment TargetFragment { get; private set; }
         public int TargetRequestCode { get; private set; }
         public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; private set; }
+        public bool HasOptionsMenu { get; set; }
         public bool IsAdded => State >= LifecycleState.Attached;
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }

@@ -36,7 +36,7 @@ namespace Android.Support.V7.App
         public float Elevation { get; set; }
         public void SetDisplayHomeAsUpEnabled(bool setShowHomeAsUpEnabled) => DisplayHomeAsUpEnabled = setShowHomeAsUpEnabled;
         public void SetHomeButtonEnabled(bool value) => HomeButtonEnabled = value;
-        public void SetDisplayShowHomeEnabled(bool value) => DisplayShowHomeEnabled = value;
+        public void SetDisplayShowHomeEnabled(bool setShowHomeEnabled) => DisplayShowHomeEnabled = setShowHomeEnabled;
         public void SetDisplayShowTitleEnabled(bool value) => DisplayShowTitleEnabled = value;
         public void SetHomeAsUpIndicator(int resId) => toolbar.SetNavigationIcon(resId);
         public void SetHomeAsUpIndicator(Drawable indicator) => toolbar.NavigationIcon = indicator;
@@ -68,11 +68,16 @@ namespace Android.Support.V7.App
         public string Message => inner.Message;
         public Android.Views.View View => inner.View;
 
-        public override void Show() { base.Show(); inner.Show(); }
+        public override void Show() { inner.Show(); base.Show(); }
         public override void Dismiss() { base.Dismiss(); if (inner.IsShowing) inner.Dismiss(); }
 
         /// <summary>Presses one of the dialog's buttons: raises its handler and dismisses the dialog.</summary>
         public void Press(DialogButtonType which) => inner.Press(which);
+
+        public string[] Items => inner.Items;
+
+        /// <summary>Picks the list entry at the index: raises the items handler and dismisses the dialog.</summary>
+        public void PressItem(int which) => inner.PressItem(which);
 
         public Android.Widget.Button GetButton(int whichButton) => inner.GetButton(whichButton);
 
@@ -95,6 +100,7 @@ namespace Android.Support.V7.App
             public Builder SetView(Android.Views.View value) { inner.SetView(value); return this; }
             public Builder SetView(int layoutResId) { inner.SetView(LayoutInflater.From(context).Inflate(layoutResId, null)); return this; }
             public Builder SetCancelable(bool value) { inner.SetCancelable(value); return this; }
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { inner.SetItems(items, handler); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { inner.SetPositiveButton(text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { inner.SetPositiveButton(textId, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { inner.SetNegativeButton(text, handler); return this; }

@@ -349,6 +349,10 @@ namespace Android.Support.V7.Widget
             }
 
             public void RemoveView(View child) => recyclerView?.RemoveView(child);
+            public void RemoveAllViews() => recyclerView?.RemoveAllViews();
+            /// <summary>Takes the child out of the list for a while; AttachView puts it back.</summary>
+            public void DetachView(View child) => recyclerView?.RemoveView(child);
+            public void AttachView(View child) => AddView(child);
             public int GetPosition(View view) => ViewHolder.Of(view)?.LayoutPosition ?? NoPosition;
             public View FindViewByPosition(int position) => recyclerView?.FindViewHolderForAdapterPosition(position)?.ItemView;
             public int GetItemViewType(View view) => ViewHolder.Of(view)?.ItemViewType ?? 0;

@@ -50,7 +50,18 @@ namespace Torrito.Appliances.Models.CoffeMaker
 
         Coffeepot = 24030,
 
-        Teapot = 24031
+        Teapot = 24031,
+
+        // The code gives no values for the members below; each takes the next free number.
+        HotColdWater = 24032,
+
+        TeaXl = 24033,
+
+        IrishCoffee = 24034,
+
+        IndividualWarmingUpCleaning = 24035,
+
+        WarmMilk = 24036
 
     }
 }

@@ -74,6 +74,7 @@ namespace Torrito.Appliances.ViewModels.TempControl
 
         public string CustomTimeMin = "APP__TEMPCONTROL_CUSTOM_TIME_MIN".Localize();
         public string SetTimer = "APP__TEMPCONTROL_ALARM_SET".Localize();
+        public string CancelButtonText = "APP__ACTIONCONFIRMATION_BUTTON_CANCEL2__INFO".Localize();
 
         public AddOrEditCustomTempControlViewModel(ICacheService cacheService) : base(GlobalAppContext.Instance.MainThreadDispatcher)
         {

@@ -163,10 +163,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         /// </summary>
         protected override void _update_Visibility()
         {
-            SetVisibility(_extrasHeaderView, VisibleFields.Contains(Field.IoT_HobTempControl));
-            SetVisibility(_ventilationStepHeaderView, VisibleFields.Contains(Field.VentilationStep));
-            SetVisibility(_ventilationStepView, VisibleFields.Contains(Field.VentilationStep));
-            SetVisibility(_tempControlView, VisibleFields.Contains(Field.IoT_HobTempControl));
+            SetVisibility(_extrasHeaderView, VisibleFields.Contains(Field.TempControl));
+            SetVisibility(_ventilationStepHeaderView, VisibleFields.Contains(Field.PowerStage));
+            SetVisibility(_ventilationStepView, VisibleFields.Contains(Field.PowerStage));
+            SetVisibility(_tempControlView, VisibleFields.Contains(Field.TempControl));
         }
 
         private void _tempControlView_Click(object sender, EventArgs e)

@@ -239,12 +239,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             SetVisibility(_signalInfo, SignalInfoVisible() && ViewModel.SignalInfoText.Any());
 
             SetVisibility(ProgramHeader, ProgramSectionVisible());
-            ProgramView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.ProgramId);
-            MicrowavePowerView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.MicrowavePowerLevel);
+            ProgramView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.Program);
+            MicrowavePowerView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.MicroWavePowerLevel);
             GrillStepView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.GrillStep);
 
             SetVisibility(TimeHeader, TimingSectionVisible());
-            TimesView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.StartTime);
+            TimesView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.StartEndTime);
             DurationView.Visibility = GetVisibilityForField(Core.Model.Devices.Field.Duration);
             
             // Header and view share one flag so the oven temperature block appears or disappears
@@ -253,7 +253,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             SetVisibility(OvenTemperatureView, CurrentTemperatureVisible());
             // The target temperature can stay visible while the current reading is hidden when
             // that field is not reported.
-            OvenTemperatureView.ShouldHideRightTemperature(!ViewModel.VisibleFields.Contains(Core.Model.Devices.Field.CurrentTemperature));
+            OvenTemperatureView.ShouldHideRightTemperature(!ViewModel.VisibleFields.Contains(Core.Model.Devices.Field.Temperature));
 
             // Core temperature visibility comes from the view model, not from the section helpers
             // used above.

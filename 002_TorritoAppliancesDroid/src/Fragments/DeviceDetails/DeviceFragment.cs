@@ -24,6 +24,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
     {
         public string FabricationNumber { get; protected set; }
         protected LoadingView LoadingIndicator { get; set; }
+
+        /// <summary>The fields the appliance shows now.</summary>
+        protected System.Collections.Generic.IEnumerable<Torrito.Core.Model.Devices.Field> VisibleFields => ViewModel.VisibleFields;
         protected ScrollView ScrollViewContainer { get; set; }
 
         public DeviceFragment() : base(default(TViewModel)) { }
@@ -163,12 +166,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             {
                 // Both start and finish re-check whether visual feedback is still needed, so the
                 // indicator follows overlapping tasks as the scheduler reports them.
-                case nameof(ViewModel.DeviceScheduler.SchedulerTaskStarted):
-                case nameof(ViewModel.DeviceScheduler.SchedulerTaskFinished):
+                case DeviceScheduler.SchedulerTaskStarted:
+                case DeviceScheduler.SchedulerTaskFinished:
                     PipelineUpdate(ViewModel.DeviceScheduler.IsVisualUserFeedbackRequired);
                     break;
 
-                case nameof(ViewModel.DeviceScheduler.SchedulerTaskFailed):
+                case DeviceScheduler.SchedulerTaskFailed:
                     // On failure the indicator is hidden and the collected errors are dropped, so
                     // they are not kept for later reads.
                     HideLoadingView();
@@ -254,7 +257,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             return ViewModel
                         .VisibleFields
-                        .Contains(Field.CurrentProgram) ||
+                        .Contains(Field.Program) ||
                     ViewModel.VisibleFields.Contains(Field.CurrentProgramTitle) ||
                     ViewModel.VisibleFields.Contains(Field.ProceduralSummary);
         }
@@ -281,13 +284,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         public virtual bool CurrentTemperatureVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.CurrentTemperature);
+            return ViewModel.VisibleFields.Contains(Field.Temperature);
         }
 
         public virtual bool TimingSectionVisible()
         {
             return ViewModel.VisibleFields.Contains(Field.RemainingTime) ||
-                   ViewModel.VisibleFields.Contains(Field.TotalTime);
+                   ViewModel.VisibleFields.Contains(Field.Duration);
         }
 
         public virtual bool ConsumablesVisible()
@@ -300,24 +303,24 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         public virtual bool StartStopSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.StartingTime) ||
-                   ViewModel.VisibleFields.Contains(Field.EndingTime) ||
-                   ViewModel.VisibleFields.Contains(Field.RemoteControl);
+            return ViewModel.VisibleFields.Contains(Field.StartEndTime) ||
+                   ViewModel.VisibleFields.Contains(Field.StartEndTime) ||
+                   ViewModel.VisibleFields.Contains(Field.REMOTE_CONTROL_SETTING);
         }
 
         public virtual bool UpperZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.UpperZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageUpperZone);
         }
 
         public virtual bool MiddleZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.MiddleZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageMiddleZone);
         }
 
         public virtual bool LowerZoneTemperatureSection()
         {
-            return ViewModel.VisibleFields.Contains(Field.LowerZoneTemperature);
+            return ViewModel.VisibleFields.Contains(Field.WineStorageLowerZone);
         }
 
         public virtual bool SignalInfoVisible()

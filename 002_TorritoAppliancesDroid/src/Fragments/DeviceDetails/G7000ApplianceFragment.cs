@@ -289,7 +289,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         /// </summary>
         private void TimePickerStart(object sender, EventArgs e)
         {
-            if (ViewModel.EditableFields.Contains(Field.StartTime))
+            if (ViewModel.EditableFields.Contains(Field.StartEndTime))
             {
 
                 DelayStartTimePicker delayStartTimePicker;
@@ -310,9 +310,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         }
         private void TimePickerEnd(object sender, EventArgs e)
         {
-            // The end-time picker also checks Field.StartTime, not Field.EndTime. Its editability
+            // The end-time picker also checks Field.StartEndTime, not Field.StartEndTime. Its editability
             // is tied to the start time's flag.
-            if (ViewModel.EditableFields.Contains(Field.StartTime))
+            if (ViewModel.EditableFields.Contains(Field.StartEndTime))
             {
 
                 DelayStartTimePicker delayStartTimePicker;
@@ -532,8 +532,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         /// </summary>
         private void _update_Consumption()
         {
-            _energyRatingView.SetRating(ViewModel.EcoFeedbackEnergyForecast / 100f);
-            _waterRatingView.SetRating(ViewModel.EcoFeedbackWaterForecast / 100f);
+            _energyRatingView.SetRating((float)ViewModel.EcoFeedbackEnergyForecast / 100f);
+            _waterRatingView.SetRating((float)ViewModel.EcoFeedbackWaterForecast / 100f);
             _waterRatingLastProgView.SetValue(ViewModel.WaterConsumptionCurrentOrLastProg);
             _energyRatingLastProgView.SetValue(ViewModel.EnergyConsumptionCurrentOrLastProg);
         }
@@ -549,9 +549,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         private void _update_IsEditable()
         {
-            _programView.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgramSelection));
+            _programView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Program));
             _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Extras));
-            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartTime) || ViewModel.EditableFields.Contains(Field.EndTime));
+            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartEndTime) || ViewModel.EditableFields.Contains(Field.StartEndTime));
         }
 
         private void _update_SelectedProgram()
@@ -568,12 +568,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         protected override void _update_Visibility()
         {
             _update_SectionsVisibility();
-            _waterRatingView.Visibility = GetVisibilityForField(Field.EcoFeedback);
-            _energyRatingView.Visibility = GetVisibilityForField(Field.EcoFeedback);
+            _waterRatingView.Visibility = GetVisibilityForField(Field.EnergyWaterEstimated);
+            _energyRatingView.Visibility = GetVisibilityForField(Field.EnergyWaterEstimated);
             // The last-program values show when either forecast list or consumption feedback is
             // visible, unlike the rating bars, which follow EcoFeedback only.
-            _waterRatingLastProgView.Visibility = ViewModel.VisibleFields.Contains(Field.ListOfFutureEnergyConsumptionForecasts) || ViewModel.VisibleFields.Contains(Field.ConsumptionFeedback) ? ViewStates.Visible : ViewStates.Gone;
-            _energyRatingLastProgView.Visibility = ViewModel.VisibleFields.Contains(Field.ListOfFutureEnergyConsumptionForecasts) || ViewModel.VisibleFields.Contains(Field.ConsumptionFeedback) ? ViewStates.Visible : ViewStates.Gone;
+            _waterRatingLastProgView.Visibility = ViewModel.VisibleFields.Contains(Field.ListOfFutureEnergyConsumptionForecasts) || ViewModel.VisibleFields.Contains(Field.EnergyWaterLastProg) ? ViewStates.Visible : ViewStates.Gone;
+            _energyRatingLastProgView.Visibility = ViewModel.VisibleFields.Contains(Field.ListOfFutureEnergyConsumptionForecasts) || ViewModel.VisibleFields.Contains(Field.EnergyWaterLastProg) ? ViewStates.Visible : ViewStates.Gone;
             _startButton.Visibility = GetVisibilityForField(Field.StartButton);
             _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
             // The open-door button is always hidden here, whatever the visible fields say. Its
@@ -606,7 +606,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         /// </summary>
         public bool AutoDosSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.IsAutoDosEnabled);
+            return ViewModel.VisibleFields.Contains(Field.AutoDos);
         }
     }
 }

@@ -375,10 +375,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // Whether the autodos section and the add button appear depends on which fields the
             // appliance reports as visible.
-            _autodosSection.Visibility = GetVisibilityForField(Field.dishWasher_autodosActive);
+            _autodosSection.Visibility = GetVisibilityForField(Field.AutoDos);
             // This can show the add button again even while the rinse plan list is shown and
             // ShowRinsePlanLayout has hidden it.
-            _addScheduleButton.Visibility = GetVisibilityForField(Field.dishWasher_activePayload);
+            _addScheduleButton.Visibility = GetVisibilityForField(Field.SelectingProgram);
         }
 
         private void _update_AutoDos()

@@ -144,7 +144,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             {
                 // A failed scheduler task clears its error list straight away, so errors from this
                 // screen do not pile up in the scheduler.
-                case nameof(ViewModel.DeviceScheduler.SchedulerTaskFailed):
+                case DeviceScheduler.SchedulerTaskFailed:
                     ViewModel.DeviceScheduler.Errors.Clear();
                     break;
             }
@@ -165,11 +165,11 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // an icon and are the only level the user can edit.
             this._fillLevelHeader.SetHeader(this.ViewModel.FillLevelsHeader);
             this._fillLevelsSalt.SetHeader(this.ViewModel.SaltTitle)
-                                .SetProductType(ProductType.RegeneratingSalt)
+                                .SetProductType(ProductType.Salt)
                                 .SetValue(0)
                                 .SetIsEditable(false);
             this._fillLevelsRinseAid.SetHeader(this.ViewModel.RinseAidTitle)
-                                    .SetProductType(ProductType.ShineTabs)
+                                    .SetProductType(ProductType.RinseAid)
                                     .SetValue(0)
                                     .SetIsEditable(false);
             this._fillLevelsTabs.SetHeader(this.ViewModel.TabsTitle)
@@ -177,7 +177,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
                                 .SetResource(Resource.Drawable.ic_consumables_tabs)
                                 .SetIsEditable(true);
             this._fillLevelsPowerDisc.SetHeader(this.ViewModel.PowerDiscTitle)
-                                     .SetProductType(ProductType.PowerDiscs)
+                                     .SetProductType(ProductType.PowerDisc)
                                      .SetValue(0)
                                      .SetAdditinalValueText(this.ViewModel.PowerDiscAdditionalText)
 								     .SetIsEditable(false);
@@ -251,10 +251,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // Home and professional builds use different access types for salt, rinse aid and
             // tabs; discs use the home type in both.
-            ShopProductAccessTypeEnum saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.ProductSaltHomePart : ShopProductAccessTypeEnum.ProductSaltProfiPart;
-            ShopProductAccessTypeEnum rinseAidType = GlobalAppConfiguration.IsHome? ShopProductAccessTypeEnum.ProductRinseAidHomePart : ShopProductAccessTypeEnum.ProductRinseAidProfiPart;
-            ShopProductAccessTypeEnum tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.ProductTabsHomePart : ShopProductAccessTypeEnum.ProductTabsProfiPart;
-            ShopProductAccessTypeEnum powerDiscType = ShopProductAccessTypeEnum.ProductPowerDiscHomePart;
+            ShopProductAccessTypeEnum saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherSaltHome : ShopProductAccessTypeEnum.DishWasherSaltPro61;
+            ShopProductAccessTypeEnum rinseAidType = GlobalAppConfiguration.IsHome? ShopProductAccessTypeEnum.DishwasherRinseAidHome : ShopProductAccessTypeEnum.DishWasherRinseAidPro40;
+            ShopProductAccessTypeEnum tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherTabsHome : ShopProductAccessTypeEnum.DishWasherTabsPro12;
+            ShopProductAccessTypeEnum powerDiscType = ShopProductAccessTypeEnum.DishWasherPowerDisc;
 
             var saltHasPurchaseAbility = this.ViewModel?.Device?.ProductList?.Any(d => d.AccessType == saltType) ?? false;
             var rinseAidHasPurchaseAbility = this.ViewModel?.Device?.ProductList?.Any(d => d.AccessType == rinseAidType) ?? false;
@@ -275,10 +275,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // DetergentLevel shows the header even though no level view below is bound to it.
             return this.ViewModel.VisibleFields.Contains(Field.DetergentLevel)
-                   || this.ViewModel.VisibleFields.Contains(Field.TabsCount)
-                   || this.ViewModel.VisibleFields.Contains(Field.ShineTabsLevel)
-                   || this.ViewModel.VisibleFields.Contains(Field.SaltLevel)
-                   || this.ViewModel.VisibleFields.Contains(Field.PwrTabsCount);
+                   || this.ViewModel.VisibleFields.Contains(Field.ConsumablesTabs)
+                   || this.ViewModel.VisibleFields.Contains(Field.ConsumablesRinseAid)
+                   || this.ViewModel.VisibleFields.Contains(Field.ConsumablesSalt)
+                   || this.ViewModel.VisibleFields.Contains(Field.ConsumablesPowerDisc);
         }
 
         protected ViewStates GetVisibilityForField(Torrito.Core.Model.Devices.Field field)
@@ -288,12 +288,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         void fillLevelRinseAid_OrderButtonPressed(object sender, EventArgs e)
         {
-            this.NavigateToFinishOrderFragment(ProductType.ShineTabs);
+            this.NavigateToFinishOrderFragment(ProductType.RinseAid);
         }
 
         void fillLevelsSalt_OrderButtonPressed(object sender, EventArgs e)
         {
-            this.NavigateToFinishOrderFragment(ProductType.RegeneratingSalt);
+            this.NavigateToFinishOrderFragment(ProductType.Salt);
         }
 
         void fillLevelTabsOverflow_Click(object sender, EventArgs e)
@@ -311,7 +311,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         void fillLevelsPowerDisk_OrderButtonPressed(object sender, EventArgs e)
         {
-            this.NavigateToFinishOrderFragment(ProductType.PowerDiscs);
+            this.NavigateToFinishOrderFragment(ProductType.PowerDisc);
         }
 
         void NavigateToFinishOrderFragment(ProductType productType)
@@ -337,10 +337,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         void _update_Visibility()
         {
             this._fillLevelHeader.Visibility = this.ConsumablesVisible() ? ViewStates.Visible : ViewStates.Gone;
-            this._fillLevelsSalt.Visibility = this.GetVisibilityForField(Field.SaltLevel);
-            this._fillLevelsRinseAid.Visibility = this.GetVisibilityForField(Field.ShineTabsLevel);
-            this._fillLevelsTabs.Visibility = this.GetVisibilityForField(Field.TabsCount);
-            this._fillLevelsPowerDisc.Visibility = this.GetVisibilityForField(Field.PwrTabsCount);
+            this._fillLevelsSalt.Visibility = this.GetVisibilityForField(Field.ConsumablesSalt);
+            this._fillLevelsRinseAid.Visibility = this.GetVisibilityForField(Field.ConsumablesRinseAid);
+            this._fillLevelsTabs.Visibility = this.GetVisibilityForField(Field.ConsumablesTabs);
+            this._fillLevelsPowerDisc.Visibility = this.GetVisibilityForField(Field.ConsumablesPowerDisc);
         }
 
     }

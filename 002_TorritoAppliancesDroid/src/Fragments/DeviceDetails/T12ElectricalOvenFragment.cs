@@ -81,9 +81,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             SetVisibility(_gourmetUnitView, ViewModel.GourmetUnitSectionVisible);
             // As with the oven block, only the absorbed reading is hidden when its field is not
             // reported.
-            _gourmetUnitView?.ShouldHideRightTemperature(!ViewModel.VisibleFields.Contains(Field.IoT_GourmetUnitAbsorbed));
+            _gourmetUnitView?.ShouldHideRightTemperature(!ViewModel.VisibleFields.Contains(Field.RfUnitAbsorbed));
 
-            _intensityView.Visibility = GetVisibilityForField(Field.IoT_GourmetUnitIntensity);
+            _intensityView.Visibility = GetVisibilityForField(Field.RfIntensity);
         }
 
         public override void _update_IsEditable()

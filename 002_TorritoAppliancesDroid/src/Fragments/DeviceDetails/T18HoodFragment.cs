@@ -97,7 +97,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // reports that filter as available.
             _filllevel1.SetHeader(ViewModel.GreaseFilterHeader).SetResource(Resource.Drawable.ic_consumables_greasefilter).SetOrderButtonIsEnabled(false).SetProductType(ProductType.GreaseFilter);
             _filllevel2 = view.FindViewById<FillLevelView>(Resource.Id.hood_filllevel_2);
-            _filllevel2.SetHeader(ViewModel.CoalFilterHeader).SetResource(Resource.Drawable.ic_consumables_coalfilter).SetOrderButtonIsEnabled(false).SetProductType(ProductType.CharcoalFilter);
+            _filllevel2.SetHeader(ViewModel.CoalFilterHeader).SetResource(Resource.Drawable.ic_consumables_coalfilter).SetOrderButtonIsEnabled(false).SetProductType(ProductType.CoalFilter);
 
             _stopButton = view.FindViewById<Button>(Resource.Id.hood_stopbutton);
             _stopButton.Text = ViewModel.StopButtonTitle;
@@ -179,7 +179,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
                     _update_Device();
                     _update_Visibility();
                     break;
-                case nameof(ViewModel.ProductList):
+                case nameof(ViewModel.Device.ProductList):
                     _update_AddToBasket();
                     break;
                 default: break;
@@ -235,17 +235,17 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             SetVisibility(_heightAdjustmentDownButton, ViewModel.HeightAdjustmentSectionVisible);
 
             SetVisibility(_firstLightHeader, ViewModel.FirstLightSourceSectionViewVisible);
-            SetVisibility(_firstDimmingLightSlider, ViewModel.FirstLightSourceSectionViewVisible && ViewModel.VisibleFields.Contains(Field.HoodDimmingLight1Text));
-            SetVisibility(_secondDimmingLightSlider, ViewModel.FirstLightSourceSectionViewVisible && ViewModel.VisibleFields.Contains(Field.HoodDimmingLight2Text));
+            SetVisibility(_firstDimmingLightSlider, ViewModel.FirstLightSourceSectionViewVisible && ViewModel.VisibleFields.Contains(Field.DimmingLight1));
+            SetVisibility(_secondDimmingLightSlider, ViewModel.FirstLightSourceSectionViewVisible && ViewModel.VisibleFields.Contains(Field.DimmingLight2));
 
             SetVisibility(_additionalHeader, ViewModel.SecondLightSourceSectionViewVisible);
             SetVisibility(_lightSwitch, ViewModel.SecondLightSourceSectionViewVisible);
 
             SetVisibility(_consumablesHeader, ViewModel.ConsumablesVisible);
-            SetVisibility(_filllevel1, ViewModel.ConsumablesVisible && ViewModel.VisibleFields.Contains(Field.HoodGreaseFilterLifetime));
-            SetVisibility(_filllevel2, ViewModel.ConsumablesVisible && ViewModel.VisibleFields.Contains(Field.HoodCharcoalFilterLifetime));
+            SetVisibility(_filllevel1, ViewModel.ConsumablesVisible && ViewModel.VisibleFields.Contains(Field.GreaseFilter));
+            SetVisibility(_filllevel2, ViewModel.ConsumablesVisible && ViewModel.VisibleFields.Contains(Field.CoalFilter));
 
-            SetVisibility(_stopButton, ViewModel.VisibleFields.Contains(Field.StateText));
+            SetVisibility(_stopButton, ViewModel.VisibleFields.Contains(Field.StopButton));
         }
 
         void _update_AddToBasket()

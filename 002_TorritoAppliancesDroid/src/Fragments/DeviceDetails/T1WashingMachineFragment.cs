@@ -185,8 +185,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             _optionsView.SetKey(ViewModel.FurtherOptionsTitle);
             // Slot 1 is bound to UltraPhaseOne and slot 2 to UltraPhaseTwo. The order buttons read
             // the product type back from the view, so this pairing decides what gets ordered.
-            _fillLevel1.SetOrderButtonText(ViewModel.OrderDetergentText).SetProductType(ProductType.UltraPhaseOne).SetResource(Resource.Drawable.ic_consumables_ultraphaseone_small_00);
-            _fillLevel2.SetOrderButtonText(ViewModel.OrderDetergentText).SetProductType(ProductType.UltraPhaseTwo).SetResource(Resource.Drawable.ic_consumables_ultraphasetwo_small_00);
+            _fillLevel1.SetOrderButtonText(ViewModel.OrderDetergentText).SetProductType(ProductType.TwinDosType1UltraPhase).SetResource(Resource.Drawable.ic_consumables_ultraphaseone_small_00);
+            _fillLevel2.SetOrderButtonText(ViewModel.OrderDetergentText).SetProductType(ProductType.TwinDosType2UltraPhase).SetResource(Resource.Drawable.ic_consumables_ultraphasetwo_small_00);
             _maxLoadingView.SetKey(ViewModel.MaxLoadTitle);
             _currentLoadingView.SetKey(ViewModel.LoadTitle);
             _loadingDosingView.SetKey(ViewModel.DosageTitle);
@@ -338,9 +338,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
             // The base class maps each field to a visibility, from the view model's visible
             // fields.
-            _programmView.Visibility = base.GetVisibilityForField(Field.NaProg);
+            _programmView.Visibility = base.GetVisibilityForField(Field.Program);
             _temperatureView.Visibility = base.GetVisibilityForField(Field.Temperature);
-            _spinspeedView.Visibility = base.GetVisibilityForField(Field.Spin);
+            _spinspeedView.Visibility = base.GetVisibilityForField(Field.SpinningSpeed);
 
             SetVisibility(_additionalOptionsHeaderView, OptionsVisible());
 
@@ -349,33 +349,33 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // needs this step changed.
             _twindosCapdoseView.Visibility = ViewStates.Gone;
             _stainLevelView.Visibility = ViewStates.Gone;
-            _optionsView.Visibility = base.GetVisibilityForField(Field.Proofing);
+            _optionsView.Visibility = base.GetVisibilityForField(Field.Options);
 
             SetVisibility(_timeheaderView, TimingSectionVisible());
 
-            _timesView.Visibility = base.GetVisibilityForField(Field.ProgStartTime);
+            _timesView.Visibility = base.GetVisibilityForField(Field.StartEndTime);
             // The duration row follows the PreWarn field, not a field of its own.
-            _durationView.Visibility = base.GetVisibilityForField(Field.PreWarn);
+            _durationView.Visibility = base.GetVisibilityForField(Field.Duration);
 
             SetVisibility(_furtherProgrammInfoHeader, ProgramInfoSectionVisible());
 
-            _maxLoadingView.Visibility = base.GetVisibilityForField(Field.MaximalWeightToLoad);
-            _currentLoadingView.Visibility = base.GetVisibilityForField(Field.LaundryLoadStatus);
-            _loadingDosingView.Visibility = base.GetVisibilityForField(Field.LaundryLoadDosing);
-            _energyConsumptionEstimation.Visibility = base.GetVisibilityForField(Field.EnergyForecast);
+            _maxLoadingView.Visibility = base.GetVisibilityForField(Field.MaxLoad);
+            _currentLoadingView.Visibility = base.GetVisibilityForField(Field.Load);
+            _loadingDosingView.Visibility = base.GetVisibilityForField(Field.DosageRecommendation);
+            _energyConsumptionEstimation.Visibility = base.GetVisibilityForField(Field.EnergyWaterEstimated);
             // Water rows reuse the energy fields, so energy and water always appear and disappear
             // together.
-            _waterConsumptionEstimation.Visibility = base.GetVisibilityForField(Field.EnergyForecast);
-            _energyConsumption.Visibility = base.GetVisibilityForField(Field.CurrentEnergyConsumption);
-            _waterConsumption.Visibility = base.GetVisibilityForField(Field.CurrentEnergyConsumption);
-            _energyConsumptionLastProg.Visibility = base.GetVisibilityForField(Field.EnergyConsumptionLastProgram);
-            _waterConsumptionLastProg.Visibility = base.GetVisibilityForField(Field.EnergyConsumptionLastProgram);
+            _waterConsumptionEstimation.Visibility = base.GetVisibilityForField(Field.EnergyWaterEstimated);
+            _energyConsumption.Visibility = base.GetVisibilityForField(Field.EnergyWaterConsumptionCurrent);
+            _waterConsumption.Visibility = base.GetVisibilityForField(Field.EnergyWaterConsumptionCurrent);
+            _energyConsumptionLastProg.Visibility = base.GetVisibilityForField(Field.EnergyWaterLastProg);
+            _waterConsumptionLastProg.Visibility = base.GetVisibilityForField(Field.EnergyWaterLastProg);
 
             SetVisibility(_filllevelsHeaderView, ConsumablesVisible());
 
             // Both cartridges hang on one field, so they are shown or hidden as a pair.
-            _fillLevel1.Visibility = base.GetVisibilityForField(Field.FillLevelTwinDos);
-            _fillLevel2.Visibility = base.GetVisibilityForField(Field.FillLevelTwinDos);
+            _fillLevel1.Visibility = base.GetVisibilityForField(Field.Consumables);
+            _fillLevel2.Visibility = base.GetVisibilityForField(Field.Consumables);
 
             _startButton.Visibility = base.GetVisibilityForField(Field.StartButton);
             _stopButton.Visibility = base.GetVisibilityForField(Field.StopButton);
@@ -385,18 +385,18 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         public override bool ProgramSectionVisible()
         {
             return
-                ViewModel.VisibleFields.Contains(Field.NaProg) ||
+                ViewModel.VisibleFields.Contains(Field.Program) ||
                 ViewModel.VisibleFields.Contains(Field.Temperature) ||
-                ViewModel.VisibleFields.Contains(Field.Spin);
+                ViewModel.VisibleFields.Contains(Field.SpinningSpeed);
         }
 
         public bool OptionsVisible()
         {
             return
-                ViewModel.VisibleFields.Contains(Field.CapDos) ||
-                ViewModel.VisibleFields.Contains(Field.TwinDos) ||
-                ViewModel.VisibleFields.Contains(Field.StainLevel) ||
-                ViewModel.VisibleFields.Contains(Field.Proofing);
+                ViewModel.VisibleFields.Contains(Field.CapDosing) ||
+                ViewModel.VisibleFields.Contains(Field.Detergent) ||
+                ViewModel.VisibleFields.Contains(Field.Stains) ||
+                ViewModel.VisibleFields.Contains(Field.Options);
         }
 
         public override bool ProgramInfoSectionVisible()
@@ -468,13 +468,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // The detergent row is editable if either dosing field, CapDos or TwinDos, is
             // editable.
-            _twindosCapdoseView.SetIsEditable(ViewModel.EditableFields.Contains(Field.CapDos) || ViewModel.EditableFields.Contains(Field.TwinDos));
-            _stainLevelView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SoilingLevel));
-            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Proofing));
-            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.NaProg));
+            _twindosCapdoseView.SetIsEditable(ViewModel.EditableFields.Contains(Field.CapDosing) || ViewModel.EditableFields.Contains(Field.Detergent));
+            _stainLevelView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Soiling));
+            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Options));
+            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Program));
             _temperatureView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Temperature));
-            _spinspeedView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Spin));
-            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgStartTime));
+            _spinspeedView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SpinningSpeed));
+            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartEndTime));
         }
 
         void _update_time()

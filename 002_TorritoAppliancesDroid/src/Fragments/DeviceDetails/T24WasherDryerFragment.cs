@@ -101,8 +101,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
             // The product type set here is what the order button later passes to the order screen.
             // Each row must be paired with the matching cartridge.
-            _fillLevel1.SetResource(Resource.Drawable.ic_consumables_ultraphaseone_small_00).SetProductType(ProductType.MielecareUltraphaseCartridgeOne);
-            _fillLevel2.SetResource(Resource.Drawable.ic_consumables_ultraphasetwo_small_00).SetProductType(ProductType.MielecareUltraphaseCartridgeTwo);
+            _fillLevel1.SetResource(Resource.Drawable.ic_consumables_ultraphaseone_small_00).SetProductType(ProductType.TwinDosType1UltraPhase);
+            _fillLevel2.SetResource(Resource.Drawable.ic_consumables_ultraphasetwo_small_00).SetProductType(ProductType.TwinDosType2UltraPhase);
 
             // initialize separate groups for movement
             _timeGroup = new List<View>()
@@ -179,31 +179,31 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             SetVisibility(_headerView, ProgramSectionVisible());
             _programmView.Visibility = GetVisibilityForField(Field.Program);
-            _programmModeWashingDryingView.Visibility = GetVisibilityForField(Field.ModeWashingDrying);
+            _programmModeWashingDryingView.Visibility = GetVisibilityForField(Field.ProgramModeWashingDrying);
             _temperatureView.Visibility = GetVisibilityForField(Field.Temperature);
-            _spinspeedView.Visibility = GetVisibilityForField(Field.SpinSpeed);
-            _dryingLevelLabel.Visibility = GetVisibilityForField(Field.RemainingDryingTime);
+            _spinspeedView.Visibility = GetVisibilityForField(Field.SpinningSpeed);
+            _dryingLevelLabel.Visibility = GetVisibilityForField(Field.DryLevel);
 
             SetVisibility(_optionsHeaderView, OptionSectionVisible());
             // The TwinDos/CapDose row is shown if either of its two backing fields is visible.
             // Editability at line 224 uses the same rule.
-            _twindosCapdoseView.Visibility = GetVisibilityForFields(Field.FabricsClipDoseContainerTwo, Field.PartiallyPluggedCapsule);
-            _stainLevelView.Visibility = GetVisibilityForField(Field.SoilLevelMenuIndexHighestIndex);
-            _optionsView.Visibility = GetVisibilityForField(Field.PreProgramsEntries);
+            _twindosCapdoseView.Visibility = GetVisibilityForFields(Field.Detergent, Field.CapDosing);
+            _stainLevelView.Visibility = GetVisibilityForField(Field.Soiling);
+            _optionsView.Visibility = GetVisibilityForField(Field.Options);
 
             SetVisibility(_timeheaderView, TimingSectionVisible());
-            _timesView.Visibility = GetVisibilityForField(Field.StartTime);
+            _timesView.Visibility = GetVisibilityForField(Field.StartEndTime);
             _durationView.Visibility = GetVisibilityForField(Field.Duration);
-            _ecostartView.Visibility = GetVisibilityForField(Field.Ecostart);
+            _ecostartView.Visibility = GetVisibilityForField(Field.StartOptions);
 
             SetVisibility(_filllevelsHeaderView, ConsumablesVisible());
             // Both cartridge rows depend on the same consumable field, so they are always shown or
             // hidden together.
-            _fillLevel1.Visibility = GetVisibilityForField(Field.ConsumableInformationMopsAndCartridges);
-            _fillLevel2.Visibility = GetVisibilityForField(Field.ConsumableInformationMopsAndCartridges);
+            _fillLevel1.Visibility = GetVisibilityForField(Field.Consumables);
+            _fillLevel2.Visibility = GetVisibilityForField(Field.Consumables);
 
-            _startButton.Visibility = GetVisibilityForField(Field.StartCommand);
-            _stopButton.Visibility = GetVisibilityForField(Field.StopCommand);
+            _startButton.Visibility = GetVisibilityForField(Field.StartButton);
+            _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
         }
 
         private void _update_time()
@@ -233,16 +233,16 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         private void _update_IsEditable()
         {
             _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Program));
-            _programmModeWashingDryingView.SetIsEditable(ViewModel.EditableFields.Contains(Field.ModeWashingDrying));
+            _programmModeWashingDryingView.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgramModeWashingDrying));
             _temperatureView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Temperature));
-            _spinspeedView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SpinSpeed));
-            _dryingLevelLabel.SetIsEditable(ViewModel.EditableFields.Contains(Field.RemainingDryingTime));
-            _twindosCapdoseView.SetIsEditable(ViewModel.EditableFields.Contains(Field.FabricsClipDoseContainerTwo) || ViewModel.EditableFields.Contains(Field.PartiallyPluggedCapsule));
-            _stainLevelView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SoilLevelMenuIndexHighestIndex));
-            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.PreProgramsEntries));
-            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartTime));
+            _spinspeedView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SpinningSpeed));
+            _dryingLevelLabel.SetIsEditable(ViewModel.EditableFields.Contains(Field.DryLevel));
+            _twindosCapdoseView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Detergent) || ViewModel.EditableFields.Contains(Field.CapDosing));
+            _stainLevelView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Soiling));
+            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Options));
+            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartEndTime));
             _durationView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Duration));
-            _ecostartView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Ecostart));
+            _ecostartView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartOptions));
         }
 
         private void _update_AddToBasket()
@@ -273,16 +273,16 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             return ViewModel.VisibleFields.Contains(Field.Program)
                 || ViewModel.VisibleFields.Contains(Field.Temperature)
-                || ViewModel.VisibleFields.Contains(Field.SpinSpeed)
-                || ViewModel.VisibleFields.Contains(Field.RemainingDryingTime);
+                || ViewModel.VisibleFields.Contains(Field.SpinningSpeed)
+                || ViewModel.VisibleFields.Contains(Field.DryLevel);
 
         }
         private bool OptionSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.FabricsClipDoseContainerTwo)
-                || ViewModel.VisibleFields.Contains(Field.PartiallyPluggedCapsule)
-                || ViewModel.VisibleFields.Contains(Field.SoilLevelMenuIndexHighestIndex)
-                || ViewModel.VisibleFields.Contains(Field.PreProgramsEntries);
+            return ViewModel.VisibleFields.Contains(Field.Detergent)
+                || ViewModel.VisibleFields.Contains(Field.CapDosing)
+                || ViewModel.VisibleFields.Contains(Field.Soiling)
+                || ViewModel.VisibleFields.Contains(Field.Options);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         /// </summary>
         public override bool TimingSectionVisible()
         {
-            return ViewModel.VisibleFields.Contains(Field.StartTime)
+            return ViewModel.VisibleFields.Contains(Field.StartEndTime)
                 || ViewModel.VisibleFields.Contains(Field.Duration);
         }
 

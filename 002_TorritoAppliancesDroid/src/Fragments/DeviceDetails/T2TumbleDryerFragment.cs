@@ -130,31 +130,31 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // Program and time sections are laid out for the waiting or running state when either
             // flag is set.
             base.UpdateSectionsLayout(ViewModel.DeviceIsWaitingToStart || ViewModel.DeviceIsRunning, _programSection, _timeSection);
-            _signalInfo.Visibility = GetVisibilityForField(Field.TORRITO_DEVICE_STATUS_PROGRESSIVE_TEXTS);
+            _signalInfo.Visibility = GetVisibilityForField(Field.SignalInfo);
            // Set here and again in the further-info block with the same field, so the second
            // assignment is the one that counts.
-           _energyRatingView.Visibility = GetVisibilityForField(DeviceViewModel.ENERGYFEEDBACKAVAL);
+           _energyRatingView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.ENERGYFEEDBACKAVAL);
 
             // program section
             SetVisibility(_headerView, ProgramSectionVisible());
-            _programmView.Visibility = GetVisibilityForField(DeviceViewModel.PROGRAMTYPE);
-            _optionsView.Visibility = GetVisibilityForField(DeviceViewModel.TUMBLEDRYER_EXTRAS);
-            _residualMoistureView.Visibility = GetVisibilityForField(Field.TUMBLEDRYER_RESIDUAL_MOISTURE);
+            _programmView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.PROGRAMTYPE);
+            _optionsView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.TUMBLEDRYER_EXTRAS);
+            _residualMoistureView.Visibility = GetVisibilityForField(Field.DryLevel);
 
             // time section
             SetVisibility(_timeheaderView, TimingSectionVisible());
-            _timesView.Visibility = GetVisibilityForField(DeviceViewModel.STARTTIMEENDTIME);
-            _durationView.Visibility = GetVisibilityForField(DeviceViewModel.PROGRAMDURATION);
+            _timesView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.STARTTIMEENDTIME);
+            _durationView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.PROGRAMDURATION);
 
             // further program info
             SetVisibility(_furtherProgrammInfoHeader, ProgramInfoSectionVisible());
-            _energyRatingView.Visibility = GetVisibilityForField(DeviceViewModel.ENERGYFEEDBACKAVAL);
-            _maxLoadingView.Visibility = GetVisibilityForField(Field.MAX_LOAD);
-            _currentEnergy.Visibility = GetVisibilityForField(Field.CURRENT_ENERGY_CONSUMPTION);
+            _energyRatingView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.ENERGYFEEDBACKAVAL);
+            _maxLoadingView.Visibility = GetVisibilityForField(Field.MaxLoad);
+            _currentEnergy.Visibility = GetVisibilityForField(Field.EnergyWaterConsumptionCurrent);
 
-            _startButton.Visibility = GetVisibilityForField(Field.START_SUPPORT);
-            _stopButton.Visibility = GetVisibilityForField(Field.STOP_SUPPORT);
-            _changeProgrammButton.Visibility = GetVisibilityForField(Field.CHANGE_PROGRAM_BUTTON);
+            _startButton.Visibility = GetVisibilityForField(Field.StartButton);
+            _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
+            _changeProgrammButton.Visibility = GetVisibilityForField(Field.ChangeProgramButton);
             // Editability follows visibility so newly shown views also get their edit state.
             updateIsEditable();
         }
@@ -163,12 +163,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // The horizontal and vertical options views share one editable flag, because either
             // may be the one attached.
-            _optionsViewHorizontal.SetIsEditable(ViewModel.EditableFields.Contains(DeviceViewModel.TUMBLEDRYER_EXTRAS));
-            _optionsViewVertical.SetIsEditable(ViewModel.EditableFields.Contains(DeviceViewModel.TUMBLEDRYER_EXTRAS));
-            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceViewModel.PROGRAMTYPE));
-            _residualMoistureView.SetIsEditable(ViewModel.EditableFields.Contains(Field.TUMBLEDRYER_RESIDUAL_MOISTURE));
-            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceViewModel.STARTTIMEENDTIME));
-            _durationView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceViewModel.PROGRAMDURATION));
+            _optionsViewHorizontal.SetIsEditable(ViewModel.EditableFields.Contains(DeviceDetailsViewModel.TUMBLEDRYER_EXTRAS));
+            _optionsViewVertical.SetIsEditable(ViewModel.EditableFields.Contains(DeviceDetailsViewModel.TUMBLEDRYER_EXTRAS));
+            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceDetailsViewModel.PROGRAMTYPE));
+            _residualMoistureView.SetIsEditable(ViewModel.EditableFields.Contains(Field.DryLevel));
+            _timesView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceDetailsViewModel.STARTTIMEENDTIME));
+            _durationView.SetIsEditable(ViewModel.EditableFields.Contains(DeviceDetailsViewModel.PROGRAMDURATION));
         }
 
         void updateDryerDetails()
@@ -469,23 +469,23 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             //dryer program
             SetVisibility(_headerView, ProgramSectionVisible());
-            _programmView.Visibility = GetVisibilityForField(DeviceViewModel.PROGRAMTYPE);
-            _optionsView.Visibility = GetVisibilityForField(DeviceViewModel.TUMBLEDRYER_EXTRAS);
-            _residualMoistureView.Visibility = GetVisibilityForField(Field.TUMBLEDRYER_RESIDUAL_MOISTURE);
+            _programmView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.PROGRAMTYPE);
+            _optionsView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.TUMBLEDRYER_EXTRAS);
+            _residualMoistureView.Visibility = GetVisibilityForField(Field.DryLevel);
 
             //time section
             SetVisibility(_timeheaderView, TimingSectionVisible());
-            _timesView.Visibility = GetVisibilityForField(DeviceViewModel.STARTTIMEENDTIME);
-            _durationView.Visibility = GetVisibilityForField(DeviceViewModel.PROGRAMDURATION);
+            _timesView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.STARTTIMEENDTIME);
+            _durationView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.PROGRAMDURATION);
 
             //further program info
             SetVisibility(_furtherProgrammInfoHeader, ProgramInfoSectionVisible());
-            _maxLoadingView.Visibility = GetVisibilityForField(Field.MAX_LOAD);
-            _startButton.Visibility = GetVisibilityForField(Field.START_SUPPORT);
-            _stopButton.Visibility = GetVisibilityForField(Field.STOP_SUPPORT);
-            _changeProgrammButton.Visibility = GetVisibilityForField(Field.CHANGE_PROGRAM_BUTTON);
-            _energyRatingView.Visibility = GetVisibilityForField(DeviceViewModel.ENERGYFEEDBACKAVAL);
-            _currentEnergy.Visibility = GetVisibilityForField(Field.CURRENT_ENERGY_CONSUMPTION);
+            _maxLoadingView.Visibility = GetVisibilityForField(Field.MaxLoad);
+            _startButton.Visibility = GetVisibilityForField(Field.StartButton);
+            _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
+            _changeProgrammButton.Visibility = GetVisibilityForField(Field.ChangeProgramButton);
+            _energyRatingView.Visibility = GetVisibilityForField(DeviceDetailsViewModel.ENERGYFEEDBACKAVAL);
+            _currentEnergy.Visibility = GetVisibilityForField(Field.EnergyWaterConsumptionCurrent);
         }
         #endregion
     }

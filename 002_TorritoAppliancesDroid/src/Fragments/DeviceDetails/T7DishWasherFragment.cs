@@ -280,43 +280,43 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             UpdateSectionsLayout(visibleSection, _programSection, _timeSection);
 
             SetVisibility(_headerView, ProgramSectionVisible());
-            _signalInfo.Visibility = GetVisibilityForField(Field.T7SignalInfo);
-            _programmView.Visibility = GetVisibilityForField(Field.ProgramName);
+            _signalInfo.Visibility = GetVisibilityForField(Field.SignalInfo);
+            _programmView.Visibility = GetVisibilityForField(Field.Program);
             // The options row needs two conditions: the field must be visible and the view model
             // must allow extras in the current state. If either fails, it is hidden.
-            _optionsView.Visibility = (!ViewModel.VisibleFields.Contains(Field.T7ProgramOptions) || !ViewModel.IsExtraVisibleByState()) ? ViewStates.Gone : ViewStates.Visible;
+            _optionsView.Visibility = (!ViewModel.VisibleFields.Contains(Field.Options) || !ViewModel.IsExtraVisibleByState()) ? ViewStates.Gone : ViewStates.Visible;
             _dosageView.Visibility = (ViewModel.HasExternalDetergent) ? ViewStates.Visible : ViewStates.Gone;
 
             SetVisibility(_timeheaderView, TimingSectionVisible());
-            _durationView.Visibility = GetVisibilityForField(Field.ProgramEstimatedRemainingTime);
-            _timesView.Visibility = GetVisibilityForField(Field.ProgramEstimatedTimeOfArrival);
+            _durationView.Visibility = GetVisibilityForField(Field.Duration);
+            _timesView.Visibility = GetVisibilityForField(Field.StartEndTime);
             // Eco start follows the time section. When that section is hidden, eco start stays
             // hidden even if its field is visible.
-            _ecostartView.Visibility = TimingSectionVisible() ? GetVisibilityForField(Field.AvailableProgramOption) : ViewStates.Gone;
+            _ecostartView.Visibility = TimingSectionVisible() ? GetVisibilityForField(Field.StartOptions) : ViewStates.Gone;
 
             SetVisibility(_furtherProgrammInfoHeader, ProgramInfoSectionVisible());
-            _waterRatingView.Visibility = GetVisibilityForField(Field.DishWashingEcoFeedback);
-            _energyRatingView.Visibility = GetVisibilityForField(Field.DishWashingEcoFeedback);
+            _waterRatingView.Visibility = GetVisibilityForField(Field.EnergyWaterEstimated);
+            _energyRatingView.Visibility = GetVisibilityForField(Field.EnergyWaterEstimated);
             // Both last-program rows are keyed on the water consumption fields. The energy row
             // below uses the same condition, so the two rows always show or hide together.
             _waterRatingLastProgView.Visibility = (
-                ViewModel.VisibleFields.Contains(Field.ApplianceWaterConsumptionInLitre) ||
-                ViewModel.VisibleFields.Contains(Field.LatestApplianceWaterConsumptionInLitreFromHistory)
+                ViewModel.VisibleFields.Contains(Field.EnergyWaterConsumptionCurrent) ||
+                ViewModel.VisibleFields.Contains(Field.EnergyWaterLastProg)
                 ) ? ViewStates.Visible : ViewStates.Gone;
             _energyRatingLastProgView.Visibility = (
-                ViewModel.VisibleFields.Contains(Field.ApplianceWaterConsumptionInLitre) ||
-                ViewModel.VisibleFields.Contains(Field.LatestApplianceWaterConsumptionInLitreFromHistory)
+                ViewModel.VisibleFields.Contains(Field.EnergyWaterConsumptionCurrent) ||
+                ViewModel.VisibleFields.Contains(Field.EnergyWaterLastProg)
                 ) ? ViewStates.Visible : ViewStates.Gone;
 
             SetVisibility(_detergentsHeader, ConsumablesVisible());
-            _fillLevelsSalt.Visibility = GetVisibilityForField(Field.SaltVerificationNeeded);
-            _fillLevelsRinseAid.Visibility = GetVisibilityForField(Field.RinseAidAmountVerificationNeeded);
-            _fillLevelsTabs.Visibility = GetVisibilityForField(Field.ApplianceDetergentAmountPulses);
+            _fillLevelsSalt.Visibility = GetVisibilityForField(Field.ConsumablesSalt);
+            _fillLevelsRinseAid.Visibility = GetVisibilityForField(Field.ConsumablesRinseAid);
+            _fillLevelsTabs.Visibility = GetVisibilityForField(Field.ConsumablesTabs);
 
-            _startButton.Visibility = GetVisibilityForField(Field.DeviceCommand);
-            _stopButton.Visibility = GetVisibilityForField(Field.DeviceCommandStop);
-            _changeProgrammButton.Visibility = GetVisibilityForField(Field.T7DelayAbortProcess);
-            _openDoorButton.Visibility = GetVisibilityForField(Field.AppIntervention);
+            _startButton.Visibility = GetVisibilityForField(Field.StartButton);
+            _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
+            _changeProgrammButton.Visibility = GetVisibilityForField(Field.ChangeProgramButton);
+            _openDoorButton.Visibility = GetVisibilityForField(Field.OpenDoorButton);
             // Editability is reapplied after every visibility pass. The time pickers' editable
             // state also depends on the eco start switch.
             _update_IsEditable();
@@ -340,9 +340,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // Home and commercial builds look up different shop product types, so the order
             // buttons follow the app's mode.
-            var saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.Salt : ShopProductAccessTypeEnum.SaltForCommercial;
-            var rinseAidType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.RinseAid : ShopProductAccessTypeEnum.RinseAidForCommercial;
-            var tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DetergentPacDish : ShopProductAccessTypeEnum.DetergentTablet;
+            var saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherSaltHome : ShopProductAccessTypeEnum.DishWasherSaltPro61;
+            var rinseAidType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherRinseAidHome : ShopProductAccessTypeEnum.DishWasherRinseAidPro40;
+            var tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherTabsHome : ShopProductAccessTypeEnum.DishWasherTabsPro12;
 
             // A missing view model, device or product list counts as "no product", which leaves
             // the order button disabled.
@@ -358,10 +358,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         private void _update_IsEditable()
         {
-            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgramName));
-            _optionsViewHorizontal.SetIsEditable(ViewModel.EditableFields.Contains(Field.T7ProgramOptions));
-            _optionsViewVertical.SetIsEditable(ViewModel.EditableFields.Contains(Field.T7ProgramOptions));
-            _ecostartView.SetIsEditable(ViewModel.EditableFields.Contains(Field.AvailableProgramOption));
+            _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Program));
+            _optionsViewHorizontal.SetIsEditable(ViewModel.EditableFields.Contains(Field.Options));
+            _optionsViewVertical.SetIsEditable(ViewModel.EditableFields.Contains(Field.Options));
+            _ecostartView.SetIsEditable(ViewModel.EditableFields.Contains(Field.StartOptions));
 
             // The checks run in priority order. While eco start is on, only the end time is
             // editable, whatever the editable fields say. Next comes the ETA field, which unlocks
@@ -372,14 +372,14 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
                 _timesView.SetEditableLeft(false);
                 _timesView.SetEditableRight(true);
             }
-            else if (ViewModel.EditableFields.Contains(Field.ProgramEstimatedTimeOfArrival))
+            else if (ViewModel.EditableFields.Contains(Field.StartEndTime))
             {
                 _timesView.SetIsEditable(true);
             }
             else if (ViewModel.EditableFields.Contains(Field.ProgramElapsedTime) ||    //endtime
-                     ViewModel.EditableFields.Contains(Field.T7StartTime))  //starttime
+                     ViewModel.EditableFields.Contains(Field.RemainingStartTime))  //starttime
             {
-                _timesView.SetEditableLeft(ViewModel.EditableFields.Contains(Field.T7StartTime));
+                _timesView.SetEditableLeft(ViewModel.EditableFields.Contains(Field.RemainingStartTime));
                 _timesView.SetEditableRight(ViewModel.EditableFields.Contains(Field.ProgramElapsedTime));
             }
             else

@@ -96,10 +96,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             _detergentsHeader.SetHeader(ViewModel.FillLevelsHeader);
             // Salt and rinse aid cannot be edited. Tabs and detergent can be edited, and their
             // edit events are handled in SubscribeCallbacks.
-            _fillLevelsSalt.SetHeader(ViewModel.SaltTitle).SetResource(Resource.Drawable.ic_consumables_salt_00).SetProductType(ProductType.SALT).SetIsEditable(false);
-            _fillLevelsRinseAid.SetHeader(ViewModel.RinseAidTitle).SetResource(Resource.Drawable.ic_consumables_rinseaid_00).SetProductType(ProductType.RINSEAID).SetIsEditable(false);
-            _fillLevelsTabs.SetHeader(ViewModel.TabsTitle).SetResource(Resource.Drawable.ic_consumables_tabs).SetProductType(ProductType.TABS).SetIsEditable(true);
-            _fillLevelsDetergent.SetHeader(ViewModel.DetergentTitle).SetResource(Resource.Drawable.devicedetails_detergent).SetProductType(ProductType.DETERGENT).SetIsEditable(true);
+            _fillLevelsSalt.SetHeader(ViewModel.SaltTitle).SetResource(Resource.Drawable.ic_consumables_salt_00).SetProductType(ProductType.Salt).SetIsEditable(false);
+            _fillLevelsRinseAid.SetHeader(ViewModel.RinseAidTitle).SetResource(Resource.Drawable.ic_consumables_rinseaid_00).SetProductType(ProductType.RinseAid).SetIsEditable(false);
+            _fillLevelsTabs.SetHeader(ViewModel.TabsTitle).SetResource(Resource.Drawable.ic_consumables_tabs).SetProductType(ProductType.Tabs).SetIsEditable(true);
+            _fillLevelsDetergent.SetHeader(ViewModel.DetergentTitle).SetResource(Resource.Drawable.devicedetails_detergent).SetProductType(ProductType.Detergent).SetIsEditable(true);
 
             _energyRatingView.SetRating(ViewModel.EcoFeedbackEnergy);
             _waterRatingView.SetRating(ViewModel.EcoFeedbackWater);
@@ -247,12 +247,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             SetVisibility(_headerView, ProgramSectionVisible());
             // Options are shown only when the MobileHaptic field is visible and the view model
             // also allows extras in the current state. If either check fails, the row is hidden.
-            _optionsView.Visibility = (!this.ViewModel.VisibleFields.Contains(Field.MobileHaptic) || !this.ViewModel.IsExtraVisibleByState()) ? ViewStates.Gone : ViewStates.Visible;
+            _optionsView.Visibility = (!this.ViewModel.VisibleFields.Contains(Field.Options) || !this.ViewModel.IsExtraVisibleByState()) ? ViewStates.Gone : ViewStates.Visible;
             _dosageView.Visibility = this.ViewModel.HasExternalDetergent ? ViewStates.Visible : ViewStates.Gone;
 
             SetVisibility(_timeheaderView, TimingSectionVisible());
-            _timesView.Visibility = GetVisibilityForField(Field.MobileRemoteField1);
-            _durationView.Visibility = GetVisibilityForField(Field.MobileRemoteField2);
+            _timesView.Visibility = GetVisibilityForField(Field.StartEndTime);
+            _durationView.Visibility = GetVisibilityForField(Field.Duration);
 
             SetVisibility(_furtherProgrammInfoHeader, ProgramInfoSectionVisible());
             _waterRatingView.Visibility = ViewStates.Gone;
@@ -269,9 +269,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
             // The start, stop and change programme buttons each follow the visibility of their own
             // field.
-            _startButton.Visibility = GetVisibilityForField(Field.MobileRemoteMsg);
-            _stopButton.Visibility = GetVisibilityForField(Field.MobileRemoteKillMsg);
-            _changeProgrammButton.Visibility = GetVisibilityForField(Field.MobileDelayedStart);
+            _startButton.Visibility = GetVisibilityForField(Field.StartButton);
+            _stopButton.Visibility = GetVisibilityForField(Field.StopButton);
+            _changeProgrammButton.Visibility = GetVisibilityForField(Field.ChangeProgramButton);
 
             // Visibility changes are always followed by an editability refresh. A view that is
             // shown again therefore never keeps an outdated clickable state.
@@ -288,18 +288,18 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         private void _update_IsEditable()
         {
-            _programmView.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.MobileProgramField));
+            _programmView.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.Program));
             // SetIsEditable and Clickable are both set from the same field, so the row's look and
             // its click behaviour never disagree.
-            _programmView.Clickable = this.ViewModel.EditableFields.Contains(Field.MobileProgramField);
-            _optionsViewHorizontal.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.MobileHaptic));
-            _optionsViewVertical.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.MobileHaptic));
-            _optionsView.Clickable = this.ViewModel.EditableFields.Contains(Field.MobileHaptic);
-            _timesView.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.MobileRemoteField1));
+            _programmView.Clickable = this.ViewModel.EditableFields.Contains(Field.Program);
+            _optionsViewHorizontal.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.Options));
+            _optionsViewVertical.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.Options));
+            _optionsView.Clickable = this.ViewModel.EditableFields.Contains(Field.Options);
+            _timesView.SetIsEditable(this.ViewModel.EditableFields.Contains(Field.StartEndTime));
             // Both time rows are controlled by MobileRemoteField1, so start and end time are
             // always editable together.
-            _timesView.Time1Layout.Clickable = this.ViewModel.EditableFields.Contains(Field.MobileRemoteField1);
-            _timesView.Time2Layout.Clickable = this.ViewModel.EditableFields.Contains(Field.MobileRemoteField1);
+            _timesView.Time1Layout.Clickable = this.ViewModel.EditableFields.Contains(Field.StartEndTime);
+            _timesView.Time2Layout.Clickable = this.ViewModel.EditableFields.Contains(Field.StartEndTime);
         }
 
         private void _update_DishWasherDetails()
@@ -493,9 +493,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
         {
             // Each product type has a home variant and a standard variant, chosen by
             // GlobalAppConfiguration.IsHome. The list lookups below must use the same choice.
-            var saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.T8DishWasherHomeSalt : ShopProductAccessTypeEnum.T8DishWasherSalt;
-            var rinseAidType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.T8DishWasherHomeRinse : ShopProductAccessTypeEnum.T8DishWasherRinse;
-            var tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.T8DishWasherHomeTabs : ShopProductAccessTypeEnum.T8DishWasherTabs;
+            var saltType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherSaltHome : ShopProductAccessTypeEnum.DishWasherSaltPro61;
+            var rinseAidType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherRinseAidHome : ShopProductAccessTypeEnum.DishWasherRinseAidPro40;
+            var tabsType = GlobalAppConfiguration.IsHome ? ShopProductAccessTypeEnum.DishwasherTabsHome : ShopProductAccessTypeEnum.DishWasherTabsPro12;
 
             // If the view model, the device or its product list is null, the result falls back to
             // false. That disables the matching order button in the branch below.

@@ -90,7 +90,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         {
             if (e.CheckedId == Resource.Id.appliance_other_wifi_security_wpa_radiobutton)
             {
-                ViewModel.SecurityMode = WifiSecurityProtocol.WPA_WPA2_Personal;
+                ViewModel.SecurityMode = WifiSecurityProtocol.WPA;
             }
             if (e.CheckedId == Resource.Id.appliance_other_wifi_security_wep_radiobutton)
             {
@@ -98,7 +98,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
             }
             if (e.CheckedId == Resource.Id.appliance_other_wifi_security_none_radiobutton)
             {
-                ViewModel.SecurityMode = WifiSecurityProtocol.NONE;
+                ViewModel.SecurityMode = WifiSecurityProtocol.Open;
             }
         }
 

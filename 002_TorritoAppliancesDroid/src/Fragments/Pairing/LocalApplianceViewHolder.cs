@@ -31,9 +31,9 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         {
             var componentName = record.ApplianceModelName;
             var appliancenName = string.Empty;
-            // Only records of the ModelNamePackage host type get the localized name in front, for
+            // Only records of the Appliance host type get the localized name in front, for
             // example "<appliance> <model>"; the others show the model name only.
-            if (record.HostType == HostType.ModelNamePackage)
+            if (record.HostType == HostType.Appliance)
             {
                 appliancenName = ConfigurationService.GetApplianceLocalization(record).Localize();
                 return $"{appliancenName} {componentName}";

@@ -96,7 +96,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders
             ShopProductAccessTypeEnum.CitricAcid,
             ShopProductAccessTypeEnum.AirfilterContainerViP,
             ShopProductAccessTypeEnum.Tab,
-            ShopProductAccessTypeEnum.DelificialtionTabs,
+            ShopProductAccessTypeEnum.Descaler,
             ShopProductAccessTypeEnum.MilkContainer
         };
 
@@ -173,7 +173,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders
                 case ShopProductAccessTypeEnum.Tab:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_delificialtion_tablets);
                     break;
-                case ShopProductAccessTypeEnum.DelificialtionTabs:
+                case ShopProductAccessTypeEnum.Descaler:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_cleaning_tablets);
                     break;
             }

@@ -127,7 +127,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
 
             // These subscriptions are paired with the removals in OnDetach. Without that pairing,
             // the view model would call into a detached fragment.
-            ViewModel.NoActiveNetworkConnection += ShowNoInternetConnectionErrorMessage;
+            ViewModel.NoActiveNetworkConnectionEvent += ShowNoInternetConnectionErrorMessage;
             ViewModel.NameChangeFailed += NameChangeFailed;
             ViewModel.NameSuccessfullyChanged += NameSuccessfullyChanged;
         }
@@ -155,7 +155,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
 
             _navigationService = null;
 
-            ViewModel.NoActiveNetworkConnection -= ShowNoInternetConnectionErrorMessage;
+            ViewModel.NoActiveNetworkConnectionEvent -= ShowNoInternetConnectionErrorMessage;
             ViewModel.NameChangeFailed -= NameChangeFailed;
             ViewModel.NameSuccessfullyChanged -= NameSuccessfullyChanged;
             // _applianceEditEditText is set only in OnCreateView. If the view was never created,

@@ -27,7 +27,6 @@ using Torrito.Core.Model.Model.Push;
 using Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings;
 using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.MyAppliancesDetails;
-using Torrito.Settings.ViewModels.MyAppliancesDetails.ApplianceInformations;
 using Torrito.Settings.ViewModels.MyAppliancesDetails.CM7;
 using Torrito.Settings.ViewModels.SettingsOverview;
 using Newtonsoft.Json;
@@ -186,10 +185,10 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
                 Fragment targetFragment = null;
                 switch (viewH.ViewModel.SettingItem)
                 {
-                    case SettingItem.ApplianceInformation:
+                    case SettingItem.DeviceDetailInformation:
                         targetFragment = MyAppliancesInformationsFragment.CreateInstance(ViewModel.DeviceNameValue, ViewModel.HostName, ViewModel.DevicePushConfiguration.FabricationNumber);
                         break;
-                    case SettingItem.NetworkSettings:
+                    case SettingItem.NetworkInformation:
                         targetFragment = MyAppliancesNetworkSettingsFragment.CreateInstance(ViewModel.HostName);
                         break;
                 }
@@ -235,7 +234,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
 
             if (ViewModel != null)
             {
-                ViewModel.NoActiveNetworkConnection += ShowNoInternetConnectionErrorMessage;
+                ViewModel.NoActiveNetworkConnectionEvent += ShowNoInternetConnectionErrorMessage;
                 ViewModel.ApplianceDeleteFailed += ShowErrorMessage;
                 ViewModel.ApplianceSuccessfullyDeleted += GoBackToAppliancesList;
             }
@@ -250,7 +249,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
 
             if (ViewModel != null)
             {
-                ViewModel.NoActiveNetworkConnection -= ShowNoInternetConnectionErrorMessage;
+                ViewModel.NoActiveNetworkConnectionEvent -= ShowNoInternetConnectionErrorMessage;
                 ViewModel.ApplianceDeleteFailed -= ShowErrorMessage;
                 ViewModel.ApplianceSuccessfullyDeleted -= GoBackToAppliancesList;
             }
@@ -407,7 +406,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
 
         private void ShowErrorMessage(object sender, string error)
         {
-            var okButtonText = ViewModel.OkButtonText;
+            var okButtonText = ViewModel.OkButtonTitle;
 
             var alertDialog = InitSupportAlertDialog();
             alertDialog.SetMessage(error);

@@ -70,16 +70,16 @@ namespace Torrito.Settings.Droid.Views.ViewHolders
                 case SettingItem.MyAppliances:
                     NavigationService.ShowFragment(MyAppliancesListFragment.CreateInstance(), "appliances_list");
                     break;
-                case SettingItem.WebPagePrivacyTerms:
+                case SettingItem.PrivacyPolicy:
                     OpenWebView(WebViewTypesEnum.Privacy);
                     break;
                 case SettingItem.WebPageLegalNotice:
                     OpenWebView(WebViewTypesEnum.LegalNotice);
                     break;
-                case SettingItem.WebPageTermsOfUse:
+                case SettingItem.TermsAndConditions:
                     OpenWebView(WebViewTypesEnum.TermsOfUse);
                     break;
-                case SettingItem.WebPageImprint:
+                case SettingItem.Imprint:
                     OpenWebView(WebViewTypesEnum.Imprint);
                     break;
                 case SettingItem.WebPageOnboarding:

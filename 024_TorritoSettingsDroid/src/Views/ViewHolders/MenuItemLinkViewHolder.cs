@@ -57,18 +57,18 @@ namespace Torrito.Settings.Droid.Views.ViewHolders
             {
                 // Sign-out and pairing both ask for the showroom password first when showroom mode
                 // is on.
-                case SettingItem.SignOut:
-                case SettingItem.PairNewDevice:
+                case SettingItem.Logout:
+                case SettingItem.AddAppliance:
                     CheckShowroomMode();
                     break;
                 case SettingItem.OverlayOnboarding:
                     GlobalAppContext.Instance.AppCallbackService.RequestOnboarding(null);
                     break;
-                case SettingItem.MyAccount:
+                case SettingItem.ViewAccount:
                     var activity = new Intent(Context, typeof(UserAccountActivity));
                     ((AppCompatActivity)Context).StartActivity(activity);
                     break;
-                case SettingItem.WhatsNew:
+                case SettingItem.WhatsNewButton:
                     GlobalAppContext.Instance.AppCallbackService.RequestWhatsNewEventHandler(this, EventArgs.Empty);
                     break;
             }
@@ -82,10 +82,10 @@ namespace Torrito.Settings.Droid.Views.ViewHolders
 
             switch (ViewModel.SettingItem)
             {
-                case SettingItem.SignOut:
+                case SettingItem.Logout:
                     ShowSignOut();
                     break;
-                case SettingItem.PairNewDevice:
+                case SettingItem.AddAppliance:
                     GlobalAppContext.Instance.AppCallbackService.RequestPairingWizard();
                     break;
             }

@@ -85,10 +85,10 @@ namespace Torrito.Settings.Droid.Views.ViewHolders
         {
             switch (ViewModel.SettingItem)
             {
-                case SettingItem.Account:
+                case SettingItem.ViewAccount:
                     ViewAccount();
                     break;
-                case SettingItem.ChangeEnvironment:
+                case SettingItem.SwitchCloudEnvironment:
                     ShowSwitchCloudEnvironmentPrompt();
                     break;
             }

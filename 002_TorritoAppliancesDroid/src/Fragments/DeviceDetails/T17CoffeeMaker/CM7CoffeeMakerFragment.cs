@@ -53,7 +53,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker
 			{
                 // Shows loading while the push configuration is fetched; ShowSettings runs on the
                 // UI context and clears the flag.
-                case Resource.Id.device_details_toolbar_settings:
+                case var id when id == Resource.Id.device_details_toolbar_settings:
 					ViewModel.IsDataLoading = true;
 					ViewModel.GetPushConfigurationAsync(FabricationNumber)
 						.ContinueWith(ShowSettings, TaskScheduler.FromCurrentSynchronizationContext());

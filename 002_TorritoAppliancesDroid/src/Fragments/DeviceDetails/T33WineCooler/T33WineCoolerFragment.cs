@@ -133,9 +133,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 		{
 			// Each zone is editable only if its own field is in EditableFields; the three fields
 			// are checked independently.
-			_upperZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineTemperaturCabinetUpperZone));
-			_middleZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineTemperaturCabinetMiddleZone));
-			_lowerZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineTemperaturCabinetLowerZone));
+			_upperZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineStorageUpperZone));
+			_middleZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineStorageMiddleZone));
+			_lowerZoneView.SetIsEditable(ViewModel.EditableFields.Contains(Field.WineStorageLowerZone));
 		}
 
 		/// <summary>
@@ -268,8 +268,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 			SetVisibility(_lowerZoneView, LowerZoneTemperatureSection());
 			// The on button follows the light intensity field and the off button the light switch
 			// field, so the two can be shown independently.
-			_lightOnButton.Visibility = GetVisibilityForField(Field.WineTemperaturCabinetLightIntensity);
-			_lightOffButton.Visibility = GetVisibilityForField(Field.WineTemperaturCabinetLightSwitch);
+			_lightOnButton.Visibility = GetVisibilityForField(Field.LightOnButton);
+			_lightOffButton.Visibility = GetVisibilityForField(Field.LightOffButton);
 
 			// Editability is reapplied after visibility, so a refresh restores per-zone edit
 			// state.

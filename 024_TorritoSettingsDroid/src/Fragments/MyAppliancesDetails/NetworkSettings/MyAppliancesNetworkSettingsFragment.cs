@@ -12,7 +12,6 @@ using Torrito.Application.Droid.Base.Fragments;
 using Torrito.Application.Droid.Base.Interfaces;
 using Torrito.Application.Droid.Base.Views;
 using Torrito.Settings.Droid.Fragments.Base;
-using Torrito.Settings.Droid.Services;
 using Torrito.Settings.ViewModels.MyAppliancesNetworkSettings;
 using Torrito.Client.TestIds;
 
@@ -100,7 +99,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings
             }
 
             // Subscribe to ViewModel events
-            ViewModel.NoActiveNetworkConnection += ShowNoInternetConnectionErrorMessage;
+            ViewModel.NoActiveNetworkConnectionEvent += ShowNoInternetConnectionErrorMessage;
             ViewModel.NetworkSettingsDataRetrivalFailed += NetworkSettingsDataRetrivalFailed;
             ViewModel.NetworkSettingsChangeFailed += NetworkSettingsChangeFailed;
             ViewModel.NetworkSettingsSuccessfullyChanged += NetworkSettingsSuccessfullyChanged;
@@ -118,7 +117,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings
             // null check, so they rely on running only while the fragment is attached.
             _navigationService = null;
 
-            ViewModel.NoActiveNetworkConnection -= ShowNoInternetConnectionErrorMessage;
+            ViewModel.NoActiveNetworkConnectionEvent -= ShowNoInternetConnectionErrorMessage;
             ViewModel.NetworkSettingsDataRetrivalFailed -= NetworkSettingsDataRetrivalFailed;
             ViewModel.NetworkSettingsChangeFailed -= NetworkSettingsChangeFailed;
             ViewModel.NetworkSettingsSuccessfullyChanged -= NetworkSettingsSuccessfullyChanged;
@@ -151,7 +150,7 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings
         {
             switch (item.ItemId)
             {
-                case Resource.Id.edit_network_settings:
+                case int id when id == Resource.Id.edit_network_settings:
                     ShowEditNetworkSettingsDialog();
                     return true;
             }

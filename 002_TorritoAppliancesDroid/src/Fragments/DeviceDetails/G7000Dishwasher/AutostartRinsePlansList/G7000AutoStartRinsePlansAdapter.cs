@@ -83,13 +83,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.Autos
             AlertDialog.Builder deleteRinsePlanAlert = new AlertDialog.Builder(CurrentActivityHelper.CurrentActivity);
             deleteRinsePlanAlert.SetTitle(_viewModel.DeleteRinsePlanConfirmationTitle);
             deleteRinsePlanAlert.SetMessage(_viewModel.DeleteRinseMessage);
-            deleteRinsePlanAlert.SetNegativeButton(_viewModel.CancelButtonText, (s, e) =>
+            deleteRinsePlanAlert.SetNegativeButton(_viewModel.DeleteRinsePlanCancelButton, (s, e) =>
             {
                 //Nothing, just close after cancel row
                 return;
             });
 
-            deleteRinsePlanAlert.SetPositiveButton(_viewModel.OkButtonText, async (s, e) =>
+            deleteRinsePlanAlert.SetPositiveButton(_viewModel.DeleteRinsePlanOkButton, async (s, e) =>
             {
                 // The row is removed only when the view model reports success through
                 // DeleteRinsePlanSucceeded, not here.

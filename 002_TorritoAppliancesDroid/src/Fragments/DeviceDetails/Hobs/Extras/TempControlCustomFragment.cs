@@ -207,7 +207,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
             base.OnStart();
             // Forces a fresh load each time the tab becomes visible, which drives SetupList
             // through IsDataLoaded.
-            ViewModel?.TriggerReload(forceReload: true);
+            ViewModel?.TriggerReload(true);
         }
 
 

@@ -440,13 +440,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
 
                 switch (value)
                 {
-                    case TempControlRecommendationItemViewModel.CookingStage.Gentle:
+                    case TempControlRecommendationItemViewModel.CookingStage.One:
                         _levelImageView.SetImageDrawable(Android.Support.V4.Content.ContextCompat.GetDrawable(CurrentActivityHelper.CurrentContext, Resource.Drawable.ic_tempcontrol_level_1));
                         break;
-                    case TempControlRecommendationItemViewModel.CookingStage.Standard:
+                    case TempControlRecommendationItemViewModel.CookingStage.Two:
                         _levelImageView.SetImageDrawable(Android.Support.V4.Content.ContextCompat.GetDrawable(CurrentActivityHelper.CurrentContext, Resource.Drawable.ic_tempcontrol_level_2));
                         break;
-                    case TempControlRecommendationItemViewModel.CookingStage.Intensive:
+                    case TempControlRecommendationItemViewModel.CookingStage.Three:
                         _levelImageView.SetImageDrawable(Android.Support.V4.Content.ContextCompat.GetDrawable(CurrentActivityHelper.CurrentContext, Resource.Drawable.ic_tempcontrol_level_3));
                         break;
                 }

@@ -275,3 +275,16 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.TempControl
         #endregion
     }
 }
+
+namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.TempControl
+{
+    /// <summary>
+    /// Positions of the rows in AddOrEditCustomTempControlViewModel.Items: name, power level, timer.
+    /// </summary>
+    public enum AddCustomItemIndex
+    {
+        Name = 0,
+        Power = 1,
+        Timer = 2
+    }
+}

@@ -208,7 +208,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7Dri
                 case nameof(ViewModel.State):
                     // A device that switches off closes the pop-up, because nothing more can be
                     // started.
-                    if (ViewModel.State == StatusEnum.off)
+                    if (ViewModel.State == StatusEnum.OFF)
                     {
                         Dismiss();
                     }
@@ -294,7 +294,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7Dri
         {
             // The finish state shows the view model's texts whatever the mobile-control state is,
             // and it starts playback only if nothing is already playing.
-            if (ViewModel.State == StatusEnum.finish)
+            if (ViewModel.State == StatusEnum.END_PROGRAMMED)
             {
                 _title.Text = ViewModel.Title;
                 _subTitle.Text = ViewModel.SubTitleText;
@@ -304,7 +304,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7Dri
                     _progressAnimation.PlayAnimation();
                 }
             }
-            else if (ViewModel.State != StatusEnum.finish && !_progressAnimation.IsAnimating)
+            else if (ViewModel.State != StatusEnum.END_PROGRAMMED && !_progressAnimation.IsAnimating)
             {
                 // While an animation is running, texts and the reset are skipped so that status
                 // polling does not restart the animation.
@@ -317,7 +317,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7Dri
         /// </summary>
         void UpdateTexts()
         {
-            if (ViewModel.State == StatusEnum.finish)
+            if (ViewModel.State == StatusEnum.END_PROGRAMMED)
             {
                 return;
             }
@@ -364,7 +364,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7Dri
         /// </summary>
         void HandleLOTAnimationComplete()
         {
-            if (ViewModel.State == StatusEnum.finish)
+            if (ViewModel.State == StatusEnum.END_PROGRAMMED)
             {
                 HandleLOTAnimationStart(ViewModel.LoopStartProgress, ViewModel.LoopEndProgress, ViewModel.LoopStartProgress);
             }

@@ -223,15 +223,15 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
                     case DrinkType.Ristretto:
                     case DrinkType.Espresso:
                     case DrinkType.Coffee:
-                    case DrinkType.LongCoffee:
+                    case DrinkType.CoffeeLong:
                     case DrinkType.Cappuccino:
                     case DrinkType.CappuccinoItaliano:
                     case DrinkType.LatteMacchiato:
                     case DrinkType.EspressoMacchiato:
                     case DrinkType.CafeAuLait:
-                    case DrinkType.CaffeLatte:
+                    case DrinkType.CoffeeLatte:
                     case DrinkType.FlatWhite:
-                    case DrinkType.CoffeePot:
+                    case DrinkType.Coffeepot:
                     case DrinkType.CaffeAmericano:
                     case DrinkType.HotMilk:
                     case DrinkType.MilkFroth:
@@ -360,7 +360,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
                         _actionRequiredView.Visibility = Android.Views.ViewStates.Visible;
                         return;
 
-                    case StatusEnum.NOCONNECTION:
+                    case StatusEnum.NOT_CONNECTED:
                         _notConnectedView.Visibility = Android.Views.ViewStates.Visible;
                         return;
                 }

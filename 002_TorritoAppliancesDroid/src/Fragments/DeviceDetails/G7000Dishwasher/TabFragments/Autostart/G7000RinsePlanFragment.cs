@@ -493,7 +493,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
         {
             // The pickers open only when the device reports the start time as editable. The end
             // picker checks the same field.
-            if (ViewModel.EditableFields.Contains(Field.ProgNextTimeStart))
+            if (ViewModel.EditableFields.Contains(Field.SelectStartTime))
             {
                 // Once the user has picked a time, the picker starts from the absolute time the
                 // user chose. Before that, it starts from the view model's computed start time.
@@ -507,7 +507,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
 
         private void TimePickerEnd(object sender, EventArgs e)
         {
-            if (ViewModel.EditableFields.Contains(Field.ProgNextTimeStart))
+            if (ViewModel.EditableFields.Contains(Field.SelectStartTime))
             {
                 var dialog = ViewModel.WasDelayTimePickerDragged ?
                     new DelayStartTimePicker(Context, HandleStopTimeSet, ViewModel.AbsoluteEndTime.Hours, ViewModel.AbsoluteEndTime.Minutes, "APP__TIMEPICKER_DIALOG_END_TIME")
@@ -559,7 +559,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
         private void _programView_Click(object sender, EventArgs e)
         {
             // Program selection opens only while the device allows the next program to be edited.
-            if (ViewModel.EditableFields.Contains(Field.ProgNext))
+            if (ViewModel.EditableFields.Contains(Field.SelectingProgram))
             {
                 var viewModel = ViewModel.GetProgramSelectionViewModel();
                 ShowProgrammIntent(viewModel, typeof(G7000ProgramSelectionPopUp), ProgrammSelectionVMKey, ProgrammSelectionVMId);
@@ -616,8 +616,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
                         _update_SelectedProgram();
                         break;
 
-                    case nameof(BaseRemoteStatusDeviceViewModel.Extras):
-                    case nameof(BaseRemoteStatusDeviceViewModel.SelectedExtras):
+                    case nameof(ViewModel.Extras):
+                    case nameof(ViewModel.SelectedExtras):
                         _update_Extras();
                         break;
 
@@ -703,10 +703,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
 
         private void _update_IsEditable()
         {
-            _programSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgNext));
-            _optionSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.ExtraOne));
+            _programSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.SelectingProgram));
+            _optionSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.Extras));
             // The time row counts as editable if either the start or the end time may be changed.
-            _timeSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.ProgNextTimeStart) || ViewModel.EditableFields.Contains(Field.ProgNextTimeEnd));
+            _timeSelection.SetIsEditable(ViewModel.EditableFields.Contains(Field.SelectStartTime) || ViewModel.EditableFields.Contains(Field.ProgNextTimeEnd));
         }
 
         void _update_Extras()
@@ -717,7 +717,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
         protected override void _update_Visibility()
         {
             // The options row follows the device's visible fields for the first extra.
-            _optionSelection.Visibility = GetVisibilityForField(Field.ExtraOne);
+            _optionSelection.Visibility = GetVisibilityForField(Field.Extras);
         }
     }
 }

@@ -63,7 +63,7 @@ namespace Torrito.Settings.Droid.Fragments.Consumables.Adapters
                 _fillLevel.Text = ViewModel?.LevelText;
                 // Only dosing products get the cleanings-left note; for all other types the
                 // visibility of this view is not touched here.
-                if (ViewModel?.Type.Equals(ShopProductAccessTypeEnum.PowerDisk) == true)
+                if (ViewModel?.Type.Equals(ShopProductAccessTypeEnum.DishWasherPowerDisc) == true)
                 {
                     _additionalLevelText.Visibility = ViewStates.Visible;
                     // A level text that does not parse leaves the value at 0, so it falls to the
@@ -98,10 +98,10 @@ namespace Torrito.Settings.Droid.Fragments.Consumables.Adapters
         /// </summary>
         private List<ShopProductAccessTypeEnum> _excludeFromFillLevelCalculation => new List<ShopProductAccessTypeEnum>() { 
             ShopProductAccessTypeEnum.CleaningPowder,
-            ShopProductAccessTypeEnum.CleaningTablets,   
-            ShopProductAccessTypeEnum.DescalingTablets,
-            ShopProductAccessTypeEnum.SaltTablets,
-            ShopProductAccessTypeEnum.VacuumCleanerFilter
+            ShopProductAccessTypeEnum.CleaningTabs,   
+            ShopProductAccessTypeEnum.Descaler,
+            ShopProductAccessTypeEnum.DishWasherSaltPro61,
+            ShopProductAccessTypeEnum.AirfilterContainerViP
         };
 
         /// <summary>
@@ -147,38 +147,38 @@ namespace Torrito.Settings.Droid.Fragments.Consumables.Adapters
             }
             switch (ViewModel.Type)
             {
-                case ShopProductAccessTypeEnum.CleaningTablets:
+                case ShopProductAccessTypeEnum.CleaningTabs:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_tabs);
                     break;
-                case ShopProductAccessTypeEnum.RemovalOfLimeScale:
+                case ShopProductAccessTypeEnum.DishwasherSaltHome:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_salt_00);
                     break;
-                case ShopProductAccessTypeEnum.RinseAid:
+                case ShopProductAccessTypeEnum.DishwasherRinseAidHome:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_rinseaid_00);
                     break;
-                case ShopProductAccessTypeEnum.PhaseOnePerfectRinseEcoRapid:
+                case ShopProductAccessTypeEnum.TwinDosType1UltraPhase:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_ultraphaseone_small_00);
                     break;
-                case ShopProductAccessTypeEnum.PhaseTwoPerfectRinse:
+                case ShopProductAccessTypeEnum.TwinDosType2UltraPhase:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_ultraphasetwo_small_00);
                     break;
                 case ShopProductAccessTypeEnum.CleaningPowder:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_cleaning_powder);
                     break;
-                case ShopProductAccessTypeEnum.VacuumCleanerFilter:
+                case ShopProductAccessTypeEnum.AirfilterContainerViP:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_cartridge);
                     break;
-                case ShopProductAccessTypeEnum.Odorstop:
+                case ShopProductAccessTypeEnum.DustHoodActivCarbonFilter:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_coalfilter);
                     break;
-                case ShopProductAccessTypeEnum.PowerDisk:
+                case ShopProductAccessTypeEnum.DishWasherPowerDisc:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_powerdisk_00);
                     break;
 
-                case ShopProductAccessTypeEnum.DescalingTablets:
+                case ShopProductAccessTypeEnum.Descaler:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_delificialtion_tablets);
                     break;
-                case ShopProductAccessTypeEnum.SaltTablets:
+                case ShopProductAccessTypeEnum.DishWasherSaltPro61:
                     _image.SetImageResource(Resource.Drawable.ic_consumables_cleaning_tablets);
                     break;
             }

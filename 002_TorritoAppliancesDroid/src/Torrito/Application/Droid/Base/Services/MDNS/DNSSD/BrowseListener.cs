@@ -10,7 +10,7 @@ namespace Torrito.Application.Droid.Base.Services.MDNS.DNSSD
     /// </summary>
     internal class BrowseListener : Java.Lang.Object, IBrowseListener
     {
-        private DNSSD _dnssdImpl;
+        private Com.Github.Druk.Dnssd.DNSSD _dnssdImpl;
         private List<WeakReference> _serviceResults;
         public ResolveListener ResolveListener;
 
@@ -19,7 +19,7 @@ namespace Torrito.Application.Droid.Base.Services.MDNS.DNSSD
             
         }
 
-        public BrowseListener(DNSSD dnssdImpl)
+        public BrowseListener(Com.Github.Druk.Dnssd.DNSSD dnssdImpl)
         {
             _dnssdImpl = dnssdImpl;
             _serviceResults = new List<WeakReference>();

@@ -1,6 +1,7 @@
 namespace Torrito.Application.Droid.Base.Services.MDNS.DNSSD
 {
     using System;
+    using Torrito.Core.Model.Util;
     using Android.App;
     using Android.OS;
     using Com.Github.Druk.Dnssd;

@@ -1,0 +1,277 @@
+#pragma warning disable 1591
+// The part's resource fields that the designer files assign but do not declare (Drawable), and the
+// few resources its files use that no designer file holds: colors, style and dimension, from a
+// range (2134024xxx) that no other part uses.
+
+namespace Torrito.Settings.Droid
+{
+	public partial class Resource
+	{
+		public partial class Drawable
+		{
+			public static int abc_ab_share_pack_mtrl_alpha;
+			public static int abc_action_bar_item_background_material;
+			public static int abc_btn_borderless_material;
+			public static int abc_btn_check_material;
+			public static int abc_btn_check_to_on_mtrl_000;
+			public static int abc_btn_check_to_on_mtrl_015;
+			public static int abc_btn_colored_material;
+			public static int abc_btn_default_mtrl_shape;
+			public static int abc_btn_radio_material;
+			public static int abc_btn_radio_to_on_mtrl_000;
+			public static int abc_btn_radio_to_on_mtrl_015;
+			public static int abc_btn_switch_to_on_mtrl_00001;
+			public static int abc_btn_switch_to_on_mtrl_00012;
+			public static int abc_cab_background_internal_bg;
+			public static int abc_cab_background_top_material;
+			public static int abc_cab_background_top_mtrl_alpha;
+			public static int abc_control_background_material;
+			public static int abc_dialog_material_background;
+			public static int abc_edit_text_material;
+			public static int abc_ic_ab_back_material;
+			public static int abc_ic_arrow_drop_right_black_24dp;
+			public static int abc_ic_clear_material;
+			public static int abc_ic_commit_search_api_mtrl_alpha;
+			public static int abc_ic_go_search_api_material;
+			public static int abc_ic_menu_copy_mtrl_am_alpha;
+			public static int abc_ic_menu_cut_mtrl_alpha;
+			public static int abc_ic_menu_overflow_material;
+			public static int abc_ic_menu_paste_mtrl_am_alpha;
+			public static int abc_ic_menu_selectall_mtrl_alpha;
+			public static int abc_ic_menu_share_mtrl_alpha;
+			public static int abc_ic_search_api_material;
+			public static int abc_ic_star_black_16dp;
+			public static int abc_ic_star_black_36dp;
+			public static int abc_ic_star_black_48dp;
+			public static int abc_ic_star_half_black_16dp;
+			public static int abc_ic_star_half_black_36dp;
+			public static int abc_ic_star_half_black_48dp;
+			public static int abc_ic_voice_search_api_material;
+			public static int abc_item_background_holo_dark;
+			public static int abc_item_background_holo_light;
+			public static int abc_list_divider_mtrl_alpha;
+			public static int abc_list_focused_holo;
+			public static int abc_list_longpressed_holo;
+			public static int abc_list_pressed_holo_dark;
+			public static int abc_list_pressed_holo_light;
+			public static int abc_list_selector_background_transition_holo_dark;
+			public static int abc_list_selector_background_transition_holo_light;
+			public static int abc_list_selector_disabled_holo_dark;
+			public static int abc_list_selector_disabled_holo_light;
+			public static int abc_list_selector_holo_dark;
+			public static int abc_list_selector_holo_light;
+			public static int abc_menu_hardkey_panel_mtrl_mult;
+			public static int abc_popup_background_mtrl_mult;
+			public static int abc_ratingbar_indicator_material;
+			public static int abc_ratingbar_material;
+			public static int abc_ratingbar_small_material;
+			public static int abc_scrubber_control_off_mtrl_alpha;
+			public static int abc_scrubber_control_to_pressed_mtrl_000;
+			public static int abc_scrubber_control_to_pressed_mtrl_005;
+			public static int abc_scrubber_primary_mtrl_alpha;
+			public static int abc_scrubber_track_mtrl_alpha;
+			public static int abc_seekbar_thumb_material;
+			public static int abc_seekbar_tick_mark_material;
+			public static int abc_seekbar_track_material;
+			public static int abc_spinner_mtrl_am_alpha;
+			public static int abc_spinner_textfield_background_material;
+			public static int abc_switch_thumb_material;
+			public static int abc_switch_track_mtrl_alpha;
+			public static int abc_tab_indicator_material;
+			public static int abc_tab_indicator_mtrl_alpha;
+			public static int abc_text_cursor_material;
+			public static int abc_text_select_handle_left_mtrl_dark;
+			public static int abc_text_select_handle_left_mtrl_light;
+			public static int abc_text_select_handle_middle_mtrl_dark;
+			public static int abc_text_select_handle_middle_mtrl_light;
+			public static int abc_text_select_handle_right_mtrl_dark;
+			public static int abc_text_select_handle_right_mtrl_light;
+			public static int abc_textfield_activated_mtrl_alpha;
+			public static int abc_textfield_default_mtrl_alpha;
+			public static int abc_textfield_search_activated_mtrl_alpha;
+			public static int abc_textfield_search_default_mtrl_alpha;
+			public static int abc_textfield_search_material;
+			public static int abc_vector_test;
+			public static int anim_programm_scaleIn;
+			public static int avd_hide_password;
+			public static int avd_show_password;
+			public static int badge_circle;
+			public static int base_ripple;
+			public static int consumables_filling;
+			public static int default_dot;
+			public static int design_bottom_navigation_item_background;
+			public static int design_fab_background;
+			public static int design_ic_visibility;
+			public static int design_ic_visibility_off;
+			public static int design_password_eye;
+			public static int design_snackbar_background;
+			public static int devicedetails_detergent;
+			public static int devicedetails_rinseaid;
+			public static int devicedetails_salt;
+			public static int devicedetails_tabs;
+			public static int devicedetails_twindos;
+			public static int devicelist_empty_image;
+			public static int devicelist_icon_coffeemaker;
+			public static int devicelist_icon_dialogoven;
+			public static int devicelist_icon_dishwasher;
+			public static int devicelist_icon_dryer;
+			public static int devicelist_icon_freezer;
+			public static int devicelist_icon_fridge;
+			public static int devicelist_icon_fridgefreezer;
+			public static int devicelist_icon_hob;
+			public static int devicelist_icon_microwaveoven;
+			public static int devicelist_icon_oven;
+			public static int devicelist_icon_steamoven;
+			public static int devicelist_icon_steamovencombination;
+			public static int devicelist_icon_steamovenmicrowave;
+			public static int devicelist_icon_stove;
+			public static int devicelist_icon_unrecognized;
+			public static int devicelist_icon_warmingdrawer;
+			public static int devicelist_icon_washdryer;
+			public static int devicelist_icon_washingmachine;
+			public static int devicelist_icon_winestorage;
+			public static int divider;
+			public static int exo_controls_fastforward;
+			public static int exo_controls_fullscreen_enter;
+			public static int exo_controls_fullscreen_exit;
+			public static int exo_controls_next;
+			public static int exo_controls_pause;
+			public static int exo_controls_play;
+			public static int exo_controls_previous;
+			public static int exo_controls_repeat_all;
+			public static int exo_controls_repeat_off;
+			public static int exo_controls_repeat_one;
+			public static int exo_controls_rewind;
+			public static int exo_controls_shuffle;
+			public static int exo_edit_mode_logo;
+			public static int exo_icon_fastforward;
+			public static int exo_icon_next;
+			public static int exo_icon_pause;
+			public static int exo_icon_play;
+			public static int exo_icon_previous;
+			public static int exo_icon_rewind;
+			public static int exo_icon_stop;
+			public static int exo_notification_fastforward;
+			public static int exo_notification_next;
+			public static int exo_notification_pause;
+			public static int exo_notification_play;
+			public static int exo_notification_previous;
+			public static int exo_notification_rewind;
+			public static int exo_notification_small_icon;
+			public static int exo_notification_stop;
+			public static int header_image;
+			public static int ic_basic_check;
+			public static int ic_basic_close_white;
+			public static int ic_basic_done;
+			public static int ic_calendar;
+			public static int ic_check_white;
+			public static int ic_close_white;
+			public static int ic_close_white_36dp;
+			public static int ic_consumables_ultraphaseone_small_00;
+			public static int ic_consumables_ultraphaseone_small_10;
+			public static int ic_consumables_ultraphaseone_small_100;
+			public static int ic_consumables_ultraphaseone_small_20;
+			public static int ic_consumables_ultraphaseone_small_30;
+			public static int ic_consumables_ultraphaseone_small_40;
+			public static int ic_consumables_ultraphaseone_small_50;
+			public static int ic_consumables_ultraphaseone_small_60;
+			public static int ic_consumables_ultraphaseone_small_70;
+			public static int ic_consumables_ultraphaseone_small_80;
+			public static int ic_consumables_ultraphaseone_small_90;
+			public static int ic_consumables_ultraphasetwo_small_00;
+			public static int ic_consumables_ultraphasetwo_small_10;
+			public static int ic_consumables_ultraphasetwo_small_100;
+			public static int ic_consumables_ultraphasetwo_small_20;
+			public static int ic_consumables_ultraphasetwo_small_30;
+			public static int ic_consumables_ultraphasetwo_small_40;
+			public static int ic_consumables_ultraphasetwo_small_50;
+			public static int ic_consumables_ultraphasetwo_small_60;
+			public static int ic_consumables_ultraphasetwo_small_70;
+			public static int ic_consumables_ultraphasetwo_small_80;
+			public static int ic_consumables_ultraphasetwo_small_90;
+			public static int ic_done_white_24dp;
+			public static int ic_help;
+			public static int ic_help_outline;
+			public static int ic_info_y;
+			public static int ic_mieleathome;
+			public static int ic_mode_edit_white_24dp;
+			public static int ic_navigate_before_disabled;
+			public static int ic_navigate_before_white_24dp;
+			public static int ic_navigate_next_disabled;
+			public static int ic_navigate_next_white_24dp;
+			public static int ic_overflow_tabelle;
+			public static int ic_overflow_tabelle_pressed;
+			public static int ic_powerdisk;
+			public static int ic_refresh_icon;
+			public static int ic_search_white;
+			public static int ic_visibility_off_white_18dp;
+			public static int ic_visibility_white_18dp;
+			public static int menu_dropdown_panel_torrito;
+			public static int mieleathome_register;
+			public static int moduleicon_agreement;
+			public static int moduleicon_appliances;
+			public static int moduleicon_assistants;
+			public static int moduleicon_contact_us;
+			public static int moduleicon_help;
+			public static int moduleicon_library;
+			public static int moduleicon_manuals;
+			public static int moduleicon_order;
+			public static int moduleicon_privacy;
+			public static int moduleicon_recipes;
+			public static int moduleicon_settings;
+			public static int moduleicon_shop;
+			public static int navigation_empty_icon;
+			public static int notification_action_background;
+			public static int notification_bg;
+			public static int notification_bg_low;
+			public static int notification_bg_low_normal;
+			public static int notification_bg_low_pressed;
+			public static int notification_bg_normal;
+			public static int notification_bg_normal_pressed;
+			public static int notification_icon_background;
+			public static int notification_template_icon_bg;
+			public static int notification_template_icon_low_bg;
+			public static int notification_tile_bg;
+			public static int notify_panel_notification_icon_bg;
+			public static int preference_list_divider_material;
+			public static int primary_button_background;
+			public static int quaternary_button_background;
+			public static int quaternary_button_text;
+			public static int radiobuttondialog_background;
+			public static int selected_dot;
+			public static int selector_bottombar_button_text;
+			public static int selector_options_select;
+			public static int selector_overflow_button_device_overview;
+			public static int settinglist_icon_torrito_logo;
+			public static int settings_dark_button;
+			public static int splash;
+			public static int tab_selector;
+			public static int tabbar_icon_help;
+			public static int tertiary_button_background;
+			public static int test_outline_accent;
+			public static int tooltip_frame_dark;
+			public static int tooltip_frame_light;
+			public static int twindos_filling;
+			public static int twindos_frame_closed;
+		}
+
+		public partial class Color
+		{
+			public const int AccentColor = 2134024001;
+			public const int NavigationBarColor = 2134024002;
+			public const int SecondaryTextColor = 2134024003;
+			public const int TextColor = 2134024004;
+		}
+
+		public partial class Dimension
+		{
+			public const int settings_gateway_detail_list_margin = 2134024005;
+		}
+
+		public partial class Style
+		{
+			public const int RemoveApplianceDarkDialog = 2134024006;
+		}
+	}
+}
+#pragma warning restore 1591

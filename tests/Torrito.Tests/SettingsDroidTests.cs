@@ -1,0 +1,143 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using Torrito.Application.Base;
+using Torrito.Core.Cloud.Repositories;
+using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.REST;
+using Torrito.Core.CloudConnection.REST.Push;
+using Torrito.Core.CloudConnection.Services;
+using Torrito.Settings;
+using Torrito.Settings.Droid;
+using Torrito.Settings.Droid.Activities;
+using Torrito.Settings.Droid.Controls;
+using Torrito.Settings.Droid.Fragments;
+using Torrito.Settings.Droid.Fragments.MyAppliancesList;
+using Torrito.Settings.Droid.Fragments.RegisterAppliances;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
+using Torrito.Telemetry;
+using Xunit;
+using static Torrito.Application.Base.StringLocalizationExtensions.StringLocalizationExtensions;
+using Resource = Torrito.Settings.Droid.Resource;
+
+namespace Torrito.Tests
+{
+    /// <summary>
+    /// Part 024: the settings screens on the Android stand-in, their data from the cloud stand-in
+    /// (stubs/Cloud).
+    /// </summary>
+    [Collection("Android host")]
+    public class SettingsDroidTests : IDisposable
+    {
+        private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer();
+        private readonly SettingsTests.Settings _settings = new SettingsTests.Settings();
+
+        public void Dispose() => _cloud.Dispose();
+
+        /// <summary>Signs in to the cloud stand-in and opens the settings module as the app's menu does.</summary>
+        private async Task<SettingsActivity> OpenSettings()
+        {
+            var context = GlobalAppContext.Instance;
+            context.SessionStore = new SettingsTests.Session();
+            context.RestClient = new RestClient(new EnvironmentService(context.SessionStore, _cloud.BaseUrl), context.SessionStore);
+            var login = new LoginService(context.RestClient, context.SessionStore);
+            await login.LoginAsync("user@example.com", "secret");
+            context.LoginService = login;
+            context.DeviceRepository = new DeviceRepository(context.RestClient);
+            await context.DeviceRepository.ForceDeviceUpdateAsync();
+            context.DeviceCloudService = new DeviceCloudService(context.RestClient);
+            context.GatewayService = new GatewayService(context.DeviceCloudService, context.RestClient);
+            context.SAPHostRegistrationService = new SAPHostRegistrationService(context.RestClient);
+            context.PushNotificationConfigurationService = new PushNotificationConfigurationService(context.RestClient, context.SessionStore);
+            context.SettingsService = _settings;
+            context.Connectivity = new SettingsTests.Online();
+            context.MainThreadDispatcher = new SettingsTests.Dispatcher();
+            context.TelemetryService = new TelemetryService();
+
+            ModuleRegistry.Instance.Register(new SettingsModule());
+            new SettingsDroidModule().Show(new Android.App.Application());
+            return Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
+        }
+
+        /// <summary>The overview's rows once its view model has loaded them.</summary>
+        private static RecyclerView.ViewHolder[] OverviewRows(SettingsActivity activity)
+        {
+            var overview = activity.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
+            return Rows(activity.FindViewById<RecyclerView>(Resource.Id.settings_overview_recyclerview), () => overview.ViewModel.IsDataLoaded);
+        }
+
+        private static RecyclerView.ViewHolder[] Rows(RecyclerView list, Func<bool> loaded)
+        {
+            for (var i = 0; i < 100 && !loaded(); i++) Thread.Sleep(50);
+            list.RequestLayout();
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildViewHolder(list.GetChildAt(i))).ToArray();
+        }
+
+        /// <summary>Presses the screen's continue button (looked up among the layout's own views: the stand-in's inflated rows answer any id).</summary>
+        private static void Continue(Android.Views.View screen, int footerId)
+        {
+            var root = (Android.Views.ViewGroup)screen;
+            var footer = Enumerable.Range(0, root.ChildCount).Select(root.GetChildAt).OfType<FooterNavigationControl>().Single(v => v.Id == footerId);
+            footer.FindViewById<Button>(Resource.Id.button_settingsfooternavigationcontrol_right).PerformClick();
+        }
+
+        [Fact]
+        public async Task SettingsOverview_ListsItsSectionsAndTheShowroomToggleReachesTheSettings()
+        {
+            var activity = await OpenSettings();
+            var rows = OverviewRows(activity);
+            var headers = rows.OfType<MenuItemHeaderViewHolder>().Select(h => h.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_headline).Text);
+            Assert.Equal(new[] { "APP__SETTINGS_SECTION_APPLIANCES__INFO", "APP__SETTINGS_SECTION_ACCOUNT__INFO", "APP__SETTINGS_SECTION_APP__INFO" }.Select(Localize), headers);
+            Assert.IsType<MenuItemFooterViewHolder>(rows.Last());
+
+            var showroom = rows.OfType<MenuItemToggleViewHolder>().Single(t => t.ViewModel.SettingItem == SettingItem.ShowroomMode);
+            showroom.ItemView.FindViewById<Switch>(Resource.Id.settings_menuitem_switch).Checked = true;
+            Assert.True(_settings.ShowroomModeEnabled);
+
+            // A row opens its screen in the settings activity.
+            rows.OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.PerformClick();
+            Assert.IsType<MyAppliancesListFragment>(activity.SupportFragmentManager.FindFragmentByTag("appliances_list"));
+        }
+
+        [Fact]
+        public async Task MyAppliancesList_ShowsTheCloudsAppliances()
+        {
+            var activity = await OpenSettings();
+            activity.ShowFragment(MyAppliancesListFragment.CreateInstance(), "appliances_list");
+            var list = activity.SupportFragmentManager.FindFragmentByTag("appliances_list").View.FindViewById<RecyclerView>(Resource.Id.settingsappliancelist_recyclerView);
+
+            var rows = Rows(list, () => list.GetAdapter().ItemCount == 2);
+            var titles = rows.Select(r => r.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_title).Text);
+            Assert.Equal(new[] { "Dishwasher", "Washing machine" }, titles.OrderBy(t => t));
+
+            // An appliance opens its settings over the list.
+            rows[0].ItemView.PerformClick();
+            var details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
+            Assert.Single(details.SupportFragmentManager.Fragments);
+        }
+
+        [Fact]
+        public async Task RegisterAppliance_RegistersThePickedApplianceWithItsPurchaseDate()
+        {
+            var activity = await OpenSettings();
+            var rows = OverviewRows(activity);
+            rows.OfType<MenuItemBadgeViewHolder>().Single(b => b.ViewModel.SettingItem == SettingItem.RegisterAppliance).ItemView.PerformClick();
+
+            var list = activity.SupportFragmentManager.FindFragmentByTag("unregistered_appliances").View;
+            var appliances = list.FindViewById<RecyclerView>(Resource.Id.unregisteredappliancelist_list_recyclerview);
+            Rows(appliances, () => appliances.GetAdapter().ItemCount == 1).Single().ItemView.PerformClick();
+            Continue(list, Resource.Id.unregisteredappliancelist_footer);
+
+            var form = (RegisterApplianceFragment)activity.SupportFragmentManager.FindFragmentByTag("register_appliance");
+            form.ViewModel.DateOfPurchase = DateTime.Today;
+            Continue(form.View, Resource.Id.registerappliance_footer);
+            for (var i = 0; i < 100 && activity.SupportFragmentManager.FindFragmentByTag("register_appliance_successful") == null; i++) Thread.Sleep(50);
+            Assert.IsType<RegisterApplianceSuccessfulFragment>(activity.SupportFragmentManager.FindFragmentByTag("register_appliance_successful"));
+        }
+    }
+}
