@@ -22,7 +22,6 @@ using Torrito.Service;
 using Torrito.Service.Droid;
 using Torrito.Settings.Droid;
 using Torrito.Order.Droid;
-using Torrito.Startup.Droid;
 using System.Linq;
 using System;
 using Torrito.Application.Droid.Base;
@@ -110,8 +109,8 @@ namespace Torrito.Application.Pro.Droid
         public override IApplicationConfiguration AppConfig =>
             new ApplicationConfiguration(
                 ApplicationGestalt.Application_Pro,
-                ThemeEnum.Torrito_Pro,
-                new List<DeviceTypeEnum>(new[] { DeviceTypeEnum.Hood, DeviceTypeEnum.Steamer, DeviceTypeEnum.WasherDryer }));
+                Torrito.Application.Base.Enums.ThemeEnum.Torrito_Pro,
+                new List<DeviceTypeEnum>(new[] { DeviceTypeEnum.Hood, DeviceTypeEnum.SteamOven, DeviceTypeEnum.Washer_Dryer }));
 
         /// <summary>
         /// The association from the Navigation-Id to the Module.

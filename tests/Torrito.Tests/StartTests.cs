@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using Android.App;
+using Torrito.Application.Base;
+using Torrito.Application.Droid.Modules.Base;
+using Torrito.Application.Pro.Droid;
+using Torrito.Appliances.Droid;
+using Torrito.Order.Droid;
+using Torrito.Service;
+using Torrito.Service.Droid;
+using Torrito.Settings.Droid;
+using Xunit;
+using ProResource = Torrito.Application.Pro.Droid.Resource;
+
+namespace Torrito.Tests
+{
+    [Collection("Android host")]
+    public class StartTests
+    {
+        [Fact]
+        public void Start_SplashOpensMainViewWithItsNavigation()
+        {
+            var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
+            using (var cloud = new global::Cloud.CloudServer(0))
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
+                    var application = ActivityHost.StartApplication<ProApplication>();
+                    var splash = ActivityHost.Launch(typeof(MainActivity));
+                    while (ActivityHost.PendingCount > 0)
+                    {
+                        ActivityHost.RunNext();
+                    }
+
+                    // The splash closes and hands over to the main view; services, cache and modules are set up.
+                    Assert.True(splash.IsDestroyed);
+                    Assert.IsType<AppliancesMainActivity>(ActivityHost.Current);
+                    Assert.NotNull(GlobalAppContext.Instance.CacheService);
+                    Assert.Equal(cloud.BaseUrl, GlobalAppContext.Instance.EnvironmentService.RestUrl);
+                    var navigation = application.GetModuleSet(ProResource.Id.nav_appliances);
+                    Assert.Equal(new[] { typeof(AppliancesDroidModule), typeof(OrderDroidModule), typeof(ServiceDroidModule), typeof(SettingsDroidModule) },
+                        navigation.Select(module => module.GetType()));
+                    // The Droid modules show the portable modules that the module factories created.
+                    Assert.All(navigation, module => Assert.NotNull(module.Module));
+                    Assert.IsType<ServiceModule>(navigation[2].Module);
+                    Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) },
+                        application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).Select(module => module.GetType()));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", url);
+                }
+            }
+        }
+    }
+}
