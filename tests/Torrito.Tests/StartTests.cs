@@ -21,10 +21,16 @@ namespace Torrito.Tests
         public void Start_SplashOpensMainViewWithItsNavigation()
         {
             var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
+            // The app starts with no services set; what the other tests set is put back afterwards.
+            var context = GlobalAppContext.Instance;
+            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType).ToList();
+            var saved = services.ToDictionary(p => p, p => p.GetValue(context));
+            var entries = ModuleRegistry.Instance.Entries.ToList();
             using (var cloud = new global::Cloud.CloudServer(0))
             {
                 try
                 {
+                    services.ForEach(p => p.SetValue(context, null));
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
                     var application = ActivityHost.StartApplication<ProApplication>();
                     var splash = ActivityHost.Launch(typeof(MainActivity));
@@ -50,6 +56,10 @@ namespace Torrito.Tests
                 finally
                 {
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", url);
+                    foreach (var service in saved) service.Key.SetValue(context, service.Value);
+                    var registered = (System.Collections.Generic.List<IModule>)typeof(ModuleRegistry).GetField("_entries", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ModuleRegistry.Instance);
+                    registered.Clear();
+                    registered.AddRange(entries);
                 }
             }
         }

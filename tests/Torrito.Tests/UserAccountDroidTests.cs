@@ -52,7 +52,11 @@ namespace Torrito.Tests
             var fragment = activity.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
             for (var i = 0; i < 100 && !fragment.ViewModel.IsDataLoaded; i++) Thread.Sleep(50);
             var list = fragment.View.FindViewById<RecyclerView>(Torrito.UserAccount.Droid.Resource.Id.viewaccount_accountfields_recyclerview);
-            list.RequestLayout();
+            for (var i = 0; i < 100 && list.FindViewHolderForAdapterPosition(0) == null; i++)
+            {
+                Thread.Sleep(50);
+                list.RequestLayout();
+            }
 
             Assert.IsType<UserAccountViewHolder_Section>(list.FindViewHolderForAdapterPosition(0));
             var email = Assert.IsType<UserAccountViewHolder_Text>(list.FindViewHolderForAdapterPosition(1));
