@@ -232,10 +232,13 @@ namespace Android.Views
         public View FindViewWithTag(Java.Lang.Object tag) => FindTagTraversal(tag);
 
         /// <summary>
-        /// Only a view of the asked type matches: ids of different parts can be the same number here, so an id
-        /// alone may name another part's view.
+        /// Looks for an existing view in the whole tree first; only when there is none does the outermost
+        /// layout root (see LayoutView) on the way make it. Only a view of the asked type matches: ids of
+        /// different parts can be the same number here, so an id alone may name another part's view.
         /// </summary>
-        internal virtual View FindViewTraversal(int id, Type type) => id == Id && type.IsInstanceOfType(this) ? this : null;
+        internal View FindViewTraversal(int id, Type type) => FindExisting(id, type) ?? (id == 0 || id == -1 ? null : MakeMissing(id, type));
+        internal virtual View FindExisting(int id, Type type) => id == Id && type.IsInstanceOfType(this) ? this : null;
+        internal virtual View MakeMissing(int id, Type type) => null;
         internal virtual View FindTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
 
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var v) ? v : null;
@@ -455,13 +458,23 @@ namespace Android.Views
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
-        internal override View FindViewTraversal(int id, Type type)
+        internal override View FindExisting(int id, Type type)
         {
             if (id == Id && type.IsInstanceOfType(this)) return this;
             foreach (var c in Children)
             {
-                var found = c.FindViewTraversal(id, type);
+                var found = c.FindExisting(id, type);
                 if (found != null) return found;
+            }
+            return null;
+        }
+
+        internal override View MakeMissing(int id, Type type)
+        {
+            foreach (var c in Children)
+            {
+                var made = c.MakeMissing(id, type);
+                if (made != null) return made;
             }
             return null;
         }
@@ -516,10 +529,8 @@ namespace Android.Views
 
         public int LayoutResource { get; set; }
 
-        internal override View FindViewTraversal(int id, Type type)
+        internal override View MakeMissing(int id, Type type)
         {
-            var found = base.FindViewTraversal(id, type);
-            if (found != null || id == 0 || id == -1) return found;
             var made = Make(type, Context);
             if (made == null) return null;
             made.Id = id;

@@ -186,6 +186,8 @@ namespace Cloud
                     return (200, new JObject(Devices.Properties().Select(p => new JProperty(p.Name, p.Value["ProductList"] ?? new JArray()))));
                 case "GET Accessories":
                     return (200, _data["accessories"]);
+                case "GET Beans":
+                    return (200, _data["beans"]);
                 case "GET TabCount":
                     return (200, new { tabCount = (string)_data["tabCount"] });
                 case "PUT TabCount":

@@ -89,6 +89,7 @@ namespace Torrito.Application.Droid.Modules.Base
             context.SAPHostRegistrationService = context.SAPHostRegistrationService ?? new SAPHostRegistrationService(context.RestClient);
             context.HostNetworkSettingsService = context.HostNetworkSettingsService ?? new HostNetworkSettingsService(context.RestClient);
             context.GatewayService = context.GatewayService ?? new GatewayService(context.DeviceCloudService, context.RestClient);
+            context.BeansListProviderService = context.BeansListProviderService ?? new Cm7BeansListProviderService(context.RestClient);
             context.DeviceAutostartService = context.DeviceAutostartService ?? new DeviceAutostartService(context.RestClient);
             context.PushNotificationConfigurationService = context.PushNotificationConfigurationService ?? new PushNotificationConfigurationService(context.RestClient, context.SessionStore);
             context.UserAccountLayoutService = context.UserAccountLayoutService ?? new UserAccountLayoutService(context.SignUpService, context.CountryDetailsRepository, context.EnvironmentService);
