@@ -25,6 +25,9 @@ using Torrito.Order.Droid;
 using System.Linq;
 using System;
 using Torrito.Application.Droid.Base;
+using Torrito.Application.Droid.Base.Services;
+using Torrito.Core.Recipes.Pluralization;
+using Torrito.Recipes;
 
 namespace Torrito.Application.Pro.Droid
 {
@@ -203,11 +206,17 @@ namespace Torrito.Application.Pro.Droid
         /// <returns>The module.</returns>
         public override IModule CreateModule<TModule>()
         {
-            // The type is compared exactly: only IServiceModule is handled here, and every other
-            // type goes to the base factory.
+            // The type is compared exactly: IServiceModule and IRecipesModule are handled here, and
+            // every other type goes to the base factory.
             if (typeof(TModule) == typeof(IServiceModule))
             {
                 return new ServiceModule();
+            }
+
+            // The recipes module gets the platform's video player, printing and pluralizer.
+            if (typeof(TModule) == typeof(IRecipesModule))
+            {
+                return new RecipesModule(new VideoPlayerService(), new CommonPluralizer(), null) { PrintService = new PrintService() };
             }
 
             // use base for all here not yet handeled types

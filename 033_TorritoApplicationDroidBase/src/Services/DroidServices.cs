@@ -18,7 +18,12 @@ namespace Torrito.Application.Droid.Base.Services
                 return;
             }
 
-            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
+            Start(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
+        }
+
+        /// <summary>Starts an intent from the current activity, else as a new task of the app.</summary>
+        internal static void Start(Intent intent)
+        {
             var context = CurrentActivityHelper.CurrentContext;
             if (!(context is Android.App.Activity))
             {

@@ -94,6 +94,9 @@ namespace Android.App
         public static IReadOnlyList<Activity> Started => started;
         public static int PendingCount { get { lock (pending) return pending.Count; } }
 
+        /// <summary>The last intent started that names no activity (a browser or player would take it).</summary>
+        public static Intent LastImplicitIntent { get; private set; }
+
         /// <summary>Raised with each activity that reached OnResume.</summary>
         public static event Action<Activity> ActivityResumed;
 
@@ -110,7 +113,7 @@ namespace Android.App
         internal static void Enqueue(Intent intent)
         {
             if (intent == null) throw new ArgumentNullException(nameof(intent));
-            if (intent.ComponentType == null) return; // implicit intents (browser, dialer, ...) go nowhere here
+            if (intent.ComponentType == null) { LastImplicitIntent = intent; return; } // implicit intents (browser, dialer, player, ...) are only kept
             lock (pending) pending.Enqueue(intent);
         }
 

@@ -38,6 +38,7 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
         public const string ClipboardService = "clipboard";
         public const string LocationService = "location";
+        public const string PrintService = "print";
 
         protected Context() { }
         protected Context(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
@@ -143,6 +144,7 @@ namespace Android.Content
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetType(string type) { Type = type; return this; }
+        public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
 
         public Intent PutExtra(string name, string value) { Extras.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { Extras.PutInt(name, value); return this; }
@@ -272,6 +274,7 @@ namespace Android.Content
                 case Context.WifiService: return new Android.Net.Wifi.WifiManager();
                 case Context.ConnectivityService: return new Android.Net.ConnectivityManager();
                 case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
+                case Context.PrintService: return new Android.Print.PrintManager();
                 default: return null;
             }
         }

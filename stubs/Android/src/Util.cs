@@ -389,6 +389,7 @@ namespace Android.Webkit
         public void LoadUrl(string url) { Url = url; Client?.OnPageFinished(this, url); }
         public void LoadData(string data, string mimeType, string encoding) { Data = data; Client?.OnPageFinished(this, null); }
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { Url = baseUrl; Data = data; Client?.OnPageFinished(this, baseUrl); }
+        public Android.Print.PrintDocumentAdapter CreatePrintDocumentAdapter(string documentName) => new Android.Print.PrintDocumentAdapter(Data);
         public bool CanGoBack() => false;
         public void GoBack() { }
     }

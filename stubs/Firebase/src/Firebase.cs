@@ -1,6 +1,7 @@
-// Stand-in for Firebase (Firebase, Firebase.Iid, Firebase.Messaging) on the Android host stand-in. There
-// is no Google service here: the app is registered in memory, the instance token is a local id, and
-// messages arrive only when the host hands one to a messaging service.
+// Stand-in for Firebase (Firebase, Firebase.Iid, Firebase.Messaging, Firebase.Analytics) on the Android
+// host stand-in. There is no Google service here: the app is registered in memory, the instance token is
+// a local id, messages arrive only when the host hands one to a messaging service, and analytics keeps
+// the events logged to it.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -92,5 +93,34 @@ namespace Firebase.Messaging
         public virtual void OnMessageReceived(RemoteMessage message) { }
         public virtual void OnNewToken(string token) { }
         public virtual void OnDeletedMessages() { }
+    }
+}
+
+namespace Firebase.Analytics
+{
+    /// <summary>Keeps the events logged to it, in order, with their parameters; nothing is sent.</summary>
+    public sealed class FirebaseAnalytics : Java.Lang.Object
+    {
+        static readonly FirebaseAnalytics instance = new FirebaseAnalytics();
+        readonly List<KeyValuePair<string, Android.OS.Bundle>> events = new List<KeyValuePair<string, Android.OS.Bundle>>();
+
+        public static FirebaseAnalytics GetInstance(Context context) => instance;
+
+        public IList<KeyValuePair<string, Android.OS.Bundle>> LoggedEvents { get { lock (events) return events.ToArray(); } }
+
+        public void LogEvent(string name, Android.OS.Bundle parameters)
+        {
+            lock (events) events.Add(new KeyValuePair<string, Android.OS.Bundle>(name, parameters));
+        }
+
+        public static class Event
+        {
+            public const string ScreenView = "screen_view";
+        }
+
+        public static class Param
+        {
+            public const string ScreenName = "screen_name";
+        }
     }
 }

@@ -13,6 +13,7 @@ using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
 using Torrito.Core.CloudConnection.REST.Push;
 using Torrito.Core.CloudConnection.Services;
+using Torrito.Logging;
 using Torrito.Telemetry;
 
 namespace Torrito.Application.Droid.Modules.Base
@@ -68,11 +69,16 @@ namespace Torrito.Application.Droid.Modules.Base
             if (context.TelemetryService == null)
             {
                 context.TelemetryService = new TelemetryService();
+                context.TelemetryService.SetProvider(new FirebaseTelemetryProvider(this));
             }
+
+            LogService.Instance.SetProvider(new AndroidLogProvider());
+            context.ToastService = context.ToastService ?? new ToastService(this, context.MainThreadDispatcher);
 
             context.BrowserService = context.BrowserService ?? new BrowserService();
             context.SettingsService = context.SettingsService ?? new SettingsService(this);
             context.PlatformHelper = context.PlatformHelper ?? new PlatformHelper(this);
+            context.PlatformServiceLocator = context.PlatformServiceLocator ?? new PlatformServiceLocator(context.TelemetryService, new SerializationService(this), context.PlatformHelper);
 
             // The cloud: its address comes from the environment service (TORRITO_CLOUD_URL).
             context.SessionStore = context.SessionStore ?? new SessionStore(this);
