@@ -15,7 +15,10 @@ namespace Torrito.Core.DomainMapping
     class TumbleDryerDop2Mapper
     {
         private Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType> Dop2LoadingMapping  = new Dictionary<GLOBAL_EnumMaxLoad, ProtocolTumbleDryer.LoadType>{
-            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_NONE, ProtocolTumbleDryer.LoadType.None} };
+            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_NONE, ProtocolTumbleDryer.LoadType.None},
+            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_PIECE, ProtocolTumbleDryer.LoadType.Piece},
+            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_PAIR, ProtocolTumbleDryer.LoadType.Pair},
+            {GLOBAL_EnumMaxLoad.GLOBAL_MAX_LOAD_TYPE_GRAM, ProtocolTumbleDryer.LoadType.Gram} };
 
         private Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates> Dop2DoorStateMapping = new Dictionary<GLOBAL_EnumDoorState, ProtocolTumbleDryer.DoorStates>
         {
@@ -32,19 +35,72 @@ namespace Torrito.Core.DomainMapping
         private Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase> Dop2ProgrammPhaseMapping = new Dictionary<GLOBAL_EnumPPhaseId, ProtocolTumbleDryer.ProgrammPhase>()
         {
         {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_NO_PHASE        ,ProgrammPhase.NO_PHASE    },
-        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING            ,ProgrammPhase.DRYING        },
-        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_COOLING_DOWN          ,ProgrammPhase.COOLING_DOWN      },
-        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_FINISHED       ,ProgrammPhase.FINISHED   },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_SMART_GRID           ,ProgrammPhase.SMART_GRID       },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_REMOTE_START             ,ProgrammPhase.REMOTE_START         },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DELAY_START     ,ProgrammPhase.DELAY_START },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_PROGRAM_RUNNING     ,ProgrammPhase.PROGRAM_RUNNING },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING          ,ProgrammPhase.DRYING      },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_MACHINE_IRON,ProgrammPhase.DRYING_MACHINE_IRON},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_HAND_IRON_2            ,ProgrammPhase.DRYING_HAND_IRON_2        },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_HAND_IRON_1          ,ProgrammPhase.DRYING_HAND_IRON_1      },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_SLIGHTLY_DRY       ,ProgrammPhase.DRYING_SLIGHTLY_DRY   },
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_NORMAL ,ProgrammPhase.DRYING_NORMAL},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_NORMAL_PLUS ,ProgrammPhase.DRYING_NORMAL_PLUS},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_EXTRA_DRY ,ProgrammPhase.DRYING_EXTRA_DRY},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_COOLING_DOWN ,ProgrammPhase.COOLING_DOWN},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_ANTI_CREASE ,ProgrammPhase.ANTI_CREASE},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_FINISHED ,ProgrammPhase.FINISHED},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_DRYING_HYGIENE ,ProgrammPhase.DRYING_HYGIENE},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_AIR ,ProgrammPhase.AIR},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_WARM_AIR ,ProgrammPhase.WARM_AIR},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_STEAM_SMOOTHING ,ProgrammPhase.STEAM_SMOOTHING},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_COMFORT_COOLING ,ProgrammPhase.COMFORT_COOLING},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_SAFETY_COOLING ,ProgrammPhase.SAFETY_COOLING},
+        {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_FLUFF_RINSING ,ProgrammPhase.FLUFF_RINSING},
         {GLOBAL_EnumPPhaseId.GLOBAL_PPHASE_RESERVED_INVALID           ,ProgrammPhase.RESERVED_INVALID       }        };
 
         private Dictionary<GLOBAL_EnumPrgId, TumbleDryerProgrammId> Dop2ProgIdMapping = new Dictionary<GLOBAL_EnumPrgId, ProgrammSelection.TumbleDryerProgrammId>()
         {
             {GLOBAL_EnumPrgId.GLOBAL_PRG_NO_PROGRAM_SELECTED , TumbleDryerProgrammId.keinProgrammgewaehlt},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_WHITES , TumbleDryerProgrammId.Kochbunt},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_DELICATES , TumbleDryerProgrammId.Fein},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_HOT_AIR , TumbleDryerProgrammId.ZeitWarm},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COOL_AIR , TumbleDryerProgrammId.ZeitKalt},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_EXPRESS , TumbleDryerProgrammId.Express},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_GENTLE_SMOOTHING, TumbleDryerProgrammId.Schonglaetten},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_PROOFING , TumbleDryerProgrammId.Impraegnieren},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_SPORTSWEAR , TumbleDryerProgrammId.Sport},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_SILKS , TumbleDryerProgrammId.Seide},
             {GLOBAL_EnumPrgId.GLOBAL_PRG_WOOLENS , TumbleDryerProgrammId.Wolle},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_OUTERWEAR , TumbleDryerProgrammId.Outdoor},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_TOWELLING , TumbleDryerProgrammId.Frottier},
             {GLOBAL_EnumPrgId.GLOBAL_PRG_AUTOMATIC , TumbleDryerProgrammId.Automatik},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_HYGIENE , TumbleDryerProgrammId.Hygiene},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_PILLOWS , TumbleDryerProgrammId.Kopfkissen},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_LARGE_PILLOWS , TumbleDryerProgrammId.KopfkissenGross},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_PILLOWS_SENSITIVE , TumbleDryerProgrammId.KopfkissenSensitiv},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_BASKET_STANDARD_TEMP , TumbleDryerProgrammId.KorbKochbunt},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_BASKET_LOW_TEMP , TumbleDryerProgrammId.KorbKochbuntSensitiv},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_DRENCHING , TumbleDryerProgrammId.Befeuchten},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_GOOD_NIGHT , TumbleDryerProgrammId.GuteNacht},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_PRO , TumbleDryerProgrammId.BaumwollePRO},
             {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS , TumbleDryerProgrammId.Baumwolle},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_MINIMUM_IRON , TumbleDryerProgrammId.Pflegeleicht},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_40 , TumbleDryerProgrammId.Kochbunt40_Prozent},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_25 , TumbleDryerProgrammId.Kochbunt25_Prozent},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_MINIMUM_IRON_25 , TumbleDryerProgrammId.Pflegeleicht25_Prozent},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_SYNTHETIC_BEDDING , TumbleDryerProgrammId.BettwareSynthetik},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_DOWN_BEDDING, TumbleDryerProgrammId.BettwareDaunen},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_MICROFIBRE , TumbleDryerProgrammId.Microfaser},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_WETCARE_INTENSIVE , TumbleDryerProgrammId.WetCareIntensive},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_WETCARE_SENSITIVE , TumbleDryerProgrammId.WetCareSensitive},
             {GLOBAL_EnumPrgId.GLOBAL_PRG_SHIRTS , TumbleDryerProgrammId.Oberhemden},
             {GLOBAL_EnumPrgId.GLOBAL_PRG_DENIM , TumbleDryerProgrammId.Jeans},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_WETCARE_SILKS , TumbleDryerProgrammId.WetCareSeide},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_LARGE_ITEMS , TumbleDryerProgrammId.Großtextilien},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_REACTIVATE , TumbleDryerProgrammId.Reaktivieren},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_SMOOTHING , TumbleDryerProgrammId.Glaetten},
+            {GLOBAL_EnumPrgId.GLOBAL_PRG_COTTONS_WHITE_HYGIENE , TumbleDryerProgrammId.GLOBAL_PRG_COTTONS_WHITE_HYGIENE},
             };
 
          /// <summary>
@@ -54,6 +110,7 @@ namespace Torrito.Core.DomainMapping
          private Dictionary<GLOBAL_EnumUserRequestId, UserInteraction> Dop2UserReqMapping = new Dictionary<GLOBAL_EnumUserRequestId, UserInteraction>()
          {
               {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_NONE, UserInteraction.NONE},
+              {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_SWITCH_ON, UserInteraction.POWER},
               {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_START, UserInteraction.START},
               {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_PAUSE, UserInteraction.PAUSE},
               {GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_STOP,  UserInteraction.STOP}
@@ -296,7 +353,7 @@ namespace Torrito.Core.DomainMapping
 
         /// <summary>
         /// Protocol levels are single-bit values. Both 0 and any value that is not exactly one
-        /// listed bit, such as 3, map to USE_DEFAULT.
+        /// listed bit, such as 3, map to None.
         /// </summary>
         private ProgrammSelection.ResidualMoistureLevel DtoIntToModelResidualMoisture(int v)
         {
@@ -304,10 +361,20 @@ namespace Torrito.Core.DomainMapping
             {
                 case 0:
                     return ProgrammSelection.ResidualMoistureLevel.None;
-                case 2:
+                case 1:
                     return ProgrammSelection.ResidualMoistureLevel.ExtraDry;
+                case 2:
+                    return ProgrammSelection.ResidualMoistureLevel.ClosetDryPlus;
                 case 4:
                     return ProgrammSelection.ResidualMoistureLevel.ClosetDry;
+                case 8:
+                    return ProgrammSelection.ResidualMoistureLevel.SlightlyDry;
+                case 16:
+                    return ProgrammSelection.ResidualMoistureLevel.IronHumid1;
+                case 32:
+                    return ProgrammSelection.ResidualMoistureLevel.IronHumid2;
+                case 64:
+                    return ProgrammSelection.ResidualMoistureLevel.MangelHumid;
                 default:
                     return ProgrammSelection.ResidualMoistureLevel.None;
             }
@@ -325,9 +392,19 @@ namespace Torrito.Core.DomainMapping
                 case ProgrammSelection.ResidualMoistureLevel.None:
                     return 0;
                 case ProgrammSelection.ResidualMoistureLevel.ExtraDry:
+                    return 1;
+                case ProgrammSelection.ResidualMoistureLevel.ClosetDryPlus:
                     return 2;
                 case ProgrammSelection.ResidualMoistureLevel.ClosetDry:
                     return 4;
+                case ProgrammSelection.ResidualMoistureLevel.SlightlyDry:
+                    return 8;
+                case ProgrammSelection.ResidualMoistureLevel.IronHumid1:
+                    return 16;
+                case ProgrammSelection.ResidualMoistureLevel.IronHumid2:
+                    return 32;
+                case ProgrammSelection.ResidualMoistureLevel.MangelHumid:
+                    return 64;
                 default:
                     return 0;
             }

@@ -289,7 +289,9 @@ namespace Torrito.Core.DomainMapping
            new Dictionary<GLOBAL_EnumUserRequestId, UserInteraction>()
                    {
                         { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_START, UserInteraction.START },
+                        { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_RESUME, UserInteraction.RESUME },
                         { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_CANCEL, UserInteraction.CANCEL },
+                        { GLOBAL_EnumUserRequestId.GLOBAL_USER_REQ_TWINDOS_INIT, UserInteraction.TWINDOS_INIT }
                    };
         /// <summary>
         /// Container 0 takes its fill level from ContainerOne and container 1 from ContainerTwo.

@@ -60,10 +60,17 @@ namespace Torrito.Core.DomainMapping
 
             DetergentAutoMapping = new Dictionary<WA_WaschmittelArtenEnum, DetergentTypes>()
             {
-                { WA_WaschmittelArtenEnum.Color, DetergentTypes.COLOR }
+                { WA_WaschmittelArtenEnum.TORRITOUltraPhase1, DetergentTypes.TORRITO_ULTRA_PHASE1 }
+                ,{ WA_WaschmittelArtenEnum.TORRITOUltraPhase2, DetergentTypes.TORRITO_ULTRA_PHASE2 }
+                ,{ WA_WaschmittelArtenEnum.TORRITOUltraWhite, DetergentTypes.TORRITO_ULTRA_WHITE }
+                ,{ WA_WaschmittelArtenEnum.Color, DetergentTypes.COLOR }
+                ,{ WA_WaschmittelArtenEnum.TORRITOUltraColor, DetergentTypes.TORRITO_ULTRA_COLOR }
                 ,{ WA_WaschmittelArtenEnum.Fein, DetergentTypes.DELICATES }
                 ,{ WA_WaschmittelArtenEnum.Keine, DetergentTypes.NO_DETERGENT }
+                ,{ WA_WaschmittelArtenEnum.TORRITOWollwaschmittel, DetergentTypes.TORRITO_WOOL_DETERGENT }
                 ,{ WA_WaschmittelArtenEnum.Woll, DetergentTypes.WOOL }
+                ,{ WA_WaschmittelArtenEnum.TORRITOWeichspueler, DetergentTypes.TORRITO_FABRICSOFTENER }
+                ,{ WA_WaschmittelArtenEnum.Weichspueler, DetergentTypes.FABRICSOFTENER }
                 ,{ WA_WaschmittelArtenEnum.Universal, DetergentTypes.UNIVERSAL }
             };
 
@@ -126,6 +133,7 @@ namespace Torrito.Core.DomainMapping
                 }
             }
 
+            ProgIdMapping.Add(WA_ProgrammIdEnum.illegaler_Wert, WashingMachineProgrammId.GLOBAL_PRG_RESERVED_INVALID);
         }
         #region Write params (program selection)
 
@@ -233,6 +241,18 @@ namespace Torrito.Core.DomainMapping
             {
                 case MasterCareOption.NO_MASTERCARE:
                     return WA_MastercareEnum.Ohne;
+                case MasterCareOption.EXTRA_GENTLE:
+                    return WA_MastercareEnum.ExtraSchonend_Gentle_;
+                case MasterCareOption.EXTRA_QUIET:
+                    return WA_MastercareEnum.ExtraLeise_Silent_;
+                case MasterCareOption.ALLERGOWASH:
+                    return WA_MastercareEnum.AllergoWash_Health_;
+                case MasterCareOption.INTENSIVE:
+                    return WA_MastercareEnum.Intensiv_Quick_;
+                case MasterCareOption.ECO:
+                    return WA_MastercareEnum.ECO_Eco_;
+                case MasterCareOption.SHORT:
+                    return WA_MastercareEnum.kurz_X_;
                 // Any option not listed here is sent as Ohne, which means no MasterCare.
                 default:
                     return WA_MastercareEnum.Ohne;
@@ -394,6 +414,18 @@ namespace Torrito.Core.DomainMapping
             {
                 case WA_MastercareEnum.Ohne:
                     return MasterCareOption.NO_MASTERCARE;
+                case WA_MastercareEnum.ExtraSchonend_Gentle_:
+                    return MasterCareOption.EXTRA_GENTLE;
+                case WA_MastercareEnum.ExtraLeise_Silent_:
+                    return MasterCareOption.EXTRA_QUIET;
+                case WA_MastercareEnum.AllergoWash_Health_:
+                    return MasterCareOption.ALLERGOWASH;
+                case WA_MastercareEnum.Intensiv_Quick_:
+                    return MasterCareOption.INTENSIVE;
+                case WA_MastercareEnum.ECO_Eco_:
+                    return MasterCareOption.ECO;
+                case WA_MastercareEnum.kurz_X_:
+                    return MasterCareOption.SHORT;
             }
 
             // Protocol values not listed in the switch fall back to Off.
@@ -539,6 +571,12 @@ namespace Torrito.Core.DomainMapping
             {
                 case WA_KapseldosierungEnum.Keine:
                     return CapType.NoCapsule;
+                case WA_KapseldosierungEnum.Waschmittel:
+                    return CapType.Detergent;
+                case WA_KapseldosierungEnum.Pflegemittel:
+                    return CapType.CareDetergent;
+                case WA_KapseldosierungEnum.Additiv:
+                    return CapType.Additive;
             }
 
             // Unknown protocol cap types map to None. GeneratePossibleCapTypes can therefore list

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
@@ -98,6 +99,45 @@ namespace Torrito.Tests
             // A program other than the running one goes out alone: version 1, then program 14.
             Assert.StartsWith("01000E", (string)write.Body["Payload"], StringComparison.OrdinalIgnoreCase);
             Assert.True((bool)write.Body["WaitForResponse"]);
+        }
+
+        [Fact]
+        public async Task TumbleDryerProgramListKeepsEveryReportedProgramAndWritesItBackUnchanged()
+        {
+            var reported = new[] { TumbleDryerProgrammId.Automatik, TumbleDryerProgrammId.Kochbunt, TumbleDryerProgrammId.ZeitWarm,
+                TumbleDryerProgrammId.Glaetten, TumbleDryerProgrammId.Betreiberprogramm1, TumbleDryerProgrammId.Multiartikel };
+            var list = new byte[81]; // version, then 40 program ids, low byte first; 0 is "no program" and is left out
+            for (var i = 0; i < reported.Length; i++) { list[1 + 2 * i] = (byte)reported[i]; list[2 + 2 * i] = (byte)((int)reported[i] >> 8); }
+            var cloud = new DopCloud { ReadHex = BitConverter.ToString(list).Replace("-", "") };
+            var factory = new TumbleDryerProtocolFactory(cloud);
+
+            var offered = (await factory.GetPossibleProgramms(Dryer())).Programm.PossibleValues;
+            foreach (var program in offered)
+            {
+                var selection = new TumbleDryerProgrammSelection();
+                selection.Programm.Value = program;
+                await factory.SetProgrammAsync(Dryer(), selection);
+            }
+
+            Assert.Equal(reported.Select(p => (long)p), offered);
+            Assert.Equal(reported.Select(p => ((int)p).ToString("X4")), cloud.Writes.Select(w => ((string)w.Body["Payload"]).Substring(2, 4).ToUpperInvariant()));
+        }
+
+        [Fact]
+        public async Task TumbleDryerEveryMoistureLevelIsReadAndWrittenBackAsItsDeviceValue()
+        {
+            for (byte level = 0; level <= 6; level++)
+            {
+                var cloud = new DopCloud { ReadHex = DryerStatus(level, 0, 1, 2, 3, 4, 5, 6) };
+                var factory = new TumbleDryerProtocolFactory(cloud);
+
+                var selection = await factory.GetProgrammSelection(Dryer());
+                await factory.SetProgrammAsync(Dryer(programId: 90), selection); // the running program, so the options go out
+
+                Assert.Equal(Enumerable.Range(0, 7).Select(l => (ResidualMoistureLevel)l), selection.ResidualMoisture.PossibleValues);
+                Assert.Equal((ResidualMoistureLevel)level, selection.ResidualMoisture.Value);
+                Assert.Equal(level.ToString("X2"), ((string)Assert.Single(cloud.Writes).Body["Payload"]).Substring(18, 2));
+            }
         }
 
         [Fact]

@@ -88,15 +88,18 @@ namespace Torrito.Core.DomainMapping.Mocks
             }
 
             selection.ResidualMoisture.PossibleValues.AddRange(new List<ResidualMoistureLevel>() {
-                ResidualMoistureLevel.None,
-                ResidualMoistureLevel.ClosetDry, ResidualMoistureLevel.ClosetDryPlus
+                ResidualMoistureLevel.None, ResidualMoistureLevel.ClosetDry, ResidualMoistureLevel.SlightlyDry,
+                ResidualMoistureLevel.ClosetDryPlus, ResidualMoistureLevel.IronHumid1, ResidualMoistureLevel.ExtraDry
             });
 
             selection.ResidualMoisture.PossibleValuesLocalizationKeys = new Dictionary<ResidualMoistureLevel, string>()
             {
                 { ResidualMoistureLevel.None,            string.Format("TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__{0}" ,(int)ResidualMoistureLevel.None)},
-                { ResidualMoistureLevel.ClosetDry,           string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDry)},
-                { ResidualMoistureLevel.ClosetDryPlus,   string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDryPlus)}
+                { ResidualMoistureLevel.ClosetDry,    string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDry)},
+                { ResidualMoistureLevel.SlightlyDry,     string.Format("WA__VERSCHMUTZUNGSGRADENUM_{0}",(int)ResidualMoistureLevel.SlightlyDry)},
+                { ResidualMoistureLevel.ClosetDryPlus,           string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ClosetDryPlus)},
+                { ResidualMoistureLevel.IronHumid1,    string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.IronHumid1)},
+                { ResidualMoistureLevel.ExtraDry,   string.Format("WA__VERSCHMUTZUNGSGRADENUM__{0}",(int)ResidualMoistureLevel.ExtraDry)}
             };
 
             return selection;
@@ -186,12 +189,19 @@ namespace Torrito.Core.DomainMapping.Mocks
                     selection.Programm.PossibleValues = new List<long>()
                     {
                         (int)TumbleDryerProgrammId.Baumwolle,
+                        (int)TumbleDryerProgrammId.Express,
                         (int)TumbleDryerProgrammId.Sport,
                         (int)TumbleDryerProgrammId.Fein,
                         (int)TumbleDryerProgrammId.Pflegeleicht,
                         (int)TumbleDryerProgrammId.Jeans,
+                        (int)TumbleDryerProgrammId.Automatik,
                         (int)TumbleDryerProgrammId.Hygiene,
+                        (int)TumbleDryerProgrammId.Schonglaetten,
+                        (int)TumbleDryerProgrammId.Glaetten,
                         (int)TumbleDryerProgrammId.Wolle,
+                        (int)TumbleDryerProgrammId.ZeitWarm,
+                        (int)TumbleDryerProgrammId.ZeitKalt,
+                        (int)TumbleDryerProgrammId.Reaktivieren,
                     };
                     selection.Programm.IsWritable = true;
                     selection.Programm.IsVisible = true;
@@ -281,6 +291,7 @@ namespace Torrito.Core.DomainMapping.Mocks
             dryer.MaxLoad.IsVisible = true;
 
             //dryingstep
+            dryer.DryingStep.Value = (int)ResidualMoistureLevel.ClosetDry;
             dryer.DryingStep.LocalizationKey = "TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__2";
             dryer.DryingStep.IsVisible = true;
             // Drying steps 1 to 4; the localization keys below are built from these values, e.g.

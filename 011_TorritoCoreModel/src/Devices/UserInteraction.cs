@@ -11,6 +11,10 @@ namespace Torrito.Core.Model.Devices
         START_DELAY, /* = 3 */
         STOP, /* = 4 */
         PAUSE,
-        NONE
+        NONE,
+        // The code gives no values for the members below; each takes the next free number (7, 8, 9).
+        POWER,
+        RESUME,
+        TWINDOS_INIT
     }
 }

@@ -41,12 +41,55 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
                         // The "no program selected" entry is not offered as a choice, so it is
                         // left out of the list.
                         case AppDataProgrammwahlProgrammIdEnum.keinProgrammgewaehlt: break;
-                        case AppDataProgrammwahlProgrammIdEnum.Baumwolle: sel.Add(1); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Automatik: sel.Add(1); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Kochbunt: sel.Add(2); break;
                         case AppDataProgrammwahlProgrammIdEnum.Pflegeleicht: sel.Add(3); break;
-                        case AppDataProgrammwahlProgrammIdEnum.Wolle: sel.Add(5); break;
-                        case AppDataProgrammwahlProgrammIdEnum.Oberhemden: sel.Add(10); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Wolle: sel.Add(4); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Fein: sel.Add(5); break;
+                        case AppDataProgrammwahlProgrammIdEnum.ZeitWarm: sel.Add(6); break;
+                        case AppDataProgrammwahlProgrammIdEnum.ZeitKalt: sel.Add(7); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Express: sel.Add(8); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Baumwolle: sel.Add(9); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Schonglaetten: sel.Add(10); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Hygiene: sel.Add(11); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Impraegnieren: sel.Add(12); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Jeans: sel.Add(13); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Oberhemden: sel.Add(14); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Sport: sel.Add(15); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Outdoor: sel.Add(16); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Seide: sel.Add(17); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Frottier: sel.Add(18); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Kopfkissen: sel.Add(19); break;
+                        case AppDataProgrammwahlProgrammIdEnum.KopfkissenGross: sel.Add(20); break;
+                        case AppDataProgrammwahlProgrammIdEnum.KopfkissenSensitiv: sel.Add(21); break;
+                        case AppDataProgrammwahlProgrammIdEnum.KorbKochbunt: sel.Add(22); break;
+                        case AppDataProgrammwahlProgrammIdEnum.KorbKochbuntSensitiv: sel.Add(23); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Befeuchten: sel.Add(24); break;
+                        case AppDataProgrammwahlProgrammIdEnum.GuteNacht: sel.Add(25); break;
+                        case AppDataProgrammwahlProgrammIdEnum.BaumwollePRO: sel.Add(26); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Kochbunt40_Prozent: sel.Add(27); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Kochbunt25_Prozent: sel.Add(28); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Pflegeleicht25_Prozent: sel.Add(29); break;
+                        case AppDataProgrammwahlProgrammIdEnum.BettwareSynthetik: sel.Add(30); break;
+                        case AppDataProgrammwahlProgrammIdEnum.BettwareDaunen: sel.Add(31); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Microfaser: sel.Add(32); break;
+                        case AppDataProgrammwahlProgrammIdEnum.WetCareIntensive: sel.Add(33); break;
+                        case AppDataProgrammwahlProgrammIdEnum.WetCareSensitive: sel.Add(34); break;
+                        case AppDataProgrammwahlProgrammIdEnum.WetCareSeide: sel.Add(35); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Großtextilien: sel.Add(36); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Reaktivieren: sel.Add(37); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Glaetten: sel.Add(38); break;
                         // Ids from 6500 upward, 32768 upward and 65532 are kept exactly as they
                         // are listed here. They are not part of the run 1 to 38 above.
+                        case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm1: sel.Add(6500); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm2: sel.Add(6501); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm3: sel.Add(6502); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm4: sel.Add(6503); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm5: sel.Add(6504); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Verbrauchertest: sel.Add(32768); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Bandende: sel.Add(32769); break;
+                        case AppDataProgrammwahlProgrammIdEnum.EMV_Testprogramm: sel.Add(32770); break;
+                        case AppDataProgrammwahlProgrammIdEnum.Multiartikel: sel.Add(65532); break;
                         // Any device value without a case here aborts the whole list with an
                         // exception, so a new device program needs a case before a device can
                         // report it.
@@ -114,8 +157,13 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
             switch (residualmoistureValue)
             {
 
+                case AppDataProgrammwahlRestfeuchtestufeEnum.SchranktrockenPlus: return ResidualMoistureLevel.ClosetDryPlus;
                 case AppDataProgrammwahlRestfeuchtestufeEnum.Extratrocken: return ResidualMoistureLevel.ExtraDry;
                 case AppDataProgrammwahlRestfeuchtestufeEnum.Schranktrocken: return ResidualMoistureLevel.ClosetDry;
+                case AppDataProgrammwahlRestfeuchtestufeEnum.Leichttrocken: return ResidualMoistureLevel.SlightlyDry;
+                case AppDataProgrammwahlRestfeuchtestufeEnum.Buegelfeucht1: return ResidualMoistureLevel.IronHumid1;
+                case AppDataProgrammwahlRestfeuchtestufeEnum.Buegelfeucht2: return ResidualMoistureLevel.IronHumid2;
+                case AppDataProgrammwahlRestfeuchtestufeEnum.Mangelfeucht: return ResidualMoistureLevel.MangelHumid;
                 case AppDataProgrammwahlRestfeuchtestufeEnum.Keine: return ResidualMoistureLevel.None;
                 default: return ResidualMoistureLevel.None;
             }
@@ -130,10 +178,53 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
             switch (programm_IDField)
             {
                 case AppDataProgrammwahlProgrammIdEnum.keinProgrammgewaehlt: return TumbleDryerProgrammId.keinProgrammgewaehlt;
-                case AppDataProgrammwahlProgrammIdEnum.Baumwolle: return TumbleDryerProgrammId.Baumwolle;
+                case AppDataProgrammwahlProgrammIdEnum.Automatik: return TumbleDryerProgrammId.Automatik;
+                case AppDataProgrammwahlProgrammIdEnum.Kochbunt: return TumbleDryerProgrammId.Kochbunt;
                 case AppDataProgrammwahlProgrammIdEnum.Pflegeleicht: return TumbleDryerProgrammId.Pflegeleicht;
                 case AppDataProgrammwahlProgrammIdEnum.Wolle: return TumbleDryerProgrammId.Wolle;
+                case AppDataProgrammwahlProgrammIdEnum.Fein: return TumbleDryerProgrammId.Fein;
+                case AppDataProgrammwahlProgrammIdEnum.ZeitWarm: return TumbleDryerProgrammId.ZeitWarm;
+                case AppDataProgrammwahlProgrammIdEnum.ZeitKalt: return TumbleDryerProgrammId.ZeitKalt;
+                case AppDataProgrammwahlProgrammIdEnum.Express: return TumbleDryerProgrammId.Express;
+                case AppDataProgrammwahlProgrammIdEnum.Baumwolle: return TumbleDryerProgrammId.Baumwolle;
+                case AppDataProgrammwahlProgrammIdEnum.Schonglaetten: return TumbleDryerProgrammId.Schonglaetten;
+                case AppDataProgrammwahlProgrammIdEnum.Hygiene: return TumbleDryerProgrammId.Hygiene;
+                case AppDataProgrammwahlProgrammIdEnum.Impraegnieren: return TumbleDryerProgrammId.Impraegnieren;
+                case AppDataProgrammwahlProgrammIdEnum.Jeans: return TumbleDryerProgrammId.Jeans;
                 case AppDataProgrammwahlProgrammIdEnum.Oberhemden: return TumbleDryerProgrammId.Oberhemden;
+                case AppDataProgrammwahlProgrammIdEnum.Sport: return TumbleDryerProgrammId.Sport;
+                case AppDataProgrammwahlProgrammIdEnum.Outdoor: return TumbleDryerProgrammId.Outdoor;
+                case AppDataProgrammwahlProgrammIdEnum.Seide: return TumbleDryerProgrammId.Seide;
+                case AppDataProgrammwahlProgrammIdEnum.Frottier: return TumbleDryerProgrammId.Frottier;
+                case AppDataProgrammwahlProgrammIdEnum.Kopfkissen: return TumbleDryerProgrammId.Kopfkissen;
+                case AppDataProgrammwahlProgrammIdEnum.KopfkissenGross: return TumbleDryerProgrammId.KopfkissenGross;
+                case AppDataProgrammwahlProgrammIdEnum.KopfkissenSensitiv: return TumbleDryerProgrammId.KopfkissenSensitiv;
+                case AppDataProgrammwahlProgrammIdEnum.KorbKochbunt: return TumbleDryerProgrammId.KorbKochbunt;
+                case AppDataProgrammwahlProgrammIdEnum.KorbKochbuntSensitiv: return TumbleDryerProgrammId.KorbKochbuntSensitiv;
+                case AppDataProgrammwahlProgrammIdEnum.Befeuchten: return TumbleDryerProgrammId.Befeuchten;
+                case AppDataProgrammwahlProgrammIdEnum.GuteNacht: return TumbleDryerProgrammId.GuteNacht;
+                case AppDataProgrammwahlProgrammIdEnum.BaumwollePRO: return TumbleDryerProgrammId.BaumwollePRO;
+                case AppDataProgrammwahlProgrammIdEnum.Kochbunt40_Prozent: return TumbleDryerProgrammId.Kochbunt40_Prozent;
+                case AppDataProgrammwahlProgrammIdEnum.Kochbunt25_Prozent: return TumbleDryerProgrammId.Kochbunt25_Prozent;
+                case AppDataProgrammwahlProgrammIdEnum.Pflegeleicht25_Prozent: return TumbleDryerProgrammId.Pflegeleicht25_Prozent;
+                case AppDataProgrammwahlProgrammIdEnum.BettwareSynthetik: return TumbleDryerProgrammId.BettwareSynthetik;
+                case AppDataProgrammwahlProgrammIdEnum.BettwareDaunen: return TumbleDryerProgrammId.BettwareDaunen;
+                case AppDataProgrammwahlProgrammIdEnum.Microfaser: return TumbleDryerProgrammId.Microfaser;
+                case AppDataProgrammwahlProgrammIdEnum.WetCareIntensive: return TumbleDryerProgrammId.WetCareIntensive;
+                case AppDataProgrammwahlProgrammIdEnum.WetCareSensitive: return TumbleDryerProgrammId.WetCareSensitive;
+                case AppDataProgrammwahlProgrammIdEnum.WetCareSeide: return TumbleDryerProgrammId.WetCareSeide;
+                case AppDataProgrammwahlProgrammIdEnum.Großtextilien: return TumbleDryerProgrammId.Großtextilien;
+                case AppDataProgrammwahlProgrammIdEnum.Reaktivieren: return TumbleDryerProgrammId.Reaktivieren;
+                case AppDataProgrammwahlProgrammIdEnum.Glaetten: return TumbleDryerProgrammId.Glaetten;
+                case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm1: return TumbleDryerProgrammId.Betreiberprogramm1;
+                case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm2: return TumbleDryerProgrammId.Betreiberprogramm2;
+                case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm3: return TumbleDryerProgrammId.Betreiberprogramm3;
+                case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm4: return TumbleDryerProgrammId.Betreiberprogramm4;
+                case AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm5: return TumbleDryerProgrammId.Betreiberprogramm5;
+                case AppDataProgrammwahlProgrammIdEnum.Verbrauchertest: return TumbleDryerProgrammId.Verbrauchertest;
+                case AppDataProgrammwahlProgrammIdEnum.Bandende: return TumbleDryerProgrammId.Bandende;
+                case AppDataProgrammwahlProgrammIdEnum.EMV_Testprogramm: return TumbleDryerProgrammId.EMV_Testprogramm;
+                case AppDataProgrammwahlProgrammIdEnum.Multiartikel: return TumbleDryerProgrammId.Multiartikel;
                 default: return TumbleDryerProgrammId.keinProgrammgewaehlt;
             }
         }
@@ -200,8 +291,13 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
             switch (residualValue)
             {
                 case ResidualMoistureLevel.None: return AppDataProgrammwahlRestfeuchtestufeEnum.Keine;
+                case ResidualMoistureLevel.ClosetDryPlus: return AppDataProgrammwahlRestfeuchtestufeEnum.SchranktrockenPlus;
                 case ResidualMoistureLevel.ExtraDry: return AppDataProgrammwahlRestfeuchtestufeEnum.Extratrocken;
                 case ResidualMoistureLevel.ClosetDry: return AppDataProgrammwahlRestfeuchtestufeEnum.Schranktrocken;
+                case ResidualMoistureLevel.SlightlyDry: return AppDataProgrammwahlRestfeuchtestufeEnum.Leichttrocken;
+                case ResidualMoistureLevel.IronHumid1: return AppDataProgrammwahlRestfeuchtestufeEnum.Buegelfeucht1;
+                case ResidualMoistureLevel.IronHumid2: return AppDataProgrammwahlRestfeuchtestufeEnum.Buegelfeucht2;
+                case ResidualMoistureLevel.MangelHumid: return AppDataProgrammwahlRestfeuchtestufeEnum.Mangelfeucht;
                 default: return AppDataProgrammwahlRestfeuchtestufeEnum.Keine;
             }
         }
@@ -214,10 +310,53 @@ namespace Torrito.Core.DomainMapping.Mapper.Dop
             switch ((TumbleDryerProgrammId)modelId)
             {
                 case TumbleDryerProgrammId.keinProgrammgewaehlt: return AppDataProgrammwahlProgrammIdEnum.keinProgrammgewaehlt;
-                case TumbleDryerProgrammId.Baumwolle: return AppDataProgrammwahlProgrammIdEnum.Baumwolle;
+                case TumbleDryerProgrammId.Automatik: return AppDataProgrammwahlProgrammIdEnum.Automatik;
+                case TumbleDryerProgrammId.Kochbunt: return AppDataProgrammwahlProgrammIdEnum.Kochbunt;
                 case TumbleDryerProgrammId.Pflegeleicht: return AppDataProgrammwahlProgrammIdEnum.Pflegeleicht;
                 case TumbleDryerProgrammId.Wolle: return AppDataProgrammwahlProgrammIdEnum.Wolle;
+                case TumbleDryerProgrammId.Fein: return AppDataProgrammwahlProgrammIdEnum.Fein;
+                case TumbleDryerProgrammId.ZeitWarm: return AppDataProgrammwahlProgrammIdEnum.ZeitWarm;
+                case TumbleDryerProgrammId.ZeitKalt: return AppDataProgrammwahlProgrammIdEnum.ZeitKalt;
+                case TumbleDryerProgrammId.Express: return AppDataProgrammwahlProgrammIdEnum.Express;
+                case TumbleDryerProgrammId.Baumwolle: return AppDataProgrammwahlProgrammIdEnum.Baumwolle;
+                case TumbleDryerProgrammId.Schonglaetten: return AppDataProgrammwahlProgrammIdEnum.Schonglaetten;
+                case TumbleDryerProgrammId.Hygiene: return AppDataProgrammwahlProgrammIdEnum.Hygiene;
+                case TumbleDryerProgrammId.Impraegnieren: return AppDataProgrammwahlProgrammIdEnum.Impraegnieren;
+                case TumbleDryerProgrammId.Jeans: return AppDataProgrammwahlProgrammIdEnum.Jeans;
                 case TumbleDryerProgrammId.Oberhemden: return AppDataProgrammwahlProgrammIdEnum.Oberhemden;
+                case TumbleDryerProgrammId.Sport: return AppDataProgrammwahlProgrammIdEnum.Sport;
+                case TumbleDryerProgrammId.Outdoor: return AppDataProgrammwahlProgrammIdEnum.Outdoor;
+                case TumbleDryerProgrammId.Seide: return AppDataProgrammwahlProgrammIdEnum.Seide;
+                case TumbleDryerProgrammId.Frottier: return AppDataProgrammwahlProgrammIdEnum.Frottier;
+                case TumbleDryerProgrammId.Kopfkissen: return AppDataProgrammwahlProgrammIdEnum.Kopfkissen;
+                case TumbleDryerProgrammId.KopfkissenGross: return AppDataProgrammwahlProgrammIdEnum.KopfkissenGross;
+                case TumbleDryerProgrammId.KopfkissenSensitiv: return AppDataProgrammwahlProgrammIdEnum.KopfkissenSensitiv;
+                case TumbleDryerProgrammId.KorbKochbunt: return AppDataProgrammwahlProgrammIdEnum.KorbKochbunt;
+                case TumbleDryerProgrammId.KorbKochbuntSensitiv: return AppDataProgrammwahlProgrammIdEnum.KorbKochbuntSensitiv;
+                case TumbleDryerProgrammId.Befeuchten: return AppDataProgrammwahlProgrammIdEnum.Befeuchten;
+                case TumbleDryerProgrammId.GuteNacht: return AppDataProgrammwahlProgrammIdEnum.GuteNacht;
+                case TumbleDryerProgrammId.BaumwollePRO: return AppDataProgrammwahlProgrammIdEnum.BaumwollePRO;
+                case TumbleDryerProgrammId.Kochbunt40_Prozent: return AppDataProgrammwahlProgrammIdEnum.Kochbunt40_Prozent;
+                case TumbleDryerProgrammId.Kochbunt25_Prozent: return AppDataProgrammwahlProgrammIdEnum.Kochbunt25_Prozent;
+                case TumbleDryerProgrammId.Pflegeleicht25_Prozent: return AppDataProgrammwahlProgrammIdEnum.Pflegeleicht25_Prozent;
+                case TumbleDryerProgrammId.BettwareSynthetik: return AppDataProgrammwahlProgrammIdEnum.BettwareSynthetik;
+                case TumbleDryerProgrammId.BettwareDaunen: return AppDataProgrammwahlProgrammIdEnum.BettwareDaunen;
+                case TumbleDryerProgrammId.Microfaser: return AppDataProgrammwahlProgrammIdEnum.Microfaser;
+                case TumbleDryerProgrammId.WetCareIntensive: return AppDataProgrammwahlProgrammIdEnum.WetCareIntensive;
+                case TumbleDryerProgrammId.WetCareSensitive: return AppDataProgrammwahlProgrammIdEnum.WetCareSensitive;
+                case TumbleDryerProgrammId.WetCareSeide: return AppDataProgrammwahlProgrammIdEnum.WetCareSeide;
+                case TumbleDryerProgrammId.Großtextilien: return AppDataProgrammwahlProgrammIdEnum.Großtextilien;
+                case TumbleDryerProgrammId.Reaktivieren: return AppDataProgrammwahlProgrammIdEnum.Reaktivieren;
+                case TumbleDryerProgrammId.Glaetten: return AppDataProgrammwahlProgrammIdEnum.Glaetten;
+                case TumbleDryerProgrammId.Betreiberprogramm1: return AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm1;
+                case TumbleDryerProgrammId.Betreiberprogramm2: return AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm2;
+                case TumbleDryerProgrammId.Betreiberprogramm3: return AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm3;
+                case TumbleDryerProgrammId.Betreiberprogramm4: return AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm4;
+                case TumbleDryerProgrammId.Betreiberprogramm5: return AppDataProgrammwahlProgrammIdEnum.Betreiberprogramm5;
+                case TumbleDryerProgrammId.Verbrauchertest: return AppDataProgrammwahlProgrammIdEnum.Verbrauchertest;
+                case TumbleDryerProgrammId.Bandende: return AppDataProgrammwahlProgrammIdEnum.Bandende;
+                case TumbleDryerProgrammId.EMV_Testprogramm: return AppDataProgrammwahlProgrammIdEnum.EMV_Testprogramm;
+                case TumbleDryerProgrammId.Multiartikel: return AppDataProgrammwahlProgrammIdEnum.Multiartikel;
                 default: return AppDataProgrammwahlProgrammIdEnum.keinProgrammgewaehlt;
             }
         }

@@ -640,6 +640,8 @@ namespace Dop.Dto.Dop.Dto.WM
             /// entry free from collisions as the list grows.
             /// </summary>
             WA_PROGRAMM_MULTIARTIKEL = 65532, 
+            // The code gives no value for illegaler_Wert; 152 is the next free number after the run 0 to 151.
+            illegaler_Wert = 152, 
         }
         /// <summary>
         /// This enum carries the same numbers as WA_ProgrammIdEnum. 152 exists only here, so

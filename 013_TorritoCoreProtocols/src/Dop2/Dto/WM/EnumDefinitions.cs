@@ -941,7 +941,11 @@ namespace Torrito.Core.Protocols.Dop2.Dto.WM
             /// therefore puts INVALID last, not where it appears in the source.
             /// </summary>
             GLOBAL_USER_REQ_INVALID = 32767,
-            GLOBAL_USER_REQ_TWINDOS_SET_FILLING_LEVEL = 12140
+            GLOBAL_USER_REQ_TWINDOS_SET_FILLING_LEVEL = 12140,
+            // The code gives no value for RESUME; 12141 is the next free number.
+            GLOBAL_USER_REQ_RESUME = 12141,
+            // The code gives no value for TWINDOS_INIT; 12142 is the next free number.
+            GLOBAL_USER_REQ_TWINDOS_INIT = 12142
         }
 
         /// <summary>
