@@ -102,13 +102,5 @@ namespace Torrito.Application.Base
         {
             _imageLoaders[typeof(TView)] = imageLoader;
         }
-
-        /// <summary>
-        /// The loader registered for <typeparamref name="TView"/>, or null.
-        /// </summary>
-        public IImageLoader<TView> GetImageLoader<TView>()
-        {
-            return _imageLoaders.TryGetValue(typeof(TView), out var loader) ? (IImageLoader<TView>)loader : null;
-        }
     }
 }

@@ -105,21 +105,24 @@ namespace Torrito.Tests
 
         private class TestPagedViewModel : BasePagedContentLoadingViewModel<string>
         {
+            private int _loads;
             public TestPagedViewModel() : base(2) { }
+            protected override bool ProvidesFallbackContent => true;
             protected override Task<PagedContentLoadResult<string>> LoadPageAsync(Pagination page)
-                => Task.FromResult(new PagedContentLoadResult<string>(
-                    new[] { $"{page.CurrentPage}a", $"{page.CurrentPage}b" }, page.CurrentPage < 2));
+                => Task.FromResult(new PagedContentLoadResult<string>(_loads++ == 0 ? new[] { $"{page.CurrentPage}a", $"{page.CurrentPage}b" } : new string[0], false));
+            protected override Task<IEnumerable<string>> PrepareFallbackContentAsync() => Task.FromResult<IEnumerable<string>>(new[] { "fallback" });
+            public async Task ResetAndReloadAsync() { await PagedContentLoader.ResetAsync(); await PagedContentLoader.ReloadAsync(); }
         }
 
         [Fact]
-        public async Task PagedLoadingAddsPagesUntilTheLastOne()
+        public async Task PagedLoadingReloadsTheFirstPageAfterAResetAndFallsBackWhenItIsEmpty()
         {
             var viewModel = new TestPagedViewModel();
             await viewModel.LoadContentAsync();
-            await viewModel.LoadNextPageAsync();
-            await viewModel.LoadNextPageAsync();
-            Assert.Equal(new[] { "1a", "1b", "2a", "2b" }, viewModel.Content);
-            Assert.False(viewModel.HasMorePages);
+            Assert.Equal(new[] { "1a", "1b" }, viewModel.Content);
+
+            await viewModel.ResetAndReloadAsync(); // as the recipe search does on a new query
+            Assert.Equal(new[] { "fallback" }, viewModel.Content);
         }
 
         [Fact]

@@ -14,10 +14,10 @@ namespace ByteReader
         /// <param name="data"></param>
         /// <param name="index"></param>
         /// <returns></returns>
-        public static int ReadTwoBytes(this byte[] data, int index)
+        public static ushort ReadTwoBytes(this byte[] data, int index = 0)
         {
             // Big-endian, so bytes 0x12, 0x34 give 0x1234 (4660). The result is always 0 to 65535.
-            return (data[index] << 8) | data[index + 1];
+            return (ushort)((data[index] << 8) | data[index + 1]);
         }
 
         /// <summary>

@@ -18,7 +18,6 @@ namespace Torrito.Application.Base.ViewModels
         private readonly int _pageSize;
         private Pagination _lastPage;
         private bool _hasMorePages;
-        private bool _isLoadingPage;
         private PagedLoader _pagedContentLoader;
 
         protected BasePagedContentLoadingViewModel(int pageSize)
@@ -58,45 +57,6 @@ namespace Torrito.Application.Base.ViewModels
             }
 
             return items;
-        }
-
-        /// <summary>
-        /// Loads the next page and adds its items to the content; does nothing while a page loads or when no further page exists.
-        /// </summary>
-        public async Task LoadNextPageAsync()
-        {
-            if (!_hasMorePages || _isLoadingPage || Content == null)
-            {
-                return;
-            }
-
-            _isLoadingPage = true;
-            LoadState = ReadOnlyLoadState.LoadingAdditionalContent;
-            try
-            {
-                var page = _lastPage.Next();
-                var result = await LoadPageAsync(page).ConfigureAwait(false);
-                _lastPage = page;
-                _hasMorePages = result?.HasMorePages == true;
-                if (result?.Items != null)
-                {
-                    Content.AddRange(result.Items);
-                }
-
-                LoadState = ReadOnlyLoadState.Loaded;
-            }
-            catch (OperationCanceledException)
-            {
-                LoadState = ReadOnlyLoadState.Loaded;
-            }
-            catch (Exception e)
-            {
-                LoadState = ReadOnlyLoadState.Failed(e);
-            }
-            finally
-            {
-                _isLoadingPage = false;
-            }
         }
 
         protected sealed class PagedLoader

@@ -1,5 +1,5 @@
 using Torrito.Core.DomainMapping.Exceptions;
-using Torrito.Core.Protocols.Utils;
+using Torrito.Core.Extensions;
 
 namespace Torrito.Core.CloudConnection
 {
@@ -28,7 +28,7 @@ namespace Torrito.Core.CloudConnection
         public byte[] GetDopBytes()
         {
             // GetDopResponse throws DopProtocolException first for empty or short replies.
-            return ByteReaderExtensions.GetBytesFromString(GetDopResponse());
+            return GetDopResponse().HexStringToByteArray();
         }
     }
 }
