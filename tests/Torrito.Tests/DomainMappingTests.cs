@@ -109,14 +109,14 @@ namespace Torrito.Tests
             var list = new byte[81]; // version, then 40 program ids, low byte first; 0 is "no program" and is left out
             for (var i = 0; i < reported.Length; i++) { list[1 + 2 * i] = (byte)reported[i]; list[2 + 2 * i] = (byte)((int)reported[i] >> 8); }
             var cloud = new DopCloud { ReadHex = BitConverter.ToString(list).Replace("-", "") };
-            var factory = new TumbleDryerProtocolFactory(cloud);
+            var connection = CloudDeviceConnectionFactory.GetNewConnection(cloud, Dryer());
 
-            var offered = (await factory.GetPossibleProgramms(Dryer())).Programm.PossibleValues;
+            var offered = await connection.GetProgrammIdList();
             foreach (var program in offered)
             {
                 var selection = new TumbleDryerProgrammSelection();
                 selection.Programm.Value = program;
-                await factory.SetProgrammAsync(Dryer(), selection);
+                await connection.SetProgrammAsync(selection);
             }
 
             Assert.Equal(reported.Select(p => (long)p), offered);
@@ -129,10 +129,9 @@ namespace Torrito.Tests
             for (byte level = 0; level <= 6; level++)
             {
                 var cloud = new DopCloud { ReadHex = DryerStatus(level, 0, 1, 2, 3, 4, 5, 6) };
-                var factory = new TumbleDryerProtocolFactory(cloud);
-
-                var selection = await factory.GetProgrammSelection(Dryer());
-                await factory.SetProgrammAsync(Dryer(programId: 90), selection); // the running program, so the options go out
+                var selection = await CloudDeviceConnectionFactory.GetNewConnection(cloud, Dryer()).GetProgrammAsync<TumbleDryerProgrammSelection>();
+                // the running program, so the options go out with it
+                await CloudDeviceConnectionFactory.GetNewConnection(cloud, Dryer(programId: 90)).SetProgrammAsync(selection);
 
                 Assert.Equal(Enumerable.Range(0, 7).Select(l => (ResidualMoistureLevel)l), selection.ResidualMoisture.PossibleValues);
                 Assert.Equal((ResidualMoistureLevel)level, selection.ResidualMoisture.Value);
