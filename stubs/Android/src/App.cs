@@ -82,7 +82,8 @@ namespace Android.App
     /// <summary>
     /// The host's side of the lifecycle: starts the application, then runs activities one after
     /// another. StartActivity queues an intent; RunNext starts the queued activity through
-    /// OnCreate, OnStart and OnResume and stops the one before it.
+    /// OnCreate, OnStart and OnResume and stops the one before it; when the front activity
+    /// finishes, the one below it is resumed.
     /// </summary>
     public static class ActivityHost
     {
@@ -175,7 +176,24 @@ namespace Android.App
             if (activity.State == Activity.LifecycleState.Paused || activity.State == Activity.LifecycleState.Started) { activity.State = Activity.LifecycleState.Stopped; activity.OnStop(); }
             activity.State = Activity.LifecycleState.Destroyed;
             activity.OnDestroy();
-            if (Current == activity) Current = null;
+            if (Current == activity)
+            {
+                Current = null;
+                lock (pending) if (pending.Count > 0) return; // the queued activity comes on top instead
+                ResumeBelow(activity);
+            }
+        }
+
+        /// <summary>As Android does when the front activity finishes: the live activity below it comes back (OnRestart, OnStart, OnResume).</summary>
+        static void ResumeBelow(Activity finished)
+        {
+            var below = started.FindLast(a => a != finished && !a.IsFinishing && a.State != Activity.LifecycleState.Destroyed);
+            if (below == null) return;
+            Current = below;
+            if (below.State == Activity.LifecycleState.Stopped) { below.OnRestart(); below.State = Activity.LifecycleState.Started; below.OnStart(); }
+            below.State = Activity.LifecycleState.Resumed;
+            below.OnResume();
+            ActivityResumed?.Invoke(below);
         }
 
         internal static object Create(Type type)
