@@ -6,6 +6,7 @@ using Torrito.Application.Base;
 using Torrito.Application.Base.ViewModels;
 using Torrito.Application.Droid.Base;
 using Torrito.Application.Droid.Base.Interfaces;
+using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Model.Enums;
 
 namespace Torrito.Appliances.Droid
@@ -20,6 +21,9 @@ namespace Torrito.Appliances.Droid
         public const string ListFragmentTag = "DeviceList";
         public const string DetailsFragmentTag = "DeviceDetails";
 
+        /// <summary>The device repository that the shown list reads.</summary>
+        private IDeviceRepository _listRepository;
+
         public AppliancesMainActivity() : base(null)
         {
         }
@@ -31,8 +35,34 @@ namespace Torrito.Appliances.Droid
             SupportActionBar.Title = ModuleRegistry.Instance.GetEntry<AppliancesModule>()?.Title;
             if (SupportFragmentManager.FindFragmentByTag(ListFragmentTag) == null)
             {
-                SupportFragmentManager.BeginTransaction().Replace(ContentFrameId, new DeviceListFragment(), ListFragmentTag).Commit();
+                ShowDeviceList();
             }
+        }
+
+        /// <summary>The list is made again when the app switched between the demo appliances and the cloud's meanwhile.</summary>
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (_listRepository != GlobalAppContext.Instance.DeviceRepository)
+            {
+                ShowDeviceList();
+            }
+        }
+
+        /// <summary>Back to the device list, over which the details are.</summary>
+        protected override void ShowAppliancesList()
+        {
+            SupportFragmentManager.PopBackStackImmediate(null, Android.Support.V4.App.FragmentManager.PopBackStackInclusive);
+            if (_listRepository != GlobalAppContext.Instance.DeviceRepository)
+            {
+                ShowDeviceList();
+            }
+        }
+
+        private void ShowDeviceList()
+        {
+            _listRepository = GlobalAppContext.Instance.DeviceRepository;
+            SupportFragmentManager.BeginTransaction().Replace(ContentFrameId, new DeviceListFragment(), ListFragmentTag).Commit();
         }
 
         public void GoToDetails(DeviceTypeEnum deviceType, string fabricationNumber, TargetState targetState, View transitionElement = null)

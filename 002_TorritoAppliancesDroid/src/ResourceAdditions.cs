@@ -167,6 +167,7 @@ namespace Torrito.Appliances.Droid
 			public const int pairing_welcome = 2131362040;
 			public const int pairing_wifi_information = 2131362041;
 			public const int pairing_wizard_base = 2131362042;
+			public const int pairing_wizard_main = 2131362043;
 			public const int programmselection_fragment = 2131362060;
 			public const int programmselection_listItem = 2131362061;
 			public const int tabs_set_count = 2131362109;

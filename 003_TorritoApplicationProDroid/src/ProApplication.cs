@@ -14,6 +14,9 @@ using Torrito.Application.Base.Images;
 using Torrito.Application.Droid.Images;
 using Torrito.Application.Droid.Modules.Base;
 using Torrito.Appliances.Droid;
+using Torrito.Appliances.Droid.Activities;
+using Torrito.Core.Cloud.DataModels.Device;
+using Torrito.Core.Model.Model.Push;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Serialization;
 using Torrito.Core.Style;
@@ -170,6 +173,18 @@ namespace Torrito.Application.Pro.Droid
             // the general cache store.
             GlobalAppContext.Instance.RegisterImageLoader<ImageView>(new AndroidImageLoader(GlobalAppContext.Instance.CacheService, GlobalAppContext.Instance.MainThreadDispatcher));
         }
+        /// <inheritdoc/>
+        public override void ShowPairingWizard(Context context)
+        {
+            context.StartActivity(typeof(PairingWizardActivity));
+        }
+
+        /// <inheritdoc/>
+        public override void ShowDeviceSettings(Context context, ShowScreenEventArgs request)
+        {
+            AndroidModuleRegistry.Instance.GetEntry<SettingsDroidModule>()?.ShowMyApplianceDetails(request.Parameter as PushConfigurationDevice, request.Device as Device, request.Flag);
+        }
+
         /// <summary>
         /// Implement this method to save the session when the user has logged in.
         /// </summary>

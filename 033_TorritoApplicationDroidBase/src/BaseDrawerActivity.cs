@@ -1,7 +1,9 @@
+using System;
 using System.Linq;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using Torrito.Application.Base;
 using Torrito.Application.Base.Services;
 using Torrito.Application.Base.ViewModels.Interfaces;
 using Torrito.Application.Droid.Base.Interfaces;
@@ -12,7 +14,8 @@ namespace Torrito.Application.Droid.Base
 {
     /// <summary>
     /// A module's main activity: a toolbar, a content frame and the navigation drawer that lists
-    /// the app's modules; choosing an entry opens that module.
+    /// the app's modules; choosing an entry opens that module. The drawer activity started last
+    /// that is still alive carries out the modules' requests (<see cref="AppCallbackService"/>).
     /// </summary>
     public class BaseDrawerActivity<TViewModel> : BaseViewModelActivity<TViewModel>, INavigationDrawerControl where TViewModel : class, IViewModelBase
     {
@@ -57,7 +60,77 @@ namespace Torrito.Application.Droid.Base
             SupportFragmentManager.BeginTransaction().Replace(ContentFrameId, fragment).Commit();
         }
 
-        /// <summary>One entry per Droid module of the app's module sets, in their order.</summary>
+        /// <summary>Takes the modules' requests over from the drawer activity that had them.</summary>
+        protected override void OnStart()
+        {
+            base.OnStart();
+            if (AppRequests.Handler == this)
+            {
+                return;
+            }
+
+            AppRequests.Leave?.Invoke();
+            var requests = GlobalAppContext.Instance.AppCallbackService;
+            SubscribeAppRequests(requests);
+            AppRequests.Handler = this;
+            AppRequests.Leave = () => UnsubscribeAppRequests(requests);
+        }
+
+        protected override void OnDestroy()
+        {
+            if (AppRequests.Handler == this)
+            {
+                AppRequests.Leave();
+                AppRequests.Handler = null;
+                AppRequests.Leave = null;
+            }
+
+            base.OnDestroy();
+        }
+
+        private void SubscribeAppRequests(AppCallbackService requests)
+        {
+            requests.AppliancesListRequested += AppliancesListRequested;
+            requests.PairingWizardRequested += PairingWizardRequested;
+            requests.ShowDemoModeRequested += ShowDemoModeRequested;
+            requests.ConsumablesRequested += ConsumablesRequested;
+            requests.DeviceSettingsRequested += DeviceSettingsRequested;
+            requests.BadgesUpdateRequested += BadgesUpdateRequested;
+        }
+
+        private void UnsubscribeAppRequests(AppCallbackService requests)
+        {
+            requests.AppliancesListRequested -= AppliancesListRequested;
+            requests.PairingWizardRequested -= PairingWizardRequested;
+            requests.ShowDemoModeRequested -= ShowDemoModeRequested;
+            requests.ConsumablesRequested -= ConsumablesRequested;
+            requests.DeviceSettingsRequested -= DeviceSettingsRequested;
+            requests.BadgesUpdateRequested -= BadgesUpdateRequested;
+        }
+
+        private void AppliancesListRequested(object sender, EventArgs e) => ShowAppliancesList();
+
+        private void PairingWizardRequested(object sender, EventArgs e) => (Application as ModulesApplication)?.ShowPairingWizard(this);
+
+        /// <summary>Switches between the demo appliances and the cloud's, then shows the device list.</summary>
+        private void ShowDemoModeRequested(object sender, bool showDemoMode)
+        {
+            (Application as ModulesApplication)?.ShowDemoMode(showDemoMode);
+            ShowAppliancesList();
+        }
+
+        private void ConsumablesRequested(object sender, ShowScreenEventArgs e) => ShowModule<IOrderModule>();
+
+        private void DeviceSettingsRequested(object sender, ShowScreenEventArgs e) => (Application as ModulesApplication)?.ShowDeviceSettings(this, e);
+
+        private void BadgesUpdateRequested(object sender, EventArgs e) => RunOnUiThread(FillDrawerMenu);
+
+        /// <summary>Opens the appliances module's device list.</summary>
+        protected virtual void ShowAppliancesList() => ShowModule<IAppliancesModule>();
+
+        private void ShowModule<TModule>() => AndroidModuleRegistry.Instance.Entries.FirstOrDefault(module => module.Module is TModule)?.Show(this);
+
+        /// <summary>One entry per Droid module of the app's module sets, in their order, with the module's badge count.</summary>
         private void FillDrawerMenu()
         {
             if (DrawerMenu == null || !(Application is ModulesApplication application))
@@ -68,7 +141,8 @@ namespace Torrito.Application.Droid.Base
             DrawerMenu.RemoveAllViews();
             foreach (var module in application.NavigationModuleIds.SelectMany(application.GetModuleSet))
             {
-                var entry = new TextView(this) { Text = module.Title };
+                var badgeCount = module.Module?.BadgeCount ?? 0;
+                var entry = new TextView(this) { Text = badgeCount > 0 ? $"{module.Title} ({badgeCount})" : module.Title };
                 entry.Click += (sender, e) =>
                 {
                     HideNavigationDrawer();
@@ -93,5 +167,13 @@ namespace Torrito.Application.Droid.Base
                 DrawerLayout.Visibility = ViewStates.Visible;
             }
         }
+    }
+
+    /// <summary>The drawer activity that has the modules' requests, and how it leaves them.</summary>
+    internal static class AppRequests
+    {
+        internal static object Handler;
+
+        internal static Action Leave;
     }
 }

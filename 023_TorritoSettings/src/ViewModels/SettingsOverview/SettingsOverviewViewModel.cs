@@ -110,6 +110,7 @@ namespace Torrito.Settings.ViewModels.SettingsOverview
             var appliances = new List<BaseMenuItemViewModel>
             {
                 new MenuItemDescriptionViewModel(_settingsService) { Title = "APP__SETTINGS_MY_APPLIANCES__INFO".Localize(), SettingItem = SettingItem.MyAppliances },
+                new MenuItemLinkViewModel(_settingsService) { Title = "APP__START_SIGN_IN_SUCCESSFULL_BUTTON_LABEL__INFO".Localize(), SettingItem = SettingItem.AddAppliance },
                 new MenuItemBadgeViewModel(_settingsService)
                 {
                     Title = "APP__APPLIANCE_REGISTRATION_NAV_TITLE_ANDROID__INFO".Localize(),
@@ -143,7 +144,11 @@ namespace Torrito.Settings.ViewModels.SettingsOverview
 
             sections.Add(new KeyValuePair<string, List<BaseMenuItemViewModel>>(AppSectionTitle, new List<BaseMenuItemViewModel>
             {
-                CreateToggle("APP__ONBOARDING_APPLIANCES_ACTIVATE_DEMO_MODE__INFO", SettingItem.ShowDemoMode, _settingsService.ShowDemoMode, value => _settingsService.ShowDemoMode = value),
+                CreateToggle("APP__ONBOARDING_APPLIANCES_ACTIVATE_DEMO_MODE__INFO", SettingItem.ShowDemoMode, _settingsService.ShowDemoMode, value =>
+                {
+                    _settingsService.ShowDemoMode = value;
+                    Torrito.Application.Base.GlobalAppContext.Instance.AppCallbackService.RequestShowDemoMode(value);
+                }),
                 CreateToggle("APP__SETTINGS_COOKMODE__INFO", SettingItem.Cookmode, _settingsService.CookmodeEnabled, value => _settingsService.CookmodeEnabled = value),
                 CreateToggle("APP__TRADE_FAIR_PERMISSION_ALERT_VIEW_TITLE__INFO", SettingItem.ShowroomMode, _settingsService.ShowroomModeEnabled == true, value => _settingsService.ShowroomModeEnabled = value)
             }));

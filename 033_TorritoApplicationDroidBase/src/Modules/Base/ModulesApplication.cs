@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android.Content;
 using Android.Runtime;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Services;
@@ -8,11 +9,13 @@ using Torrito.Application.Droid.Base;
 using Torrito.Application.Droid.Base.Helpers;
 using Torrito.Application.Droid.Base.Services;
 using Torrito.Core.Appliances;
+using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Cloud.Repositories;
 using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
 using Torrito.Core.CloudConnection.REST.Push;
 using Torrito.Core.CloudConnection.Services;
+using Torrito.Core.CloudConnection.Services.Mocks;
 using Torrito.Telemetry;
 
 namespace Torrito.Application.Droid.Modules.Base
@@ -26,6 +29,7 @@ namespace Torrito.Application.Droid.Modules.Base
     public abstract class ModulesApplication : Android.App.Application
     {
         private IDictionary<int, List<Type>> _navigationModules;
+        private IDeviceRepository _cloudDeviceRepository;
 
         protected ModulesApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
@@ -94,6 +98,40 @@ namespace Torrito.Application.Droid.Modules.Base
             context.PushNotificationConfigurationService = context.PushNotificationConfigurationService ?? new PushNotificationConfigurationService(context.RestClient, context.SessionStore);
             context.UserAccountLayoutService = context.UserAccountLayoutService ?? new UserAccountLayoutService(context.SignUpService, context.CountryDetailsRepository, context.EnvironmentService);
             context.AppliancesConnections = context.AppliancesConnections ?? new AppliancesConnections(context.DeviceRepository, context.RestClient, new CloudDeviceConnectionFactoryProxy());
+            ShowDemoMode(context.SettingsService.ShowDemoMode);
+        }
+
+        /// <summary>
+        /// In demo mode the app's device repository is the demo one (<see cref="MockedDeviceRepository"/>);
+        /// out of it, the cloud's again.
+        /// </summary>
+        public void ShowDemoMode(bool showDemoMode)
+        {
+            var context = GlobalAppContext.Instance;
+            if (showDemoMode == context.DeviceRepository is MockedDeviceRepository)
+            {
+                return;
+            }
+
+            if (showDemoMode)
+            {
+                _cloudDeviceRepository = context.DeviceRepository;
+                context.DeviceRepository = new MockedDeviceRepository();
+            }
+            else
+            {
+                context.DeviceRepository = _cloudDeviceRepository ?? new DeviceRepository(context.RestClient);
+            }
+        }
+
+        /// <summary>Opens the pairing wizard; the app names its screen.</summary>
+        public virtual void ShowPairingWizard(Context context)
+        {
+        }
+
+        /// <summary>Opens the settings of the request's appliance; the app names their screen.</summary>
+        public virtual void ShowDeviceSettings(Context context, ShowScreenEventArgs request)
+        {
         }
 
         /// <summary>Runs once the user has logged in; an app overrides it to act on the new session.</summary>
