@@ -65,7 +65,7 @@ namespace Torrito.Tests
         }
 
         /// <summary>The overview's rows once its view model has loaded them.</summary>
-        private static RecyclerView.ViewHolder[] OverviewRows(SettingsActivity activity)
+        internal static RecyclerView.ViewHolder[] OverviewRows(SettingsActivity activity)
         {
             var overview = activity.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
             return Rows(activity.FindViewById<RecyclerView>(Resource.Id.settings_overview_recyclerview), () => overview.ViewModel.IsDataLoaded);

@@ -1,29 +1,44 @@
 using System;
 using System.Linq;
 using Android.App;
+using Android.Content;
+using Android.Support.V7.Widget;
+using Android.Widget;
 using Torrito.Application.Base;
+using Torrito.Application.Droid.Base.Helpers;
 using Torrito.Application.Droid.Modules.Base;
 using Torrito.Application.Pro.Droid;
 using Torrito.Appliances.Droid;
+using Torrito.Appliances.Droid.Activities;
+using Torrito.Appliances.Droid.Fragments.Pairing;
 using Torrito.Order.Droid;
 using Torrito.Service;
 using Torrito.Service.Droid;
 using Torrito.Settings.Droid;
+using Torrito.Settings.Droid.Activities;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
 using Xunit;
+using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
 using ProResource = Torrito.Application.Pro.Droid.Resource;
+using SettingsResource = Torrito.Settings.Droid.Resource;
 
 namespace Torrito.Tests
 {
     [Collection("Android host")]
     public class StartTests
     {
-        [Fact]
-        public void Start_SplashOpensMainViewWithItsNavigation()
+        /// <summary>
+        /// Starts the app as the device does, with no services set before: the application, the
+        /// splash and the main view it hands on to; then runs the job and puts back what the other
+        /// tests set.
+        /// </summary>
+        private static void OnStartedApp(Action<ProApplication, global::Cloud.CloudServer, Activity> job)
         {
             var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
-            // The app starts with no services set; what the other tests set is put back afterwards.
             var context = GlobalAppContext.Instance;
-            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType).ToList();
+            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService)).ToList();
             var saved = services.ToDictionary(p => p, p => p.GetValue(context));
             var entries = ModuleRegistry.Instance.Entries.ToList();
             using (var cloud = new global::Cloud.CloudServer(0))
@@ -39,19 +54,7 @@ namespace Torrito.Tests
                         ActivityHost.RunNext();
                     }
 
-                    // The splash closes and hands over to the main view; services, cache and modules are set up.
-                    Assert.True(splash.IsDestroyed);
-                    Assert.IsType<AppliancesMainActivity>(ActivityHost.Current);
-                    Assert.NotNull(GlobalAppContext.Instance.CacheService);
-                    Assert.Equal(cloud.BaseUrl, GlobalAppContext.Instance.EnvironmentService.RestUrl);
-                    var navigation = application.GetModuleSet(ProResource.Id.nav_appliances);
-                    Assert.Equal(new[] { typeof(AppliancesDroidModule), typeof(OrderDroidModule), typeof(ServiceDroidModule), typeof(SettingsDroidModule) },
-                        navigation.Select(module => module.GetType()));
-                    // The Droid modules show the portable modules that the module factories created.
-                    Assert.All(navigation, module => Assert.NotNull(module.Module));
-                    Assert.IsType<ServiceModule>(navigation[2].Module);
-                    Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) },
-                        application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).Select(module => module.GetType()));
+                    job(application, cloud, splash);
                 }
                 finally
                 {
@@ -62,6 +65,90 @@ namespace Torrito.Tests
                     registered.AddRange(entries);
                 }
             }
+        }
+
+        /// <summary>Opens the settings through the main view's drawer, as the user does.</summary>
+        private static SettingsActivity OpenSettings()
+        {
+            var drawer = ActivityHost.Current.FindViewById<Android.Widget.LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
+            drawer.GetChildAt(3).PerformClick();
+            return Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
+        }
+
+        private static string[] DeviceTitles(AppliancesMainActivity activity)
+        {
+            var list = activity.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
+            list.RequestLayout();
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text).OrderBy(t => t).ToArray();
+        }
+
+        [Fact]
+        public void Start_SplashOpensMainViewWithItsNavigation()
+        {
+            OnStartedApp((application, cloud, splash) =>
+            {
+                // The splash closes and hands over to the main view; services, cache and modules are set up.
+                Assert.True(splash.IsDestroyed);
+                Assert.IsType<AppliancesMainActivity>(ActivityHost.Current);
+                Assert.NotNull(GlobalAppContext.Instance.CacheService);
+                Assert.Equal(cloud.BaseUrl, GlobalAppContext.Instance.EnvironmentService.RestUrl);
+                var navigation = application.GetModuleSet(ProResource.Id.nav_appliances);
+                Assert.Equal(new[] { typeof(AppliancesDroidModule), typeof(OrderDroidModule), typeof(ServiceDroidModule), typeof(SettingsDroidModule) },
+                    navigation.Select(module => module.GetType()));
+                // The Droid modules show the portable modules that the module factories created.
+                Assert.All(navigation, module => Assert.NotNull(module.Module));
+                Assert.IsType<ServiceModule>(navigation[2].Module);
+                Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) },
+                    application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).Select(module => module.GetType()));
+            });
+        }
+
+        [Fact]
+        public void DemoMode_TheSettingsToggleListsTheDemoAppliancesAndQuittingListsTheCloudsAgain()
+        {
+            OnStartedApp((application, cloud, splash) =>
+            {
+                var context = GlobalAppContext.Instance;
+                context.LoginService.LoginAsync("user@example.com", "secret").Wait();
+                context.DeviceRepository.ForceDeviceUpdateAsync().Wait();
+                try
+                {
+                    var toggle = SettingsDroidTests.OverviewRows(OpenSettings()).OfType<MenuItemToggleViewHolder>().Single(t => t.ViewModel.SettingItem == SettingItem.ShowDemoMode);
+                    toggle.ItemView.FindViewById<Switch>(SettingsResource.Id.settings_menuitem_switch).Checked = true;
+
+                    // The main view hands the request on: the device list opens with the demo appliances.
+                    var demo = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+                    Assert.Equal(new[] { "Hood", "Tumble dryer", "Washing machine" }, DeviceTitles(demo));
+
+                    demo.FindViewById<Button>(AppliancesResource.Id.demoSheetLoginCancel).PerformClick();
+                    Assert.False(context.SettingsService.ShowDemoMode);
+                    Assert.Equal(new[] { "Dishwasher", "Washing machine" }, DeviceTitles(demo));
+                }
+                finally
+                {
+                    context.SettingsService.ShowDemoMode = false;
+                    context.SessionStore.DeleteSession();
+                }
+            });
+        }
+
+        [Fact]
+        public void PairingWizard_AddApplianceInTheSettingsOpensTheWizardAtItsFirstStep()
+        {
+            OnStartedApp((application, cloud, splash) =>
+            {
+                var settings = OpenSettings();
+                SettingsDroidTests.OverviewRows(settings).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+
+                var wizard = Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
+                var step = Assert.IsType<SelectApplianceTypeFragment>(wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame));
+                Assert.Equal(step.ViewModel.NavigationTitleAndroid, wizard.Title);
+
+                // Cancelling the wizard brings the settings back.
+                wizard.OnBackPressed();
+                ((Torrito.Application.Droid.Base.Views.SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).PerformClick();
+                Assert.Same(settings, CurrentActivityHelper.CurrentActivity);
+            });
         }
     }
 }
