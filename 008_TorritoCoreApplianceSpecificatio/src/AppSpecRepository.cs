@@ -126,8 +126,9 @@ namespace Torrito.Core.ApplianceSpecification
                 return resourceName; 
             }
 
-            // Thrown only after all four resource names miss.
-            throw new InvalidOperationException("This should never happen. There is no AppSpec for this appliance.");
+            // Thrown only after all four resource names miss; the detail screens catch it and show
+            // the general information only.
+            throw new NoSpecificationForApplianceException(NoSpecificationForApplianceCauseEnum.NotDefinedDeviceType, device);
         }
     }
 }

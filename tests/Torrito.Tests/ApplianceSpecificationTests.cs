@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Jint;
@@ -10,19 +11,25 @@ using Torrito.Core.ApplianceSpecification.DataModels;
 using Torrito.Core.ApplianceSpecification.IO.SpecificationWriter;
 using Torrito.Core.ApplianceSpecification.Reader;
 using Torrito.Core.Cloud.DataModels.Device;
+using Torrito.Core.Cloud.Repositories;
 using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.REST;
 using Torrito.Core.CloudConnection.REST.Mocks;
+using Torrito.Core.CloudConnection.Services;
+using Torrito.Core.DomainMapping;
 using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model.Devices.AppSpec.Enums;
+using Torrito.Core.PlatformDependent.Interfaces;
 using Torrito.Core.Protocols.Utils;
 using Xunit;
 
 namespace Torrito.Tests
 {
     /// <summary>
-    /// The shipped dishwasher specification (Resources/T7_P0.json): loaded, read and written
-    /// through the cloud and DOP2 strategies, its conditions run in Jint.
+    /// The shipped specifications (Resources/T*_P0.json): each valid against the schema and read
+    /// for a device of its type from the cloud stand-in; the dishwasher's read and written through
+    /// the cloud and DOP2 strategies, its conditions run in Jint.
     /// </summary>
     public class ApplianceSpecificationTests
     {
@@ -36,19 +43,41 @@ namespace Torrito.Tests
         private readonly ApplianceRestClient _rest = new ApplianceRestClient();
 
         [Fact]
-        public async Task Specification_IsFoundForTheDeviceAndValidAgainstItsSchema()
+        public async Task EverySpecification_IsValid_AndReadsTheValuesOfADeviceOfItsType()
         {
-            var spec = new AppSpecRepository().GetFor(_device);
-            Assert.Equal(2, spec.DeviceFunctions.Variables.Count);
-            Assert.Equal("/DOP2/2/1589", spec.DeviceFunctions.Actions[ActionName.changeProgrammAction].Write[0].RestActions[0].Resource);
-
             var schema = await JsonSchema.FromJsonAsync(new ApplianceSpecificationSchema().ToString());
-            using (var reader = new StreamReader(typeof(AppSpecRepository).Assembly.GetManifestResourceStream("T7_P0")))
-                Assert.Empty(schema.Validate(reader.ReadToEnd()));
+            var assembly = typeof(AppSpecRepository).Assembly;
+            var shipped = assembly.GetManifestResourceNames().Where(n => n.StartsWith("T")).ToList();
+            foreach (var name in shipped)
+            {
+                using (var reader = new StreamReader(assembly.GetManifestResourceStream(name)))
+                    Assert.True(!schema.Validate(reader.ReadToEnd()).Any(), name);
+            }
             Assert.NotEmpty(schema.Validate("{\"deviceFunctions\":{\"variables\":[{\"variableName\":\"noSuchVar\"}]}}"));
 
-            var hob = new Device { FabricationNumber = "x", DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.Hobs } };
-            Assert.Throws<InvalidOperationException>(() => new AppSpecRepository().GetFor(hob));
+            using (var cloud = new global::Cloud.CloudServer())
+            {
+                var session = new Session();
+                var client = new RestClient(new EnvironmentService(session, cloud.BaseUrl), session);
+                await new LoginService(client, session).LoginAsync("user@example.com", "secret");
+                var repository = new DeviceRepository(client);
+                await repository.ForceDeviceUpdateAsync();
+                var devices = repository.ManagedDevices.Select(m => m.Device).ToList();
+
+                Assert.Equal(shipped.OrderBy(n => n), devices.Select(d => $"T{(int)d.DeviceIdentification.DeviceType}_P0").Distinct().OrderBy(n => n));
+                foreach (var device in devices)
+                {
+                    var values = await AppSpecService.Instance.ReadDeviceValuesAsync(new CloudDeviceConnection(client, device));
+                    Assert.Equal((ushort)device.DeviceState.Status, ((DomainProperty<ushort>)values[VariableName.stateVar]).Value);
+                }
+                var coffee = devices.Single(d => d.DeviceIdentification.DeviceType == DeviceTypeEnum.CoffeeMaker);
+                var coffeeValues = await AppSpecService.Instance.ReadDeviceValuesAsync(new CloudDeviceConnection(client, coffee));
+                Assert.Equal(42, Convert.ToInt32(coffeeValues[VariableName.cupsUntilDescaleVar].GetDomainValue()));
+                Assert.Equal("APP__PROGRAM_ESPRESSO", coffee.GetProgramNames()[24]);
+            }
+
+            var robot = new Device { FabricationNumber = "x", DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.Robot_Vacuum_Cleaner } };
+            Assert.Throws<NoSpecificationForApplianceException>(() => new AppSpecRepository().GetFor(robot));
         }
 
         [Fact]
@@ -69,7 +98,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task Actions_AreWrittenThroughBothStrategies()
+        public async Task Actions_AreWrittenThroughBothStrategies_AndTheStartAsTheDeviceListFillsIt()
         {
             var actions = new AppSpecRepository().GetFor(_device).DeviceFunctions.Actions;
             var start = new DomainProperty<bool> { RestActions = actions[ActionName.processStartAction].Write[0].RestActions };
@@ -88,6 +117,11 @@ namespace Torrito.Tests
             }, _rest.Puts);
             await Assert.ThrowsAsync<ArgumentException>(() => new ApplianceSpecificationWriter(_rest).WriteAsync(_device,
                 new Dictionary<IDomainProperty, Dictionary<ParameterName, object>> { { change, new Dictionary<ParameterName, object>() } }));
+
+            // The device list's one-tap start and stop send true and false (AppSpecWriteFormatter).
+            var stop = actions[ActionName.processStopAction].Write[0].RestActions[0];
+            Assert.Equal("{\"ProcessAction\":1}", AppSpecWriteFormatter.WriteRequest(start.RestActions[0].Payload, start.RestActions[0].PayloadParameters, true));
+            Assert.Equal("{\"ProcessAction\":2}", AppSpecWriteFormatter.WriteRequest(stop.Payload, stop.PayloadParameters, false));
         }
 
         /// <summary>The appliance behind the cloud: DOP2 objects it holds, and the writes it got.</summary>
@@ -106,6 +140,23 @@ namespace Torrito.Tests
                 Puts.Add(resourceURI + " " + content);
                 return Task.FromResult(new RestResponse(204, string.Empty));
             }
+        }
+
+        private class Session : ISessionStore
+        {
+            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
+            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
+            public void DeleteSession() => AppToken = null;
+            public bool SessionExists => AppToken != null;
+            public string Email { get; set; }
+            public string AppToken { get; private set; }
+            public string AppTokenValidity { get; set; }
+            public long LastAppTokenRefresh => 0;
+            public string Locale { get; set; }
+            public string UserCloudStage { get; set; }
+            public string ForeignOrderContactData { get; set; }
+            public string PushToken { get; set; }
+            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

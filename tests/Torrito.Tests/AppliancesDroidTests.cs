@@ -78,11 +78,11 @@ namespace Torrito.Tests
             var activity = await StartAsync();
 
             var list = activity.FindViewById<RecyclerView>(Resource.Id.deviceList_recyclerView);
-            Eventually(() => list.GetAdapter()?.ItemCount == 2);
+            Eventually(() => list.GetAdapter()?.ItemCount == 20);
             list.RequestLayout();
             var titles = Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.deviceList_item_title).Text);
-            Assert.Equal(new[] { "Dishwasher", "Washing machine" }, titles.OrderBy(t => t));
+            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
         }
 
         [Fact]

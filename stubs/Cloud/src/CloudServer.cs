@@ -46,6 +46,9 @@ namespace Cloud
                     data = reader.ReadToEnd();
             }
             _data = JObject.Parse(data);
+            // The appliances' DOP/DOP2 objects as hex, keyed "fab/DOP2/unit/object".
+            foreach (var dop in (_data["dop"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+                _dop[dop.Name] = (string)dop.Value;
             _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -225,10 +228,10 @@ namespace Cloud
                     return (200, _groups);
                 case "PUT GroupKeyId":
                     var group = JObject.Parse(body);
-                    if (!(Hosts[(string)group["Host"]] is JObject groupHost)) return (503, new { message = "Host not known in the cloud yet." });
-                    groupHost["GroupID"] = group["GroupId"];
-                    if (!_groups.Any(g => (string)g["Id"] == (string)group["GroupId"]))
-                        _groups.Add(new JObject { ["Key"] = group["GroupKey"], ["Id"] = group["GroupId"] });
+                    if (!(Hosts[(string)group["host"]] is JObject groupHost)) return (503, new { message = "Host not known in the cloud yet." });
+                    groupHost["GroupID"] = group["groupId"];
+                    if (!_groups.Any(g => (string)g["groupId"] == (string)group["groupId"]))
+                        _groups.Add(new JObject { ["groupKey"] = group["groupKey"], ["groupId"] = group["groupId"] });
                     return (204, null);
             }
             return (404, new { message = $"No resource {method} {target}." });

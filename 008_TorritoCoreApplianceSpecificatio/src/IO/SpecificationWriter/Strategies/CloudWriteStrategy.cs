@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -13,7 +15,7 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationWriter.Strategies
 {
     /// <summary>
     /// Sends a JSON payload to "Devices/{fabrication number}{resource}", each payload parameter's
-    /// value placed at its JsonPath.
+    /// value put in for its "$n" placeholder or placed at its JsonPath.
     /// </summary>
     internal class CloudWriteStrategy : IWriteStrategy
     {
@@ -27,10 +29,20 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationWriter.Strategies
         public async Task WriteAsync(Device device, IDomainProperty domainProperty, Rest restAction, Dictionary<ParameterName, object> parameters)
         {
             var payload = restAction.Payload;
-            if (restAction.PayloadParameters?.Count > 0)
+            var payloadParameters = restAction.PayloadParameters ?? new List<PayloadParameter>();
+            // "$n" takes payload parameter n (counted from 1) as decimal text, as the device
+            // list's one-tap actions fill it; highest number first, so "$1" never eats "$10".
+            for (var i = payloadParameters.Count - 1; i >= 0; i--)
+            {
+                if (payload.Contains("$" + (i + 1)))
+                {
+                    payload = payload.Replace("$" + (i + 1), Convert.ToString(payloadParameters[i].GetValue(parameters), CultureInfo.InvariantCulture));
+                }
+            }
+            if (payloadParameters.Any(p => p.JsonPath != null))
             {
                 var json = JToken.Parse(payload);
-                foreach (var parameter in restAction.PayloadParameters)
+                foreach (var parameter in payloadParameters.Where(p => p.JsonPath != null))
                 {
                     var token = json.SelectToken(parameter.JsonPath)
                                 ?? throw new ArgumentException($"{parameter.JsonPath} not found in payload {payload}");
