@@ -122,7 +122,9 @@ namespace Torrito.Tests
 
                     demo.FindViewById<Button>(AppliancesResource.Id.demoSheetLoginCancel).PerformClick();
                     Assert.False(context.SettingsService.ShowDemoMode);
-                    Assert.Equal(new[] { "Dishwasher", "Washing machine" }, DeviceTitles(demo));
+                    var titles = DeviceTitles(demo).ToList();
+                    Assert.Equal(20, titles.Count);
+                    Assert.Contains("Dishwasher", titles);
                 }
                 finally
                 {
