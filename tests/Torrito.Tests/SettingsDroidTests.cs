@@ -79,11 +79,11 @@ namespace Torrito.Tests
         }
 
         /// <summary>Presses the screen's continue button (looked up among the layout's own views: the stand-in's inflated rows answer any id).</summary>
-        private static void Continue(Android.Views.View screen, int footerId)
+        private static bool Continue(Android.Views.View screen, int footerId)
         {
             var root = (Android.Views.ViewGroup)screen;
             var footer = Enumerable.Range(0, root.ChildCount).Select(root.GetChildAt).OfType<FooterNavigationControl>().Single(v => v.Id == footerId);
-            footer.FindViewById<Button>(Resource.Id.button_settingsfooternavigationcontrol_right).PerformClick();
+            return footer.FindViewById<Button>(Resource.Id.button_settingsfooternavigationcontrol_right).PerformClick();
         }
 
         [Fact]
@@ -122,7 +122,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task RegisterAppliance_RegistersThePickedApplianceWithItsPurchaseDate()
+        public async Task RegisterAppliance_RegistersThePickedApplianceWithItsPurchaseDate_ContinueAndRegisterWaitForThem()
         {
             var activity = await OpenSettings();
             var rows = OverviewRows(activity);
@@ -130,10 +130,14 @@ namespace Torrito.Tests
 
             var list = activity.SupportFragmentManager.FindFragmentByTag("unregistered_appliances").View;
             var appliances = list.FindViewById<RecyclerView>(Resource.Id.unregisteredappliancelist_list_recyclerview);
-            Rows(appliances, () => appliances.GetAdapter().ItemCount == 1).Single().ItemView.PerformClick();
+            var appliance = Rows(appliances, () => appliances.GetAdapter().ItemCount == 1).Single();
+            // Continue waits for a picked appliance, Register for a purchase date.
+            Assert.False(Continue(list, Resource.Id.unregisteredappliancelist_footer));
+            appliance.ItemView.PerformClick();
             Continue(list, Resource.Id.unregisteredappliancelist_footer);
 
             var form = (RegisterApplianceFragment)activity.SupportFragmentManager.FindFragmentByTag("register_appliance");
+            Assert.False(Continue(form.View, Resource.Id.registerappliance_footer));
             form.ViewModel.DateOfPurchase = DateTime.Today;
             Continue(form.View, Resource.Id.registerappliance_footer);
             for (var i = 0; i < 100 && activity.SupportFragmentManager.FindFragmentByTag("register_appliance_successful") == null; i++) Thread.Sleep(50);

@@ -50,8 +50,21 @@ namespace Torrito.Tests
                     // The Droid modules show the portable modules that the module factories created.
                     Assert.All(navigation, module => Assert.NotNull(module.Module));
                     Assert.IsType<ServiceModule>(navigation[2].Module);
-                    Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) },
-                        application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).Select(module => module.GetType()));
+                    var sideMenu = application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).ToList();
+                    Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) }, sideMenu.Select(module => module.GetType()));
+
+                    // Each side-menu page opens in the web view; the cloud serves it without a session.
+                    using (var http = new System.Net.Http.HttpClient())
+                    {
+                        foreach (var module in sideMenu)
+                        {
+                            module.Show(ActivityHost.Current);
+                            var page = Assert.IsType<Torrito.Application.Droid.Base.Views.WebViewActivity>(ActivityHost.RunNext());
+                            var response = http.GetAsync(page.WebView.Url).Result;
+                            Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
+                            Assert.Contains("<html>", response.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result);
+                        }
+                    }
                 }
                 finally
                 {

@@ -14,7 +14,7 @@ using Torrito.Client.TestIds;
 namespace Torrito.Settings.Droid.Controls
 {
     /// <summary>
-    /// This is a footer bar with a left and a right button. Enabled state changes the text colour
+    /// This is a footer bar with a left and a right button. Enabled state enables the button, changes the text colour
     /// and, when icons are used, swaps the arrow icon for a disabled variant.
     /// </summary>
     public class FooterNavigationControl : RelativeLayout
@@ -222,7 +222,8 @@ namespace Torrito.Settings.Droid.Controls
                 SetButtonIcon(button, icon, useLeftIcon: isLeftButton, useRightIcon: isRightButton);
             }
 
-            // The text colour always follows the enabled flag, whether or not an icon is shown.
+            // The button and its text colour always follow the enabled flag, whether or not an icon is shown.
+            button.Enabled = isEnabled;
             button.SetTextColor(isEnabled ? ContextCompat.GetColorStateList(_context, Resource.Color.TextColor)
                                           : ContextCompat.GetColorStateList(_context, Resource.Color.SecondaryTextColor));
         }

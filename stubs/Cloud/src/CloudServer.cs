@@ -19,7 +19,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Cloud
 {
-    public class CloudServer : IDisposable
+    public partial class CloudServer : IDisposable
     {
         readonly TcpListener _listener;
         readonly JObject _data;
@@ -95,6 +95,7 @@ namespace Cloud
                     lock (_lock)
                         (status, result) = Handle(first[0], first[1], headers, Encoding.UTF8.GetString(body));
                     if (result is byte[] bytes) { answer = bytes; type = "application/octet-stream"; }
+                    else if (result is HtmlPage page) { answer = Encoding.UTF8.GetBytes(page.Html); type = "text/html; charset=utf-8"; }
                     else answer = Encoding.UTF8.GetBytes(result == null ? string.Empty : result is string s ? s : JsonConvert.SerializeObject(result));
                 }
                 catch (Exception e)
@@ -138,6 +139,7 @@ namespace Cloud
                 return (200, new { AppToken = token, AppTokenValidity = DateTime.UtcNow.AddDays(30).ToString("o") });
             }
             if (root == "Countries" && method == "GET") return (200, _data["countries"]);
+            if (Page(method, root) is HtmlPage html) return (200, html);
 
             var email = headers.TryGetValue("authorization", out var auth) && auth.StartsWith("Bearer ") && _tokens.TryGetValue(auth.Substring(7), out var e) ? e : null;
             if (email == null) return (401, new { message = "Not signed in." });
