@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Enums;
@@ -128,6 +130,54 @@ namespace Torrito.Tests
             Assert.Equal("Service", "APP__SERVICE_TITLE_PRO__INFO".Localize());
             Assert.Equal("The command could not be sent to Oven.", StringLocalizationExtensions.Localize("APP__ERROR_SEND_COMMAND__INFO", "Oven"));
             Assert.Equal("APP__NO_SUCH_KEY", "APP__NO_SUCH_KEY".Localize());
+        }
+
+        [Fact]
+        public void EveryKeyTheCodeLocalizesHasATextAndFormattedTextsHoldTheirPlaceholder()
+        {
+            // The keys written in the parts' code (not 005's UI test ids, nor the push notifier's
+            // title, an Android string resource): key-shaped literals and any literal handed to Localize.
+            var root = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(root.FullName, "Torrito.sln"))) root = root.Parent;
+            var keyLiteral = new Regex("\"([A-Z0-9]+__[A-Za-z0-9_]*[A-Za-z0-9]|APP_[A-Z0-9_]*[A-Z0-9])\"");
+            var localized = new Regex("\"([^\"{]+)\"\\s*\\.Localize\\(|Localize\\(\\s*\"([^\"{]+)\"");
+            var formatted = new Regex("Format\\(\\s*(?:\"([^\"]+)\"\\.Localize\\(\\)|(?:\\w+\\.)*Localize\\(\"([^\"]+)\"\\))\\s*,|\"([^\"]+)\"\\.Localize\\(\\s*[^)\\s]|Localize\\(\"([^\"]+)\"\\s*,");
+            var keys = new HashSet<string>();
+            var formattedKeys = new HashSet<string>();
+            var sources = Directory.GetFiles(root.FullName, "*.cs", SearchOption.AllDirectories)
+                .Where(f => Regex.IsMatch(Path.GetRelativePath(root.FullName, f), @"^\d{3}_[^/\\]+[/\\]src[/\\]") && !Path.GetRelativePath(root.FullName, f).StartsWith("005_") && Path.GetFileName(f) != "FCMNotificator.cs");
+            foreach (var line in sources.SelectMany(File.ReadLines).Where(l => !l.TrimStart().StartsWith("//") && !l.TrimStart().StartsWith("*")))
+            {
+                keys.UnionWith(keyLiteral.Matches(line).Select(m => m.Groups[1].Value));
+                keys.UnionWith(localized.Matches(line).Where(m => line[Math.Max(0, m.Index - 1)] != '$').Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value));
+                formattedKeys.UnionWith(formatted.Matches(line).Select(m => m.Groups.Cast<Group>().Skip(1).First(g => g.Success).Value));
+            }
+
+            // Keys built from a prefix and a value: the device states (not the numbered placeholders), the DOP values the detail
+            // screens name (program ids from 1, as the screens skip 0), the countries the cloud serves.
+            string[] Values(Type type, bool fromOne = false) => Enum.GetValues(type).Cast<object>().Select(Convert.ToInt64).Where(v => !fromOne || v != 0).Select(v => v.ToString()).Distinct().ToArray();
+            void Add(string prefix, string[] values, params string[] suffixes) => keys.UnionWith(values.SelectMany(v => suffixes.DefaultIfEmpty("").Select(suffix => prefix + v + suffix)));
+            Add("APP__DEVICE_STATUS_", Enum.GetValues(typeof(StatusEnum)).Cast<StatusEnum>().Select(s => s.ToString().ToUpperInvariant()).Where(s => !Regex.IsMatch(s, "_[0-9]+$")).Distinct().ToArray(), "__INFO");
+            Add("GSA__SMARTCONTROL_GSD_PROGRAMMIDENUM__", Values(typeof(Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum), true), "", "__INFO");
+            Add("WA__WA_PROGRAMMIDENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_ProgrammIdEnum), true), "", "__INFO");
+            Add("TR__APPDATAPROGRAMMWAHLPROGRAMMIDENUM__", Values(typeof(Dop.Dto.Dop.Dto.TD.Enumerations.AppDataProgrammwahlProgrammIdEnum), true), "", "__INFO");
+            Add("TR__APPDATAPROGRAMMWAHLRESTFEUCHTESTUFEENUM__", Values(typeof(Dop.Dto.Dop.Dto.TD.Enumerations.AppDataProgrammwahlRestfeuchtestufeEnum)));
+            Add("WA__WA_KAPSELDOSIERUNGENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_KapseldosierungEnum)));
+            Add("WA__WA_BELADUNGSANZEIGEENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_BeladungsanzeigeEnum)));
+            Add("WA__WA_WASCHMITTELARTENENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_WaschmittelArtenEnum)));
+            Add("WA__WA_WASCHMITTELARTENENUM_EINSTELLUNGSMENUE__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_WaschmittelArtenEnum)));
+            var countries = (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(root.FullName, "stubs", "Cloud", "data.json")))["countries"]["Countries"];
+            Add("APP__START_SIGN_IN_SELECT_COUNTRY_TORRITO_", countries.Properties().Select(c => c.Name).ToArray(), "__INFO");
+            Assert.Empty(keys.Where(key => key.Localize() == key).OrderBy(key => key));
+            Assert.Empty(formattedKeys.Where(key => !key.Localize().Contains("{0}")).OrderBy(key => key));
+
+            // Texts the screens build from their own lists: device types, the account and contact forms.
+            var contact = new Torrito.Order.ViewModels.ForeignOrder.Contact.ForeignOrderContactViewModel(null) { InvoiceAddressDifferent = true };
+            contact.Prepare();
+            var forms = new Torrito.UserAccount.ViewModels.UserAccountViewModel(null, null, null, null, null, null, null, null, null).LayoutItems.Concat(contact.LayoutItems);
+            var shown = forms.SelectMany(section => section.Value.Select(field => field.Label).Append(section.Key))
+                .Concat(Enum.GetValues(typeof(DeviceTypeEnum)).Cast<int>().Select(Torrito.Application.Base.Miscellaneous.DeviceIdentificationHelper.DeviceType_DisplayString));
+            Assert.Empty(shown.Where(text => text.Contains("__")));
         }
     }
 }
