@@ -1,3 +1,4 @@
+using Torrito.Application.Base;
 using Torrito.Application.Droid.Base.Acivities;
 using Torrito.Application.Droid.Modules.Base;
 
@@ -19,7 +20,15 @@ namespace Torrito.Application.Pro.Droid
             var application = this.Application as ModulesApplication;
             if (application != null)
             {
-                application.InitializeMainView();
+                // At the first start, with no country chosen yet, the startup flow opens first.
+                if (GlobalAppContext.Instance.CountryDetailsRepository?.GetLocales() == null)
+                {
+                    application.ShowOnboarding(this);
+                }
+                else
+                {
+                    application.InitializeMainView();
+                }
             }
 
             // The slide animation is requested even when no main view was initialized above.

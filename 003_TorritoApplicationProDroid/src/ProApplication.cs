@@ -21,6 +21,8 @@ using Torrito.Recipes.Services;
 using Torrito.Service;
 using Torrito.Service.Droid;
 using Torrito.Settings.Droid;
+using Torrito.Startup.Droid.Activities;
+using Torrito.Startup.Droid.Services;
 using Torrito.Order.Droid;
 using System.Linq;
 using System;
@@ -169,6 +171,13 @@ namespace Torrito.Application.Pro.Droid
             // The image loader uses whichever CacheService is set at this point, so images share
             // the general cache store.
             GlobalAppContext.Instance.RegisterImageLoader<ImageView>(new AndroidImageLoader(GlobalAppContext.Instance.CacheService, GlobalAppContext.Instance.MainThreadDispatcher));
+            GlobalAppContext.Instance.StartupService = GlobalAppContext.Instance.StartupService ?? new StartupService(this);
+        }
+
+        /// <inheritdoc/>
+        public override void ShowOnboarding(Context context)
+        {
+            StartupLoginActivity.Show(context);
         }
         /// <summary>
         /// Implement this method to save the session when the user has logged in.

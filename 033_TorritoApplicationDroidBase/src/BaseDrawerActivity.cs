@@ -2,6 +2,7 @@ using System.Linq;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using Torrito.Application.Base;
 using Torrito.Application.Base.Services;
 using Torrito.Application.Base.ViewModels.Interfaces;
 using Torrito.Application.Droid.Base.Interfaces;
@@ -76,6 +77,39 @@ namespace Torrito.Application.Droid.Base
                 };
                 DrawerMenu.AddView(entry);
             }
+        }
+
+        protected override void RegisterEvents()
+        {
+            base.RegisterEvents();
+            SubscribeOnboardingRequested(true);
+        }
+
+        protected override void UnregisterEvents()
+        {
+            SubscribeOnboardingRequested(false);
+            base.UnregisterEvents();
+        }
+
+        /// <summary>While this activity is in the foreground, a module's request for the onboarding (login) opens the app's startup flow.</summary>
+        private void SubscribeOnboardingRequested(bool subscribe)
+        {
+            var callbacks = GlobalAppContext.Instance.AppCallbackService;
+            if (callbacks == null)
+            {
+                return;
+            }
+
+            callbacks.OnboardingRequested -= OnOnboardingRequested;
+            if (subscribe)
+            {
+                callbacks.OnboardingRequested += OnOnboardingRequested;
+            }
+        }
+
+        private void OnOnboardingRequested(object sender, object parameter)
+        {
+            (Application as ModulesApplication)?.ShowOnboarding(this);
         }
 
         public void HideNavigationDrawer()

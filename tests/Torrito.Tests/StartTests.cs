@@ -33,6 +33,8 @@ namespace Torrito.Tests
                     services.ForEach(p => p.SetValue(context, null));
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
                     var application = ActivityHost.StartApplication<ProApplication>();
+                    // A returning user: the country was picked at an earlier start, so the splash opens the main view.
+                    GlobalAppContext.Instance.CountryDetailsRepository.SaveSelectedCountry("DE").Wait();
                     var splash = ActivityHost.Launch(typeof(MainActivity));
                     while (ActivityHost.PendingCount > 0)
                     {

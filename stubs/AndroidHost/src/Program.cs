@@ -2,18 +2,33 @@
 // Android host stand-in (stubs/Android), runs OnCreate, then starts MainActivity through its
 // lifecycle and every activity it hands on to, and prints what started and the navigation
 // entries of the main view. Nothing renders.
+// On the startup screens it types as a user would, from its input (arguments, else environment
+// variables): the country code to pick (TORRITO_COUNTRY), the e-mail (TORRITO_EMAIL) and the
+// password (TORRITO_PASSWORD); it prints what each screen shows. Without input it stops on the
+// screen that asks for it.
 // The app reaches the cloud through TORRITO_CLOUD_URL; without it, the cloud stand-in
 // (stubs/Cloud) is started here on a free port of 127.0.0.1.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Android.App;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using Torrito.Appliances.Droid;
 using Torrito.Application.Pro.Droid;
+using Torrito.Startup.Droid.Activities;
+using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using ProResource = Torrito.Application.Pro.Droid.Resource;
+using StartupResource = Torrito.Startup.Droid.Resource;
 
 namespace AndroidHost
 {
     public static class Program
     {
-        public static int Main()
+        public static int Main(string[] args)
         {
             Cloud.CloudServer cloud = null;
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL")))
@@ -22,24 +37,171 @@ namespace AndroidHost
                 Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
             }
 
+            string Input(int index, string name) => args.Length > index ? args[index] : Environment.GetEnvironmentVariable(name);
+            var country = Input(0, "TORRITO_COUNTRY");
+            var email = Input(1, "TORRITO_EMAIL");
+            var password = Input(2, "TORRITO_PASSWORD");
+
             ActivityHost.ActivityResumed += activity => Console.WriteLine("started: " + activity.GetType().FullName);
             var application = ActivityHost.StartApplication<ProApplication>();
             Console.WriteLine("application: " + application.GetType().FullName);
             ActivityHost.Launch(typeof(MainActivity));
-            while (ActivityHost.PendingCount > 0)
+            RunPending();
+
+            if (ActivityHost.Current is StartupLoginActivity startup && SignIn(startup, country, email, password))
             {
-                ActivityHost.RunNext();
+                RunPending();
+            }
+
+            if (ActivityHost.Current is OnboardingActivity onboarding)
+            {
+                Print(onboarding);
+                onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+                RunPending();
+            }
+
+            if (ActivityHost.Current is AppliancesMainActivity appliances)
+            {
+                // The list fills once the cloud's appliances are read; laid out again until every row stands.
+                var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
+                Until(() => { list.RequestLayout(); return list.ChildCount > 0 && list.ChildCount == list.GetAdapter().ItemCount; }, 5000);
+                Print(appliances);
             }
 
             Console.WriteLine("running: " + ActivityHost.Current?.GetType().FullName);
             foreach (var id in application.NavigationModuleIds)
             {
-                var name = typeof(Resource.Id).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name ?? id.ToString();
+                var name = typeof(ProResource.Id).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name ?? id.ToString();
                 Console.WriteLine("navigation " + name + ": " + string.Join(", ", application.GetModuleSet(id).Select(module => module.Title)));
             }
 
             cloud?.Dispose();
             return ActivityHost.Current == null ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Picks the country when the list is offered, types the credentials and signs in; false
+        /// when input is missing or the login is refused (the screen is printed with what it shows).
+        /// </summary>
+        static bool SignIn(StartupLoginActivity startup, string country, string email, string password)
+        {
+            Until(() => startup.CountryPicker != null, 3000);
+            Print(startup);
+            if (startup.CountryPicker != null)
+            {
+                var index = startup.ViewModel.CountryNames.ToList().FindIndex(c => string.Equals(c.CountryCode, country, StringComparison.OrdinalIgnoreCase));
+                if (index < 0)
+                {
+                    Console.WriteLine("input: a country code of the list (TORRITO_COUNTRY or the first argument)");
+                    return false;
+                }
+
+                startup.CountryPicker.Select(index);
+                startup.CountryPicker.Confirm();
+                Until(() => startup.CountryPicker == null);
+            }
+
+            if (email == null || password == null)
+            {
+                Print(startup);
+                Console.WriteLine("input: e-mail and password (TORRITO_EMAIL, TORRITO_PASSWORD or the second and third arguments)");
+                return false;
+            }
+
+            startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = email;
+            startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = password;
+            Print(startup);
+            startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+            Until(() => ActivityHost.PendingCount > 0 || Dialog.LastShown?.IsShowing == true);
+            if (ActivityHost.PendingCount == 0)
+            {
+                Print(startup);
+                return false;
+            }
+
+            return true;
+        }
+
+        static void RunPending()
+        {
+            while (ActivityHost.PendingCount > 0)
+            {
+                ActivityHost.RunNext();
+            }
+        }
+
+        static void Until(Func<bool> condition, int milliseconds = 10000)
+        {
+            for (var waited = 0; waited < milliseconds && !condition(); waited += 50)
+            {
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>Prints the texts of the activity's views and of the dialog over it, each under its view's id.</summary>
+        static void Print(Activity activity)
+        {
+            Console.WriteLine("screen " + activity.GetType().Name + ":");
+            _screen = activity.GetType().Assembly;
+            Print(activity.ContentView, "  ");
+            if (Dialog.LastShown?.IsShowing == true)
+            {
+                var dialog = Dialog.LastShown;
+                Console.WriteLine("  dialog " + dialog.Title + (dialog is Android.Support.V7.App.AlertDialog alert ? ": " + alert.Message : string.Empty));
+                Print(dialog.ContentView, "    ");
+            }
+        }
+
+        static void Print(View view, string indent)
+        {
+            var name = view.Id == -1 ? "-" : IdName(view.Id);
+            switch (view)
+            {
+                case EditText edit:
+                    Console.WriteLine(indent + name + ": " + (name.Contains("password") ? new string('*', edit.Text.Length) : edit.Text));
+                    break;
+                case TextView text when !string.IsNullOrEmpty(text.Text):
+                    Console.WriteLine(indent + name + ": " + text.Text);
+                    break;
+                case WebView web:
+                    Console.WriteLine(indent + name + ": " + web.Url);
+                    break;
+                case ListView list when list.Adapter != null:
+                    Console.WriteLine(indent + name + ": " + string.Join(", ", Enumerable.Range(0, list.Adapter.Count).Select(i => list.Adapter.GetItem(i)?.ToString())));
+                    break;
+                case RecyclerView recycler:
+                    recycler.RequestLayout();
+                    break;
+            }
+
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Print(group.GetChildAt(i), indent);
+                }
+            }
+        }
+
+        static readonly Dictionary<System.Reflection.Assembly, Dictionary<int, string>> _idNames = new Dictionary<System.Reflection.Assembly, Dictionary<int, string>>();
+        static System.Reflection.Assembly _screen;
+
+        /// <summary>The name of the view id in the Resource.Id of the screen's part, else of any part, else the number.</summary>
+        static string IdName(int id)
+        {
+            if (_idNames.Count == 0)
+            {
+                foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name.StartsWith("Torrito")))
+                {
+                    var fields = assembly.GetTypes().Where(type => type.Name == "Id" && type.DeclaringType?.Name == "Resource")
+                        .SelectMany(type => type.GetFields().Where(f => f.IsStatic && f.FieldType == typeof(int)));
+                    _idNames[assembly] = fields.GroupBy(f => (int)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
+                }
+            }
+
+            string name = null;
+            if (_screen != null && _idNames.TryGetValue(_screen, out var own) && own.TryGetValue(id, out name)) return name;
+            return _idNames.Values.Select(names => names.TryGetValue(id, out var other) ? other : null).FirstOrDefault(other => other != null) ?? id.ToString();
         }
     }
 }

@@ -101,6 +101,11 @@ namespace Torrito.Application.Droid.Modules.Base
         {
         }
 
+        /// <summary>Opens the app's startup flow (country, login, onboarding); an app overrides it with its startup screens.</summary>
+        public virtual void ShowOnboarding(Android.Content.Context context)
+        {
+        }
+
         /// <summary>The Droid modules of the navigation set with the given id, in order; empty for an unknown id.</summary>
         public IList<IDroidModule> GetModuleSet(int navigationId)
         {

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using Torrito.Appliances.Droid;
+using Torrito.Application.Base;
+using Torrito.Application.Droid.Base.Views;
+using Torrito.Application.Pro.Droid;
+using Torrito.Settings.Droid.Activities;
+using Torrito.Settings.Droid.Fragments;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
+using Torrito.Startup.Droid.Activities;
+using Xunit;
+using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using ProResource = Torrito.Application.Pro.Droid.Resource;
+using Resource = Torrito.Startup.Droid.Resource;
+using SettingsResource = Torrito.Settings.Droid.Resource;
+
+namespace Torrito.Tests
+{
+    /// <summary>
+    /// Part 034: the startup screens as the app's start opens them on a device that holds nothing
+    /// yet, against the cloud stand-in (stubs/Cloud).
+    /// </summary>
+    [Collection("Android host")]
+    public class StartupDroidTests : IDisposable
+    {
+        private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer(0);
+        private readonly string _url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
+        private readonly List<PropertyInfo> _services = typeof(GlobalAppContext).GetProperties()
+            .Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService)).ToList();
+        private readonly Dictionary<PropertyInfo, object> _saved;
+        private readonly List<IModule> _modules = ModuleRegistry.Instance.Entries.ToList();
+
+        /// <summary>The app starts with no services (but the shell's callbacks) and no saved session, country or acceptance; the others' are put back afterwards.</summary>
+        public StartupDroidTests()
+        {
+            _saved = _services.ToDictionary(p => p, p => p.GetValue(GlobalAppContext.Instance));
+            _services.ForEach(p => p.SetValue(GlobalAppContext.Instance, null));
+            foreach (var preferences in new[] { "torrito_session", "torrito_startup" })
+            {
+                new Android.App.Application().GetSharedPreferences(preferences, FileCreationMode.Private).Edit().Clear().Apply();
+            }
+
+            Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", _cloud.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            if (GlobalAppContext.Instance.DeviceRepository != null)
+            {
+                GlobalAppContext.Instance.DeviceRepository.PollAllDevicesForUpdates = false;
+            }
+
+            _cloud.Dispose();
+            Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", _url);
+            foreach (var service in _saved) service.Key.SetValue(GlobalAppContext.Instance, service.Value);
+            var registered = (List<IModule>)typeof(ModuleRegistry).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ModuleRegistry.Instance);
+            registered.Clear();
+            registered.AddRange(_modules);
+        }
+
+        private static void Eventually(Func<bool> condition)
+        {
+            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
+        }
+
+        /// <summary>The app's start up to the startup screen, the country picked there.</summary>
+        private static StartupLoginActivity StartAndPickCountry(string countryName)
+        {
+            ActivityHost.StartApplication<ProApplication>();
+            ActivityHost.Launch(typeof(MainActivity));
+            var startup = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
+            Eventually(() => startup.CountryPicker != null);
+            var picker = startup.CountryPicker;
+            picker.Select(Enumerable.Range(0, picker.List.Adapter.Count).Single(i => picker.List.Adapter.GetItem(i).ToString() == countryName));
+            picker.Confirm();
+            Eventually(() => startup.CountryPicker == null);
+            return startup;
+        }
+
+        private static void SignIn(Activity startup, string password)
+        {
+            startup.FindViewById<EditText>(Resource.Id.login_email_edittext).Text = "user@example.com";
+            startup.FindViewById<EditText>(Resource.Id.login_password_edittext).Text = password;
+            startup.FindViewById<Button>(Resource.Id.login_confirm).PerformClick();
+            Eventually(() => ActivityHost.PendingCount > 0 || Dialog.LastShown?.IsShowing == true);
+        }
+
+        [Fact]
+        public void FirstStart_CountryLoginAndTermsOpenTheDeviceList_SignOutShowsTheLoginAgain()
+        {
+            var startup = StartAndPickCountry("United Kingdom");
+            Assert.Equal("en-GB", GlobalAppContext.Instance.SessionStore.Locale);
+            Assert.Equal("United Kingdom", startup.FindViewById<TextView>(Resource.Id.login_headline_country).Text);
+
+            SignIn(startup, "secret");
+            Assert.True(GlobalAppContext.Instance.UserLoggedIn);
+            var onboarding = Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
+            Assert.EndsWith("/termsofuse", onboarding.FindViewById<Android.Webkit.WebView>(Resource.Id.onboarding_termsofuse_webview).Url);
+            onboarding.FindViewById<Button>(Resource.Id.onboarding_accept_button).PerformClick();
+            Assert.False(GlobalAppContext.Instance.StartupService.NeedsToAcceptTermsOfUseAndDataProtectionByDate());
+
+            var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+            var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
+            Eventually(() => { list.RequestLayout(); return list.ChildCount == 2; });
+            Assert.Equal(new[] { "Dishwasher", "Washing machine" }, Enumerable.Range(0, list.ChildCount)
+                .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text).OrderBy(t => t));
+
+            // Settings' sign out ends the session; the login shows again, the country kept.
+            ((ProApplication)ActivityHost.Application).GetModuleSet(ProResource.Id.nav_appliances)[3].Show(appliances);
+            var settings = Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
+            var overview = settings.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
+            Eventually(() => overview.ViewModel.IsDataLoaded);
+            var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
+            rows.RequestLayout();
+            Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemLinkViewHolder>()
+                .Single(row => row.ViewModel.SettingItem == SettingItem.Logout).ItemView.PerformClick();
+            ((SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).PerformClick();
+            Assert.False(GlobalAppContext.Instance.UserLoggedIn);
+            var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
+            Thread.Sleep(200);
+            Assert.Null(login.CountryPicker);
+        }
+
+        [Fact]
+        public void Login_WrongPasswordShowsTheCloudsRefusal()
+        {
+            var startup = StartAndPickCountry("Germany");
+
+            SignIn(startup, "wrong");
+
+            var refusal = Assert.IsType<Android.Support.V7.App.AlertDialog>(Dialog.LastShown);
+            Assert.Contains("E-mail address or password is wrong.", refusal.Message);
+            Assert.False(GlobalAppContext.Instance.UserLoggedIn);
+            Assert.Equal(0, ActivityHost.PendingCount);
+            Assert.Same(startup, ActivityHost.Current);
+        }
+    }
+}
