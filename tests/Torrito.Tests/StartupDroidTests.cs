@@ -125,7 +125,7 @@ namespace Torrito.Tests
             ((SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).PerformClick();
             Assert.False(GlobalAppContext.Instance.UserLoggedIn);
             var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
-            Thread.Sleep(200);
+            Assert.Equal("GB", login.ViewModel.SelectedCountryCode);
             Assert.Null(login.CountryPicker);
         }
 

@@ -28,8 +28,8 @@ namespace Torrito.Startup.Droid.Activities
             accept.Click += (sender, e) =>
             {
                 (GlobalAppContext.Instance.StartupService as StartupService)?.AcceptTermsOfUseAndDataProtection();
-                (Application as ModulesApplication)?.InitializeMainView();
                 Finish();
+                (Application as ModulesApplication)?.InitializeMainView();
             };
         }
     }

@@ -84,8 +84,11 @@ namespace Torrito.Startup.Droid.Activities
                 CountryPicker = null;
                 (SupportFragmentManager.FindFragmentByTag(StartupLoginFragmentsEnum.Login.ToString()) as LoginFragment)?.ShowCountry(ViewModel.SelectedCountryCode);
             };
-            CountryPicker = picker;
-            RunOnUiThread(picker.Show);
+            RunOnUiThread(() =>
+            {
+                picker.Show();
+                CountryPicker = picker;
+            });
         }
 
         /// <summary>Offline, the country list is offered again once the user asks to retry.</summary>
@@ -119,6 +122,7 @@ namespace Torrito.Startup.Droid.Activities
         {
             var application = Application as ModulesApplication;
             application?.LoggedIn();
+            Finish();
             if (new OnboardingViewModel().NeedsToAcceptTermsOfUseAndDataProtectionByDate())
             {
                 StartActivity(typeof(OnboardingActivity));
@@ -127,8 +131,6 @@ namespace Torrito.Startup.Droid.Activities
             {
                 application?.InitializeMainView();
             }
-
-            Finish();
         }
     }
 }
