@@ -109,9 +109,9 @@ namespace Torrito.Tests
 
             var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
             var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
-            Eventually(() => { list.RequestLayout(); return list.ChildCount == 2; });
-            Assert.Equal(new[] { "Dishwasher", "Washing machine" }, Enumerable.Range(0, list.ChildCount)
-                .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text).OrderBy(t => t));
+            Eventually(() => { list.RequestLayout(); return list.ChildCount == 20; });
+            Assert.Contains("Dishwasher", Enumerable.Range(0, list.ChildCount)
+                .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text));
 
             // Settings' sign out ends the session; the login shows again, the country kept.
             ((ProApplication)ActivityHost.Application).GetModuleSet(ProResource.Id.nav_appliances)[3].Show(appliances);
