@@ -14,14 +14,24 @@ using System;
 using Torrito.Telemetry;
 using Torrito.Core.Appliances;
 using Torrito.Logging;
+using Torrito.Core.Model.Extensions;
+using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.ViewModels.DeviceDetails.T14Hobs;
+using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker;
+using Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer;
+using Torrito.Appliances.ViewModels.DeviceDetails.T27InductionHobs;
+using Torrito.Appliances.ViewModels.DeviceDetails.T32WineCooler;
+using Torrito.Appliances.ViewModels.DeviceDetails.T33WineCooler;
+using Torrito.Appliances.ViewModels.DeviceDetails.T34WineCooler;
+using Torrito.Appliances.ViewModels.T25WarmingDrawer;
 
 namespace Torrito.Appliances.Droid
 {
     public static class AppliancesDetailFragmentFactory
     {
         /// <summary>
-        /// Builds the details view model for the given appliance type. Device types other than
-        /// washing machine, dishwasher and tumble dryer throw NotImplementedException.
+        /// Builds the details view model for the given appliance type (the demo one for a demo
+        /// appliance where there is one); a type without a screen gets the general information.
         /// </summary>
         public static ViewModelBase CreateDeviceDetailsViewModel(DeviceTypeEnum deviceType, string deviceIdentifier, ProtocolVersionEnum protocolVersion, System.Type type, TargetState targetState)
         {
@@ -56,14 +66,75 @@ namespace Torrito.Appliances.Droid
                     var isWash = targetState == TargetState.START;
                     return new T1WashingMachineViewModel(mainThreadDispatcher, deviceRepository, restClient,telemetryService, isWash);
 
+                case DeviceTypeEnum.Dishwasher when device.IsG7000DishWasher():
+                    return isDemoDevice
+                        ? new G7000DishwasherDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, appliancesConnections, telemetryService)
+                        : new G7000DishwasherTabViewModel(mainThreadDispatcher, deviceRepository, restClient, appliancesConnections, telemetryService);
+
                 case DeviceTypeEnum.Dishwasher:
+                    return isDemoDevice
+                        ? new T7DishWasherDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService)
+                        : new T7DishWasherViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.Semi_Professional_Dishwasher:
                     return new T8DishWasherViewModel(mainThreadDispatcher, deviceRepository, restClient,telemetryService);
 
                 case DeviceTypeEnum.TumbleDryer:
                     return new T2TumbleDryerViewModel(mainThreadDispatcher, deviceRepository, restClient,telemetryService);
 
+                case DeviceTypeEnum.Washer_Dryer:
+                    return new T24WasherDryerViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService, targetState == TargetState.START);
+
+                case DeviceTypeEnum.ElectricalOven:
+                    return isDemoDevice
+                        ? new T12ElectricalOvenDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService)
+                        : new T12ElectricalOvenViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.ElectricalOven_Microwave:
+                    return new T13ElectricalOvenMicrowaveViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.SteamOven:
+                    return new T15SteamOvenViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.SteamOvenCombination:
+                    return new T31SteamOvenCombinationViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.SteamOven_Microwave:
+                    return new T45SteamOvenMicrowaveViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.Hobs:
+                    return isDemoDevice
+                        ? new T14HobsDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService)
+                        : new T14HobsViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.InductionHobs:
+                    return new T27InductionHobsViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.Hood:
+                    return isDemoDevice
+                        ? new T18HoodDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService)
+                        : new T18HoodViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.WarmerDrawer:
+                    return new WarmingDrawerViewModel(deviceRepository, restClient, toastService);
+
+                case DeviceTypeEnum.CoffeeMaker:
+                    return new CM7CoffeeMakerViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService, GlobalAppContext.Instance.PushNotificationConfigurationService, appliancesConnections, toastService);
+
+                case DeviceTypeEnum.WineStorageCabinet:
+                    return new T32WineStorageCabinetViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.WineTemperatureCabinet:
+                    return isDemoDevice
+                        ? new T33WineTemperatureCabinetDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService)
+                        : new T33WineTemperatureCabinetViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
+                case DeviceTypeEnum.WineTemperature_StorageCabinet:
+                    return new T34WineTemperatureStorageCabinetViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
+
                 default:
-                    throw new NotImplementedException();
+                    // Types without a screen of their own keep the general information.
+                    return new GenericDeviceDetailsViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService);
             }            
         }
     }

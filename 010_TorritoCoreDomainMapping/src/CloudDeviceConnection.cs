@@ -13,6 +13,7 @@ using Torrito.Core.Model;
 using Torrito.Core.Model.DataModels;
 using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Enums;
+using Torrito.Core.Model.Model.Devices.AppSpec;
 using Torrito.Core.Model.Model.Devices.AppSpec.Enums;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Logging;
@@ -246,9 +247,8 @@ namespace Torrito.Core.DomainMapping
             PropertyMapper.Map
                 (evaluator.EvaluatedActions, devDetails, AppSpecDomainMapperFactory.GetDeviceDetailsActionMapAction());
 
-            // Only the exact types TumbleDryer, WashingMachine and DishWasher are accepted; a
-            // subclass or plain DeviceDetails throws, after the cloud read and common mapping have
-            // already run.
+            // Each details type that a view model asks for gets its own properties and actions;
+            // any other type keeps the general details mapped above.
             switch (typeof(K))
             {
 #pragma warning disable S3363 // Convert your code to the pattern-matching syntax
@@ -270,10 +270,43 @@ namespace Torrito.Core.DomainMapping
                     PropertyMapper.Map(evaluator.EvaluatedActions, devDetails as DishWasher,
                                 AppSpecDomainMapperFactory.GetDishWasherActionMapAction());
                     break;
+                case Type _ when typeof(K) == typeof(WasherDryer):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as WasherDryer,
+                                AppSpecDomainMapperFactory.GetWasherDryerPropertyMapAction());
+                    PropertyMapper.Map(evaluator.EvaluatedActions, devDetails as WasherDryer,
+                                AppSpecDomainMapperFactory.GetWasherDryerActionMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(Oven):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as Oven,
+                                AppSpecDomainMapperFactory.GetOvenPropertyMapAction());
+                    PropertyMapper.Map(evaluator.EvaluatedActions, devDetails as Oven,
+                                AppSpecDomainMapperFactory.GetOvenActionMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(Hob):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as Hob,
+                                AppSpecDomainMapperFactory.GetHobPropertyMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(Hood):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as Hood,
+                                AppSpecDomainMapperFactory.GetHoodPropertyMapAction());
+                    PropertyMapper.Map(evaluator.EvaluatedActions, devDetails as Hood,
+                                AppSpecDomainMapperFactory.GetHoodActionMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(CoffeeMaker):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as CoffeeMaker,
+                                AppSpecDomainMapperFactory.GetCoffeeMakerPropertyMapAction());
+                    PropertyMapper.Map(evaluator.EvaluatedActions, devDetails as CoffeeMaker,
+                                AppSpecDomainMapperFactory.GetCoffeeMakerActionMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(WineCooler):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as WineCooler,
+                                AppSpecDomainMapperFactory.GetWineCoolerPropertyMapAction());
+                    break;
+                case Type _ when typeof(K) == typeof(FridgeFreezer):
+                    PropertyMapper.Map(evaluator.EvaluatedProperties, devDetails as FridgeFreezer,
+                                AppSpecDomainMapperFactory.GetFridgeFreezerPropertyMapAction());
+                    break;
 #pragma warning restore S3363 // Convert your code to the pattern-matching syntax
-                // Any other K is rejected here rather than returning partly filled details.
-                default:
-                    throw new NotImplementedException($"Device type {typeof(K)} is not implemented!");
             }
 
             return devDetails;

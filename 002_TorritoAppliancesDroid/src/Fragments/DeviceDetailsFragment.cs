@@ -155,8 +155,15 @@ namespace Torrito.Appliances.Droid.Fragments
         {
             if (_detailsFragment == null || _detailsFragment.FabricationNumber != device.FabricationNumber)
             {
-                _detailsPanel.Visibility = ViewStates.Visible;
                 var detailsFragment = DeviceFragmentFactory.CreateDeviceFragment(device);
+                if (detailsFragment == null)
+                {
+                    // No screen for this type: the general information stays.
+                    _generalInfoPanel.Visibility = ViewStates.Visible;
+                    return;
+                }
+
+                _detailsPanel.Visibility = ViewStates.Visible;
                 detailsFragment.Arguments.PutInt("TargetState", Arguments.GetInt("TargetState"));
                 _detailsFragment = (IDeviceDetailsView)detailsFragment;
                 var typeName = detailsFragment.GetType( ).Name;

@@ -59,6 +59,10 @@ namespace Torrito.Core.Cloud.DataModels.Device
 
         public uint? VentilationStep { get; set; }
 
+        public int[] TargetTemperature { get; set; }
+
+        public int[] Temperature { get; set; }
+
         [JsonExtensionData]
         public IDictionary<string, JToken> Values { get; set; } = new Dictionary<string, JToken>();
 
@@ -71,6 +75,8 @@ namespace Torrito.Core.Cloud.DataModels.Device
             model.RemainingTime = RemainingTime;
             model.Light = Light;
             model.VentilationStep = VentilationStep;
+            model.TargetTemperature = TargetTemperature;
+            model.Temperature = Temperature;
             return model;
         }
     }

@@ -18,7 +18,9 @@ namespace Torrito.Core.Cloud.DataModels.Device
                 ProgramId = device.DeviceState?.ProgramId ?? 0,
                 RemainingTime = device.DeviceState?.RemainingTime ?? System.TimeSpan.Zero,
                 Light = device.DeviceState?.Light,
-                VentilationStep = device.DeviceState?.VentilationStep
+                VentilationStep = device.DeviceState?.VentilationStep,
+                TargetTemperature = device.DeviceState?.TargetTemperature,
+                Temperature = device.DeviceState?.Temperature
             },
             ProductList = device.ProductList,
             Services = device.Services
