@@ -226,7 +226,7 @@ namespace Android.App
         public Result ResultCode { get; private set; }
         public Intent ResultData { get; private set; }
 
-        /// <summary>The root of the content view; children are made when first looked up.</summary>
+        /// <summary>The root of the content view: the views of the layout set on it.</summary>
         public View ContentView => root;
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) { }
@@ -255,7 +255,7 @@ namespace Android.App
         public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
 
-        public virtual void SetContentView(int layoutResId) { root.RemoveAllViews(); root.LayoutResource = layoutResId; }
+        public virtual void SetContentView(int layoutResId) { root.RemoveAllViews(); LayoutBuilder.Inflate(layoutResId, this, root, true, this); }
         public virtual void SetContentView(View view) { root.RemoveAllViews(); root.AddView(view); }
 
         public T FindViewById<T>(int id) where T : View => root.FindViewById<T>(id);
@@ -345,7 +345,7 @@ namespace Android.App
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public virtual void SetTitle(string title) => Title = title;
         public string Title { get; private set; }
-        public void SetContentView(int layoutResId) { root.RemoveAllViews(); root.LayoutResource = layoutResId; }
+        public void SetContentView(int layoutResId) { root.RemoveAllViews(); LayoutBuilder.Inflate(layoutResId, Context, root, true, this); }
         public void SetContentView(View view) { root.RemoveAllViews(); root.AddView(view); }
         public T FindViewById<T>(int id) where T : View => root.FindViewById<T>(id);
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => DismissEvent += (s, e) => listener?.OnDismiss(this);

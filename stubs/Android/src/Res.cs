@@ -1,5 +1,6 @@
 // Stand-in for the Xamarin.Android host (Mono.Android): Android.Content.Res. There are no compiled
-// resource files; a resource id resolves to its field name in the app's Resource classes. Nothing renders.
+// resource files; a resource id resolves to its name in the Resource class of the part that asks for it,
+// and the value is read from the parts' values XML (see ResourceTable). Nothing renders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,8 +23,8 @@ namespace Android.Content.Res
         public virtual DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
         public virtual Configuration Configuration { get; } = new Configuration();
 
-        /// <summary>The resource's name, the value a string resource stands for here.</summary>
-        public virtual string GetString(int id) => ResourceNames.NameOf(id) ?? id.ToString();
+        /// <summary>The string the values XML holds under the id's name.</summary>
+        public virtual string GetString(int id) => Unescape(ResourceTable.Text(Find(id, "String").Asker, Find(id, "String").Element.Value));
 
         public virtual string GetString(int id, params Java.Lang.Object[] formatArgs)
         {
@@ -35,18 +36,47 @@ namespace Android.Content.Res
 
         public virtual string GetText(int id) => GetString(id);
         public virtual Java.Lang.ICharSequence GetTextFormatted(int id) => new Java.Lang.String(GetString(id));
-        public virtual string[] GetStringArray(int id) => new string[0];
-        public virtual float GetDimension(int id) => 0f;
-        public virtual int GetDimensionPixelSize(int id) => 0;
-        public virtual int GetDimensionPixelOffset(int id) => 0;
-        public virtual int GetInteger(int id) => 0;
-        public virtual bool GetBoolean(int id) => false;
-        public virtual Color GetColor(int id) => Color.Black;
-        public virtual Color GetColor(int id, Theme theme) => Color.Black;
-        public virtual Drawable GetDrawable(int id) => new Drawable { ResourceId = id };
-        public virtual Drawable GetDrawable(int id, Theme theme) => new Drawable { ResourceId = id };
-        public virtual int GetIdentifier(string name, string defType, string defPackage) => ResourceNames.IdOf(name, defType);
+        public virtual string[] GetStringArray(int id)
+        {
+            var (asker, element) = Find(id, "Array");
+            return element.Elements().Select(e => Unescape(ResourceTable.Text(asker, e.Value))).ToArray();
+        }
+        public virtual float GetDimension(int id) { var (asker, e) = Find(id, "Dimension"); return ResourceTable.Dimension(asker, e.Value, DisplayMetrics); }
+        public virtual int GetDimensionPixelSize(int id) { var d = GetDimension(id); return d == 0 ? 0 : Math.Max(1, (int)Math.Round(d)); }
+        public virtual int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
+        public virtual int GetInteger(int id) { var (asker, e) = Find(id, "Integer"); return int.Parse(ResourceTable.Text(asker, e.Value).Trim(), global::System.Globalization.CultureInfo.InvariantCulture); }
+        public virtual bool GetBoolean(int id) { var (asker, e) = Find(id, "Boolean"); return bool.Parse(ResourceTable.Text(asker, e.Value).Trim()); }
+        public virtual Color GetColor(int id) { var (asker, e) = Find(id, "Color"); return Color.ParseColor(ResourceTable.Text(asker, e.Value).Trim()); }
+        public virtual Color GetColor(int id, Theme theme) => GetColor(id);
+        public virtual Drawable GetDrawable(int id) => ResourceTable.Resolve(id, "Drawable", "drawable") != null ? new Drawable { ResourceId = id } : throw new NotFoundException($"no drawable resource 0x{id:x8}");
+        public virtual Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
+
+        /// <summary>The id of the named resource of the type, or 0 when no part's resources hold it.</summary>
+        public virtual int GetIdentifier(string name, string defType, string defPackage)
+        {
+            var section = defType == "string" ? "String" : defType == "dimen" ? "Dimension" : defType == "bool" ? "Boolean" : defType == "anim" ? "Animation" : char.ToUpperInvariant(defType[0]) + defType.Substring(1);
+            var valueKind = section == "String" || section == "Color" || section == "Dimension" || section == "Integer" || section == "Boolean" || section == "Array" || section == "Style";
+            if (!ResourceTable.Parts.Any(p => valueKind ? p.Values.ContainsKey((section, name)) : p.Files.ContainsKey((defType, name)))) return 0;
+            foreach (var part in ResourceTable.Parts)
+                if (part.IdOf(section, name) is int id) return id;
+            return 0;
+        }
+
         public virtual string GetResourceName(int id) => ResourceNames.NameOf(id);
+
+        static (ResourcePart Asker, global::System.Xml.Linq.XElement Element) Find(int id, string section)
+        {
+            var found = ResourceTable.Value(id, section);
+            if (found?.Element == null) throw new NotFoundException($"no {section} resource 0x{id:x8}");
+            return found.Value;
+        }
+
+        static string Unescape(string text) => text.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
+
+        public class NotFoundException : Java.Lang.RuntimeException
+        {
+            public NotFoundException(string message) : base(message) { }
+        }
 
         public sealed class Theme : Java.Lang.Object
         {

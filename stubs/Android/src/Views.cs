@@ -232,13 +232,12 @@ namespace Android.Views
         public View FindViewWithTag(Java.Lang.Object tag) => FindTagTraversal(tag);
 
         /// <summary>
-        /// Looks for an existing view in the whole tree first; only when there is none does the outermost
-        /// layout root (see LayoutView) on the way make it. Only a view of the asked type matches: ids of
-        /// different parts can be the same number here, so an id alone may name another part's view.
+        /// Looks for the view in the tree (the views the inflated layouts hold and those added since). Only
+        /// a view of the asked type matches: ids of different parts can be the same number here, so an id
+        /// alone may name another part's view.
         /// </summary>
-        internal View FindViewTraversal(int id, Type type) => FindExisting(id, type) ?? (id == 0 || id == -1 ? null : MakeMissing(id, type));
+        internal View FindViewTraversal(int id, Type type) => id == 0 || id == -1 ? null : FindExisting(id, type);
         internal virtual View FindExisting(int id, Type type) => id == Id && type.IsInstanceOfType(this) ? this : null;
-        internal virtual View MakeMissing(int id, Type type) => null;
         internal virtual View FindTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
 
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var v) ? v : null;
@@ -297,6 +296,7 @@ namespace Android.Views
         public virtual void Draw(Canvas canvas) => OnDraw(canvas);
         protected virtual void DispatchDraw(Canvas canvas) { }
         protected virtual void OnFinishInflate() { }
+        internal void FinishInflate() => OnFinishInflate();
         protected virtual void OnVisibilityChanged(View changedView, ViewStates visibility) { }
         protected virtual IParcelable OnSaveInstanceState() => null;
         protected virtual void OnRestoreInstanceState(IParcelable state) { }
@@ -469,16 +469,6 @@ namespace Android.Views
             return null;
         }
 
-        internal override View MakeMissing(int id, Type type)
-        {
-            foreach (var c in Children)
-            {
-                var made = c.MakeMissing(id, type);
-                if (made != null) return made;
-            }
-            return null;
-        }
-
         internal override View FindTagTraversal(Java.Lang.Object tag)
         {
             if (Equals(Tag, tag)) return this;
@@ -518,40 +508,13 @@ namespace Android.Views
         }
     }
 
-    /// <summary>
-    /// The root of an inflated layout. There are no layout files here, so a child asked for by id is
-    /// made on first lookup (of the requested type, with the (Context, IAttributeSet) or (Context)
-    /// constructor) and kept.
-    /// </summary>
+    /// <summary>The content root of an activity, a dialog or a window; it holds the views set on it.</summary>
     public class LayoutView : Android.Widget.FrameLayout
     {
         public LayoutView(Context context) : base(context) { }
-
-        public int LayoutResource { get; set; }
-
-        internal override View MakeMissing(int id, Type type)
-        {
-            var made = Make(type, Context);
-            if (made == null) return null;
-            made.Id = id;
-            AddView(made);
-            return made;
-        }
-
-        internal static View Make(Type type, Context context)
-        {
-            if (type == typeof(View) || type == typeof(ViewGroup) || type.IsAbstract) type = type.IsAssignableFrom(typeof(Android.Widget.FrameLayout)) ? typeof(Android.Widget.FrameLayout) : type;
-            if (type.IsAbstract || type.IsInterface) return null;
-            var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-            var ctor = type.GetConstructor(flags, null, new[] { typeof(Context), typeof(IAttributeSet) }, null);
-            if (ctor != null) return (View)ctor.Invoke(new object[] { context, null });
-            ctor = type.GetConstructor(flags, null, new[] { typeof(Context) }, null);
-            if (ctor != null) return (View)ctor.Invoke(new object[] { context });
-            return null;
-        }
     }
 
-    /// <summary>Inflating a stub puts an empty layout (see LayoutView) in its place in the parent.</summary>
+    /// <summary>Inflating a stub puts its layout in its place in the parent.</summary>
     public sealed class ViewStub : View
     {
         public ViewStub(Context context) : base(context) { Visibility = ViewStates.Gone; }
@@ -584,17 +547,8 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
-        /// <summary>Makes an empty layout root (see LayoutView) and, when asked, adds it to root.</summary>
-        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
-        {
-            var view = new LayoutView(Context ?? root?.Context) { LayoutResource = resource };
-            if (root != null && attachToRoot)
-            {
-                root.AddView(view);
-                return root;
-            }
-            return view;
-        }
+        /// <summary>Builds the views of the layout file (see LayoutBuilder) and, when asked, adds them to root.</summary>
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot) => LayoutBuilder.Inflate(resource, Context ?? root?.Context, root, attachToRoot, Context ?? root?.Context);
 
         public LayoutInflater CloneInContext(Context newContext) => new LayoutInflater(newContext);
     }
@@ -719,12 +673,12 @@ namespace Android.Views
         public bool ExpandActionView() { IsActionViewExpanded = true; return true; }
     }
 
-    /// <summary>There are no menu files; inflating records which menu was asked for.</summary>
+    /// <summary>Adds the items of the menu file (see MenuBuilder) to the menu.</summary>
     public class MenuInflater : Java.Lang.Object
     {
-        public MenuInflater(Context context) { }
-        public int LastInflated { get; private set; }
-        public void Inflate(int menuRes, IMenu menu) => LastInflated = menuRes;
+        readonly Context context;
+        public MenuInflater(Context context) { this.context = context; }
+        public void Inflate(int menuRes, IMenu menu) => MenuBuilder.Inflate(menuRes, menu, context);
     }
 }
 

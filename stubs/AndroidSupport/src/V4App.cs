@@ -82,6 +82,11 @@ namespace Android.Support.V4.App
         /// <summary>Moves the fragment up to the target state, calling the lifecycle methods on the way.</summary>
         internal void MoveUp(LifecycleState target, ViewGroup container)
         {
+            using (Android.Content.Res.ResourceTable.Owner(this)) MoveUpTo(target, container);
+        }
+
+        void MoveUpTo(LifecycleState target, ViewGroup container)
+        {
             if (State < LifecycleState.Attached && target >= LifecycleState.Attached)
             {
                 State = LifecycleState.Attached;

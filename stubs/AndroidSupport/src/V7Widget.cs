@@ -210,7 +210,8 @@ namespace Android.Support.V7.Widget
             /// <summary>Makes a holder for a position and binds it (what the recycler does for the layout manager).</summary>
             public ViewHolder CreateViewHolder(ViewGroup parent, int viewType)
             {
-                var holder = OnCreateViewHolder(parent, viewType);
+                ViewHolder holder;
+                using (Android.Content.Res.ResourceTable.Owner(this)) holder = OnCreateViewHolder(parent, viewType);
                 holder.ItemViewType = viewType;
                 return holder;
             }
