@@ -24,6 +24,16 @@ namespace Torrito.Application.Pro.Droid
 			public const int Push = 2103000006;
 		}
 
+		public partial class String
+		{
+			public const int app_name = 2103000007;
+		}
+
+		public partial class Style
+		{
+			public const int Torrito_Splash = 2103000008;
+		}
+
 		public partial class Styleable
 		{
 			public static int[] ActionBar;

@@ -152,11 +152,17 @@ namespace Android.Content.Res
         static bool Exists(string section, string name, string folder) =>
             Parts.Any(p => folder != null ? p.Files.ContainsKey((folder, name)) : p.Values.ContainsKey((section, name)));
 
-        /// <summary>The part asking for id in the section and the name it gives it; null when no part holds it.</summary>
-        internal static (ResourcePart Asker, string Name)? Resolve(int id, string section, string folder, object owner = null)
+        /// <summary>The names the parts' Resource classes give the id in the section.</summary>
+        internal static IEnumerable<string> NamesOf(int id, string section) => Parts.Select(p => p.NameOf(section, id)).Where(n => n != null);
+
+        internal static (ResourcePart Asker, string Name)? Resolve(int id, string section, string folder, object owner = null) =>
+            Resolve(id, section, name => Exists(section, name, folder), owner);
+
+        /// <summary>The part asking for id in the section and the name it gives it, among the names that exist; null when none does.</summary>
+        internal static (ResourcePart Asker, string Name)? Resolve(int id, string section, Func<string, bool> exists, object owner = null)
         {
             var candidates = Parts.Select(p => (Asker: p, Name: p.NameOf(section, id)))
-                .Where(c => c.Name != null && Exists(section, c.Name, folder)).ToList();
+                .Where(c => c.Name != null && exists(c.Name)).ToList();
             if (candidates.Count == 0) return null;
             if (candidates.Count == 1) return candidates[0];
             using (owner != null ? Owner(owner) : null)
@@ -207,7 +213,7 @@ namespace Android.Content.Res
         /// <summary>The value element an id names, with the part that asked for it.</summary>
         internal static (ResourcePart Asker, XElement Element)? Value(int id, string section)
         {
-            var resolved = Resolve(id, section, null);
+            var resolved = Resolve(id, section, (string)null);
             if (resolved == null) return null;
             return (resolved.Value.Asker, Value(resolved.Value.Asker, section, resolved.Value.Name));
         }
@@ -282,7 +288,7 @@ namespace Android.Views
         internal static View Inflate(int resource, Context context, ViewGroup root, bool attachToRoot, object owner)
         {
             var resolved = Android.Content.Res.ResourceTable.Resolve(resource, "Layout", "layout", owner);
-            if (resolved == null) throw new InflateException($"no layout resource 0x{resource:x8}");
+            if (resolved == null) throw new InflateException($"no layout file for 0x{resource:x8} ({string.Join(", ", Android.Content.Res.ResourceTable.NamesOf(resource, "Layout"))})");
             return Inflate(resolved.Value.Asker, resolved.Value.Name, context, root, attachToRoot);
         }
 
@@ -315,12 +321,18 @@ namespace Android.Views
                 var included = (string)element.Attribute(XName.Get("layout")) ?? (string)element.Attribute(XName.Get("layout", AndroidNs));
                 var view = Inflate(asker, included.Substring(included.IndexOf('/') + 1), context, null, false);
                 var includeId = (string)element.Attribute(XName.Get("id", AndroidNs));
-                if (includeId != null) view.Id = Android.Content.Res.ResourceTable.IdOf(asker, includeId, layout);
+                if (includeId != null)
+                {
+                    view.Id = Android.Content.Res.ResourceTable.IdOf(asker, includeId, layout);
+                    view.IdName = includeId.Substring(includeId.IndexOf('/') + 1);
+                }
                 return view;
             }
             var type = ViewType(tag);
             var made = Make(type, element);
-            made.Id = Android.Content.Res.ResourceTable.IdOf(asker, (string)element.Attribute(XName.Get("id", AndroidNs)), layout);
+            var idReference = (string)element.Attribute(XName.Get("id", AndroidNs));
+            made.Id = Android.Content.Res.ResourceTable.IdOf(asker, idReference, layout);
+            if (idReference != null) made.IdName = idReference.Substring(idReference.IndexOf('/') + 1);
             var text = (string)element.Attribute(XName.Get("text", AndroidNs));
             if (text != null && made is Android.Widget.TextView textView) textView.Text = Android.Content.Res.ResourceTable.Text(asker, text);
             if (made is ViewStub stub)
@@ -396,7 +408,7 @@ namespace Android.Views
         internal static void Inflate(int menuRes, IMenu menu, object owner)
         {
             var resolved = Android.Content.Res.ResourceTable.Resolve(menuRes, "Menu", "menu", owner);
-            if (resolved == null) throw new InflateException($"no menu resource 0x{menuRes:x8}");
+            if (resolved == null) throw new InflateException($"no menu file for 0x{menuRes:x8} ({string.Join(", ", Android.Content.Res.ResourceTable.NamesOf(menuRes, "Menu"))})");
             var (asker, name) = resolved.Value;
             var document = Android.Content.Res.ResourceTable.LoadFile(asker, "menu", name);
             foreach (var item in document.Root.Descendants().Where(e => e.Name.LocalName == "item"))

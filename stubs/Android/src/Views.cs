@@ -2,6 +2,7 @@
 // them and raise their events; nothing is measured for real or drawn.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Android.Content;
 using Android.Graphics;
@@ -105,7 +106,11 @@ namespace Android.Views
 
         public Context Context { get; private set; }
         public Android.Content.Res.Resources Resources => Context?.Resources ?? Android.Content.Res.Resources.System;
-        public virtual int Id { get; set; } = -1;
+        int id = -1;
+        public virtual int Id { get => id; set { id = value; IdName = null; } }
+
+        /// <summary>The name of the id a layout file gave the view (null when code set the id).</summary>
+        internal string IdName { get; set; }
         public virtual ViewStates Visibility { get => visibility; set => visibility = value; }
         public virtual bool Enabled { get; set; } = true;
         public virtual bool Clickable { get; set; }
@@ -233,11 +238,27 @@ namespace Android.Views
 
         /// <summary>
         /// Looks for the view in the tree (the views the inflated layouts hold and those added since). Only
-        /// a view of the asked type matches: ids of different parts can be the same number here, so an id
-        /// alone may name another part's view.
+        /// a view of the asked type matches. A view from a layout file matches by its id's name, as the app's
+        /// merged R would have it: the id names it in some part's Resource class (where the parts' designers
+        /// give the number to different names of views in the tree, the asking part decides, see
+        /// ResourceTable); a view whose id code set matches by number.
         /// </summary>
-        internal View FindViewTraversal(int id, Type type) => id == 0 || id == -1 ? null : FindExisting(id, type);
-        internal virtual View FindExisting(int id, Type type) => id == Id && type.IsInstanceOfType(this) ? this : null;
+        internal View FindViewTraversal(int id, Type type)
+        {
+            if (id == 0 || id == -1) return null;
+            var names = new HashSet<string>(Android.Content.Res.ResourceTable.NamesOf(id, "Id"));
+            var found = new List<View>();
+            Collect(v => type.IsInstanceOfType(v) && (v.IdName == null ? v.Id == id : names.Contains(v.IdName)), found);
+            if (found.Select(v => v.IdName).Distinct().Count() <= 1) return found.FirstOrDefault();
+            var present = new HashSet<string>(found.Select(v => v.IdName ?? string.Empty));
+            var chosen = Android.Content.Res.ResourceTable.Resolve(id, "Id", name => present.Contains(name));
+            return found.FirstOrDefault(v => v.IdName == chosen?.Name) ?? found[0];
+        }
+
+        internal virtual void Collect(Func<View, bool> match, List<View> found)
+        {
+            if (match(this)) found.Add(this);
+        }
         internal virtual View FindTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
 
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var v) ? v : null;
@@ -458,15 +479,10 @@ namespace Android.Views
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
-        internal override View FindExisting(int id, Type type)
+        internal override void Collect(Func<View, bool> match, List<View> found)
         {
-            if (id == Id && type.IsInstanceOfType(this)) return this;
-            foreach (var c in Children)
-            {
-                var found = c.FindExisting(id, type);
-                if (found != null) return found;
-            }
-            return null;
+            base.Collect(match, found);
+            foreach (var c in Children) c.Collect(match, found);
         }
 
         internal override View FindTagTraversal(Java.Lang.Object tag)
