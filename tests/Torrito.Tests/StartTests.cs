@@ -1,15 +1,21 @@
 using System;
 using System.Linq;
 using Android.App;
+using Android.Views;
+using Android.Widget;
 using Torrito.Application.Base;
+using Torrito.Application.Droid.Base.Views;
 using Torrito.Application.Droid.Modules.Base;
 using Torrito.Application.Pro.Droid;
 using Torrito.Appliances.Droid;
 using Torrito.Order.Droid;
+using Torrito.Order.Droid.Activities;
 using Torrito.Service;
 using Torrito.Service.Droid;
 using Torrito.Settings.Droid;
+using Torrito.Settings.Droid.Activities;
 using Xunit;
+using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
 using ProResource = Torrito.Application.Pro.Droid.Resource;
 
 namespace Torrito.Tests
@@ -31,6 +37,7 @@ namespace Torrito.Tests
                 try
                 {
                     services.ForEach(p => p.SetValue(context, null));
+                    ViewLookups.Clear();
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
                     var application = ActivityHost.StartApplication<ProApplication>();
                     var splash = ActivityHost.Launch(typeof(MainActivity));
@@ -52,6 +59,23 @@ namespace Torrito.Tests
                     Assert.IsType<ServiceModule>(navigation[2].Module);
                     Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) },
                         application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).Select(module => module.GetType()));
+
+                    // Each entry of the drawer opens its screen on the layouts of its part; no screen
+                    // looks up a view that its layout lacks.
+                    var drawer = ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
+                    var opened = Enumerable.Range(0, drawer.ChildCount).Select(i =>
+                    {
+                        drawer.GetChildAt(i).PerformClick();
+                        while (ActivityHost.PendingCount > 0)
+                        {
+                            ActivityHost.RunNext();
+                        }
+
+                        return ActivityHost.Current.GetType();
+                    }).ToList();
+                    Assert.Equal(new[] { typeof(AppliancesMainActivity), typeof(ForeignOrderActivity), typeof(ServiceActivity), typeof(SettingsActivity),
+                        typeof(WebViewActivity), typeof(WebViewActivity), typeof(WebViewActivity), typeof(WebViewActivity) }, opened);
+                    Assert.Empty(ViewLookups.Missed);
                 }
                 finally
                 {

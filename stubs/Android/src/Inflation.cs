@@ -266,6 +266,23 @@ namespace Android.Views
         public InflateException(string message) : base(message) { }
     }
 
+    /// <summary>The host's record of the lookups (FindViewById) that found no view in the tree they searched.</summary>
+    public static class ViewLookups
+    {
+        static readonly List<string> missed = new List<string>();
+
+        /// <summary>Each miss as "Type id-names in screen", oldest first.</summary>
+        public static IReadOnlyList<string> Missed { get { lock (missed) return missed.ToList(); } }
+
+        public static void Clear() { lock (missed) missed.Clear(); }
+
+        internal static void Miss(int id, Type type, View searched)
+        {
+            var names = string.Join("/", Android.Content.Res.ResourceTable.NamesOf(id, "Id").Distinct());
+            lock (missed) missed.Add($"{type.Name} {(names.Length > 0 ? names : id.ToString())} in {searched.Context?.GetType().Name}");
+        }
+    }
+
     /// <summary>Builds a layout file's views: element names are view classes, android:id names their ids.</summary>
     internal sealed class LayoutBuilder
     {

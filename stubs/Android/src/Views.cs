@@ -249,6 +249,7 @@ namespace Android.Views
             var names = new HashSet<string>(Android.Content.Res.ResourceTable.NamesOf(id, "Id"));
             var found = new List<View>();
             Collect(v => type.IsInstanceOfType(v) && (v.IdName == null ? v.Id == id : names.Contains(v.IdName)), found);
+            if (found.Count == 0) ViewLookups.Miss(id, type, this);
             if (found.Select(v => v.IdName).Distinct().Count() <= 1) return found.FirstOrDefault();
             var present = new HashSet<string>(found.Select(v => v.IdName ?? string.Empty));
             var chosen = Android.Content.Res.ResourceTable.Resolve(id, "Id", name => present.Contains(name));

@@ -2,6 +2,7 @@
 // .Constraints): widgets keep their values and raise their events; nothing renders.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -382,8 +383,9 @@ namespace Android.Support.V7.Preferences
     }
 
     /// <summary>
-    /// Preference screens have no XML here: a preference asked for by key is made on first lookup
-    /// (a plain Preference) and kept in the screen.
+    /// A preference screen holds the preferences of its XML file (Resources/xml): each element a preference
+    /// class (support preferences by short name, the app's own by C# full name) with its android:key and
+    /// android:title; a group's elements are its children.
     /// </summary>
     public abstract class PreferenceFragmentCompat : Android.Support.V4.App.Fragment
     {
@@ -404,19 +406,33 @@ namespace Android.Support.V7.Preferences
             return ListView;
         }
 
-        public void AddPreferencesFromResource(int preferencesResId) => PreferenceScreen = PreferenceScreen ?? new PreferenceScreen(Activity, preferencesResId);
-        public void SetPreferencesFromResource(int preferencesResId, string key) => PreferenceScreen = new PreferenceScreen(Activity, preferencesResId);
+        public void AddPreferencesFromResource(int preferencesResId) => Fill(PreferenceScreen = PreferenceScreen ?? new PreferenceScreen(Activity, preferencesResId), preferencesResId);
+        public void SetPreferencesFromResource(int preferencesResId, string key) => Fill(PreferenceScreen = new PreferenceScreen(Activity, preferencesResId), preferencesResId);
 
-        public Preference FindPreference(string key)
+        public Preference FindPreference(string key) => PreferenceScreen?.FindPreference(key);
+
+        void Fill(PreferenceGroup screen, int preferencesResId)
         {
-            if (PreferenceScreen == null) return null;
-            var found = PreferenceScreen.FindPreference(key);
-            if (found == null)
+            var resolved = ResourceTable.Resolve(preferencesResId, "Xml", "xml", this) ?? throw new InflateException($"no xml file for 0x{preferencesResId:x8}");
+            Fill(screen, ResourceTable.LoadFile(resolved.Asker, "xml", resolved.Name).Root, resolved.Asker);
+        }
+
+        void Fill(PreferenceGroup group, System.Xml.Linq.XElement element, ResourcePart asker)
+        {
+            const string android = "{http://schemas.android.com/apk/res/android}";
+            foreach (var child in element.Elements())
             {
-                found = new Preference(Activity) { Key = key };
-                PreferenceScreen.AddPreference(found);
+                var name = child.Name.LocalName;
+                var type = Type.GetType(name.Contains(".") ? name : "Android.Support.V7.Preferences." + name)
+                    ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null)
+                    ?? throw new InflateException($"no preference class {name}");
+                var preference = (Preference)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) != null
+                    ? Activator.CreateInstance(type, Activity, null) : Activator.CreateInstance(type, Activity));
+                preference.Key = ResourceTable.Text(asker, (string)child.Attribute(android + "key"));
+                preference.Title = ResourceTable.Text(asker, (string)child.Attribute(android + "title")) ?? preference.Title;
+                group.AddPreference(preference);
+                if (preference is PreferenceGroup inner) Fill(inner, child, asker);
             }
-            return found;
         }
 
         public virtual bool OnPreferenceTreeClick(Preference preference) => false;
