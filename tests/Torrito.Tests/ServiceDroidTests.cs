@@ -1,6 +1,5 @@
 using System.Linq;
 using Android.App;
-using Android.Views;
 using Android.Widget;
 using Torrito.Application.Base;
 using Torrito.Service;
@@ -21,9 +20,7 @@ namespace Torrito.Tests
             var activity = Assert.IsType<ServiceActivity>(ActivityHost.RunNext());
 
             var columnOne = activity.FindViewById<LinearLayout>(Resource.Id.serviceContentView);
-            // Looked up among the layout's own views: the stand-in's inflated cells answer any id.
-            var root = (ViewGroup)columnOne.Parent;
-            var columnTwo = (ViewGroup)Enumerable.Range(0, root.ChildCount).Select(root.GetChildAt).Single(v => v.Id == Resource.Id.serviceContentColumnTwoView);
+            var columnTwo = activity.FindViewById<LinearLayout>(Resource.Id.serviceContentColumnTwoView);
             var one = Enumerable.Range(0, columnOne.ChildCount).Select(columnOne.GetChildAt).ToList();
             var two = Enumerable.Range(0, columnTwo.ChildCount).Select(columnTwo.GetChildAt).ToList();
 
