@@ -51,7 +51,6 @@ namespace Torrito.Application.Droid.Base
 
 		public partial class Layout
 		{
-			public const int base_activity = 2133000001;
 			public const int base_drawer_activity = 2133000002;
 			public const int popup_activity = 2133000003;
 			public const int webview_activity = 2133000004;

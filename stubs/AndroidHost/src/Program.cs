@@ -38,6 +38,11 @@ namespace AndroidHost
                 Console.WriteLine("navigation " + name + ": " + string.Join(", ", application.GetModuleSet(id).Select(module => module.Title)));
             }
 
+            foreach (var miss in Android.Views.ViewLookups.Missed)
+            {
+                Console.WriteLine("no view in the layout: " + miss);
+            }
+
             cloud?.Dispose();
             return ActivityHost.Current == null ? 1 : 0;
         }
