@@ -48,7 +48,14 @@ namespace Android.Content.Res
         public virtual bool GetBoolean(int id) { var (asker, e) = Find(id, "Boolean"); return bool.Parse(ResourceTable.Text(asker, e.Value).Trim()); }
         public virtual Color GetColor(int id) { var (asker, e) = Find(id, "Color"); return Color.ParseColor(ResourceTable.Text(asker, e.Value).Trim()); }
         public virtual Color GetColor(int id, Theme theme) => GetColor(id);
-        public virtual Drawable GetDrawable(int id) => ResourceTable.Resolve(id, "Drawable", "drawable") != null ? new Drawable { ResourceId = id } : throw new NotFoundException($"no drawable resource 0x{id:x8}");
+        /// <summary>A drawable file's placeholder, or a colour value as a colour drawable.</summary>
+        public virtual Drawable GetDrawable(int id)
+        {
+            if (ResourceTable.Resolve(id, "Drawable", "drawable") != null) return new Drawable { ResourceId = id };
+            if (ResourceTable.Value(id, "Color")?.Element != null) return new ColorDrawable(GetColor(id)) { ResourceId = id };
+            throw Missing(id, "Drawable");
+        }
+
         public virtual Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
 
         /// <summary>The id of the named resource of the type, or 0 when no part's resources hold it.</summary>
@@ -67,9 +74,12 @@ namespace Android.Content.Res
         static (ResourcePart Asker, global::System.Xml.Linq.XElement Element) Find(int id, string section)
         {
             var found = ResourceTable.Value(id, section);
-            if (found?.Element == null) throw new NotFoundException($"no {section} resource 0x{id:x8}");
+            if (found?.Element == null) throw Missing(id, section);
             return found.Value;
         }
+
+        static NotFoundException Missing(int id, string section) =>
+            new NotFoundException($"no {section} resource 0x{id:x8} ({string.Join(", ", ResourceTable.NamesOf(id, section).Distinct())})");
 
         static string Unescape(string text) => text.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
 
