@@ -138,7 +138,7 @@ namespace Android.Content.Res
         internal static IDisposable Owner(object owner)
         {
             (owners ?? (owners = new List<object>())).Add(owner);
-            return new Scope(() => owners.Remove(owner));
+            return new Scope(() => owners.RemoveAt(owners.LastIndexOf(owner)));
         }
 
         sealed class Scope : IDisposable
