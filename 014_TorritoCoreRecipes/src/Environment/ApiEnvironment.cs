@@ -20,8 +20,8 @@ namespace Torrito.Core.Recipes.Environment
         }
 
         /// <summary>
-        /// Read on every access, so a change in the environment service's URL applies to defaults
-        /// built afterwards, though not to URIs already stored.
+        /// Read on every access, so a change in the environment service's URL applies to every
+        /// default address, though not to URIs set through the Set... members.
         /// </summary>
         protected override Uri BaseUri => new Uri(_environmentService.RestRecipesUrl);
     }

@@ -13,8 +13,8 @@ using Newtonsoft.Json;
 namespace Torrito.Core.Recipes.Environment
 {
     /// <summary>
-    /// Resource URIs and cache lifetimes are persisted in the key-value store, keyed by the calling
-    /// member name, so that each stored value overrides its built-in default.
+    /// Resource URIs and cache lifetimes set through the Set... members are persisted in the
+    /// key-value store, keyed by the calling member name, and override their built-in defaults.
     /// </summary>
     public abstract class BaseApiEnvironment : IApiEnvironment
     {
@@ -80,8 +80,7 @@ namespace Torrito.Core.Recipes.Environment
 	    {
 	        var purchaseList = await GetPurchaseListResource(ct);
 
-	        // Its key comes from this method's name, so once it is stored, later changes to the
-	        // purchase-list URI no longer affect it.
+	        // Its key comes from this method's name, so a groceries URI set on its own overrides it.
 	        return await this.GetAsync(BuildUri(purchaseList, "groceries"), ct: ct);
 	    }
 
@@ -194,15 +193,14 @@ namespace Torrito.Core.Recipes.Environment
         }
 
         /// <summary>
-        /// The default URI is stored on first read; after that the stored value always wins over
-        /// BaseUri.
+        /// A stored value wins over BaseUri; the default is built from BaseUri on every read, so a
+        /// changed BaseUri reaches it.
         /// </summary>
         protected Task<Uri> GetUriAsync([NotNull] string endpoint, [CallerMemberName] string key = null, CancellationToken ct = default(CancellationToken)) => this.GetAsync(BuildUri(endpoint), key, ct);
         protected Task SetUriAsync([NotNull] Uri value, [CallerMemberName] string key = null, CancellationToken ct = default(CancellationToken)) => SetAsync(value, key, ct);
 
         /// <summary>
-        /// Returns the stored value when one exists; otherwise stores and returns defaultValue. A
-        /// null default is returned without being stored.
+        /// Returns the stored value when one exists; otherwise defaultValue, which is not stored.
         /// </summary>
         protected async Task<T> GetAsync<T>(T defaultValue, [CallerMemberName] string key = null, CancellationToken ct = default(CancellationToken)) where T : class
         {
@@ -216,7 +214,6 @@ namespace Torrito.Core.Recipes.Environment
             }
             catch (KeyNotFoundException) { }
 
-            if (defaultValue != null) await SetAsync(defaultValue, key, ct);
             return defaultValue;
         }
 
@@ -242,8 +239,8 @@ namespace Torrito.Core.Recipes.Environment
         }
 
 	    /// <summary>
-	    /// Each expiration is persisted under the name of the calling Get...CacheExpiration method,
-	    /// so an already stored value overrides the span passed here.
+	    /// Each expiration is looked up under the name of the calling Get...CacheExpiration method,
+	    /// so a stored value overrides the span passed here.
 	    /// </summary>
 	    protected Task<TimeSpanExtension> BuildTimeSpan(TimeSpan expirationDelay, CancellationToken ct = default(CancellationToken))
 	    {

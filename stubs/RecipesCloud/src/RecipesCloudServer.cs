@@ -2,7 +2,8 @@
 // Torrito.Core.Recipes calls (recipes, groups, slideshow, videos, favorites, purchase list,
 // programs, health encyclopedia) from the data it keeps (data.json, "{base}" = its own address).
 // Not the real service: no sign-in, no languages; favourites, ratings, notes and the purchase
-// list are kept in memory while it runs.
+// list are kept in memory while it runs; programs sent to an appliance (one of the programs its
+// recipes' steps name) are kept in Programs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +45,9 @@ namespace RecipesCloud
         }
 
         public string BaseUrl { get; }
+
+        /// <summary>Every program sent to an appliance, as "program fabrication-number", oldest first.</summary>
+        public List<string> Programs { get; } = new List<string>();
 
         public static string DefaultData
         {
@@ -202,7 +206,11 @@ namespace RecipesCloud
                     }
                     return (200, null);
                 case "POST programs" when id != null:
-                    return string.IsNullOrEmpty((string)JObject.Parse(body)["fabNr"]) ? (400, (JToken)null) : (204, null);
+                    var fabNr = (string)JObject.Parse(body)["fabNr"];
+                    if (string.IsNullOrEmpty(fabNr)) return (400, null);
+                    if (!Recipes().SelectMany(r => r.SelectTokens("formulationSteps[*].settings[*].program")).Any(p => ((string)p).TrimEnd('/').EndsWith("/programs/" + id))) return NotFound();
+                    Programs.Add($"{id} {fabNr}");
+                    return (204, null);
                 default:
                     return NotFound();
             }
