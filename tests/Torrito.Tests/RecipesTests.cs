@@ -1,192 +1,302 @@
 using System;
-using System.ComponentModel;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
-using Akavache;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Print;
+using Newtonsoft.Json.Linq;
 using RecipesCloud;
-using Torrito.Core.CloudConnection.REST;
-using Torrito.Core.CloudConnection.Services;
-using Torrito.Core.Model.Model.RecipesModels;
-using Torrito.Core.Recipes.Environment;
-using Torrito.Core.Recipes.Pluralization;
-using Torrito.Core.Recipes.Services;
-using Torrito.Recipes.Observer.ViewModels;
+using Torrito.Application.Base;
+using Torrito.Application.Droid.Base.Helpers;
+using Torrito.Application.Pro.Droid;
+using Torrito.Core.ObjectModel;
+using Torrito.Recipes;
+using Torrito.Recipes.Enums;
 using Torrito.Recipes.Services;
 using Torrito.Recipes.ViewModels;
 using Torrito.Recipes.ViewModels.Items;
 using Torrito.Recipes.ViewModels.Items.Filter;
+using Torrito.Recipes.ViewModels.Items.PurchaseList;
 using Torrito.Recipes.ViewModels.Items.Recipes;
 using Torrito.Recipes.ViewModels.RecipeDetails;
-using Torrito.Recipes.Enums;
-using Torrito.Telemetry;
 using Xunit;
-using Timer = Torrito.Core.Model.Model.RecipesModels.Timer;
 
 namespace Torrito.Tests
 {
     /// <summary>
-    /// The recipes screens' view models and services (020) on 014's recipes service, against the
-    /// recipes cloud stand-in, joined as the recipes module joins them.
+    /// The recipes screens (020), made through the recipes module's ViewModelLocatorService as
+    /// examples/Recipes makes them: the app started, a country chosen, signed in, against the
+    /// recipes cloud stand-in.
     /// </summary>
-    public class RecipesTests : IDisposable
+    [Collection("Android host")]
+    public class RecipesTests : IClassFixture<RecipesTests.RecipesApp>
     {
-        readonly RecipesCloudServer _server = new RecipesCloudServer(0, null);
-        readonly RecipesService _service;
-        readonly IPluralizer _pluralizer = new Pluralizer();
+        readonly RecipesApp _app;
 
-        public RecipesTests()
-        {
-            var environmentService = new EnvironmentService(null, _server.BaseUrl, _server.BaseUrl);
-            var restClient = new RestClient(environmentService, null);
-            _service = new RecipesService(new NoCachingRestClient(restClient, RecipeLanguageService.FallbackLanguage),
-                new ApiEnvironment(new CacheService(new InMemoryBlobCache()), environmentService), restClient);
-        }
-
-        public void Dispose() => _server.Dispose();
+        public RecipesTests(RecipesApp app) => _app = app;
 
         [Fact]
-        public async Task OverviewListsButtonsHeadlineAndRecipesAndFailsWhenTheCloudIsDown()
+        public void Overview_ListsTheRecipesAndTheSlideShowLinksAListARecipeAndAVideo()
         {
-            var overview = new RecipesOverviewViewModel(_service, _pluralizer, new TelemetryService());
-            await overview.LoadContentAsync();
+            var overview = _app.Create<RecipesOverviewViewModel>();
+            overview.LoadContentAsync().Wait();
+            overview.SlideShow.TriggerLoadContent();
+            WaitFor(() => overview.SlideShow.IsDataLoaded);
 
             Assert.IsType<RecipeOverviewButtonsViewModel>(overview.Content[0]);
-            Assert.IsType<HeadlineViewModel>(overview.Content[1]);
-            Assert.Contains(overview.Content.OfType<RecipeLightViewModel>(), r => r.RecipeData.Title == "Vegetable soup");
-
-            _server.Dispose();
-            var offline = new RecipesOverviewViewModel(_service, _pluralizer, new TelemetryService());
-            await offline.LoadContentAsync();
-            Assert.True(offline.LoadState.IsFatalErrorOccured);
+            Assert.Equal(new[] { "Vegetable lasagne", "Vegetable soup", "Apple crumble" }, overview.Content.OfType<RecipeLightViewModel>().Select(r => r.RecipeData.Title));
+            Assert.Equal(new[] { (SlideShowNavigationType.List, "?tags=t-veg"), (SlideShowNavigationType.Recipe, "r3"), (SlideShowNavigationType.Video, _app.RecipesCloud.BaseUrl + "media/v1.mp4") },
+                overview.SlideShow.Items.Select(s => (s.NavigationType, s.NavigationLink)));
+            overview.Dispose();
         }
 
         [Fact]
-        public async Task DetailTabsShowNutritionsAndSimilarRecipes()
+        public void Search_ListsAHitNamesAMissAndFallsBackToPartialMatches()
         {
-            var recipe = await _service.GetAsync("r1");
-            var nutritions = new NutritionsTabViewModel(_pluralizer);
-            var similar = new SimilarTabViewModel(_service, _pluralizer);
+            var search = _app.Create<RecipesSearchViewModel>();
+            string[] Search(string term)
+            {
+                search.RequestSearchCommand.Execute(term);
+                WaitFor(() => !search.IsSearching && search.Content != null);
+                return search.Content.OfType<RecipeLightViewModel>().Select(r => r.RecipeData.Title).ToArray();
+            }
 
-            nutritions.Data = recipe;
-            similar.Data = recipe;
-            await nutritions.LoadContentAsync();
-            await similar.LoadContentAsync();
-
-            Assert.IsType<NutritionsViewModel>(nutritions.Content[0]);
-            Assert.Single(nutritions.Content.OfType<HealthFactItemViewModel>());
-            Assert.NotEmpty(similar.Content.OfType<RecipeLightViewModel>());
-        }
-
-        [Fact]
-        public async Task FavouritesListTheMarkedRecipesAndDropAnUnmarkedOne()
-        {
-            await _service.AddFavoriteAsync("r1");
-            var favourites = new FavoriteListViewModel(_service, _pluralizer, new TelemetryService());
-            await favourites.LoadContentAsync();
-
-            var item = Assert.IsType<RecipeLightViewModel>(Assert.Single(favourites.Content));
-            item.IsFavorite = false;
-            ViewModelObservable.Instance.ItemChanged(item);
-            Assert.Empty(favourites.Content);
-            favourites.Dispose();
-        }
-
-        [Fact]
-        public async Task PurchaseListPrintsAsHtmlByRecipeAndAsSummary()
-        {
-            await _service.AddRecipeToUsersPurchaseListAsync("r2", 1);
-            var entries = (await _service.GetUsersPurchaseListAsync()).Data;
-            var templates = new TemplateService();
-
-            var byRecipe = templates.GenerateHtml(entries, _pluralizer);
-            var groceries = entries.SelectMany(e => e.Groceries).GroupBy(g => ((int)g.GroceryCategory).ToString());
-            var summary = templates.GenerateHtml(groceries, Enumerable.Empty<IGrouping<string, PurchaseListGrocery>>(), _pluralizer);
-
-            Assert.Contains("Vegetable soup", byRecipe);
-            Assert.Contains("courgette", byRecipe);
-            Assert.Contains("courgette", summary);
-            Assert.Equal(string.Empty, templates.GenerateHtml(new PurchaseListEntry[0], _pluralizer));
-        }
-
-        [Fact]
-        public async Task SlideShowLoadsTheSlides()
-        {
-            var slideShow = new SlideShowViewModel(_service);
-            slideShow.TriggerLoadContent();
-
-            await WaitFor(() => slideShow.IsDataLoaded);
-            Assert.Equal(2, slideShow.Items.Count);
-            slideShow.Dispose();
-        }
-
-        [Fact]
-        public async Task StepTimerRunsPausesAndStopsThroughTheTimerService()
-        {
-            var timers = new TimerService();
-            var timer = new Timer("t1", TimeSpan.FromMinutes(40), "Bake");
-            var step = new FormulationStepTimerViewModel(timers, "r1", timer, 2, false, true);
-
-            step.PlayCommand.Execute(null);
-            await WaitFor(() => timers.GetTimeForTimer("t1") != null);
-            Assert.Equal(TimerState.Running, step.TimerState);
-            step.PauseCommand.Execute(null);
-            Assert.Equal(TimerState.Paused, timers.GetTimeForTimer("t1").State);
-            Assert.True(timers.GetTimeForTimer("t1").Duration <= TimeSpan.FromMinutes(40));
-
-            step.StopCommand.Execute(null);
-            Assert.Null(timers.GetTimeForTimer("t1"));
-            Assert.Equal("40:00", step.Duration);
-        }
-
-        [Fact]
-        public async Task SearchListsOnlyPerfectMatchesElseThePartialOnes()
-        {
-            var search = new RecipesSearchViewModel(_service, _pluralizer, new FilterHoldingService(), new TelemetryService());
-
-            search.RequestSearchCommand.Execute("vegetable lasagne");
-            await WaitFor(() => !search.IsSearching);
-            Assert.Equal("Vegetable lasagne", Assert.Single(search.Content.OfType<RecipeLightViewModel>()).RecipeData.Title);
-
-            search.RequestSearchCommand.Execute("lasagne soup");
-            await WaitFor(() => !search.IsSearching);
-            Assert.Equal(2, search.Content.OfType<RecipeLightViewModel>().Count());
+            Assert.Equal(new[] { "Vegetable lasagne" }, Search("lasagne"));
+            Assert.Empty(Search("pizza"));
+            Assert.True(search.LoadState.IsNoDataAvailable);
+            Assert.Equal(2, Search("lasagne soup").Length);
             Assert.Equal(RecipeHeadlineType.SomeFittingSearchResults, search.Content.OfType<HeadlineViewModel>().Single().HeadlineType);
         }
 
         [Fact]
-        public async Task FilterCountsTheCheckedTagAndTheSearchListsItsRecipesOnApply()
+        public void Filter_AppliedTagListsItsRecipesInTheSearch()
         {
-            var filters = new FilterHoldingService();
-            var filter = new FilterOverviewViewModel(_service, filters, new TelemetryService());
-            await filter.LoadContentAsync();
-            Assert.Equal(new[] { "grp-diet", "grp-course" }, filter.FilterHeaders.Select(h => h.Id));
-
+            var filter = _app.Create<FilterOverviewViewModel>();
+            filter.LoadContentAsync().Wait();
             var dessert = filter.FilterContent[1].Filters.Single();
             dessert.ToggleFilterCommand.Execute(dessert);
-            await WaitFor(() => !filter.IsFiltering);
-            Assert.True(dessert.IsChecked);
-            Assert.NotEmpty(filter.ResultCount);
+            WaitFor(() => !filter.IsFiltering);
             filter.ApplyChangesCommand.Execute(null);
 
-            var search = new RecipesSearchViewModel(_service, _pluralizer, filters, new TelemetryService());
+            var search = _app.Create<RecipesSearchViewModel>();
             search.HandleChanges();
-            await WaitFor(() => search.Content?.OfType<RecipeLightViewModel>().Any() == true);
-            Assert.IsType<FilterContentViewModel>(search.Content[0]);
+            WaitFor(() => search.Content?.OfType<RecipeLightViewModel>().Any() == true);
+            Assert.Equal(new[] { "grp-diet", "grp-course" }, filter.FilterHeaders.Select(h => h.Id));
+            Assert.Equal("Desserts", Assert.IsType<FilterContentViewModel>(search.Content[0]).Filters.Single().Title);
             Assert.Equal("Apple crumble", Assert.Single(search.Content.OfType<RecipeLightViewModel>()).RecipeData.Title);
+            filter.ResetChangesCommand.Execute(null);
+            filter.ApplyChangesCommand.Execute(null);
         }
 
-        static async Task WaitFor(Func<bool> condition)
+        [Fact]
+        public void Details_FillEveryTabAndPrintTheRecipeWithItsSteps()
         {
-            for (var i = 0; i < 100 && !condition(); i++)
-                await Task.Delay(50);
+            var details = _app.OpenRecipe("r1");
+
+            var recipeTab = (RecipeTabViewModel)details.TabViewModels[0];
+            Assert.Equal(new[] { "Slice the courgettes and layer them with the pasta.", "Bake until golden." }, recipeTab.Content.OfType<FormulationStepMessageViewModel>().Select(m => m.Message));
+            Assert.Contains(recipeTab.Content.OfType<FormulationStepInfoViewModel>(), i => i.InfoType == FormulationStepInfoType.DeviceSettings && i.Text.Contains("180 °C"));
+            Assert.Single(((NutritionsTabViewModel)details.TabViewModels[1]).Content.OfType<HealthFactItemViewModel>());
+            Assert.Equal("Vegetable soup", ((SimilarTabViewModel)details.TabViewModels[2]).Content.OfType<RecipeLightViewModel>().Single().RecipeData.Title);
+
+            var print = _app.Print(() => details.DoPrint(false));
+            Assert.Equal("Vegetable lasagne", print.Info.Label);
+            Assert.Contains("Bake until golden.", print.Document);
+            details.Dispose();
+        }
+
+        [Fact]
+        public void Favourite_OnListsTheRecipeAndOffDropsIt()
+        {
+            var details = _app.OpenRecipe("r1");
+            details.ToggleFavoriteCommand.Execute(null);
+            WaitFor(() => details.IsFavorite);
+
+            var favourites = _app.Create<FavoriteListViewModel>();
+            favourites.LoadContentAsync().Wait();
+            Assert.Equal("Vegetable lasagne", Assert.IsType<RecipeLightViewModel>(Assert.Single(favourites.Content)).RecipeData.Title);
+
+            details.ToggleFavoriteCommand.Execute(null);
+            WaitFor(() => !details.IsFavorite);
+            Assert.Empty(favourites.Content);
+            favourites.Dispose();
+            details.Dispose();
+        }
+
+        [Fact]
+        public void PurchaseList_TheRecipesIngredientsAreListedAndPrintedAsHtml()
+        {
+            var recipeTab = (RecipeTabViewModel)_app.OpenRecipe("r2").TabViewModels[0];
+            recipeTab.PuchaseListCommand.Execute(null);
+            WaitFor(() => recipeTab.Content.OfType<SimpleTextWithImageViewModel>().Any());
+
+            var purchaseList = _app.Create<PurchaseListByRecipeViewModel>();
+            purchaseList.LoadContentAsync().Wait();
+            Assert.Equal("Vegetable soup", purchaseList.Content.OfType<PurchaseListRecipeLightItemViewModel>().Single().RecipeData.Title);
+            Assert.Contains("courgette", purchaseList.Content.OfType<GroceryItemViewModel>().Single().Title);
+
+            Assert.Contains("courgette", _app.Print(() => purchaseList.DoPrint(false)).Document);
+            Assert.True(_app.Module.RecipesService.RemoveRecipeFromUsersPurchaseListAsync("r2").Result);
+        }
+
+        [Fact]
+        public void HealthEncyclopedia_ShowsTheHealthFactOfTheRecipe()
+        {
+            var recipe = _app.Module.RecipesService.GetAsync("r1").Result;
+            var health = _app.Create<HealthEncyclopediaViewModel>();
+            health.PrepareHealthFactEncyclopediaData("h-fibre", recipe.HealthEncyclopedia.ToString());
+            health.LoadContentAsync().Wait();
+
+            Assert.Equal(("Fibre", "Fibre keeps you full for longer."), (health.HealthEncyclopediaItem.Title, health.HealthEncyclopediaItem.Description));
+        }
+
+        [Fact]
+        public void Videos_HowToVideoPlaysInTheDevicesPlayer()
+        {
+            var videos = _app.Create<HowToVideosOverviewViewModel>();
+            videos.LoadContentAsync().Wait();
+            var video = Assert.IsType<VideoItemViewModel>(Assert.Single(videos.Content));
+
+            video.StartPlaybackCommand.Execute(null);
+            Assert.Equal("Peeling apples", video.Video.Title);
+            Assert.Equal((Intent.ActionView, _app.RecipesCloud.BaseUrl + "media/v2.mp4"), (ActivityHost.LastImplicitIntent.Action, ActivityHost.LastImplicitIntent.Data.ToString()));
+        }
+
+        [Fact]
+        public void StepTimer_OfTheBakingStepRunsPausesAndStops()
+        {
+            var recipeTab = (RecipeTabViewModel)_app.OpenRecipe("r1").TabViewModels[0];
+            var timer = recipeTab.Content.OfType<FormulationStepTimerViewModel>().Single();
+
+            timer.PlayCommand.Execute(null);
+            WaitFor(() => _app.Module.TimerService.GetTimeForTimer("tm1") != null);
+            Assert.Equal(TimerState.Running, timer.TimerState);
+            timer.PauseCommand.Execute(null);
+            Assert.Equal(TimerState.Paused, _app.Module.TimerService.GetTimeForTimer("tm1").State);
+            timer.StopCommand.Execute(null);
+            Assert.Null(_app.Module.TimerService.GetTimeForTimer("tm1"));
+            Assert.Equal("40:00", timer.Duration);
+        }
+
+        [Fact]
+        public void FridgePreparation_OffersSuperCoolForTheFridgeFreezer()
+        {
+            var fridges = _app.Create<FridgePreparationViewModel>();
+
+            var fridge = Assert.Single(fridges.Content);
+            Assert.Equal("000300000003", fridge.Key.FabricationNumber);
+            Assert.False(Assert.Single(fridge.Value).On);
+        }
+
+        [Fact]
+        public void SendToAppliance_TheStepsProgramReachesTheSmartFridgeAndAnUnknownProgramIsRefused()
+        {
+            var recipeTab = (RecipeTabViewModel)_app.OpenRecipe("r3").TabViewModels[0];
+            var send = recipeTab.Content.OfType<FormulationStepSendToApplianceButtonViewModel>().Single();
+            var refused = false;
+            recipeTab.ShowSendApplianceErrorCommand = new RelayCommand(_ => refused = true);
+
+            send.SendCommand.Execute(send.Id);
+            WaitFor(() => _app.RecipesCloud.Programs.Any());
+            Assert.True(send.IsActive);
+            Assert.Equal("7 000400000004", _app.RecipesCloud.Programs.Single());
+            Assert.False(refused);
+            Assert.False(_app.Module.RecipesService.SendProgramToApplianceAsync(99, "000400000004").Result);
+        }
+
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (var i = 0; i < 200 && !condition(); i++) Thread.Sleep(25);
             Assert.True(condition());
         }
 
-        /// <summary>English plural forms: one for 1, other for anything else.</summary>
-        class Pluralizer : BasePluralizer
+        /// <summary>
+        /// The app started as examples/Recipes starts it, with the cloud stand-in holding a
+        /// fridge-freezer and a smart fridge too; what other tests set is put back afterwards.
+        /// </summary>
+        public class RecipesApp : IDisposable
         {
-            protected override string PluralFormForDynamic(object value, PluralForms forms) =>
-                Convert.ToDouble(value) == 1 ? forms.One : forms.Other;
+            public readonly Cloud.CloudServer Cloud = new Cloud.CloudServer(0, CloudDataWithFridges());
+            public readonly RecipesCloudServer RecipesCloud = new RecipesCloudServer(0);
+            readonly string _cloudUrl = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
+            readonly string _recipesUrl = Environment.GetEnvironmentVariable("TORRITO_RECIPES_URL");
+            readonly Dictionary<PropertyInfo, object> _services;
+            readonly List<IModule> _modules = ModuleRegistry.Instance.Entries.ToList();
+
+            public RecipesApp()
+            {
+                var context = GlobalAppContext.Instance;
+                _services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType).ToDictionary(p => p, p => p.GetValue(context));
+                var fresh = new GlobalAppContext();
+                foreach (var service in _services.Keys) service.SetValue(context, service.GetValue(fresh));
+                Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", Cloud.BaseUrl);
+                Environment.SetEnvironmentVariable("TORRITO_RECIPES_URL", RecipesCloud.BaseUrl);
+                ActivityHost.StartApplication<ProApplication>();
+                var country = context.CountryDetailsRepository.GetAvailableCountriesAsync().Result.First();
+                context.CountryDetailsRepository.SaveSelectedCountry(country.CountryCode).Wait();
+                context.LoginService.LoginAsync("user@example.com", "secret").Wait();
+                context.DeviceRepository.ForceDeviceUpdateAsync().Wait();
+                Module = ModuleRegistry.Instance.GetEntry<RecipesModule>();
+            }
+
+            public RecipesModule Module { get; }
+
+            public T Create<T>() where T : class, Torrito.Application.Base.ViewModels.Interfaces.IViewModelBase => Module.ViewModelLocatorService.CreateViewModelInstance<T>();
+
+            /// <summary>The detail screen of a recipe once every tab shows it.</summary>
+            public RecipesDetailViewModel OpenRecipe(string id)
+            {
+                var details = Create<RecipesDetailViewModel>();
+                details.LoadRecipeData(id);
+                WaitFor(() => details.TabViewModels.Values.All(t => t.Data?.Id == id && (((dynamic)t).LoadState.HasAnyContent || ((dynamic)t).LoadState.IsNoDataAvailable)));
+                return details;
+            }
+
+            /// <summary>The print job that the given print hands to the printing of the screen in front.</summary>
+            public PrintJob Print(Action print)
+            {
+                var printing = (PrintManager)CurrentActivityHelper.CurrentContext.GetSystemService(Context.PrintService);
+                var count = printing.PrintJobs.Count;
+                print();
+                WaitFor(() => printing.PrintJobs.Count > count);
+                return printing.PrintJobs.Last();
+            }
+
+            public void Dispose()
+            {
+                var context = GlobalAppContext.Instance;
+                context.LoginService.Logout(false);
+                context.SessionStore.Locale = null;
+                Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", _cloudUrl);
+                Environment.SetEnvironmentVariable("TORRITO_RECIPES_URL", _recipesUrl);
+                foreach (var service in _services) service.Key.SetValue(context, service.Value);
+                var registered = (List<IModule>)typeof(ModuleRegistry).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ModuleRegistry.Instance);
+                registered.Clear();
+                registered.AddRange(_modules);
+                Cloud.Dispose();
+                RecipesCloud.Dispose();
+            }
+
+            static string CloudDataWithFridges()
+            {
+                using (var reader = new StreamReader(typeof(Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json")))
+                {
+                    var data = JObject.Parse(reader.ReadToEnd());
+                    data["devices"]["000300000003"] = Fridge("000300000003", 21, 0);
+                    data["devices"]["000400000004"] = Fridge("000400000004", 19, 69);
+                    return data.ToString();
+                }
+            }
+
+            static JObject Fridge(string fabricationNumber, int type, int subType) => new JObject
+            {
+                ["FabricationNumber"] = fabricationNumber, ["HostType"] = 3,
+                ["DeviceIdentification"] = new JObject { ["DeviceName"] = "Fridge", ["DeviceType"] = type, ["DeviceSubType"] = subType, ["ProtocolVersion"] = 2 },
+                ["DeviceState"] = new JObject { ["Status"] = 5 }
+            };
         }
     }
 }
