@@ -6,10 +6,21 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Net.Wifi;
 using Android.Support.V7.Widget;
+using Android.Views;
 using Android.Widget;
 using Torrito.Appliances;
 using Torrito.Appliances.Droid;
 using Torrito.Appliances.Droid.Activities;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails;
+using Torrito.Application.Droid.BaseViews;
+using Torrito.Appliances.Droid.BaseViews;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFragments;
+using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
+using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs;
+using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs;
+using T33WineCoolerFragment = Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler.T33WineCoolerFragment;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Enums;
@@ -39,6 +50,9 @@ namespace Torrito.Tests
             _context.SessionStore = new Session();
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
+            _context.SessionStore.Locale = "en-GB";
+            // The app's start makes the appliance connections on this cloud's repository.
+            _context.AppliancesConnections = null;
         }
 
         public void Dispose() => _cloud.Dispose();
@@ -51,6 +65,24 @@ namespace Torrito.Tests
             await _context.DeviceRepository.ForceDeviceUpdateAsync();
             ActivityHost.StartApplication<App>().InitializeMainView();
             return Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+        }
+
+        /// <summary>The device list's row of the appliance, once the list shows all the cloud's appliances.</summary>
+        private static View Row(AppliancesMainActivity activity, string title)
+        {
+            var list = activity.FindViewById<RecyclerView>(Resource.Id.deviceList_recyclerView);
+            Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
+            return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt)
+                .Single(row => row.FindViewById<TextView>(Resource.Id.deviceList_item_title).Text == title);
+        }
+
+        /// <summary>Taps the device list's row of the appliance and returns the details screen's fragment for its type, once it shows the device.</summary>
+        private static TFragment Open<TFragment>(AppliancesMainActivity activity, string title) where TFragment : Android.Support.V4.App.Fragment
+        {
+            Row(activity, title).PerformClick();
+            TFragment screen = null;
+            Eventually(() => (screen = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag)?.ChildFragmentManager.Fragments.OfType<TFragment>().FirstOrDefault()) != null);
+            return Assert.IsAssignableFrom<TFragment>(screen);
         }
 
         private static void Eventually(Func<bool> condition)
@@ -78,11 +110,99 @@ namespace Torrito.Tests
             var activity = await StartAsync();
 
             var list = activity.FindViewById<RecyclerView>(Resource.Id.deviceList_recyclerView);
-            Eventually(() => list.GetAdapter()?.ItemCount == 20);
+            Eventually(() => list.GetAdapter()?.ItemCount == 21);
             list.RequestLayout();
             var titles = Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.deviceList_item_title).Text);
-            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
+            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
+        }
+
+        [Fact]
+        public async Task LaundryScreens_ShowTheirPrograms_AndTheDryersStartOnItsScreenReachesTheCloud()
+        {
+            var activity = await StartAsync();
+            var washerDryer = Open<T24WasherDryerFragment>(activity, "Washer-dryer");
+            var program = washerDryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.washerdryer_prog_selection);
+            Eventually(() => program.ValueTextView.Text == "Cottons");
+            Assert.Equal("Cottons", program.ValueTextView.Text);
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
+            var start = dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton);
+            Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true);
+            start.PerformClick();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            Eventually(() => _cloud.Actions.Any());
+            Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+        }
+
+        [Fact]
+        public async Task DishwasherScreens_TheDop2HdrOneGetsItsTabs_TheOtherItsProgram()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
+            Eventually(() => dishwasher.ViewModel.DishWasherDetails != null);
+            Assert.Equal("Eco", dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection).ValueTextView.Text);
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            Assert.Equal(new[] { typeof(G7000ApplianceViewModel), typeof(G7000AutostartViewModel), typeof(G7000StatusViewModel) }, tabs.ViewModel.TabViewModels.Select(t => t.GetType()));
+            Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+        }
+
+        [Fact]
+        public async Task CookingScreens_ShowTheOvensTemperatures_AndTheHoodAndHobsOpen()
+        {
+            var activity = await StartAsync();
+            var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
+            var zone = oven.View.FindViewById<TemperatureZoneView>(Resource.Id.oven_temperature_view);
+            Eventually(() => zone.TargetTemperatureTextView.Text == "180 °C");
+            Assert.Equal(("180 °C", "165 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            Open<T18HoodFragment>(activity, "Hood");
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            Open<T27InductionHobsFragment>(activity, "Induction hob");
+        }
+
+        [Fact]
+        public async Task CoffeeMakerScreen_OpensOnItsDrinksTab()
+        {
+            var activity = await StartAsync();
+            var coffee = Open<CM7CoffeeMakerFragment>(activity, "Coffee maker");
+            Assert.Equal(new[] { typeof(CM7DrinksViewModel), typeof(CM7BeansViewModel), typeof(CM7StatusViewModel) }, coffee.ViewModel.TabViewModels.Select(t => t.GetType()));
+            Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+        }
+
+        [Fact]
+        public async Task CoolingScreens_ShowTheirTemperatures_AndAFridgeKeepsTheGeneralInformation()
+        {
+            var activity = await StartAsync();
+            var cabinet = Open<T33WineCoolerFragment>(activity, "Wine temperature cabinet");
+            var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_upper_zone_view);
+            Eventually(() => zone.TargetTemperatureTextView.Text == "8 °C");
+            Assert.Equal(("8 °C", "9 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            Row(activity, "Refrigerator").PerformClick();
+            var details = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag);
+            Assert.Empty(details.ChildFragmentManager.Fragments);
+            Assert.Equal(ViewStates.Visible, details.View.FindViewById<View>(Resource.Id.devicedetails_generalInfoPanel).Visibility);
+        }
+
+        [Fact]
+        public async Task DeviceListRow_OffersTheActionsTheSpecificationAllows_AndTheChosenOneReachesTheCloud()
+        {
+            var activity = await StartAsync();
+            var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            Eventually(() => overflow.Visibility == ViewStates.Visible);
+
+            overflow.PerformClick();
+            var menu = Android.Widget.PopupMenu.LastShown.Menu;
+            Assert.Equal(new[] { "Hotbutton light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
+            Android.Widget.PopupMenu.LastShown.Click(menu.GetItem(0));
+            Eventually(() => _cloud.Actions.Any());
+            Assert.Equal("PUT Devices/003300000033/State {\"Light\":1}", Assert.Single(_cloud.Actions));
         }
 
         [Fact]

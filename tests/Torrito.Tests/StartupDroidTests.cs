@@ -109,7 +109,7 @@ namespace Torrito.Tests
 
             var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
             var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
-            Eventually(() => { list.RequestLayout(); return list.ChildCount == 20; });
+            Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
             Assert.Contains("Dishwasher", Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text));
 

@@ -709,7 +709,9 @@ namespace Android.Widget
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
         public bool IsShowing { get; private set; }
         public void Inflate(int menuRes) { }
-        public void Show() => IsShowing = true;
+        /// <summary>The pop-up menu shown last, for the host to pick an entry as the user would.</summary>
+        public static PopupMenu LastShown { get; private set; }
+        public void Show() { IsShowing = true; LastShown = this; }
         public void Dismiss() => IsShowing = false;
         public void Click(IMenuItem item) => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item));
 
