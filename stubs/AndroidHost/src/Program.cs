@@ -5,7 +5,8 @@
 // On the startup screens it types as a user would, from its input (arguments, else environment
 // variables): the country code to pick (TORRITO_COUNTRY), the e-mail (TORRITO_EMAIL) and the
 // password (TORRITO_PASSWORD); it prints what each screen shows. Without input it stops on the
-// screen that asks for it.
+// screen that asks for it. On the device list it taps the row of the appliance named by the fourth
+// argument (TORRITO_DEVICE) and prints its details screen.
 // The app reaches the cloud through TORRITO_CLOUD_URL; without it, the cloud stand-in
 // (stubs/Cloud) is started here on a free port of 127.0.0.1.
 using System;
@@ -66,6 +67,17 @@ namespace AndroidHost
                 var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
                 Until(() => { list.RequestLayout(); return list.ChildCount > 0 && list.ChildCount == list.GetAdapter().ItemCount; }, 5000);
                 Print(appliances);
+
+                // The appliance whose row to tap: its details screen is printed once it shows the device.
+                var device = Input(3, "TORRITO_DEVICE");
+                var row = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt)
+                    .FirstOrDefault(r => r.FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title)?.Text == device);
+                if (row != null)
+                {
+                    row.PerformClick();
+                    Thread.Sleep(3000);
+                    Print(appliances);
+                }
             }
 
             Console.WriteLine("running: " + ActivityHost.Current?.GetType().FullName);
