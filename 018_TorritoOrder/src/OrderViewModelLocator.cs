@@ -29,7 +29,7 @@ namespace Torrito.Order
 
             if (typeof(T) == typeof(ForeignOrderContactViewModel))
             {
-                return new ForeignOrderContactViewModel(context.SessionStore) as T;
+                return new ForeignOrderContactViewModel(context.SessionStore, context.ShopService) as T;
             }
 
             if (typeof(T) == typeof(ForeignOrderDoneViewModel))

@@ -1,77 +1,127 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
+using Android.Support.V7.Widget;
 using Android.Views;
+using Android.Widget;
+using Torrito.Appliances.Droid.Fragments.FinishOrder;
 using Torrito.Application.Base;
-using Torrito.Core.Cloud.Repositories;
-using Torrito.Core.Cloud.Services;
-using Torrito.Core.CloudConnection.REST;
-using Torrito.Core.CloudConnection.Services;
-using Torrito.Order;
+using Torrito.Application.Droid.Base.Views;
+using Torrito.Application.Pro.Droid;
 using Torrito.Order.Droid;
 using Torrito.Order.Droid.Activities;
 using Torrito.Order.Droid.Adapter;
 using Torrito.Order.Droid.Fragments;
 using Torrito.Order.Droid.Views;
+using Torrito.Order.Droid.Views.ViewHolders;
 using Torrito.Order.Droid.Views.ViewHolders.Contact;
-using Torrito.Order.ViewModels.ForeignOrder.Contact;
+using Torrito.Settings.Droid.Fragments.Consumables.Adapters;
+using Torrito.Startup.Droid.Activities;
 using Xunit;
+using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
+using Resource = Torrito.Order.Droid.Resource;
+using StartupResource = Torrito.Startup.Droid.Resource;
 
 namespace Torrito.Tests
 {
     /// <summary>
-    /// The order screens on the Android stand-in, their data from the cloud stand-in (stubs/Cloud).
+    /// The order screens as a new user reaches them from the app's start, against the cloud
+    /// stand-in (stubs/Cloud): the country picked at the first start decides the path.
     /// </summary>
     [Collection("Android host")]
     public class OrderDroidTests
     {
-        [Fact]
-        public async Task OrderModule_OpensTheConsumablesOverviewInItsCountriesWithTheWebShopOffer()
+        private static void Eventually(Func<bool> condition)
         {
-            using var cloud = new global::Cloud.CloudServer();
-            var context = GlobalAppContext.Instance;
-            var session = new OrderTests.Session { Locale = "de-sx" };
-            context.SessionStore = session;
-            context.RestClient = new RestClient(new EnvironmentService(session, cloud.BaseUrl), session);
-            await new LoginService(context.RestClient, session).LoginAsync("user@example.com", "secret");
-            context.CountryDetailsRepository = new CountryDetailsRepository(context.RestClient, session);
-            context.Connectivity = new SettingsTests.Online();
-            context.MainThreadDispatcher = new SettingsTests.Dispatcher();
-
-            ModuleRegistry.Instance.Register(new OrderModule());
-            new OrderDroidModule().Show(new Android.App.Application());
-            var activity = Assert.IsType<ConsumablesOverviewActivity>(ActivityHost.RunNext());
-            var overview = activity.SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
-            for (var i = 0; i < 100 && overview.ViewModel.Content?.Any() != true; i++) Thread.Sleep(50);
-            Thread.Sleep(100);
-            Assert.Contains(overview.ViewModel.Content, c => c is Torrito.Order.ViewModels.Consumables.ConsumableViewModel);
-
-            // Once the consumables are loaded the screen offers the web shop in place of the list.
-            var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
-            Assert.Equal(ViewStates.Visible, shop.Visibility);
-            Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
-            Assert.Equal(ViewStates.Invisible, overview.View.FindViewById<Android.Widget.Button>(Resource.Id.consumables_basket_button).Visibility);
+            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
         }
 
-        [Fact]
-        public void ForeignOrderContact_SendsTheRequestAndOpensTheDoneScreenOnceTheMandatoryFieldsAreFilled()
+        /// <summary>
+        /// Starts the app with no services and nothing saved: picks the country, signs in, accepts
+        /// the terms, opens the order entry of the main view's drawer and runs the job on the
+        /// screen it opens; then puts back what the other tests set.
+        /// </summary>
+        private static void OnOrderOpened(string countryName, Action<global::Cloud.CloudServer, Activity> job)
         {
-            var session = new OrderTests.Session();
-            session.SaveSession("user@example.com", "token", null, "en-GB");
-            GlobalAppContext.Instance.SessionStore = session;
-            GlobalAppContext.Instance.MainThreadDispatcher = new SettingsTests.Dispatcher();
-            var app = new Android.App.Application();
-            app.StartActivity(ForeignOrderContactActivity.CreateIntent(app, "{\"10003\":2}"));
-            var activity = Assert.IsType<ForeignOrderContactActivity>(ActivityHost.RunNext());
-            var form = activity.SupportFragmentManager.Fragments.OfType<ForeignOrderContactFragment>().Single();
-            var list = form.View.FindViewById<Android.Support.V7.Widget.RecyclerView>(Resource.Id.view_contact_fields_recyclerview);
-            var items = ((ForeignOrderContactAdapter)list.GetAdapter()).Items;
-            var button = Assert.IsType<ForeignOrderViewHolder_Button>(list.FindViewHolderForAdapterPosition(items.Count - 1));
-            Assert.False(button.IsButtonEnabled);
+            var context = GlobalAppContext.Instance;
+            var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
+            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService)).ToList();
+            var saved = services.ToDictionary(p => p, p => p.GetValue(context));
+            var modules = ModuleRegistry.Instance.Entries.ToList();
+            using (var cloud = new global::Cloud.CloudServer(0))
+            {
+                try
+                {
+                    services.ForEach(p => p.SetValue(context, null));
+                    foreach (var preferences in new[] { "torrito_session", "torrito_startup" })
+                    {
+                        new Android.App.Application().GetSharedPreferences(preferences, FileCreationMode.Private).Edit().Clear().Apply();
+                    }
 
-            var mandatory = form.ViewModel.LayoutItems.SelectMany(l => l.Value).Where(f => f.Mandatory && f.FieldType == Torrito.Core.Model.Enums.UserFormFieldTypeEnum.Text).Select(f => f.ModelName).ToList();
+                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
+                    ActivityHost.StartApplication<ProApplication>();
+                    ActivityHost.Launch(typeof(MainActivity));
+                    var startup = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
+                    Eventually(() => startup.CountryPicker != null);
+                    var picker = startup.CountryPicker;
+                    picker.Select(Enumerable.Range(0, picker.List.Adapter.Count).Single(i => picker.List.Adapter.GetItem(i).ToString() == countryName));
+                    picker.Confirm();
+                    Eventually(() => startup.CountryPicker == null);
+                    startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = "user@example.com";
+                    startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = "secret";
+                    startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+                    Eventually(() => ActivityHost.PendingCount > 0);
+                    Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+                    var main = Assert.IsType<Torrito.Appliances.Droid.AppliancesMainActivity>(ActivityHost.RunNext());
+                    main.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(1).PerformClick();
+                    job(cloud, ActivityHost.RunNext());
+                }
+                finally
+                {
+                    if (context.DeviceRepository != null)
+                    {
+                        context.DeviceRepository.PollAllDevicesForUpdates = false;
+                    }
+
+                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", url);
+                    foreach (var service in saved) service.Key.SetValue(context, service.Value);
+                    var registered = (List<IModule>)typeof(ModuleRegistry).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ModuleRegistry.Instance);
+                    registered.Clear();
+                    registered.AddRange(modules);
+                }
+            }
+        }
+
+        private static RecyclerView.ViewHolder[] Rows(RecyclerView list)
+        {
+            list.RequestLayout();
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildViewHolder(list.GetChildAt(i))).ToArray();
+        }
+
+        /// <summary>The foreign order's contact screen, reached with two of the list's last product.</summary>
+        private static ForeignOrderContactFragment ContactForm(Activity order)
+        {
+            var products = Assert.IsType<ForeignOrderActivity>(order).SupportFragmentManager.Fragments.OfType<ForeignOrderFragment>().Single();
+            Eventually(() => products.ViewModel.Content?.Any() == true);
+            var increase = Rows(products.ContentView).OfType<ForeignOrderItemViewHolder>().Last().ItemView.FindViewById<ImageView>(Resource.Id.increaseImageView);
+            increase.PerformClick();
+            increase.PerformClick();
+            products.View.FindViewById<Button>(Resource.Id.consumables_basket_button).PerformClick();
+            var contact = Assert.IsType<ForeignOrderContactActivity>(ActivityHost.RunNext());
+            return contact.SupportFragmentManager.Fragments.OfType<ForeignOrderContactFragment>().Single();
+        }
+
+        /// <summary>Types "x" into the form's mandatory text fields but the one named; returns its send button.</summary>
+        private static Button FillIn(ForeignOrderContactFragment form, string leftEmpty)
+        {
+            var list = form.View.FindViewById<RecyclerView>(Resource.Id.view_contact_fields_recyclerview);
+            var items = ((ForeignOrderContactAdapter)list.GetAdapter()).Items;
+            var mandatory = form.ViewModel.LayoutItems.SelectMany(l => l.Value).Where(f => f.Mandatory && f.FieldType == Torrito.Core.Model.Enums.UserFormFieldTypeEnum.Text && f.ModelName != leftEmpty).Select(f => f.ModelName).ToList();
             for (var i = 0; i < items.Count; i++)
             {
                 if (mandatory.Contains(items[i].ModelName))
@@ -80,42 +130,76 @@ namespace Torrito.Tests
                 }
             }
 
-            Assert.True(button.IsButtonEnabled);
-            button.ItemView.FindViewById<Android.Widget.Button>(Resource.Id.foreign_order_holder_button_view).PerformClick();
-            Assert.IsType<ForeignOrderDoneActivity>(ActivityHost.RunNext());
-            Assert.Contains("\"City\":\"x\"", session.ForeignOrderContactData);
+            return list.FindViewHolderForAdapterPosition(items.Count - 1).ItemView.FindViewById<Button>(Resource.Id.foreign_order_holder_button_view);
         }
 
         [Fact]
-        public async Task ForeignOrderContact_ValidatesTheMandatoryFieldsAndKeepsTheEntriesForTheNextOrder()
+        public void Order_InACountryOfTheOverview_TheChosenConsumablesFinishTheOrderAtTheWebShop()
         {
-            var session = new OrderTests.Session();
-            session.SaveSession("user@example.com", "token", null, "en-GB");
-            var viewModel = new ForeignOrderContactViewModel(session) { Products = new Dictionary<string, int> { ["10003"] = 2 } };
-            viewModel.Prepare();
-            Assert.True(viewModel.IsDataLoaded);
-            Assert.Equal("user@example.com", viewModel.GetUserPropertyData<string>("Email"));
-            Assert.False(viewModel.IsUserDataValidated);
-            Assert.False(await viewModel.RequestQuote());
-
-            var refreshed = 0;
-            viewModel.RefreshTableData += (s, e) => refreshed++;
-            foreach (var field in viewModel.LayoutItems.SelectMany(s => s.Value).Where(f => f.Mandatory && f.ModelName != "Email"))
+            OnOrderOpened("Sint Maarten", (cloud, order) =>
             {
-                viewModel.SetUserPropertyData(field.ModelName, "x");
-            }
+                var overview = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
+                Eventually(() => overview.ViewModel.Content?.Any() == true);
+                Thread.Sleep(100);
+                var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
+                Assert.Equal(ViewStates.Visible, shop.Visibility);
+                Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
 
-            Assert.True(viewModel.IsUserDataValidated);
-            viewModel.SetUserPropertyData("InvoiceAddressDifferent", true);
-            Assert.Equal(1, refreshed);
-            Assert.False(viewModel.IsUserDataValidated);
-            viewModel.SetUserPropertyData("InvoiceAddressDifferent", false);
+                // The consumable running low comes chosen; taken out and back in, it goes to the finish order.
+                var row = Rows(overview.ContentView).OfType<ConsumableItemViewHolder>().Single().ItemView.FindViewById<View>(Resource.Id.consumable_item_container);
+                row.PerformClick();
+                Assert.Empty(overview.ViewModel.SelectedItems);
+                row.PerformClick();
+                var product = Assert.Single(overview.ViewModel.SelectedItems);
+                overview.View.FindViewById<Button>(Resource.Id.consumables_basket_button).PerformClick();
+                var finish = overview.Activity.SupportFragmentManager.Fragments.OfType<FinishOrderFragment>().Single();
+                finish.View.FindViewById<Button>(AppliancesResource.Id.finishOrderButton).PerformClick();
+                Assert.Equal("https://shop.example.com/?products=" + (product.ProductIdPackage ?? product.ProductId), ActivityHost.LastImplicitIntent.Data.ToString());
+            });
+        }
 
-            Assert.True(await viewModel.RequestQuote());
-            var next = new ForeignOrderContactViewModel(session);
-            next.Prepare();
-            Assert.Equal("x", next.GetUserPropertyData<string>("City"));
-            Assert.True(next.IsUserDataValidated);
+        [Fact]
+        public void Order_ElsewhereTheForeignOrderSendsTheQuoteRequestOnceTheContactIsComplete()
+        {
+            OnOrderOpened("United Kingdom", (cloud, order) =>
+            {
+                var form = ContactForm(order);
+                var send = FillIn(form, "City");
+                send.PerformClick();
+                Thread.Sleep(100);
+                Assert.Empty(cloud.QuoteRequests);
+                Assert.Equal(0, ActivityHost.PendingCount);
+
+                FillIn(form, null).PerformClick();
+                Eventually(() => ActivityHost.PendingCount > 0);
+                Assert.IsType<ForeignOrderDoneActivity>(ActivityHost.RunNext());
+                var request = Assert.Single(cloud.QuoteRequests);
+                Assert.Equal("user@example.com", (string)request["User"]);
+                Assert.Equal("x", (string)request["Contact"]["City"]);
+                Assert.Equal(2, (int)request["Products"]["10003"]);
+            });
+        }
+
+        [Fact]
+        public void ForeignOrderContact_ARefusedRequestShowsTheErrorWhoseButtonSendsAgain()
+        {
+            OnOrderOpened("United Kingdom", (cloud, order) =>
+            {
+                var send = FillIn(ContactForm(order), null);
+                // The session ended meanwhile: the cloud refuses the request.
+                GlobalAppContext.Instance.SessionStore.DeleteSession();
+                send.PerformClick();
+                Eventually(() => Dialog.LastShown?.IsShowing == true);
+                var refusal = Assert.IsType<SupportAlertDialog>(Dialog.LastShown);
+                Assert.Empty(cloud.QuoteRequests);
+                Assert.Equal(0, ActivityHost.PendingCount);
+
+                GlobalAppContext.Instance.LoginService.LoginAsync("user@example.com", "secret").Wait();
+                refusal.GetButton((int)DialogButtonType.Positive).PerformClick();
+                Eventually(() => ActivityHost.PendingCount > 0);
+                Assert.IsType<ForeignOrderDoneActivity>(ActivityHost.RunNext());
+                Assert.Single(cloud.QuoteRequests);
+            });
         }
     }
 }

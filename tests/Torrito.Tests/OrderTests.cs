@@ -7,6 +7,7 @@ using Torrito.Application.Base.Services;
 using Torrito.Core.Cloud.Repositories;
 using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
+using Torrito.Core.CloudConnection.REST.Exceptions;
 using Torrito.Core.CloudConnection.Services;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.PlatformDependent.Interfaces;
@@ -14,6 +15,7 @@ using Torrito.Order.Services;
 using Torrito.Order.ViewModels;
 using Torrito.Order.ViewModels.Consumables;
 using Torrito.Order.ViewModels.ForeignOrder;
+using Torrito.Order.ViewModels.ForeignOrder.Contact;
 using Xunit;
 
 namespace Torrito.Tests
@@ -88,6 +90,40 @@ namespace Torrito.Tests
             viewModel.Content.OfType<ForeignOrderItemViewModel>().Last().Count = 2;
             Assert.True(viewModel.ActionButtonEnabled);
             Assert.Equal(2, viewModel.GetProducts()["10003"]);
+        }
+
+        [Fact]
+        public async Task ForeignOrderContact_SendsOnlyACompleteFormAndKeepsTheEntriesForTheNextOrder()
+        {
+            await new LoginService(_client, _session).LoginAsync("user@example.com", "secret");
+            var shop = new ShopService(_client);
+            var viewModel = new ForeignOrderContactViewModel(_session, shop) { Products = new Dictionary<string, int> { ["10003"] = 2 } };
+            viewModel.Prepare();
+            Assert.Equal("user@example.com", viewModel.GetUserPropertyData<string>("Email"));
+            Assert.False(await viewModel.RequestQuote());
+            Assert.Empty(_cloud.QuoteRequests);
+
+            var refreshed = 0;
+            viewModel.RefreshTableData += (s, e) => refreshed++;
+            foreach (var field in viewModel.LayoutItems.SelectMany(s => s.Value).Where(f => f.Mandatory && f.ModelName != "Email"))
+            {
+                viewModel.SetUserPropertyData(field.ModelName, "x");
+            }
+
+            Assert.True(viewModel.IsUserDataValidated);
+            viewModel.SetUserPropertyData("InvoiceAddressDifferent", true);
+            Assert.Equal(1, refreshed);
+            Assert.False(viewModel.IsUserDataValidated);
+            viewModel.SetUserPropertyData("InvoiceAddressDifferent", false);
+
+            // Without network the request throws, for the form's error path, and stays unsent.
+            _cloud.Dispose();
+            await Assert.ThrowsAsync<NetworkCommunicationException>(() => viewModel.RequestQuote());
+            Assert.True(viewModel.IsUserDataModified);
+            var next = new ForeignOrderContactViewModel(_session, shop);
+            next.Prepare();
+            Assert.Equal("x", next.GetUserPropertyData<string>("City"));
+            Assert.True(next.IsUserDataValidated);
         }
 
         private class Storage : ISerializationService

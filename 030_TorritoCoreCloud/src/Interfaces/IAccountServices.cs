@@ -36,10 +36,15 @@ namespace Torrito.Core.Cloud.Interfaces
     }
 
     /// <summary>
-    /// The shop's offer (its screens are not part of this program).
+    /// The shop's offer: quote requests of the foreign order.
     /// </summary>
     public interface IShopService
     {
+        /// <summary>
+        /// Sends the quote request: the contact entries by field name and the products (id to
+        /// count); a refusal throws a RestResponseException.
+        /// </summary>
+        Task RequestQuoteAsync(IDictionary<string, object> contact, IDictionary<string, int> products);
     }
 
     public interface IUserAccountDataService

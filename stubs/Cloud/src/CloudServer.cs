@@ -147,6 +147,7 @@ namespace Cloud
             var email = headers.TryGetValue("authorization", out var auth) && auth.StartsWith("Bearer ") && _tokens.TryGetValue(auth.Substring(7), out var e) ? e : null;
             if (email == null) return (401, new { message = "Not signed in." });
             var profile = Users.First(u => (string)u["Email"] == email);
+            if (Shop(method, path, email, body) is { } shop) return shop;
 
             // A request meant for a gateway names it in the Host header.
             if (root == "Update")

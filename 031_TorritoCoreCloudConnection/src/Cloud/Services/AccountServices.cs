@@ -69,6 +69,19 @@ namespace Torrito.Core.Cloud.Services
 
     public class ShopService : IShopService
     {
+        private const string QuoteRequest = "Shop/QuoteRequest/";
+        private readonly IRestClient _restClient;
+
+        public ShopService(IRestClient restClient)
+        {
+            _restClient = restClient ?? throw new ArgumentNullException(nameof(restClient));
+        }
+
+        public async Task RequestQuoteAsync(IDictionary<string, object> contact, IDictionary<string, int> products)
+        {
+            var body = JsonConvert.SerializeObject(new { Contact = contact, Products = products });
+            (await _restClient.PostAsync(QuoteRequest, body)).EnsureSuccess(QuoteRequest);
+        }
     }
 
     public class UserAccountDataService : IUserAccountDataService

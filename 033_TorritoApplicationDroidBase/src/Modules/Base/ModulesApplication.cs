@@ -94,7 +94,7 @@ namespace Torrito.Application.Droid.Modules.Base
             context.CountryDetailsRepository = context.CountryDetailsRepository ?? new CountryDetailsRepository(context.RestClient, context.SessionStore);
             context.LoginService = context.LoginService ?? new LoginService(context.RestClient, context.SessionStore);
             context.SignUpService = context.SignUpService ?? new SignUpService();
-            context.ShopService = context.ShopService ?? new ShopService();
+            context.ShopService = context.ShopService ?? new ShopService(context.RestClient);
             context.UserAccountDataService = context.UserAccountDataService ?? new UserAccountDataService(context.RestClient);
             context.SAPHostRegistrationService = context.SAPHostRegistrationService ?? new SAPHostRegistrationService(context.RestClient);
             context.HostNetworkSettingsService = context.HostNetworkSettingsService ?? new HostNetworkSettingsService(context.RestClient);

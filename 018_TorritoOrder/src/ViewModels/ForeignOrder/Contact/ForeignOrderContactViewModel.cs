@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Torrito.Core.Cloud.Interfaces;
 using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model;
@@ -12,8 +13,8 @@ namespace Torrito.Order.ViewModels.ForeignOrder.Contact
 {
     /// <summary>
     /// The contact form of the foreign shop: the fields grouped by section, the values entered by
-    /// field name, and the request of a quote for the chosen products. The entries are kept in the
-    /// session store, so the next order starts with them.
+    /// field name, and the request of a quote for the chosen products, sent through the shop
+    /// service. The entries are kept in the session store, so the next order starts with them.
     /// </summary>
     public class ForeignOrderContactViewModel : ForeignOrderBaseViewModel
     {
@@ -21,11 +22,13 @@ namespace Torrito.Order.ViewModels.ForeignOrder.Contact
         private const string EmailField = "Email";
 
         private readonly ISessionStore _sessionStore;
+        private readonly IShopService _shopService;
         private Dictionary<string, object> _data = new Dictionary<string, object>();
 
-        public ForeignOrderContactViewModel(ISessionStore sessionStore)
+        public ForeignOrderContactViewModel(ISessionStore sessionStore, IShopService shopService)
         {
             _sessionStore = sessionStore;
+            _shopService = shopService;
         }
 
         /// <summary>
@@ -129,14 +132,15 @@ namespace Torrito.Order.ViewModels.ForeignOrder.Contact
         }
 
         /// <summary>
-        /// Keeps the entries for the next order when every mandatory field is filled; false when
-        /// one is missing.
+        /// When every mandatory field is filled, keeps the entries for the next order and sends
+        /// them with the products; false, and nothing sent, when one is missing. A refusal or a
+        /// missing network throws.
         /// </summary>
-        public Task<bool> RequestQuote()
+        public async Task<bool> RequestQuote()
         {
             if (!IsUserDataValidated)
             {
-                return Task.FromResult(false);
+                return false;
             }
 
             if (_sessionStore != null)
@@ -144,8 +148,9 @@ namespace Torrito.Order.ViewModels.ForeignOrder.Contact
                 _sessionStore.ForeignOrderContactData = JsonConvert.SerializeObject(_data);
             }
 
+            await _shopService.RequestQuoteAsync(_data, Products);
             IsUserDataModified = false;
-            return Task.FromResult(true);
+            return true;
         }
 
         private void SetValue(string modelName, object value)
