@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -11,15 +9,12 @@ using Android.Widget;
 using Torrito.Appliances.Droid.Fragments.FinishOrder;
 using Torrito.Application.Base;
 using Torrito.Application.Droid.Base.Views;
-using Torrito.Application.Pro.Droid;
-using Torrito.Order.Droid;
 using Torrito.Order.Droid.Activities;
 using Torrito.Order.Droid.Adapter;
 using Torrito.Order.Droid.Fragments;
 using Torrito.Order.Droid.Views;
 using Torrito.Order.Droid.Views.ViewHolders;
 using Torrito.Order.Droid.Views.ViewHolders.Contact;
-using Torrito.Settings.Droid.Fragments.Consumables.Adapters;
 using Torrito.Startup.Droid.Activities;
 using Xunit;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
@@ -36,64 +31,26 @@ namespace Torrito.Tests
     [Collection("Android host")]
     public class OrderDroidTests
     {
-        private static void Eventually(Func<bool> condition)
-        {
-            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
-        }
-
         /// <summary>
         /// Starts the app with no services and nothing saved: picks the country, signs in, accepts
         /// the terms, opens the order entry of the main view's drawer and runs the job on the
-        /// screen it opens; then puts back what the other tests set.
+        /// screen it opens, none looking up a view its layout lacks; then puts back what the other
+        /// tests set.
         /// </summary>
         private static void OnOrderOpened(string countryName, Action<global::Cloud.CloudServer, Activity> job)
         {
-            var context = GlobalAppContext.Instance;
-            var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
-            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService)).ToList();
-            var saved = services.ToDictionary(p => p, p => p.GetValue(context));
-            var modules = ModuleRegistry.Instance.Entries.ToList();
+            using (new StartupDroidTests())
             using (var cloud = new global::Cloud.CloudServer(0))
             {
-                try
-                {
-                    services.ForEach(p => p.SetValue(context, null));
-                    foreach (var preferences in new[] { "torrito_session", "torrito_startup" })
-                    {
-                        new Android.App.Application().GetSharedPreferences(preferences, FileCreationMode.Private).Edit().Clear().Apply();
-                    }
-
-                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
-                    ActivityHost.StartApplication<ProApplication>();
-                    ActivityHost.Launch(typeof(MainActivity));
-                    var startup = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
-                    Eventually(() => startup.CountryPicker != null);
-                    var picker = startup.CountryPicker;
-                    picker.Select(Enumerable.Range(0, picker.List.Adapter.Count).Single(i => picker.List.Adapter.GetItem(i).ToString() == countryName));
-                    picker.Confirm();
-                    Eventually(() => startup.CountryPicker == null);
-                    startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = "user@example.com";
-                    startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = "secret";
-                    startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
-                    Eventually(() => ActivityHost.PendingCount > 0);
-                    Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
-                    var main = Assert.IsType<Torrito.Appliances.Droid.AppliancesMainActivity>(ActivityHost.RunNext());
-                    main.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(1).PerformClick();
-                    job(cloud, ActivityHost.RunNext());
-                }
-                finally
-                {
-                    if (context.DeviceRepository != null)
-                    {
-                        context.DeviceRepository.PollAllDevicesForUpdates = false;
-                    }
-
-                    Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", url);
-                    foreach (var service in saved) service.Key.SetValue(context, service.Value);
-                    var registered = (List<IModule>)typeof(ModuleRegistry).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ModuleRegistry.Instance);
-                    registered.Clear();
-                    registered.AddRange(modules);
-                }
+                Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
+                ViewLookups.Clear();
+                var startup = StartupDroidTests.StartAndPickCountry(countryName);
+                StartupDroidTests.SignIn(startup, "secret");
+                Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+                var main = Assert.IsType<Torrito.Appliances.Droid.AppliancesMainActivity>(ActivityHost.RunNext());
+                main.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(1).PerformClick();
+                job(cloud, ActivityHost.RunNext());
+                Assert.Empty(ViewLookups.Missed);
             }
         }
 
@@ -107,7 +64,7 @@ namespace Torrito.Tests
         private static ForeignOrderContactFragment ContactForm(Activity order)
         {
             var products = Assert.IsType<ForeignOrderActivity>(order).SupportFragmentManager.Fragments.OfType<ForeignOrderFragment>().Single();
-            Eventually(() => products.ViewModel.Content?.Any() == true);
+            StartupDroidTests.Eventually(() => products.ViewModel.Content?.Any() == true);
             var increase = Rows(products.ContentView).OfType<ForeignOrderItemViewHolder>().Last().ItemView.FindViewById<ImageView>(Resource.Id.increaseImageView);
             increase.PerformClick();
             increase.PerformClick();
@@ -139,17 +96,13 @@ namespace Torrito.Tests
             OnOrderOpened("Sint Maarten", (cloud, order) =>
             {
                 var overview = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
-                Eventually(() => overview.ViewModel.Content?.Any() == true);
+                StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true);
                 Thread.Sleep(100);
                 var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
                 Assert.Equal(ViewStates.Visible, shop.Visibility);
                 Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
 
-                // The consumable running low comes chosen; taken out and back in, it goes to the finish order.
-                var row = Rows(overview.ContentView).OfType<ConsumableItemViewHolder>().Single().ItemView.FindViewById<View>(Resource.Id.consumable_item_container);
-                row.PerformClick();
-                Assert.Empty(overview.ViewModel.SelectedItems);
-                row.PerformClick();
+                // The consumable running low comes chosen (the list stays behind the shop offer) and goes to the finish order.
                 var product = Assert.Single(overview.ViewModel.SelectedItems);
                 overview.View.FindViewById<Button>(Resource.Id.consumables_basket_button).PerformClick();
                 var finish = overview.Activity.SupportFragmentManager.Fragments.OfType<FinishOrderFragment>().Single();
@@ -165,13 +118,13 @@ namespace Torrito.Tests
             {
                 var form = ContactForm(order);
                 var send = FillIn(form, "City");
+                Assert.False(send.Enabled);
                 send.PerformClick();
-                Thread.Sleep(100);
                 Assert.Empty(cloud.QuoteRequests);
                 Assert.Equal(0, ActivityHost.PendingCount);
 
                 FillIn(form, null).PerformClick();
-                Eventually(() => ActivityHost.PendingCount > 0);
+                StartupDroidTests.Eventually(() => ActivityHost.PendingCount > 0);
                 Assert.IsType<ForeignOrderDoneActivity>(ActivityHost.RunNext());
                 var request = Assert.Single(cloud.QuoteRequests);
                 Assert.Equal("user@example.com", (string)request["User"]);
@@ -189,14 +142,14 @@ namespace Torrito.Tests
                 // The session ended meanwhile: the cloud refuses the request.
                 GlobalAppContext.Instance.SessionStore.DeleteSession();
                 send.PerformClick();
-                Eventually(() => Dialog.LastShown?.IsShowing == true);
+                StartupDroidTests.Eventually(() => Dialog.LastShown is SupportAlertDialog { IsShowing: true });
                 var refusal = Assert.IsType<SupportAlertDialog>(Dialog.LastShown);
                 Assert.Empty(cloud.QuoteRequests);
                 Assert.Equal(0, ActivityHost.PendingCount);
 
                 GlobalAppContext.Instance.LoginService.LoginAsync("user@example.com", "secret").Wait();
                 refusal.GetButton((int)DialogButtonType.Positive).PerformClick();
-                Eventually(() => ActivityHost.PendingCount > 0);
+                StartupDroidTests.Eventually(() => ActivityHost.PendingCount > 0);
                 Assert.IsType<ForeignOrderDoneActivity>(ActivityHost.RunNext());
                 Assert.Single(cloud.QuoteRequests);
             });

@@ -93,7 +93,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task ForeignOrderContact_SendsOnlyACompleteFormAndKeepsTheEntriesForTheNextOrder()
+        public async Task ForeignOrderContact_SendsNothingIncomplete_WithoutNetworkThrowsAndKeepsTheEntriesForTheNextOrder()
         {
             await new LoginService(_client, _session).LoginAsync("user@example.com", "secret");
             var shop = new ShopService(_client);

@@ -34,12 +34,12 @@ namespace Torrito.Tests
         {
             await _viewModel.GetCountryListAsync();
             Assert.True(_viewModel.IsDataLoaded);
-            Assert.Equal(new[] { "DE", "GB" }, _viewModel.CountryNames.Select(c => c.CountryCode));
+            Assert.Equal(new[] { "DE", "sx", "GB" }, _viewModel.CountryNames.Select(c => c.CountryCode));
             Assert.Equal(-1, await _viewModel.GetSelectedCountryIndexAsync());
 
             await _viewModel.SetSelectedCountry("GB");
             Assert.Equal("en-GB", _session.Locale);
-            Assert.Equal(1, await _viewModel.GetSelectedCountryIndexAsync());
+            Assert.Equal(2, await _viewModel.GetSelectedCountryIndexAsync());
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace Torrito.Tests
 
             _network.NetworkConnectionAvailable = true;
             await retry.RetryLoadingDataMethod();
-            Assert.Equal(2, _viewModel.CountryNames.Count);
+            Assert.Equal(3, _viewModel.CountryNames.Count);
 
             string failure = null;
             _viewModel.LoadingCountryListFailed += (s, message) => failure = message;
