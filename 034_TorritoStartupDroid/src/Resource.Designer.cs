@@ -19,6 +19,7 @@ namespace Torrito.Startup.Droid
 			public const int login_email_edittext = 2131231411;
 			public const int login_headline_country = 2131231414;
 			public const int login_password_edittext = 2131231419;
+			public const int login_registerButton = 2131231422;
 			public const int startuplogin_main_contentFrame = 2131231708;
 			public const int onboarding_accept_button = 2134034001;
 			public const int onboarding_dataprotection_webview = 2134034002;

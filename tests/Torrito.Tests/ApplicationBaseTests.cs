@@ -169,16 +169,18 @@ namespace Torrito.Tests
             Add("WA__WA_BELADUNGSANZEIGEENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_BeladungsanzeigeEnum)));
             Add("WA__WA_WASCHMITTELARTENENUM__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_WaschmittelArtenEnum)));
             Add("WA__WA_WASCHMITTELARTENENUM_EINSTELLUNGSMENUE__", Values(typeof(Dop.Dto.Dop.Dto.WM.Enumerations.WA_WaschmittelArtenEnum)));
-            var countries = (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(root.FullName, "stubs", "Cloud", "data.json")))["countries"]["Countries"];
+            var cloud = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(root.FullName, "stubs", "Cloud", "data.json")));
+            var countries = (Newtonsoft.Json.Linq.JObject)cloud["countries"]["Countries"];
             Add("APP__START_SIGN_IN_SELECT_COUNTRY_TORRITO_", countries.Properties().Select(c => c.Name).ToArray(), "__INFO");
+            // The user form's section titles and labels, as the cloud lays the form out.
+            Add("", cloud["userForm"]["Sections"].SelectMany(section => section["Fields"].Select(field => (string)field["Label"]).Append((string)section["SectionName"])).ToArray());
             Assert.Empty(keys.Where(key => key.Localize() == key).OrderBy(key => key));
             Assert.Empty(formattedKeys.Where(key => !key.Localize().Contains("{0}")).OrderBy(key => key));
 
-            // Texts the screens build from their own lists: device types, the account and contact forms.
+            // Texts the screens build from their own lists: device types, the contact form.
             var contact = new Torrito.Order.ViewModels.ForeignOrder.Contact.ForeignOrderContactViewModel(null) { InvoiceAddressDifferent = true };
             contact.Prepare();
-            var forms = new Torrito.UserAccount.ViewModels.UserAccountViewModel(null, null, null, null, null, null, null, null, null).LayoutItems.Concat(contact.LayoutItems);
-            var shown = forms.SelectMany(section => section.Value.Select(field => field.Label).Append(section.Key))
+            var shown = contact.LayoutItems.SelectMany(section => section.Value.Select(field => field.Label).Append(section.Key))
                 .Concat(Enum.GetValues(typeof(DeviceTypeEnum)).Cast<int>().Select(Torrito.Application.Base.Miscellaneous.DeviceIdentificationHelper.DeviceType_DisplayString));
             Assert.Empty(shown.Where(text => text.Contains("__")));
         }

@@ -66,13 +66,13 @@ namespace Torrito.Tests
             registered.AddRange(_modules);
         }
 
-        private static void Eventually(Func<bool> condition)
+        internal static void Eventually(Func<bool> condition)
         {
             for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
         }
 
         /// <summary>The app's start up to the startup screen, the country picked there.</summary>
-        private static StartupLoginActivity StartAndPickCountry(string countryName)
+        internal static StartupLoginActivity StartAndPickCountry(string countryName)
         {
             ActivityHost.StartApplication<ProApplication>();
             ActivityHost.Launch(typeof(MainActivity));
@@ -85,7 +85,7 @@ namespace Torrito.Tests
             return startup;
         }
 
-        private static void SignIn(Activity startup, string password)
+        internal static void SignIn(Activity startup, string password)
         {
             startup.FindViewById<EditText>(Resource.Id.login_email_edittext).Text = "user@example.com";
             startup.FindViewById<EditText>(Resource.Id.login_password_edittext).Text = password;

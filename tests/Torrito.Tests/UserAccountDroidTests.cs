@@ -1,109 +1,134 @@
-using System.Collections.ObjectModel;
+using System;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Content;
+using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Widget;
+using Torrito.Appliances.Droid;
 using Torrito.Application.Base;
-using Torrito.Application.Droid.Base.Helpers;
-using Torrito.Application.Droid.Base.Services;
-using Torrito.Core.Cloud.Services;
-using Torrito.Core.CloudConnection.REST;
-using Torrito.Core.CloudConnection.REST.Interfaces;
-using Torrito.Core.CloudConnection.Services;
-using Torrito.Core.Model.Enums;
-using Torrito.Core.Model.Model;
+using Torrito.Application.Pro.Droid;
+using Torrito.Core.Cloud.Exceptions;
+using Torrito.Settings.Droid.Activities;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
+using Torrito.Startup.Droid.Activities;
 using Torrito.UserAccount.Droid.Activities;
 using Torrito.UserAccount.Droid.Fragments;
 using Torrito.UserAccount.Enums;
-using Torrito.UserAccount.ViewModels;
 using Xunit;
+using ProResource = Torrito.Application.Pro.Droid.Resource;
+using Resource = Torrito.UserAccount.Droid.Resource;
+using SettingsResource = Torrito.Settings.Droid.Resource;
+using StartupResource = Torrito.Startup.Droid.Resource;
 
 namespace Torrito.Tests
 {
+    /// <summary>
+    /// Part 028: the user form as the app's screens open it, against the cloud stand-in: the
+    /// sign-up from the login screen and the signed-in user's own data from the settings.
+    /// </summary>
     [Collection("Android host")]
-    public class UserAccountDroidTests
+    public class UserAccountDroidTests : IDisposable
     {
-        static UserAccountLayoutFieldViewModel Field(string name, UserFormFieldTypeEnum type) =>
-            new UserAccountLayoutFieldViewModel(new UserFormField { ModelName = name, Label = name, FieldType = type });
+        private readonly StartupDroidTests _start = new StartupDroidTests();
 
-        private class Online : IConnectivity
+        public void Dispose() => _start.Dispose();
+
+        /// <summary>The form's list once every row of the fragment's form stands.</summary>
+        private static RecyclerView Rows(FragmentActivity activity)
         {
-            public bool NetworkConnectionAvailable => true;
-        }
-
-        [Fact]
-        public async Task AccountScreen_ShowsTheSignedInUsersDataReadOnly()
-        {
-            using var cloud = new global::Cloud.CloudServer();
-            var context = GlobalAppContext.Instance;
-            var app = new Android.App.Application();
-            context.SessionStore = new SessionStore(app);
-            context.RestClient = new RestClient(new EnvironmentService(context.SessionStore, cloud.BaseUrl), context.SessionStore);
-            await new LoginService(context.RestClient, context.SessionStore).LoginAsync("user@example.com", "secret");
-            context.UserAccountDataService = new UserAccountDataService(context.RestClient);
-            context.Connectivity = new Online();
-            context.MainThreadDispatcher = new MainThreadDispatcher();
-
-            app.StartActivity(new Intent(app, typeof(UserAccountActivity)));
-            var activity = Assert.IsType<UserAccountActivity>(ActivityHost.RunNext());
             var fragment = activity.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
-            for (var i = 0; i < 100 && !fragment.ViewModel.IsDataLoaded; i++) Thread.Sleep(50);
-            var list = fragment.View.FindViewById<RecyclerView>(Torrito.UserAccount.Droid.Resource.Id.viewaccount_accountfields_recyclerview);
-            for (var i = 0; i < 100 && list.FindViewHolderForAdapterPosition(0) == null; i++)
-            {
-                Thread.Sleep(50);
-                list.RequestLayout();
-            }
+            StartupDroidTests.Eventually(() => fragment.ViewModel.IsDataLoaded && !fragment.ViewModel.IsDataLoading);
+            var list = fragment.View.FindViewById<RecyclerView>(Resource.Id.viewaccount_accountfields_recyclerview);
+            StartupDroidTests.Eventually(() => { list.RequestLayout(); return list.GetAdapter() is UserAccountAdapter adapter && list.FindViewHolderForAdapterPosition(adapter.ItemCount - 1) != null; });
+            return list;
+        }
 
-            Assert.IsType<UserAccountViewHolder_Section>(list.FindViewHolderForAdapterPosition(0));
-            var email = Assert.IsType<UserAccountViewHolder_Text>(list.FindViewHolderForAdapterPosition(1));
-            Assert.Equal("user@example.com", email.TextFieldValue);
-            Assert.False(email.IsTextFieldEnabled);
-            var firstName = list.GetAdapter() is UserAccountAdapter adapter ? adapter.Items.ToList().FindIndex(f => f.ModelName == "FirstName") : -1;
-            Assert.Equal("Alex", Assert.IsType<UserAccountViewHolder_Text>(list.FindViewHolderForAdapterPosition(firstName)).TextFieldValue);
+        private static T Row<T>(RecyclerView list, string modelName) where T : RecyclerView.ViewHolder =>
+            Assert.IsType<T>(list.FindViewHolderForAdapterPosition(((UserAccountAdapter)list.GetAdapter()).Items.ToList().FindIndex(f => f.ModelName == modelName)));
+
+        [Fact]
+        public async Task SignUp_FromTheLoginScreen_TheNewUserSignsIn_NothingIsSentWhileTheFormsChecksFail()
+        {
+            var startup = StartupDroidTests.StartAndPickCountry("United Kingdom");
+            startup.FindViewById<Button>(StartupResource.Id.login_registerButton).PerformClick();
+            var form = Assert.IsType<UserAccountActivity>(ActivityHost.RunNext());
+            var list = Rows(form);
+            Assert.IsType<UserAccountViewHolder_Title>(list.FindViewHolderForAdapterPosition(0));
+            var register = list.FindViewHolderForAdapterPosition(list.GetAdapter().ItemCount - 1).ItemView.FindViewById<Button>(Resource.Id.accountholder_button_view);
+
+            Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue = "Kim";
+            Row<UserAccountViewHolder_Text>(list, "Email").TextFieldValue = "kim@example.com";
+            var password = Row<UserAccountViewHolder_Text>(list, "Password");
+            password.TextFieldValue = "aaa12345";
+            var passwordLayout = password.ItemView.FindViewById<Android.Support.Design.Widget.TextInputLayout>(Resource.Id.accountholder_hint_textinputlayout);
+            Assert.NotNull(passwordLayout.Error);
+            password.TextFieldValue = "ab12cdef";
+            Assert.Null(passwordLayout.Error);
+
+            // The last name is mandatory: while it is empty the register button sends nothing.
+            Assert.False(register.PerformClick());
+            await Assert.ThrowsAsync<RestResponseException>(() => GlobalAppContext.Instance.LoginService.LoginAsync("kim@example.com", "ab12cdef"));
+
+            Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "Example";
+            Assert.True(register.PerformClick());
+            StartupDroidTests.Eventually(() => form.IsFinishing);
+            Assert.Same(startup, ActivityHost.Current);
+
+            startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = "kim@example.com";
+            startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = "ab12cdef";
+            startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+            StartupDroidTests.Eventually(() => ActivityHost.PendingCount > 0);
+            Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
+            Assert.Equal("Kim", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
         }
 
         [Fact]
-        public void UserForm_BindsFieldsAndEnablesRegisterOnceEntriesAreValid()
+        public async Task MyData_FromTheSettings_AChangeIsReadBack_AnEmptyMandatoryFieldSendsNothing()
         {
-            var activity = new Activity();
-            var form = new UserAccountViewModel(null, null, null, null, null, null, null, null, null);
-            var adapter = new UserAccountAdapter(activity, form) { LayoutMode = UserFormLayoutModeEnum.CREATE_NEW };
-            var list = new RecyclerView(activity);
-            list.SetLayoutManager(new LinearLayoutManager(activity));
-            list.SetAdapter(adapter);
-            adapter.UpdateItems(new ObservableCollection<UserAccountLayoutFieldViewModel>
-            {
-                new UserAccountLayoutFieldViewModel(null, "Login", isSection: true),
-                Field("Email", UserFormFieldTypeEnum.EMail),
-                Field("Password", UserFormFieldTypeEnum.Password),
-                Field("GetNewsletter", UserFormFieldTypeEnum.Boolean),
-                new UserAccountLayoutFieldViewModel(null, isActionButton: true),
-            });
+            StartupDroidTests.SignIn(StartupDroidTests.StartAndPickCountry("Germany"), "secret");
+            var onboarding = Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
+            onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+            var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+            ((ProApplication)ActivityHost.Application).GetModuleSet(ProResource.Id.nav_appliances)[3].Show(appliances);
+            var settings = Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
+            var overview = settings.SupportFragmentManager.Fragments.OfType<Torrito.Settings.Droid.Fragments.SettingsOverviewFragment>().Single();
+            StartupDroidTests.Eventually(() => overview.ViewModel.IsDataLoaded);
+            var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
+            rows.RequestLayout();
+            Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemSubtitleViewHolder>()
+                .Single(row => row.ViewModel.SettingItem == SettingItem.ViewAccount).ItemView.PerformClick();
 
-            Assert.Equal("Login", Assert.IsType<UserAccountViewHolder_Section>(list.FindViewHolderForAdapterPosition(0)).TextFieldValue);
-            var email = Assert.IsType<UserAccountViewHolder_Text>(list.FindViewHolderForAdapterPosition(1));
-            var password = Assert.IsType<UserAccountViewHolder_Text>(list.FindViewHolderForAdapterPosition(2));
-            var newsletter = Assert.IsType<UserAccountViewHolder_Boolean>(list.FindViewHolderForAdapterPosition(3));
-            var button = Assert.IsType<UserAccountViewHolder_Button>(list.FindViewHolderForAdapterPosition(4));
-            Assert.True(email.IsTextFieldEnabled);
-            Assert.False(button.IsButtonEnabled);
+            var list = Rows(settings);
+            var fragment = settings.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
+            Assert.Equal(UserFormLayoutModeEnum.READ_ONLY, fragment.LayoutMode);
+            Assert.False(Row<UserAccountViewHolder_Text>(list, "FirstName").IsTextFieldEnabled);
+            var menu = new Android.Views.Menu();
+            fragment.OnCreateOptionsMenu(menu, settings.MenuInflater);
+            var edit = menu.FindItem(Resource.Id.editaccount_menu_item);
+            fragment.OnOptionsItemSelected(edit);
+            Assert.Equal(UserFormLayoutModeEnum.MY_DATA, fragment.LayoutMode);
+            list = Rows(settings);
+            Assert.False(Row<UserAccountViewHolder_Text>(list, "Email").IsTextFieldEnabled);
+            Assert.DoesNotContain(((UserAccountAdapter)list.GetAdapter()).Items, field => field.ModelName == "Password");
 
-            email.TextFieldValue = "user@example.com";
-            password.TextFieldValue = "aaa12345";
-            var passwordLayout = password.ItemView.FindViewById<Android.Support.Design.Widget.TextInputLayout>(Torrito.UserAccount.Droid.Resource.Id.accountholder_hint_textinputlayout);
-            Assert.Equal(form.PasswordValidationResult.Error, passwordLayout.Error);
-            Assert.False(button.IsButtonEnabled);
+            // An emptied mandatory field: the save sends nothing.
+            Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "";
+            Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue = "Sam";
+            fragment.OnOptionsItemSelected(edit);
+            Assert.False(fragment.ViewModel.IsDataLoading);
+            Assert.Equal(UserFormLayoutModeEnum.MY_DATA, fragment.LayoutMode);
+            Assert.Equal("Alex", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
 
-            password.TextFieldValue = "ab12cdef";
-            newsletter.IsSwitchChecked = true;
-            Assert.Null(passwordLayout.Error);
-            Assert.True(button.IsButtonEnabled);
-            Assert.Equal("user@example.com", form.User.Email);
-            Assert.True(form.User.GetNewsletter);
+            Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "Example";
+            Row<UserAccountViewHolder_Boolean>(list, "GetNewsletter").IsSwitchChecked = true;
+            fragment.OnOptionsItemSelected(edit);
+            StartupDroidTests.Eventually(() => list.GetAdapter() is UserAccountAdapter read && read.LayoutMode == UserFormLayoutModeEnum.READ_ONLY);
+            list = Rows(settings);
+            Assert.Equal("Sam", Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue);
+            Assert.True(Row<UserAccountViewHolder_Boolean>(list, "GetNewsletter").IsSwitchChecked);
+            Assert.Equal("Sam", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
         }
     }
 }

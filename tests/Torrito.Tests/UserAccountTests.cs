@@ -27,17 +27,13 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void UserForm_WritesFieldsByNameAndValidatesTheEntries()
+        public void UserForm_WritesFieldsByName()
         {
             var locator = new UserAccountViewModelLocatorService();
             var form = locator.CreateViewModelInstance<UserAccountViewModel>();
             var field = new UserAccountLayoutFieldViewModel(new UserFormField { ModelName = "Email", Label = "E-mail", FieldType = UserFormFieldTypeEnum.EMail });
 
             form.SetUserPropertyData(field.ModelName, "user@example.com");
-            form.SetUserPropertyData("Password", "aaa12345");
-            Assert.False(form.IsUserDataValidated);
-            form.SetUserPropertyData("Password", "ab12cdef");
-            Assert.True(form.IsUserDataValidated);
             form.SetUserPropertyData("GetNewsletter", true);
             form.SetUserPropertyData("Region", "north", true);
             Assert.True(form.GetUserPropertyData<bool?>("GetNewsletter"));

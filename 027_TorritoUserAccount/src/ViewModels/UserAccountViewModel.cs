@@ -7,6 +7,7 @@ using Torrito.Application.Base.Services;
 using Torrito.Application.Base.Services.Interfaces;
 using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Application.Base.ViewModels;
+using Torrito.Core.Exceptions;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection.REST.Interfaces;
 using Torrito.Core.Model;
@@ -15,6 +16,7 @@ using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model;
 using Torrito.Core.PlatformDependent.Interfaces;
 using Torrito.Telemetry;
+using Torrito.UserAccount.Enums;
 using Torrito.UserAccount.Helpers.Validation;
 
 namespace Torrito.UserAccount.ViewModels
@@ -72,47 +74,51 @@ namespace Torrito.UserAccount.ViewModels
         public ValidationResult PasswordValidationResult { get; private set; }
 
         /// <summary>
-        /// An e-mail address and a valid password are entered.
+        /// Every mandatory field of the form holds a value, and a password field of the form a
+        /// password that keeps the rules.
         /// </summary>
         public bool IsUserDataValidated
         {
-            get { return !string.IsNullOrWhiteSpace(User.Email) && PasswordValidationResult.IsValid; }
+            get
+            {
+                return LayoutItems.SelectMany(section => section.Value).All(formField => formField.FieldType == UserFormFieldTypeEnum.Password
+                    ? PasswordValidationResult.IsValid
+                    : !formField.Mandatory || !string.IsNullOrWhiteSpace(GetProperty(formField.ModelName)?.GetValue(User)?.ToString()));
+            }
         }
 
         /// <summary>
-        /// The form's sections, each a title and its fields, one field for each of the user's
-        /// properties that the form shows.
+        /// The form's mode: which fields it shows (the password only at sign-up) and what it sends.
         /// </summary>
-        public IList<KeyValuePair<string, List<UserFormField>>> LayoutItems { get; } = new List<KeyValuePair<string, List<UserFormField>>>
-        {
-            Section("APP__USER_ACCOUNT_SECTION_LOGIN__INFO",
-                Field(nameof(User.Email), UserFormFieldTypeEnum.EMail),
-                Field(nameof(User.Password), UserFormFieldTypeEnum.Password)),
-            Section("APP__USER_ACCOUNT_SECTION_PERSON__INFO",
-                Field(nameof(User.FirstName), UserFormFieldTypeEnum.Text),
-                Field(nameof(User.LastName), UserFormFieldTypeEnum.Text),
-                Field(nameof(User.Birthdate), UserFormFieldTypeEnum.Date),
-                Field(nameof(User.MobilePhone), UserFormFieldTypeEnum.PhoneNumber)),
-            Section("APP__USER_ACCOUNT_SECTION_ADDRESS__INFO",
-                Field(nameof(User.Street), UserFormFieldTypeEnum.Text),
-                Field(nameof(User.HouseNumber), UserFormFieldTypeEnum.Text),
-                Field(nameof(User.ZipCode), UserFormFieldTypeEnum.Text),
-                Field(nameof(User.City), UserFormFieldTypeEnum.Text)),
-            Section("APP__USER_ACCOUNT_SECTION_NOTIFICATIONS__INFO",
-                Field(nameof(User.GetNewsletter), UserFormFieldTypeEnum.Boolean))
-        };
+        public UserFormLayoutModeEnum LayoutMode { get; set; }
+
+        /// <summary>
+        /// The form's sections, each a title and its fields, as the layout service gives them for
+        /// the mode.
+        /// </summary>
+        public IList<KeyValuePair<string, List<UserFormField>>> LayoutItems { get; private set; } = new List<KeyValuePair<string, List<UserFormField>>>();
+
+        /// <summary>
+        /// Raised once the cloud has taken the new user (sign-up) or the changed data (my data).
+        /// </summary>
+        public event EventHandler UserSaved;
 
         public string UserAccountCreateHeaderTitle => "APP__START_CREATE_ACCOUNT_HEADER__INFO".Localize();
 
         public string UserAccountCreateButtonTitle => "APP__START_CREATE_ACCOUNT_FINISH__INFO".Localize();
+
+        public string EditButtonTitle => "APP__USER_ACCOUNT_EDIT__INFO".Localize();
+
+        public string SaveButtonTitle => "APP__USER_ACCOUNT_SAVE__INFO".Localize();
 
         public string ImprintTitle => "APP__IMPRINT__INFO".Localize();
 
         public string DataPrivacyTitle => "APP__DATA_PRIVACY__INFO".Localize();
 
         /// <summary>
-        /// Loads the signed-in user's data; without a network the no-connection event carries this
-        /// method as the retry action.
+        /// Lays out the form for the mode and, unless a new user signs up, loads the signed-in
+        /// user's data; without a network the no-connection event carries this method as the
+        /// retry action.
         /// </summary>
         public async Task LoadUserAsync()
         {
@@ -124,13 +130,24 @@ namespace Torrito.UserAccount.ViewModels
 
             IsDataLoaded = false;
             IsDataLoading = true;
-            User = await _userAccountDataService.GetCustomerProfileAsync() ?? new User();
-            IsDataLoading = false;
-            IsDataLoaded = true;
+            try
+            {
+                var signUp = LayoutMode == UserFormLayoutModeEnum.CREATE_NEW;
+                LayoutItems = await _userAccountLayoutService.GetLayoutItemsAsync(signUp ? UserFormFieldAvailabilityEnum.Signup : UserFormFieldAvailabilityEnum.ViewEditAccount);
+                User = signUp ? User : await _userAccountDataService.GetCustomerProfileAsync() ?? new User();
+                IsDataLoading = false;
+                IsDataLoaded = true;
+            }
+            catch (BaseException exception)
+            {
+                IsDataLoading = false;
+                OnErrorOccured(this, new ErrorEventArgs("APP__STANDARD_ERROR_BEHAVIOUR_DEFAULT_TITLE__INFO".Localize(), exception));
+            }
         }
 
         /// <summary>
-        /// The address check before registering: the form's own validation of what is entered.
+        /// The form's own check before anything is sent: every mandatory field filled and the
+        /// password keeping the rules.
         /// </summary>
         public Task<bool> ValidateUserAddressAsync()
         {
@@ -138,12 +155,48 @@ namespace Torrito.UserAccount.ViewModels
         }
 
         /// <summary>
-        /// Registers the entered user. The sign-up service offers no call to send the data to, so
-        /// nothing is sent.
+        /// Registers the entered user with the cloud, in the chosen country and its language; a
+        /// refusal is reported through ErrorOccured.
         /// </summary>
         public Task RegisterUserAsync()
         {
-            return Task.CompletedTask;
+            var locale = _countryDetailsRepository.GetLocales();
+            User.CountryCode = locale.CountryCode;
+            User.LanguageCode = locale.LanguageCode;
+            return SendAsync(() => _signUpService.RegisterUserAsync(User));
+        }
+
+        /// <summary>
+        /// Saves the signed-in user's changed data to the cloud and reads it back; a refusal is
+        /// reported through ErrorOccured.
+        /// </summary>
+        public async Task SaveUserAsync()
+        {
+            if (await SendAsync(() => _userAccountDataService.UpdateCustomerProfileAsync(User)))
+            {
+                await LoadUserAsync();
+            }
+        }
+
+        private async Task<bool> SendAsync(Func<Task> send)
+        {
+            IsDataLoading = true;
+            try
+            {
+                await send();
+            }
+            catch (BaseException exception)
+            {
+                OnErrorOccured(this, new ErrorEventArgs("APP__STANDARD_ERROR_BEHAVIOUR_DEFAULT_TITLE__INFO".Localize(), exception));
+                return false;
+            }
+            finally
+            {
+                IsDataLoading = false;
+            }
+
+            UserSaved?.Invoke(this, EventArgs.Empty);
+            return true;
         }
 
         /// <summary>
@@ -185,16 +238,6 @@ namespace Torrito.UserAccount.ViewModels
         public void SetUserPropertyDataWithTitleChange(string modelName, string value)
         {
             SetUserPropertyData(modelName, value);
-        }
-
-        static KeyValuePair<string, List<UserFormField>> Section(string titleKey, params UserFormField[] fields)
-        {
-            return new KeyValuePair<string, List<UserFormField>>(titleKey.Localize(), fields.ToList());
-        }
-
-        static UserFormField Field(string modelName, UserFormFieldTypeEnum type)
-        {
-            return new UserFormField { ModelName = modelName, Label = ("APP__USER_ACCOUNT_" + modelName.ToUpperInvariant() + "__INFO").Localize(), FieldType = type };
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Views;
 using Torrito.Application.Base.Enums;
@@ -10,11 +11,20 @@ using Fragment = Android.Support.V4.App.Fragment;
 namespace Torrito.UserAccount.Droid.Activities
 {
     /// <summary>
-    /// Hosts the user account screen in its own activity; closes once its last fragment is popped.
+    /// Hosts the user account screen in its own activity, in the mode the intent names (the user's
+    /// own data, or the sign-up); closes once its last fragment is popped.
     /// </summary>
     [Activity(Label = "UserAccountActivity")]
     public class UserAccountActivity : BaseActivity, ISinglePaneFragmentNavigation
     {
+        private const string ModeExtra = "Mode";
+
+        /// <summary>Opens the screen in the mode; without one it shows the signed-in user's data.</summary>
+        public static Intent CreateIntent(Context context, UserAccountFragmentMode mode)
+        {
+            return new Intent(context, typeof(UserAccountActivity)).PutExtra(ModeExtra, (int)mode);
+        }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -23,7 +33,7 @@ namespace Torrito.UserAccount.Droid.Activities
             // A recreated activity gets its fragment back from the fragment manager.
             if (savedInstanceState == null || SupportFragmentManager.FindFragmentById(Resource.Id.useraccount_main_contentFrame) == null)
             {
-                ShowFragment(UserAccountFragment.CreateInstance(UserAccountFragmentMode.Normal), nameof(UserAccountFragment));
+                ShowFragment(UserAccountFragment.CreateInstance((UserAccountFragmentMode)Intent.GetIntExtra(ModeExtra, (int)UserAccountFragmentMode.Normal)), nameof(UserAccountFragment));
             }
 
             SupportFragmentManager.BackStackChanged += (sender, args) =>

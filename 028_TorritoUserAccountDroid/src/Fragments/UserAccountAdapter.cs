@@ -120,6 +120,11 @@ namespace Torrito.UserAccount.Droid.Fragments
                     viewHolder_Int.TextChanged += ((sender, e) =>
                     {
                         _viewModel.SetUserPropertyData(fieldName, e.Text.ToString());
+                        // A mandatory text field decides the button's state as well.
+                        if (_userAccountViewHolder_Button != null)
+                        {
+                            _userAccountViewHolder_Button.IsButtonEnabled = _viewModel.IsUserDataValidated;
+                        }
                     });
                     break;
                 case (int)FieldViewTypeEnum.PHONE:
@@ -209,8 +214,8 @@ namespace Torrito.UserAccount.Droid.Fragments
                     _userAccountViewHolder_Button.ImprintText = _viewModel.ImprintTitle;
                     _userAccountViewHolder_Button.PrivacyText = _viewModel.DataPrivacyTitle;
                     _userAccountViewHolder_Button.ButtonText = _viewModel.UserAccountCreateButtonTitle;
-                    // This sets the initial state from the current data; after that, only text and
-                    // password edits update it. Other field types do not refresh it.
+                    // This sets the initial state from the current data; after that, text, e-mail
+                    // and password edits update it. Other field types do not refresh it.
                     _userAccountViewHolder_Button.IsButtonEnabled = _viewModel.IsUserDataValidated;
                     // Registration runs only after the address check returns true. When it returns
                     // false, nothing further happens here.

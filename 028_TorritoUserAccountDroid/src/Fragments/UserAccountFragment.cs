@@ -1,10 +1,16 @@
+using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Threading.Tasks;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Torrito.Application.Base.Enums;
+using Torrito.Application.Base.StringLocalizationExtensions;
+using Torrito.Application.Base.ViewModels;
 using Torrito.Application.Droid.Base.Fragments;
+using Torrito.Application.Droid.Base.Views;
+using Torrito.Core.Exceptions;
 using Torrito.UserAccount.Enums;
 using Torrito.UserAccount.Services;
 using Torrito.UserAccount.ViewModels;
@@ -12,8 +18,8 @@ using Torrito.UserAccount.ViewModels;
 namespace Torrito.UserAccount.Droid.Fragments
 {
     /// <summary>
-    /// Shows the signed-in user's data: it loads the user and lists the form's sections and fields
-    /// through the UserAccountAdapter.
+    /// The user form: a new user's sign-up, or the signed-in user's data, viewed and changed; it
+    /// lists the form's sections and fields through the UserAccountAdapter.
     /// </summary>
     public class UserAccountFragment : BaseFragment<UserAccountViewModel>
     {
@@ -22,6 +28,8 @@ namespace Torrito.UserAccount.Droid.Fragments
         private View _baseView;
 
         private RecyclerView _accountRecyclerView;
+
+        private IMenuItem _editItem;
 
         private static class BundleKeys
         {
@@ -46,18 +54,105 @@ namespace Torrito.UserAccount.Droid.Fragments
         }
 
         /// <summary>
-        /// The form's layout mode for the fragment's mode: the normal account screen shows the
-        /// user's data without editing.
+        /// The form's layout mode: a new user signs up in CREATE_NEW; the user's own data shows
+        /// read-only until the edit item switches it to MY_DATA.
         /// </summary>
-        public UserFormLayoutModeEnum LayoutMode => UserFormLayoutModeEnum.READ_ONLY;
+        public UserFormLayoutModeEnum LayoutMode
+        {
+            get { return ViewModel.LayoutMode; }
+            private set { ViewModel.LayoutMode = value; }
+        }
 
         public override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            var signUp = Arguments?.GetInt(BundleKeys.Mode) == (int)UserAccountFragmentMode.SignUp;
+            SetHasOptionsMenu(!signUp);
             if (!ViewModel.IsDataLoaded)
             {
+                LayoutMode = signUp ? UserFormLayoutModeEnum.CREATE_NEW : UserFormLayoutModeEnum.READ_ONLY;
                 await ViewModel.LoadUserAsync();
             }
+        }
+
+        /// <summary>
+        /// The edit item of the user's own data: it switches the form to MY_DATA, where it saves.
+        /// </summary>
+        public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            _editItem = menu.Add(0, Resource.Id.editaccount_menu_item, 0, EditItemTitle);
+            base.OnCreateOptionsMenu(menu, inflater);
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId != Resource.Id.editaccount_menu_item)
+            {
+                return base.OnOptionsItemSelected(item);
+            }
+
+            if (LayoutMode == UserFormLayoutModeEnum.MY_DATA)
+            {
+                _ = SaveAsync();
+            }
+            else
+            {
+                LayoutMode = UserFormLayoutModeEnum.MY_DATA;
+                _editItem?.SetTitle(EditItemTitle);
+                AdapterSetup();
+            }
+
+            return true;
+        }
+
+        private string EditItemTitle => LayoutMode == UserFormLayoutModeEnum.MY_DATA ? ViewModel.SaveButtonTitle : ViewModel.EditButtonTitle;
+
+        /// <summary>
+        /// Saves as the form's button row registers: only once the form's own check passes.
+        /// </summary>
+        private async Task SaveAsync()
+        {
+            if (await ViewModel.ValidateUserAddressAsync())
+            {
+                await ViewModel.SaveUserAsync();
+            }
+        }
+
+        /// <summary>
+        /// A new user is registered: the form closes. The user's own data is saved: it shows
+        /// read-only again, as the cloud reads it back.
+        /// </summary>
+        private void ViewModel_UserSaved(object sender, EventArgs e)
+        {
+            if (LayoutMode == UserFormLayoutModeEnum.CREATE_NEW)
+            {
+                Activity?.Finish();
+                return;
+            }
+
+            LayoutMode = UserFormLayoutModeEnum.READ_ONLY;
+            _editItem?.SetTitle(EditItemTitle);
+        }
+
+        private void ViewModel_ErrorOccured(object sender, ErrorEventArgs e)
+        {
+            var alert = new SupportAlertDialog(Activity);
+            alert.SetTitle(e.Title);
+            alert.SetMessage((e.Exception as BaseException)?.LocalizedMessage ?? e.Exception?.Message);
+            alert.SetPositiveButton("APP__DIALOG_OK_BUTTON".Localize(), (s, args) => { });
+            alert.Show();
+        }
+
+        protected override void SubscribeCallbacks()
+        {
+            ViewModel.UserSaved += ViewModel_UserSaved;
+            ViewModel.ErrorOccured += ViewModel_ErrorOccured;
+        }
+
+        protected override void UnSubscribeCallbacks()
+        {
+            ViewModel.UserSaved -= ViewModel_UserSaved;
+            ViewModel.ErrorOccured -= ViewModel_ErrorOccured;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -69,11 +164,18 @@ namespace Torrito.UserAccount.Droid.Fragments
         }
 
         /// <summary>
-        /// A section row before each section's fields.
+        /// A section row before each section's fields; at sign-up the title row first and the
+        /// register button row last.
         /// </summary>
         private ObservableCollection<UserAccountLayoutFieldViewModel> CreateItemsList()
         {
+            var signUp = LayoutMode == UserFormLayoutModeEnum.CREATE_NEW;
             var items = new ObservableCollection<UserAccountLayoutFieldViewModel>();
+            if (signUp)
+            {
+                items.Add(new UserAccountLayoutFieldViewModel(null, isTitle: true));
+            }
+
             foreach (var section in ViewModel.LayoutItems)
             {
                 items.Add(new UserAccountLayoutFieldViewModel(null, section.Key, true));
@@ -81,6 +183,11 @@ namespace Torrito.UserAccount.Droid.Fragments
                 {
                     items.Add(new UserAccountLayoutFieldViewModel(field, section.Key));
                 }
+            }
+
+            if (signUp)
+            {
+                items.Add(new UserAccountLayoutFieldViewModel(null, isActionButton: true));
             }
 
             return items;

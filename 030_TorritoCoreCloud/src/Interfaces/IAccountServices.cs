@@ -29,10 +29,19 @@ namespace Torrito.Core.Cloud.Interfaces
     }
 
     /// <summary>
-    /// Creating an account (its screens are not part of this program).
+    /// Creating an account: the cloud's user form and the registration of a new user.
     /// </summary>
     public interface ISignUpService
     {
+        /// <summary>
+        /// The user form the cloud lays out for the locale (language-country), its sections and fields.
+        /// </summary>
+        Task<UserForm> GetUserFormAsync(string locale);
+
+        /// <summary>
+        /// Creates the account of the user with the password entered; a refusal throws a RestResponseException.
+        /// </summary>
+        Task RegisterUserAsync(User user);
     }
 
     /// <summary>
@@ -45,6 +54,11 @@ namespace Torrito.Core.Cloud.Interfaces
     public interface IUserAccountDataService
     {
         Task<User> GetCustomerProfileAsync();
+
+        /// <summary>
+        /// Saves the signed-in user's changed data; a refusal throws a RestResponseException.
+        /// </summary>
+        Task UpdateCustomerProfileAsync(User user);
 
         /// <summary>
         /// True when the cloud accepts the password for the e-mail address.

@@ -9,6 +9,8 @@ namespace Torrito.Core.CloudConnection.Constants
         public const string Password = "Password/";
         public const string User = "User/";
         public const string UserCheck = "User/Check/";
+        public const string UserForm = "UserForm/";
+        public const string SignUp = "SignUp/";
         public const string Devices = "Devices/";
         public const string Hosts = "Hosts/";
         public const string Countries = "Countries/";

@@ -5,6 +5,10 @@ namespace Torrito.Application.Base.Enums
     /// </summary>
     public enum UserAccountFragmentMode
     {
-        Normal
+        /// <summary>The signed-in user's own data, from the settings.</summary>
+        Normal,
+
+        /// <summary>A new user signs up, from the login screen.</summary>
+        SignUp
     }
 }

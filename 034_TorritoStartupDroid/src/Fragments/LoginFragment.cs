@@ -2,16 +2,19 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Torrito.Application.Base;
+using Torrito.Application.Base.Enums;
 using Torrito.Application.Base.StringLocalizationExtensions;
 using Torrito.Core.Exceptions;
 using Torrito.Core.Model.DataModels;
 using Torrito.Startup.Droid.Activities;
+using Torrito.UserAccount.Droid.Activities;
 
 namespace Torrito.Startup.Droid.Fragments
 {
     /// <summary>
     /// The login: the chosen country (a tap offers the countries again), e-mail and password, and
-    /// the button that signs in through the app's login service; a refusal shows the cloud's message.
+    /// the button that signs in through the app's login service (a refusal shows the cloud's
+    /// message), and the sign-up button that opens the user form for a new user.
     /// </summary>
     public class LoginFragment : Android.Support.V4.App.Fragment
     {
@@ -33,6 +36,9 @@ namespace Torrito.Startup.Droid.Fragments
             _login = view.FindViewById<Button>(Resource.Id.login_confirm);
             _login.Text = "APP__START_LIST_ENTRY2__INFO".Localize();
             _login.Click += async (sender, e) => await LoginAsync();
+            var register = view.FindViewById<Button>(Resource.Id.login_registerButton);
+            register.Text = "APP__START_CREATE_ACCOUNT_HEADER__INFO".Localize();
+            register.Click += (sender, e) => StartActivity(UserAccountActivity.CreateIntent(Activity, UserAccountFragmentMode.SignUp));
             return view;
         }
 

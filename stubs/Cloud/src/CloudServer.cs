@@ -1,5 +1,5 @@
 // Stand-in for the maker's cloud: a plain HTTP server on 127.0.0.1 that answers the calls
-// Torrito.Core.CloudConnection makes (login, user, devices and their state, DOP/DOP2 messages,
+// Torrito.Core.CloudConnection makes (login, user and sign-up, devices and their state, DOP/DOP2 messages,
 // hosts, gateways and their updates, countries, push, registration, autostart, consumables,
 // pairing) from the data it keeps (data.json, changed in memory while it runs). Not the real
 // service: one bearer token per login, no appliances behind it; gateway requests are recognised
@@ -143,6 +143,8 @@ namespace Cloud
             }
             if (root == "Countries" && method == "GET") return (200, _data["countries"]);
             if (Page(method, root) is HtmlPage html) return (200, html);
+            var account = AccountWithoutSession(method, root, body);
+            if (account != null) return account.Value;
 
             var email = headers.TryGetValue("authorization", out var auth) && auth.StartsWith("Bearer ") && _tokens.TryGetValue(auth.Substring(7), out var e) ? e : null;
             if (email == null) return (401, new { message = "Not signed in." });
@@ -171,6 +173,8 @@ namespace Cloud
                     return (204, null);
                 case "GET User":
                     return (200, profile["Profile"]);
+                case "PUT User":
+                    return UpdateUser(profile, body);
                 case "POST User":
                     var check = JObject.Parse(body);
                     return ((string)check["Email"] == email && (string)check["Password"] == (string)profile["Password"]) ? (204, null) : (401, new { message = "Wrong password." });

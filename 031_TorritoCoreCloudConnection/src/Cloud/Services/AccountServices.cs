@@ -65,6 +65,23 @@ namespace Torrito.Core.Cloud.Services
 
     public class SignUpService : ISignUpService
     {
+        private readonly IRestClient _restClient;
+
+        public SignUpService(IRestClient restClient)
+        {
+            _restClient = restClient ?? throw new ArgumentNullException(nameof(restClient));
+        }
+
+        public async Task<UserForm> GetUserFormAsync(string locale)
+        {
+            var resource = CloudResources.UserForm + locale + "/";
+            return (await _restClient.GetInsecureAsync(resource)).ReadAs<UserForm>(resource);
+        }
+
+        public async Task RegisterUserAsync(User user)
+        {
+            (await _restClient.PostAsync(CloudResources.SignUp, JsonConvert.SerializeObject(user), callerHandlesUnauthorized: true)).EnsureSuccess(CloudResources.SignUp);
+        }
     }
 
     public class ShopService : IShopService
@@ -83,6 +100,11 @@ namespace Torrito.Core.Cloud.Services
         public async Task<User> GetCustomerProfileAsync()
         {
             return (await _restClient.GetAsync(CloudResources.User)).ReadAs<User>(CloudResources.User);
+        }
+
+        public async Task UpdateCustomerProfileAsync(User user)
+        {
+            (await _restClient.PutAsync(CloudResources.User, JsonConvert.SerializeObject(user))).EnsureSuccess(CloudResources.User);
         }
 
         public async Task<bool> CheckCustomerLogin(string email, string password, string locale)

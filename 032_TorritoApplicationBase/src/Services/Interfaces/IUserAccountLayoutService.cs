@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Torrito.Core.Model.Enums;
+using Torrito.Core.Model.Model;
+
 namespace Torrito.Application.Base.Services.Interfaces
 {
     /// <summary>
@@ -5,5 +10,10 @@ namespace Torrito.Application.Base.Services.Interfaces
     /// </summary>
     public interface IUserAccountLayoutService
     {
+        /// <summary>
+        /// The form's sections in order, each its localized title and the fields shown in the view
+        /// asked for (sign-up, or viewing and editing the account).
+        /// </summary>
+        Task<IList<KeyValuePair<string, List<UserFormField>>>> GetLayoutItemsAsync(UserFormFieldAvailabilityEnum view);
     }
 }

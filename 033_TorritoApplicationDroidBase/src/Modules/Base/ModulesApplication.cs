@@ -93,7 +93,7 @@ namespace Torrito.Application.Droid.Modules.Base
             context.DeviceCloudService = context.DeviceCloudService ?? new DeviceCloudService(context.RestClient);
             context.CountryDetailsRepository = context.CountryDetailsRepository ?? new CountryDetailsRepository(context.RestClient, context.SessionStore);
             context.LoginService = context.LoginService ?? new LoginService(context.RestClient, context.SessionStore);
-            context.SignUpService = context.SignUpService ?? new SignUpService();
+            context.SignUpService = context.SignUpService ?? new SignUpService(context.RestClient);
             context.ShopService = context.ShopService ?? new ShopService();
             context.UserAccountDataService = context.UserAccountDataService ?? new UserAccountDataService(context.RestClient);
             context.SAPHostRegistrationService = context.SAPHostRegistrationService ?? new SAPHostRegistrationService(context.RestClient);
