@@ -3,9 +3,11 @@ using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Support.V7.Widget;
+using Android.Views;
 using Android.Widget;
 using Torrito.Application.Base;
 using Torrito.Application.Droid.Base.Helpers;
+using Torrito.Application.Droid.Base.Views;
 using Torrito.Application.Droid.Modules.Base;
 using Torrito.Application.Pro.Droid;
 using Torrito.Appliances.Droid;
@@ -46,6 +48,7 @@ namespace Torrito.Tests
                 try
                 {
                     services.ForEach(p => p.SetValue(context, null));
+                    ViewLookups.Clear();
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
                     var application = ActivityHost.StartApplication<ProApplication>();
                     // A returning user: the country was picked at an earlier start, so the splash opens the main view.
@@ -100,6 +103,23 @@ namespace Torrito.Tests
                 // The Droid modules show the portable modules that the module factories created.
                 Assert.All(navigation, module => Assert.NotNull(module.Module));
                 Assert.IsType<ServiceModule>(navigation[2].Module);
+                // Each entry of the drawer opens its screen on the layouts of its part; no screen looks up
+                // a view that its layout lacks.
+                var drawer = ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
+                var opened = Enumerable.Range(0, drawer.ChildCount).Select(i =>
+                {
+                    drawer.GetChildAt(i).PerformClick();
+                    while (ActivityHost.PendingCount > 0)
+                    {
+                        ActivityHost.RunNext();
+                    }
+
+                    return ActivityHost.Current.GetType();
+                }).ToList();
+                Assert.Equal(new[] { typeof(AppliancesMainActivity), typeof(Torrito.Order.Droid.Activities.ForeignOrderActivity), typeof(ServiceActivity), typeof(SettingsActivity),
+                    typeof(WebViewActivity), typeof(WebViewActivity), typeof(WebViewActivity), typeof(WebViewActivity) }, opened);
+                Assert.Empty(ViewLookups.Missed);
+
                 var sideMenu = application.GetModuleSet(ProResource.Id.sidemenu_modules).Concat(application.GetModuleSet(ProResource.Id.sidemenu_additionalinfo_modules)).ToList();
                 Assert.Equal(new[] { typeof(DataProtectionModule), typeof(TermsModule), typeof(ImprintModule), typeof(OpenSourceModule) }, sideMenu.Select(module => module.GetType()));
 
