@@ -33,6 +33,8 @@ namespace Torrito.Tests
     {
         private readonly StartupDroidTests _start = new StartupDroidTests();
 
+        public UserAccountDroidTests() => Android.Views.ViewLookups.Clear();
+
         public void Dispose() => _start.Dispose();
 
         /// <summary>The form's list once every row of the fragment's form stands.</summary>
@@ -41,7 +43,13 @@ namespace Torrito.Tests
             var fragment = activity.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
             StartupDroidTests.Eventually(() => fragment.ViewModel.IsDataLoaded && !fragment.ViewModel.IsDataLoading);
             var list = fragment.View.FindViewById<RecyclerView>(Resource.Id.viewaccount_accountfields_recyclerview);
-            StartupDroidTests.Eventually(() => { list.RequestLayout(); return list.GetAdapter() is UserAccountAdapter adapter && list.FindViewHolderForAdapterPosition(adapter.ItemCount - 1) != null; });
+            // A layout pass binds every row again (and the adapter adds its handlers again): only when rows are missing.
+            bool Laid() => list.GetAdapter() is UserAccountAdapter adapter && list.FindViewHolderForAdapterPosition(adapter.ItemCount - 1) != null;
+            StartupDroidTests.Eventually(() =>
+            {
+                if (!Laid()) list.RequestLayout();
+                return Laid();
+            });
             return list;
         }
 
@@ -75,12 +83,14 @@ namespace Torrito.Tests
             Assert.True(register.PerformClick());
             StartupDroidTests.Eventually(() => form.IsFinishing);
             Assert.Same(startup, ActivityHost.Current);
+            Assert.IsNotType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown);
 
             startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = "kim@example.com";
             startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = "ab12cdef";
             startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
             StartupDroidTests.Eventually(() => ActivityHost.PendingCount > 0);
             Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
+            Assert.Empty(Android.Views.ViewLookups.Missed);
             Assert.Equal("Kim", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
         }
 
@@ -129,6 +139,7 @@ namespace Torrito.Tests
             Assert.Equal("Sam", Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue);
             Assert.True(Row<UserAccountViewHolder_Boolean>(list, "GetNewsletter").IsSwitchChecked);
             Assert.Equal("Sam", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
+            Assert.Empty(Android.Views.ViewLookups.Missed);
         }
     }
 }
