@@ -29,22 +29,41 @@ namespace Torrito.Core.Cloud.Interfaces
     }
 
     /// <summary>
-    /// Creating an account (its screens are not part of this program).
+    /// Creating an account: the cloud's user form and the registration of a new user.
     /// </summary>
     public interface ISignUpService
     {
+        /// <summary>
+        /// The user form the cloud lays out for the locale (language-country), its sections and fields.
+        /// </summary>
+        Task<UserForm> GetUserFormAsync(string locale);
+
+        /// <summary>
+        /// Creates the account of the user with the password entered; a refusal throws a RestResponseException.
+        /// </summary>
+        Task RegisterUserAsync(User user);
     }
 
     /// <summary>
-    /// The shop's offer (its screens are not part of this program).
+    /// The shop's offer: quote requests of the foreign order.
     /// </summary>
     public interface IShopService
     {
+        /// <summary>
+        /// Sends the quote request: the contact entries by field name and the products (id to
+        /// count); a refusal throws a RestResponseException.
+        /// </summary>
+        Task RequestQuoteAsync(IDictionary<string, object> contact, IDictionary<string, int> products);
     }
 
     public interface IUserAccountDataService
     {
         Task<User> GetCustomerProfileAsync();
+
+        /// <summary>
+        /// Saves the signed-in user's changed data; a refusal throws a RestResponseException.
+        /// </summary>
+        Task UpdateCustomerProfileAsync(User user);
 
         /// <summary>
         /// True when the cloud accepts the password for the e-mail address.
