@@ -1,7 +1,11 @@
 // Stand-in for the Xamarin.Android host (Mono.Android): the JNI bridge. There is no Java VM here and
-// nothing renders; handles are managed ids of Java.Lang.Object peers, and calls "into Java" do nothing.
+// nothing renders; handles are managed ids of Java.Lang.Object peers, and calls "into Java" do nothing
+// unless a Java library's stand-in provides the class (see JavaVM).
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using Java.Interop;
 
 namespace Android.Runtime
@@ -141,6 +145,7 @@ namespace Java.Interop
         public JniArgumentValue(long value) { this.value = value; }
         public JniArgumentValue(bool value) { this.value = value ? 1 : 0; }
         public JniArgumentValue(IntPtr value) { this.value = value.ToInt64(); }
+        internal long Value => value;
     }
 
     public sealed class JniType
@@ -167,15 +172,15 @@ namespace Java.Interop
         public unsafe sealed class JniInstanceMethods
         {
             public JniObjectReference StartCreateInstance(string signature, Type declaringType, JniArgumentValue* args) => default;
-            public void FinishCreateInstance(string signature, IJavaPeerable self, JniArgumentValue* args) { }
-            public void InvokeVirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) { }
-            public void InvokeAbstractVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) { }
-            public void InvokeNonvirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) { }
-            public JniObjectReference InvokeVirtualObjectMethod(string id, IJavaPeerable self, JniArgumentValue* args) => default;
-            public JniObjectReference InvokeAbstractObjectMethod(string id, IJavaPeerable self, JniArgumentValue* args) => default;
-            public int InvokeVirtualInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => 0;
-            public int InvokeAbstractInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => 0;
-            public bool InvokeVirtualBooleanMethod(string id, IJavaPeerable self, JniArgumentValue* args) => false;
+            public void FinishCreateInstance(string signature, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Create(signature, self, args);
+            public void InvokeVirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args);
+            public void InvokeAbstractVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args);
+            public void InvokeNonvirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args);
+            public JniObjectReference InvokeVirtualObjectMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Reference(JavaVM.Call(id, self, args));
+            public JniObjectReference InvokeAbstractObjectMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Reference(JavaVM.Call(id, self, args));
+            public int InvokeVirtualInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args) as int? ?? 0;
+            public int InvokeAbstractInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args) as int? ?? 0;
+            public bool InvokeVirtualBooleanMethod(string id, IJavaPeerable self, JniArgumentValue* args) => JavaVM.Call(id, self, args) as bool? ?? false;
         }
 
         public unsafe sealed class JniStaticMethods
@@ -189,6 +194,102 @@ namespace Java.Interop
         {
             public JniObjectReference GetObjectValue(string id, IJavaPeerable self) => default;
             public void SetValue(string id, IJavaPeerable self, JniObjectReference value) { }
+        }
+    }
+
+    /// <summary>
+    /// The Java side of the bridge. A Java library's stand-in is an assembly named after the library's
+    /// Java package plus ".jar", its classes marked with their Java names in [Register]. A peer's Java object is
+    /// made from the first such class up the peer's managed types (its own Java class, then its Java
+    /// base classes) when the peer is created or first called; a call runs the Java object's method
+    /// of that name and parameter count, its arguments read by the JNI signature. Where no stand-in
+    /// holds the class, a call does nothing, as before.
+    /// </summary>
+    public static class JavaVM
+    {
+        static readonly Dictionary<string, Type> classes = new Dictionary<string, Type>();
+        static readonly ConditionalWeakTable<IJavaPeerable, object> objects = new ConditionalWeakTable<IJavaPeerable, object>();
+
+        internal static unsafe void Create(string signature, IJavaPeerable self, JniArgumentValue* args)
+        {
+            var type = JavaClass(self);
+            if (type == null) return;
+            var arguments = Arguments(signature, args);
+            objects.Remove(self);
+            objects.Add(self, Activator.CreateInstance(type, arguments));
+        }
+
+        internal static unsafe object Call(string id, IJavaPeerable self, JniArgumentValue* args)
+        {
+            var type = JavaClass(self);
+            if (type == null) return null;
+            var javaObject = objects.GetValue(self, peer => Activator.CreateInstance(type));
+            var name = id.Substring(0, id.IndexOf('.'));
+            var arguments = Arguments(id.Substring(id.IndexOf('(')), args);
+            var method = type.GetMethods().First(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == arguments.Length);
+            try { return method.Invoke(javaObject, arguments); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Java calling a method of a managed peer (a listener): the member bound to that Java method name runs.</summary>
+        public static object CallPeer(object peer, string javaName, params object[] args)
+        {
+            var method = new[] { peer.GetType() }.Concat(peer.GetType().GetInterfaces()).SelectMany(t => t.GetMethods())
+                .First(m => m.GetCustomAttribute<Android.Runtime.RegisterAttribute>()?.Name == javaName && m.GetParameters().Length == args.Length);
+            var parameters = method.GetParameters();
+            // A Java object that has no managed peer of the parameter's type goes over as null.
+            var values = args.Select((a, i) => a == null || parameters[i].ParameterType.IsInstanceOfType(a) ? a : null).ToArray();
+            return method.Invoke(peer, values);
+        }
+
+        internal static JniObjectReference Reference(object value) => new JniObjectReference(
+            value == null ? IntPtr.Zero : value is Android.Runtime.IJavaObject peer ? peer.Handle : Android.Runtime.JNIEnv.NewHandle(value));
+
+        static Type JavaClass(IJavaPeerable self)
+        {
+            for (var type = self.GetType(); type != null; type = type.BaseType)
+            {
+                var name = type.GetCustomAttribute<Android.Runtime.RegisterAttribute>(false)?.Name;
+                if (name == null) continue;
+                lock (classes)
+                {
+                    if (!classes.TryGetValue(name, out var found))
+                    {
+                        found = Library(name)?.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<Android.Runtime.RegisterAttribute>(false)?.Name == name);
+                        classes[name] = found;
+                    }
+                    if (found != null) return found;
+                }
+            }
+            return null;
+        }
+
+        static Assembly Library(string className)
+        {
+            var package = className.Contains("/") ? className.Substring(0, className.LastIndexOf('/')).Replace('/', '.') : className;
+            try { return Assembly.Load(new AssemblyName(package + ".jar")); }
+            catch (System.IO.IOException) { return null; }
+        }
+
+        static unsafe object[] Arguments(string signature, JniArgumentValue* args)
+        {
+            var values = new List<object>();
+            for (var i = 1; signature[i] != ')'; i++)
+            {
+                var start = i;
+                while (signature[i] == '[') i++;
+                if (signature[i] == 'L') i = signature.IndexOf(';', i);
+                var value = args[values.Count].Value;
+                switch (signature[start])
+                {
+                    case 'Z': values.Add(value != 0); break;
+                    case 'J': values.Add(value); break;
+                    case 'L':
+                    case '[': values.Add(Android.Runtime.JNIEnv.Lookup(new IntPtr(value))); break;
+                    default: values.Add((int)value); break;
+                }
+            }
+            return values.ToArray();
         }
     }
 

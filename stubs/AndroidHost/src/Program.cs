@@ -6,8 +6,15 @@
 // variables): the country code to pick (TORRITO_COUNTRY), the e-mail (TORRITO_EMAIL) and the
 // password (TORRITO_PASSWORD); it prints what each screen shows. Without input it stops on the
 // screen that asks for it.
+// Given an appliance type, a home network and its password as well (TORRITO_PAIR_TYPE,
+// TORRITO_HOME_SSID, TORRITO_HOME_PASSWORD), it then pairs the appliance stand-in through the
+// wizard that the settings' "add appliance" row opens: it taps the type and the network, joins the
+// appliance's hotspot on the phone when the wizard asks for it, types the password and goes on,
+// printing each screen, and prints the device list it comes back to.
 // The app reaches the cloud through TORRITO_CLOUD_URL; without it, the cloud stand-in
-// (stubs/Cloud) is started here on a free port of 127.0.0.1.
+// (stubs/Cloud) is started here on a free port of 127.0.0.1. The appliance stand-in
+// (stubs/Appliance) is started here likewise, and the DNS-SD stand-in finds it through
+// TORRITO_APPLIANCE_URL; the phone's Wi-Fi has its hotspot and its home networks in range.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,12 +22,21 @@ using System.Threading;
 using Android.App;
 using Android.Support.V7.Widget;
 using Android.Views;
+using Android.Net.Wifi;
 using Android.Webkit;
 using Android.Widget;
 using Torrito.Appliances.Droid;
+using Torrito.Appliances.Droid.Activities;
+using Torrito.Appliances.ViewModels.Pairing;
+using Torrito.Settings.Droid.Activities;
+using Torrito.Settings.Droid.Fragments;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
 using Torrito.Application.Pro.Droid;
 using Torrito.Startup.Droid.Activities;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
+using SettingsResource = Torrito.Settings.Droid.Resource;
 using ProResource = Torrito.Application.Pro.Droid.Resource;
 using StartupResource = Torrito.Startup.Droid.Resource;
 
@@ -37,10 +53,18 @@ namespace AndroidHost
                 Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
             }
 
+            var appliance = new Appliance.ApplianceServer(0);
+            Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
+            WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
+            WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
+
             string Input(int index, string name) => args.Length > index ? args[index] : Environment.GetEnvironmentVariable(name);
             var country = Input(0, "TORRITO_COUNTRY");
             var email = Input(1, "TORRITO_EMAIL");
             var password = Input(2, "TORRITO_PASSWORD");
+            var pairType = Input(3, "TORRITO_PAIR_TYPE");
+            var homeNetwork = Input(4, "TORRITO_HOME_SSID");
+            var homePassword = Input(5, "TORRITO_HOME_PASSWORD");
 
             ActivityHost.ActivityResumed += activity => Console.WriteLine("started: " + activity.GetType().FullName);
             var application = ActivityHost.StartApplication<ProApplication>();
@@ -66,6 +90,12 @@ namespace AndroidHost
                 var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
                 Until(() => { list.RequestLayout(); return list.ChildCount > 0 && list.ChildCount == list.GetAdapter().ItemCount; }, 5000);
                 Print(appliances);
+                if (pairType != null && Pair(appliance, pairType, homeNetwork, homePassword) is AppliancesMainActivity listed)
+                {
+                    var count = list.ChildCount;
+                    Until(() => { list.RequestLayout(); return list.ChildCount > count; }, 10000);
+                    Print(listed);
+                }
             }
 
             Console.WriteLine("running: " + ActivityHost.Current?.GetType().FullName);
@@ -76,6 +106,7 @@ namespace AndroidHost
             }
 
             cloud?.Dispose();
+            appliance.Dispose();
             return ActivityHost.Current == null ? 1 : 0;
         }
 
@@ -120,6 +151,81 @@ namespace AndroidHost
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Opens the pairing wizard from the settings and answers each screen as a user would;
+        /// returns the activity the wizard ends on (the device list after a success).
+        /// </summary>
+        static Activity Pair(Appliance.ApplianceServer appliance, string type, string network, string password)
+        {
+            ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(3).PerformClick();
+            var settings = (SettingsActivity)ActivityHost.RunNext();
+            var overview = settings.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
+            Until(() => overview.ViewModel.IsDataLoaded);
+            var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
+            rows.RequestLayout();
+            Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemLinkViewHolder>()
+                .Single(row => row.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+            RunPending();
+
+            Android.Support.V4.App.Fragment shown = null;
+            while (ActivityHost.Current is PairingWizardActivity wizard)
+            {
+                var step = wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame);
+                if (step == shown)
+                {
+                    // A screen that works on its own (connecting, pairing) goes on by itself.
+                    Until(() => ActivityHost.PendingCount > 0 || !(ActivityHost.Current is PairingWizardActivity) || wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame) != step, 120000);
+                    RunPending();
+                    if (ActivityHost.Current == wizard && wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame) == step) break;
+                    continue;
+                }
+
+                shown = step;
+                Console.WriteLine("screen " + wizard.GetType().Name + " " + step.GetType().Name.Split('`')[0] + ":");
+                _screen = wizard.GetType().Assembly;
+                Print(step.View, "  ");
+                var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
+                if (viewModel is BaseErrorViewModel) break;
+                if (viewModel is ApplianceHotspotConnectionInfoViewModel)
+                {
+                    // As it asks, the user joins the appliance's hotspot in the phone's Wi-Fi settings.
+                    var wifi = (WifiManager)wizard.GetSystemService(Android.Content.Context.WifiService);
+                    wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);
+                    Console.WriteLine("  (the phone joins the Wi-Fi " + wifi.ConnectionInfo.SSID + ")");
+                }
+
+                var recycler = Descendants(step.View).OfType<RecyclerView>().FirstOrDefault();
+                if (recycler != null)
+                {
+                    recycler.RequestLayout();
+                    var row = Enumerable.Range(0, recycler.ChildCount).Select(recycler.GetChildAt)
+                        .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => text.Text == type || text.Text == network));
+                    if (row == null)
+                    {
+                        Console.WriteLine("input: an appliance type and a home network of the lists (TORRITO_PAIR_TYPE, TORRITO_HOME_SSID or the fourth and fifth arguments)");
+                        break;
+                    }
+                    row.PerformClick();
+                }
+
+                var edit = Descendants(step.View).OfType<EditText>().FirstOrDefault();
+                if (edit != null) edit.Text = password ?? string.Empty;
+                var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
+                if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
+                RunPending();
+            }
+
+            return ActivityHost.Current;
+        }
+
+        static IEnumerable<View> Descendants(View view)
+        {
+            yield return view;
+            if (view is ViewGroup group)
+                for (var i = 0; i < group.ChildCount; i++)
+                    foreach (var child in Descendants(group.GetChildAt(i))) yield return child;
         }
 
         static void RunPending()

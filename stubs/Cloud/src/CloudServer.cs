@@ -142,6 +142,7 @@ namespace Cloud
                 return (200, new { AppToken = token, AppTokenValidity = DateTime.UtcNow.AddDays(30).ToString("o") });
             }
             if (root == "Countries" && method == "GET") return (200, _data["countries"]);
+            if (root == "Pairing" && method == "POST") return ConnectAppliance(body);
             if (Page(method, root) is HtmlPage html) return (200, html);
 
             var email = headers.TryGetValue("authorization", out var auth) && auth.StartsWith("Bearer ") && _tokens.TryGetValue(auth.Substring(7), out var e) ? e : null;
@@ -225,7 +226,7 @@ namespace Cloud
                     _detergent[path[1]] = JObject.Parse(body);
                     return (204, null);
                 case "GET TAN":
-                    return (200, new { Tan = new Random().Next(0, 1000000).ToString("D6") });
+                    return (200, new { Tan = IssueTan(email) });
                 case "GET GroupKeyId":
                     return (200, _groups);
                 case "PUT GroupKeyId":

@@ -148,7 +148,7 @@ namespace Torrito.Appliances.Services.Pairing
             }
 
             // Step 2: Send the TAN to the appliance.
-            var sendTanResult = await SendTanToAppliance(applianceInHomeNetwork.IPAddress, tanResult.value, applianceInHomeNetwork.HostType);
+            var sendTanResult = await SendTanToAppliance($"{applianceInHomeNetwork.IPAddress}:{applianceInHomeNetwork.Port}", tanResult.value, applianceInHomeNetwork.HostType);
             if (!sendTanResult)
             {
                 return (PairingError.JoinCloudError, group);
@@ -203,19 +203,19 @@ namespace Torrito.Appliances.Services.Pairing
             // update calls below take the group.
             if (string.IsNullOrEmpty(appliance.GroupID))
             {
-                var groupModeResult = await _groupRegisterService.EnableApplianceGroupMode(appliance.IPAddress, group);
+                var groupModeResult = await _groupRegisterService.EnableApplianceGroupMode($"{appliance.IPAddress}:{appliance.Port}", group);
                 if (!groupModeResult) { return (false, null); }
             }
 
             // Step 1: Get the information about the update.
-            var updateResult = await GetUpdateInformation(appliance.IPAddress, group);
+            var updateResult = await GetUpdateInformation($"{appliance.IPAddress}:{appliance.Port}", group);
             if (!updateResult.success)
             {
                 return (false, group);
             }
 
             // Step 2: Start the update.
-            var updateStarted = await StartApplianceUpdate(appliance.IPAddress, group);
+            var updateStarted = await StartApplianceUpdate($"{appliance.IPAddress}:{appliance.Port}", group);
             if (!updateStarted)
             {
                 return (false, group);

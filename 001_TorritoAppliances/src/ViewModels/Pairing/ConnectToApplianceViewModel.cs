@@ -78,7 +78,7 @@ namespace Torrito.Appliances.ViewModels.Pairing
                 return;
             }
 
-            var (requestWifiNetworksSucceeded, wifiNetworks) = await RequestWifiNetworks(ApplianceInApplianceHotSpot.IPAddress);
+            var (requestWifiNetworksSucceeded, wifiNetworks) = await RequestWifiNetworks($"{ApplianceInApplianceHotSpot.IPAddress}:{ApplianceInApplianceHotSpot.Port}");
 
             if (!requestWifiNetworksSucceeded)
             {

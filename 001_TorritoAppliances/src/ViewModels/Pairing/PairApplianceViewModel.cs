@@ -272,7 +272,7 @@ namespace Torrito.Appliances.ViewModels.Pairing {
 
             // A null result means the appliance accepted the network; any value stops the flow
             // before the search.
-            Error = await _pairingService.JoinHomeNetwork(PairingStateService.TargetWifiNetwork.WifiNetwork, PairingStateService.ApplianceInApplianceHotSpot.IPAddress);
+            Error = await _pairingService.JoinHomeNetwork(PairingStateService.TargetWifiNetwork.WifiNetwork, $"{PairingStateService.ApplianceInApplianceHotSpot.IPAddress}:{PairingStateService.ApplianceInApplianceHotSpot.Port}");
             if (Error.HasValue) {
                 return false;
             }
