@@ -36,7 +36,7 @@ namespace Torrito.Tests
         /// splash and the main view it hands on to; then runs the job and puts back what the other
         /// tests set.
         /// </summary>
-        private static void OnStartedApp(Action<ProApplication, global::Cloud.CloudServer, Activity> job)
+        internal static void OnStartedApp(Action<ProApplication, global::Cloud.CloudServer, Activity> job)
         {
             var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
             var context = GlobalAppContext.Instance;
@@ -73,14 +73,14 @@ namespace Torrito.Tests
         }
 
         /// <summary>Opens the settings through the main view's drawer, as the user does.</summary>
-        private static SettingsActivity OpenSettings()
+        internal static SettingsActivity OpenSettings()
         {
             var drawer = ActivityHost.Current.FindViewById<Android.Widget.LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
             drawer.GetChildAt(3).PerformClick();
             return Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
         }
 
-        private static string[] DeviceTitles(AppliancesMainActivity activity)
+        internal static string[] DeviceTitles(AppliancesMainActivity activity)
         {
             var list = activity.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
             list.RequestLayout();

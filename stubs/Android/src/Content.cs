@@ -262,16 +262,18 @@ namespace Android.Content
         public void Apply() { }
     }
 
-    /// <summary>Makes the system services a Context hands out.</summary>
+    /// <summary>Makes the system services a Context hands out; the Wi-Fi is the device's one radio, the same for every context.</summary>
     internal static class SystemServices
     {
+        static readonly Android.Net.Wifi.WifiManager wifi = new Android.Net.Wifi.WifiManager();
+
         internal static object Create(string name, Context context)
         {
             switch (name)
             {
                 case Context.LayoutInflaterService: return new LayoutInflater(context);
                 case Context.NotificationService: return new NotificationManager();
-                case Context.WifiService: return new Android.Net.Wifi.WifiManager();
+                case Context.WifiService: return wifi;
                 case Context.ConnectivityService: return new Android.Net.ConnectivityManager();
                 case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
                 case Context.PrintService: return new Android.Print.PrintManager();

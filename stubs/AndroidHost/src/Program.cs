@@ -201,10 +201,11 @@ namespace AndroidHost
                     Console.WriteLine("  (the phone joins the Wi-Fi " + wifi.ConnectionInfo.SSID + ")");
                 }
 
+                // A list to choose from, its rows checked (a screen still searching shows none yet).
                 var recycler = Descendants(step.View).OfType<RecyclerView>().FirstOrDefault();
-                if (recycler != null)
+                recycler?.RequestLayout();
+                if (recycler?.ChildCount > 0 && Descendants(recycler).OfType<CheckBox>().Any())
                 {
-                    recycler.RequestLayout();
                     var row = Enumerable.Range(0, recycler.ChildCount).Select(recycler.GetChildAt)
                         .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => text.Text == type || text.Text == network));
                     if (row == null)

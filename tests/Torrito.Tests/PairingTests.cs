@@ -1,0 +1,140 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.App;
+using Fragment = Android.Support.V4.App.Fragment;
+using Android.Net.Wifi;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using Appliance;
+using Torrito.Application.Base;
+using Torrito.Appliances.Droid;
+using Torrito.Appliances.Droid.Activities;
+using Torrito.Appliances.Droid.Fragments.Pairing;
+using Torrito.Appliances.ViewModels.Pairing;
+using Torrito.Settings.Droid.Views.ViewHolders;
+using Torrito.Settings.ViewModels.SettingsOverview;
+using Xunit;
+using AppliancesResource = Torrito.Appliances.Droid.Resource;
+
+namespace Torrito.Tests
+{
+    [Collection("Android host")]
+    public class PairingTests
+    {
+        /// <summary>
+        /// Starts the app with the user signed in, the appliance stand-in announced to the DNS-SD
+        /// stand-in and the phone's Wi-Fi with its hotspot and home network in range, opens the
+        /// wizard from the settings' "add appliance" row and answers its screens as the user does.
+        /// </summary>
+        private static void OnWizard(Action<ApplianceServer> prepare, Action<ApplianceServer, Fragment> job)
+        {
+            var url = Environment.GetEnvironmentVariable("TORRITO_APPLIANCE_URL");
+            StartTests.OnStartedApp((application, cloud, splash) =>
+            {
+                var wifi = (WifiManager)application.GetSystemService(Android.Content.Context.WifiService);
+                using (var appliance = new ApplianceServer(0) { CloudUrl = cloud.BaseUrl })
+                {
+                    try
+                    {
+                        prepare(appliance);
+                        Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
+                        WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
+                        WifiManager.InRange.Add(new ScanResult { Ssid = "HomeNetwork" });
+                        GlobalAppContext.Instance.LoginService.LoginAsync("user@example.com", "secret").Wait();
+                        SettingsDroidTests.OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+                        Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
+                        job(appliance, Walk(appliance, wifi));
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", url);
+                        WifiManager.InRange.Clear();
+                        wifi.Disconnect();
+                        GlobalAppContext.Instance.SessionStore.DeleteSession();
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// Ticks the row naming the dishwasher or the home network, joins the appliance's hotspot when
+        /// the wizard asks for it, types the password and goes on; waits on the screens that work on
+        /// their own. Returns the error screen it stops on, or null when the wizard closed.
+        /// </summary>
+        private static Fragment Walk(ApplianceServer appliance, WifiManager wifi)
+        {
+            Fragment shown = null;
+            while (ActivityHost.Current is PairingWizardActivity wizard)
+            {
+                Fragment Step() => wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame);
+                var step = Step();
+                if (step == shown)
+                {
+                    for (var waited = 0; waited < 120000 && ActivityHost.PendingCount == 0 && ActivityHost.Current == wizard && Step() == step; waited += 50) Thread.Sleep(50);
+                    while (ActivityHost.PendingCount > 0) ActivityHost.RunNext();
+                    Assert.False(ActivityHost.Current == wizard && Step() == step, "The wizard stays on " + step.GetType().Name);
+                    continue;
+                }
+
+                shown = step;
+                var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
+                if (viewModel is BaseErrorViewModel) return step;
+                if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);
+                var list = step.View.FindViewById<RecyclerView>(AppliancesResource.Id.pairing_base_recyclerview) ?? step.View.FindViewById<RecyclerView>(AppliancesResource.Id.wifi_network_recyclerview);
+                list?.RequestLayout();
+                Enumerable.Range(0, list?.ChildCount ?? 0).Select(i => list.GetChildAt(i))
+                    .FirstOrDefault(row => Texts(row).Any(text => text == "Dishwasher" || text == "HomeNetwork"))?.PerformClick();
+                var password = step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext);
+                if (password != null) password.Text = "home1234";
+                var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
+                if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
+                while (ActivityHost.PendingCount > 0) ActivityHost.RunNext();
+            }
+            return null;
+        }
+
+        private static string[] Texts(View row) => new[] { AppliancesResource.Id.pairing_base_item_title, AppliancesResource.Id.network_item_title }
+            .Select(id => row.FindViewById<TextView>(id)?.Text).ToArray();
+
+        [Fact]
+        public void Pairing_TheWizardJoinsTheApplianceToTheHomeNetworkAndTheCloudAndTheListShowsIt()
+        {
+            OnWizard(appliance => { }, (appliance, error) =>
+            {
+                Assert.Null(error);
+                // The appliance took the home network's credentials and joined it, got the group,
+                // installed its update through the signed and encrypted exchange, and came online
+                // in the cloud with the TAN.
+                Assert.Equal(("HomeNetwork", "home1234"), ((string)appliance.WifiCredentials["SSID"], (string)appliance.WifiCredentials["Key"]));
+                Assert.Equal("HomeNetwork", appliance.Network);
+                Assert.Equal(128, appliance.GroupKey.Length);
+                Assert.False(appliance.UpdatePending);
+                Assert.True(appliance.ConnectedToCloud);
+
+                // The success screen hands back to the device list, which lists it beside the cloud's twenty.
+                var list = Assert.IsType<AppliancesMainActivity>(ActivityHost.Current);
+                string[] titles = null;
+                for (var i = 0; i < 100 && (titles = StartTests.DeviceTitles(list)).Length < 21; i++) Thread.Sleep(50);
+                Assert.Equal(2, titles.Count(title => title == "Dishwasher"));
+            });
+        }
+
+        [Fact]
+        public void Pairing_AnApplianceInAnotherGroupRefusesTheSignatureAndTheWizardShowsTheCloudError()
+        {
+            OnWizard(appliance =>
+            {
+                appliance.GroupId = "00000000000000AA";
+                appliance.GroupKey = string.Concat(Enumerable.Repeat("0123456789ABCDEF", 8));
+            }, (appliance, error) =>
+            {
+                Assert.IsType<CloudConnectionErrorViewModel>(((BaseErrorFragment<BaseErrorViewModel>)error).ViewModel);
+                Assert.Equal("HomeNetwork", appliance.Network);
+                Assert.True(appliance.UpdatePending);
+                Assert.False(appliance.ConnectedToCloud);
+            });
+        }
+    }
+}
