@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using Android.App;
-using Fragment = Android.Support.V4.App.Fragment;
 using Android.Net.Wifi;
 using Android.Support.V7.Widget;
 using Android.Views;
@@ -17,6 +16,7 @@ using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.SettingsOverview;
 using Xunit;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using Fragment = Android.Support.V4.App.Fragment;
 
 namespace Torrito.Tests
 {
@@ -46,6 +46,8 @@ namespace Torrito.Tests
                         SettingsDroidTests.OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
                         Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
                         job(appliance, Walk(appliance, wifi));
+                        // Each screen's layout holds the views its code looks up.
+                        Assert.Empty(ViewLookups.Missed);
                     }
                     finally
                     {
@@ -82,21 +84,21 @@ namespace Torrito.Tests
                 var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
                 if (viewModel is BaseErrorViewModel) return step;
                 if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);
-                var list = step.View.FindViewById<RecyclerView>(AppliancesResource.Id.pairing_base_recyclerview) ?? step.View.FindViewById<RecyclerView>(AppliancesResource.Id.wifi_network_recyclerview);
-                list?.RequestLayout();
-                Enumerable.Range(0, list?.ChildCount ?? 0).Select(i => list.GetChildAt(i))
-                    .FirstOrDefault(row => Texts(row).Any(text => text == "Dishwasher" || text == "HomeNetwork"))?.PerformClick();
-                var password = step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext);
-                if (password != null) password.Text = "home1234";
+                var (listId, titleId, choice) = step is SelectApplianceTypeFragment ? (AppliancesResource.Id.pairing_base_recyclerview, AppliancesResource.Id.pairing_base_item_title, "Dishwasher")
+                    : step is SelectHomeNetworkFragment ? (AppliancesResource.Id.wifi_network_recyclerview, AppliancesResource.Id.network_item_title, "HomeNetwork") : (0, 0, null);
+                if (choice != null)
+                {
+                    var list = step.View.FindViewById<RecyclerView>(listId);
+                    list.RequestLayout();
+                    Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => row.FindViewById<TextView>(titleId).Text == choice).PerformClick();
+                }
+                if (step is BasePasswordFragment<HomeNetworkPasswordViewModel>) step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext).Text = "home1234";
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
                 if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
                 while (ActivityHost.PendingCount > 0) ActivityHost.RunNext();
             }
             return null;
         }
-
-        private static string[] Texts(View row) => new[] { AppliancesResource.Id.pairing_base_item_title, AppliancesResource.Id.network_item_title }
-            .Select(id => row.FindViewById<TextView>(id)?.Text).ToArray();
 
         [Fact]
         public void Pairing_TheWizardJoinsTheApplianceToTheHomeNetworkAndTheCloudAndTheListShowsIt()
