@@ -81,6 +81,7 @@ namespace Torrito.Tests
                 }
 
                 shown = step;
+                for (var waited = 0; waited < 10000 && !step.IsResumed; waited += 50) Thread.Sleep(50);
                 var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
                 if (viewModel is BaseErrorViewModel) return step;
                 if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);

@@ -188,6 +188,8 @@ namespace AndroidHost
                 }
 
                 shown = step;
+                // A screen that the app moved to on its own thread may still be coming up.
+                Until(() => step.IsResumed);
                 Console.WriteLine("screen " + wizard.GetType().Name + " " + step.GetType().Name.Split('`')[0] + ":");
                 _screen = wizard.GetType().Assembly;
                 Print(step.View, "  ");
