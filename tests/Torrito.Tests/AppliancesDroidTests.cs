@@ -127,6 +127,12 @@ namespace Torrito.Tests
             Assert.Equal("Cottons", program.ValueTextView.Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
 
+            var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
+            var maxLoad = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_max_loading);
+            Eventually(() => maxLoad.ValueTextView.Text == "8.0 kg");
+            Assert.Equal("8.0 kg", maxLoad.ValueTextView.Text);
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             var start = dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton);
             Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true);
