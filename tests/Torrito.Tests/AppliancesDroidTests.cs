@@ -125,6 +125,21 @@ namespace Torrito.Tests
             var program = washerDryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.washerdryer_prog_selection);
             Eventually(() => program.ValueTextView.Text == "Cottons");
             Assert.Equal("Cottons", program.ValueTextView.Text);
+            var cartridge = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            Eventually(() => cartridge.Clickable);
+            cartridge.PerformClick();
+            var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
+            var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
+            levels.FindViewById<SeekBar>(Resource.Id.twindos_fill_level1seek).Progress = 8;
+            var back = new ManualResetEventSlim();
+            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
+            ActivityHost.ActivityResumed += resumed;
+            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).PerformClick();
+            back.Wait(TimeSpan.FromSeconds(10));
+            ActivityHost.ActivityResumed -= resumed;
+            // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % for the first, 30 % kept for the second.
+            Assert.Equal(new[] { "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c00020500000003050050\"}", "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c0002050001000305001e\"}" }, _cloud.Actions);
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
