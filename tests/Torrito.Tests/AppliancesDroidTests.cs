@@ -181,7 +181,12 @@ namespace Torrito.Tests
             Assert.Equal(("180 °C", "165 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
-            Open<T18HoodFragment>(activity, "Hood");
+            var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
+            Eventually(() => steps.Button2.Selected);
+            steps.Button3.PerformClick();
+            Eventually(() => steps.Button3.Selected);
+            Assert.True(steps.Button3.Selected);
+            Assert.Equal("PUT Devices/001800000018/State {\"VentilationStep\":\"0003\"}", Assert.Single(_cloud.Actions));
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
         }
