@@ -208,7 +208,27 @@ namespace Torrito.Tests
             var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_upper_zone_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "8 °C");
             Assert.Equal(("8 °C", "9 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            // The picker offers the specification's range; the chosen target reaches the cloud and reads back.
+            zone.TargetTemperatureTextView.PerformClick();
+            var picker = Assert.IsType<PickerDialog>(Dialog.LastShown);
+            var range = Assert.IsType<ArrayAdapter<string>>(picker.List.Adapter);
+            Assert.Equal((16, "5 °C", "20 °C"), (range.Count, range.GetItem(0), range.GetItem(15)));
+            picker.Select(7);
+            picker.OkButton.PerformClick();
+            Eventually(() => zone.TargetTemperatureTextView.Text == "12 °C");
+            Assert.Equal("12 °C", zone.TargetTemperatureTextView.Text);
+            cabinet.View.FindViewById<Button>(Resource.Id.winecooler_light_on_button).PerformClick();
+            Eventually(() => _cloud.Actions.Count == 2);
+            Assert.Equal(new[] { "PUT Devices/003300000033/State {\"TargetTemperature\":[\"000c\"]}", "PUT Devices/003300000033/State {\"Light\":1}" }, _cloud.Actions);
             activity.SupportFragmentManager.PopBackStackImmediate();
+            // With the light on, the device list's row offers to switch it off.
+            var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            Eventually(() => { overflow.PerformClick(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Hotbutton light off"; });
+            Assert.Equal("Hotbutton light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
+            // The row's action has no value: the light property is switched to the opposite of its state.
+            Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
+            Eventually(() => _cloud.Actions.Count == 3);
+            Assert.Equal("PUT Devices/003300000033/State {\"Light\":2}", _cloud.Actions.Last());
 
             Row(activity, "Refrigerator").PerformClick();
             var details = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag);

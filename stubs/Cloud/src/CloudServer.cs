@@ -289,7 +289,11 @@ namespace Cloud
             else if (part == "State")
             {
                 var state = (JObject)device["DeviceState"];
-                state.Merge(JObject.Parse(body));
+                var change = JObject.Parse(body);
+                // The app sends numbers as the 16-bit hex text its write formatter renders ("000c", "fffe"); the state keeps them as numbers, arrays by index.
+                foreach (var hex in change.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String && ((string)v).Length == 4).ToList())
+                    if (ushort.TryParse((string)hex, System.Globalization.NumberStyles.HexNumber, null, out var number)) hex.Replace((short)number);
+                state.Merge(change, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Merge });
                 // A stop or finish request ends the running program.
                 var action = (int?)state["ProcessAction"];
                 if (action == 2 || action == 7) state["Status"] = 7;

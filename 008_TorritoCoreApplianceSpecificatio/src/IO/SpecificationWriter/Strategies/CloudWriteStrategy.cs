@@ -36,7 +36,7 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationWriter.Strategies
             {
                 if (payload.Contains("$" + (i + 1)))
                 {
-                    payload = payload.Replace("$" + (i + 1), Convert.ToString(payloadParameters[i].GetValue(parameters), CultureInfo.InvariantCulture));
+                    payload = payload.Replace("$" + (i + 1), Convert.ToString(payloadParameters[i].GetValue(parameters, domainProperty), CultureInfo.InvariantCulture));
                 }
             }
             if (payloadParameters.Any(p => p.JsonPath != null))
@@ -46,7 +46,7 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationWriter.Strategies
                 {
                     var token = json.SelectToken(parameter.JsonPath)
                                 ?? throw new ArgumentException($"{parameter.JsonPath} not found in payload {payload}");
-                    token.Replace(JToken.FromObject(parameter.GetValue(parameters)));
+                    token.Replace(JToken.FromObject(parameter.GetValue(parameters, domainProperty)));
                 }
                 payload = json.ToString(Formatting.None);
             }

@@ -34,7 +34,7 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationWriter.Strategies
             // Highest number first, so "$1" never eats the start of "$10".
             for (var i = payloadParameters.Count - 1; i >= 0; i--)
             {
-                payload = payload.Replace("$" + (i + 1), ToHex(payloadParameters[i], payloadParameters[i].GetValue(parameters)));
+                payload = payload.Replace("$" + (i + 1), ToHex(payloadParameters[i], payloadParameters[i].GetValue(parameters, domainProperty)));
             }
 
             await Dop2Client.WriteMessageAsync(device, resource[0], resource[1], HexToBytes(payload));
