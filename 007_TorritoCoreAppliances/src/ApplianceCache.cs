@@ -170,12 +170,16 @@ namespace Torrito.Core.Appliances
         public Appliance CreateOrGetAppliance(string identifier, DeviceTypeEnum deviceType)
         {
             Appliance appliance;
-            if (GetAppliance(identifier).TryGetAppliance(out appliance))
-                return appliance;
+            // The tabs of one appliance start observing it from their own threads at once.
+            lock (Appliances)
+            {
+                if (GetAppliance(identifier).TryGetAppliance(out appliance))
+                    return appliance;
 
-            Appliances.Add(identifier, new Appliance(identifier, deviceType));
+                Appliances.Add(identifier, new Appliance(identifier, deviceType));
 
-            return Appliances[identifier];
+                return Appliances[identifier];
+            }
         }
 
         /// <summary>

@@ -275,14 +275,19 @@ namespace Torrito.Core.Appliances
             Appliance appliance;
             if (nullableAppliance.TryGetAppliance(out appliance))
             {
-                if (!appliance.Models.ContainsKey(typeof(TApplianceModel)))
+                // Each tab's view model asks for its model from its own observer thread, so the
+                // models are added under the appliance's lock, as the other changes to it are.
+                lock (appliance)
                 {
-                    appliance.Models.Add(typeof(TApplianceModel), Activator.CreateInstance<TApplianceModel>());
-                }
+                    if (!appliance.Models.ContainsKey(typeof(TApplianceModel)))
+                    {
+                        appliance.Models.Add(typeof(TApplianceModel), Activator.CreateInstance<TApplianceModel>());
+                    }
 
-                if (appliance.Models.TryGetValue(typeof(TApplianceModel), out var model))
-                {
-                    return model as TApplianceModel;
+                    if (appliance.Models.TryGetValue(typeof(TApplianceModel), out var model))
+                    {
+                        return model as TApplianceModel;
+                    }
                 }
             }
 

@@ -51,8 +51,9 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections on this cloud's repository.
+            // The app's start makes the appliance connections and the autostart service on this cloud.
             _context.AppliancesConnections = null;
+            _context.DeviceAutostartService = null;
         }
 
         public void Dispose() => _cloud.Dispose();
@@ -169,6 +170,41 @@ namespace Torrito.Tests
             var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
             Assert.Equal(new[] { typeof(G7000ApplianceViewModel), typeof(G7000AutostartViewModel), typeof(G7000StatusViewModel) }, tabs.ViewModel.TabViewModels.Select(t => t.GetType()));
             Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+        }
+
+        [Fact]
+        public async Task DishwasherAutostart_AddsAndDeletesARinsePlan_EachReachesTheCloudAndReadsBack()
+        {
+            var activity = await StartAsync();
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            tabs.TabLayout.GetTabAt(1).Select();
+            var autostart = tabs.ChildFragmentManager.Fragments.OfType<G7000AutoStartFragment>().Single();
+            var add = autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button);
+            Eventually(() => autostart.ViewModel.IsDataLoaded && add.Visibility == ViewStates.Visible);
+            Assert.Equal(ViewStates.Visible, add.Visibility);
+            add.PerformClick();
+            var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
+            var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
+            var menu = new Android.Views.Menu();
+            plan.OnCreateOptionsMenu(menu, create.MenuInflater);
+            Eventually(() => !plan.ViewModel.IsDataLoading);
+            plan.OnOptionsItemSelected(menu.FindItem(Resource.Id.menu_custom_autostart_done));
+            // The new plan (the dishwasher's program, active) is saved with the device's plans; back on the tab it is listed.
+            Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == 1);
+            Assert.StartsWith("PUT Autostart/000700000007 [{", Assert.Single(_cloud.Actions));
+            Assert.Contains("\"ProgramId\":3,", _cloud.Actions[0]);
+            var list = autostart.View.FindViewById<RecyclerView>(Resource.Id.g7000_autostart_rinse_plan_list);
+            list.RequestLayout();
+            var row = Assert.Single(Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt));
+            Assert.True(row.FindViewById<Switch>(Resource.Id.rinse_plan_switch).Checked);
+
+            row.FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).PerformClick();
+            Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
+            ((AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            Eventually(() => _cloud.Actions.Count == 2);
+            Assert.Equal("PUT Autostart/000700000007 []", _cloud.Actions[1]);
+            Assert.Empty(autostart.ViewModel.RinsePlans);
+            Assert.NotNull(autostart.View.FindViewById<TextView>(Resource.Id.g7000_autostart_empty_calendar_title));
         }
 
         [Fact]

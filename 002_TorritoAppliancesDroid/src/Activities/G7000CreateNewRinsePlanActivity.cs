@@ -43,12 +43,15 @@ namespace Torrito.Appliances.Droid.Activities
 
 			SetContentView(Resource.Layout.devicedetails_new_rinse_plan_activity);
 
-			// Any value other than "View" or "Edit", including a missing extra, leaves the option
-			// as Unknown.
+			// A missing extra (the autostart tab's new plan button sets none) creates a plan; any
+			// value other than "View" or "Edit" leaves the option as Unknown.
 			var viewOption = Intent?.GetStringExtra("DeviceDetailsG7000NewRinsePlanViewOption");
 			RinsePlanViewOptions rinsePlanViewOption = RinsePlanViewOptions.Unknown;
 			switch (viewOption)
 			{
+				case null:
+					rinsePlanViewOption = RinsePlanViewOptions.Create;
+					break;
 				case "View":
 					rinsePlanViewOption = RinsePlanViewOptions.View;
 					break;

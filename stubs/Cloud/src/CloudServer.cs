@@ -224,6 +224,7 @@ namespace Cloud
                     return (200, _autostart[path.ElementAtOrDefault(1) ?? string.Empty] ?? new JArray());
                 case "PUT Autostart":
                     _autostart[path[1]] = JArray.Parse(body);
+                    Actions.Add($"{method} {string.Join("/", path)} {body}");
                     return (204, null);
                 case "GET ExternalDetergent":
                     return _detergent.Count == 0 ? (204, null) : (200, _detergent);
