@@ -84,6 +84,8 @@ namespace Torrito.Tests
         {
             await new TwinDosDemoFillLevelViewModel(_context.MainThreadDispatcher, _context.RestClient, "000200000002", 10, 20, true, true, "a", "b").SetFillLevel();
 
+            // Called off the main thread, the toast is posted to it.
+            Eventually(() => Toast.LastShown == "Demomode function not available");
             Assert.Equal("Demomode function not available", Toast.LastShown);
         }
 

@@ -83,7 +83,7 @@ namespace Android.App
     /// The host's side of the lifecycle: starts the application, then runs activities one after
     /// another. StartActivity queues an intent; RunNext starts the queued activity through
     /// OnCreate, OnStart and OnResume and stops the one before it; when the front activity
-    /// finishes, the one below it is resumed.
+    /// finishes, the one below it is resumed. Each runs as UI work (Looper.RunOnMain), as the system's calls come on the main thread.
     /// </summary>
     public static class ActivityHost
     {
@@ -102,14 +102,14 @@ namespace Android.App
         public static event Action<Activity> ActivityResumed;
 
         /// <summary>Creates the application object and runs its OnCreate.</summary>
-        public static T StartApplication<T>() where T : Application
+        public static T StartApplication<T>() where T : Application => Looper.RunOnMain(() =>
         {
             var app = (T)Create(typeof(T));
             Application = app;
             Application.Context = app;
             app.OnCreate();
             return app;
-        }
+        });
 
         internal static void Enqueue(Intent intent)
         {
@@ -133,7 +133,7 @@ namespace Android.App
         /// <summary>Starts the activity of the given type through its lifecycle.</summary>
         public static Activity Launch(Type activityType) => Launch(new Intent(Application, activityType));
 
-        public static Activity Launch(Intent intent)
+        public static Activity Launch(Intent intent) => Looper.RunOnMain(() =>
         {
             var previous = Current;
             var activity = (Activity)Create(intent.ComponentType);
@@ -169,10 +169,10 @@ namespace Android.App
             if (activity.IsFinishing) Destroy(activity);
             if (previous != null && previous.IsFinishing) Destroy(previous);
             return activity;
-        }
+        });
 
         /// <summary>Runs the activity's teardown (OnPause, OnStop, OnDestroy as far as needed).</summary>
-        internal static void Destroy(Activity activity)
+        internal static void Destroy(Activity activity) => Looper.RunOnMain(() =>
         {
             if (activity.State == Activity.LifecycleState.Destroyed) return;
             if (activity.State == Activity.LifecycleState.Resumed) { activity.State = Activity.LifecycleState.Paused; activity.OnPause(); }
@@ -185,7 +185,7 @@ namespace Android.App
                 lock (pending) if (pending.Count > 0) return; // the queued activity comes on top instead
                 ResumeBelow(activity);
             }
-        }
+        });
 
         /// <summary>As Android does when the front activity finishes: the live activity below it comes back (OnRestart, OnStart, OnResume).</summary>
         static void ResumeBelow(Activity finished)
@@ -282,19 +282,24 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View => root.FindViewById<T>(id);
         public View FindViewById(int id) => root.FindViewById(id);
 
-        public virtual void Finish()
+        public virtual void Finish() => Looper.RunOnMain(() =>
         {
             IsFinishing = true;
             if (State == LifecycleState.Resumed || State == LifecycleState.Paused || State == LifecycleState.Stopped)
                 ActivityHost.Destroy(this);
-        }
+        });
 
         public void SetResult(Result resultCode) => ResultCode = resultCode;
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
         public void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
         public void StartActivityForResult(Type activityType, int requestCode) => StartActivity(activityType);
         public void OverridePendingTransition(int enterAnim, int exitAnim) { }
-        public void RunOnUiThread(Action action) => action();
+        /// <summary>Runs the action now when the thread does UI work, else posts it to the main looper (as Android does).</summary>
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MyLooper() == Looper.MainLooper) action();
+            else new Handler(Looper.MainLooper).Post(action);
+        }
         public void InvalidateOptionsMenu() { }
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public void SetTheme(int resid) { }
@@ -341,25 +346,25 @@ namespace Android.App
         /// <summary>The dialog shown last, so a host or a test can reach it and press its buttons.</summary>
         public static Dialog LastShown { get; private set; }
 
-        public virtual void Show()
+        public virtual void Show() => Looper.RunOnMain(() =>
         {
             IsShowing = true;
             LastShown = this;
             ShowEvent?.Invoke(this, EventArgs.Empty);
-        }
+        });
 
-        public virtual void Dismiss()
+        public virtual void Dismiss() => Looper.RunOnMain(() =>
         {
             if (!IsShowing) return;
             IsShowing = false;
             DismissEvent?.Invoke(this, EventArgs.Empty);
-        }
+        });
 
-        public virtual void Cancel()
+        public virtual void Cancel() => Looper.RunOnMain(() =>
         {
             CancelEvent?.Invoke(this, EventArgs.Empty);
             Dismiss();
-        }
+        });
 
         public void Hide() => IsShowing = false;
         public void SetCancelable(bool flag) => Cancelable = flag;
@@ -386,11 +391,11 @@ namespace Android.App
         internal readonly Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>> Buttons = new Dictionary<DialogButtonType, KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
 
         /// <summary>Presses one of the dialog's buttons: raises its handler and dismisses the dialog.</summary>
-        public void Press(DialogButtonType which)
+        public void Press(DialogButtonType which) => Looper.RunOnMain(() =>
         {
             if (Buttons.TryGetValue(which, out var button)) button.Value?.Invoke(this, new DialogClickEventArgs((int)which));
             Dismiss();
-        }
+        });
 
         public void SetMessage(string message) => Message = message;
         public void SetView(View view) => View = view;
@@ -400,11 +405,11 @@ namespace Android.App
         internal EventHandler<DialogClickEventArgs> ItemsHandler;
 
         /// <summary>Picks the list entry at the index: raises the items handler and dismisses the dialog.</summary>
-        public void PressItem(int which)
+        public void PressItem(int which) => Looper.RunOnMain(() =>
         {
             ItemsHandler?.Invoke(this, new DialogClickEventArgs(which));
             Dismiss();
-        }
+        });
 
         readonly Dictionary<int, Button> buttonViews = new Dictionary<int, Button>();
 
@@ -496,12 +501,12 @@ namespace Android.App
         public event EventHandler<DateSetEventArgs> DateSet;
 
         /// <summary>Confirms the picker's date, as the OK button does.</summary>
-        public void Confirm()
+        public void Confirm() => Looper.RunOnMain(() =>
         {
             listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth);
             DateSet?.Invoke(this, new DateSetEventArgs(DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
             Dismiss();
-        }
+        });
 
         public interface IOnDateSetListener : IJavaObject
         {
@@ -533,11 +538,11 @@ namespace Android.App
         public void UpdateTime(int hourOfDay, int minute) { HourOfDay = hourOfDay; Minute = minute; }
 
         /// <summary>Confirms the current time, as the OK button does.</summary>
-        public void Confirm()
+        public void Confirm() => Looper.RunOnMain(() =>
         {
             TimeSet?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute));
             Dismiss();
-        }
+        });
 
         public class TimeSetEventArgs : EventArgs
         {
@@ -564,7 +569,7 @@ namespace Android.App
         public Dialog Dialog { get; private set; }
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
-        public virtual void Show(FragmentManager manager, string tag)
+        public virtual void Show(FragmentManager manager, string tag) => Looper.RunOnMain(() =>
         {
             Tag = tag;
             Activity = manager.Activity;
@@ -572,13 +577,13 @@ namespace Android.App
             Dialog = OnCreateDialog(null);
             Dialog?.Show();
             OnResume();
-        }
+        });
 
-        public virtual void Dismiss()
+        public virtual void Dismiss() => Looper.RunOnMain(() =>
         {
             OnPause();
             Dialog?.Dismiss();
-        }
+        });
     }
 
     public class FragmentManager : Java.Lang.Object

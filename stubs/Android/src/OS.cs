@@ -65,24 +65,62 @@ namespace Android.OS
         public object Get(string key) => Get<object>(key, null);
     }
 
+    /// <summary>
+    /// The stand-in has no UI thread loop: a thread does UI work while it holds the main thread (one
+    /// reentrant lock), so that work runs on one thread at a time, as on Android's main thread.
+    /// </summary>
     public sealed class Looper
     {
         static readonly Looper main = new Looper();
+        static readonly object mainThread = new object();
+        static readonly MainContext context = new MainContext();
+
         public static Looper MainLooper => main;
-        public static Looper MyLooper() => main;
+
+        /// <summary>The main looper while the thread does UI work; none for another thread (as for an Android thread without a looper).</summary>
+        public static Looper MyLooper() => Monitor.IsEntered(mainThread) ? main : null;
+
+        /// <summary>
+        /// Runs UI work as the main thread: waits while another thread does UI work; awaits started in it go
+        /// on as UI work (the context that Android's main thread has).
+        /// </summary>
+        internal static void RunOnMain(Action action)
+        {
+            lock (mainThread)
+            {
+                var previous = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(context);
+                try { action(); }
+                finally { SynchronizationContext.SetSynchronizationContext(previous); }
+            }
+        }
+
+        internal static T RunOnMain<T>(Func<T> function)
+        {
+            var result = default(T);
+            RunOnMain(() => { result = function(); });
+            return result;
+        }
+
+        sealed class MainContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => ThreadPool.QueueUserWorkItem(_ => RunOnMain(() => d(state)));
+            public override void Send(SendOrPostCallback d, object state) => RunOnMain(() => d(state));
+            public override SynchronizationContext CreateCopy() => this;
+        }
     }
 
-    /// <summary>Runs posted actions on the thread pool (the stand-in has no UI thread loop).</summary>
+    /// <summary>Runs posted actions as UI work (Looper.RunOnMain), later, from the thread pool.</summary>
     public class Handler : Java.Lang.Object
     {
         public Handler() { }
         public Handler(Looper looper) { }
 
-        public bool Post(Action action) { ThreadPool.QueueUserWorkItem(_ => action()); return true; }
+        public bool Post(Action action) { ThreadPool.QueueUserWorkItem(_ => Looper.RunOnMain(action)); return true; }
 
         public bool PostDelayed(Action action, long delayMillis)
         {
-            new Timer(_ => action(), null, delayMillis, Timeout.Infinite);
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromMilliseconds(delayMillis)).ContinueWith(_ => Post(action));
             return true;
         }
 

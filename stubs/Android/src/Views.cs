@@ -184,28 +184,29 @@ namespace Android.Views
         IOnTouchListener touchListener;
         IOnFocusChangeListener focusChangeListener;
 
-        public virtual bool PerformClick()
+        /// <summary>A user's tap: runs as UI work (Looper.RunOnMain), as do the other user input below.</summary>
+        public virtual bool PerformClick() => Looper.RunOnMain(() =>
         {
             if (!Enabled) return false;
             clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);
             return Click != null || clickListener != null;
-        }
+        });
 
-        public virtual bool PerformLongClick()
+        public virtual bool PerformLongClick() => Looper.RunOnMain(() =>
         {
             var args = new LongClickEventArgs(true);
             LongClick?.Invoke(this, args);
             return args.Handled;
-        }
+        });
 
         /// <summary>Hands a touch event to the listeners, as the system would.</summary>
-        public virtual bool DispatchTouchEvent(MotionEvent e)
+        public virtual bool DispatchTouchEvent(MotionEvent e) => Looper.RunOnMain(() =>
         {
             if (touchListener != null && touchListener.OnTouch(this, e)) return true;
             if (Touch != null) { var args = new TouchEventArgs(true, e); Touch(this, args); if (args.Handled) return true; }
             return OnTouchEvent(e);
-        }
+        });
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
@@ -243,7 +244,7 @@ namespace Android.Views
         /// give the number to different names of views in the tree, the asking part decides, see
         /// ResourceTable); a view whose id code set matches by number.
         /// </summary>
-        internal View FindViewTraversal(int id, Type type)
+        internal View FindViewTraversal(int id, Type type) => Looper.RunOnMain(() =>
         {
             if (id == 0 || id == -1) return null;
             var names = new HashSet<string>(Android.Content.Res.ResourceTable.NamesOf(id, "Id"));
@@ -254,7 +255,7 @@ namespace Android.Views
             var present = new HashSet<string>(found.Select(v => v.IdName ?? string.Empty));
             var chosen = Android.Content.Res.ResourceTable.Resolve(id, "Id", name => present.Contains(name));
             return found.FirstOrDefault(v => v.IdName == chosen?.Name) ?? found[0];
-        }
+        });
 
         internal virtual void Collect(Func<View, bool> match, List<View> found)
         {
@@ -277,7 +278,7 @@ namespace Android.Views
         public virtual void PostInvalidate() { }
         public virtual void RequestLayout() { }
         public void ForceLayout() { }
-        public bool Post(Action action) { action(); return true; }
+        public bool Post(Action action) { Looper.RunOnMain(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) => Handler.PostDelayed(action, delayMillis);
         public bool RemoveCallbacks(Action action) => true;
         public void BringToFront() { }

@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Util;
@@ -222,7 +223,7 @@ namespace Android.Widget
         /// <summary>Asks the adapter's filter for the text; here it only opens the list.</summary>
         protected virtual void PerformFiltering(Java.Lang.ICharSequence text, int keyCode) => ShowDropDown();
         protected void PerformFiltering(string text, int keyCode) => PerformFiltering(new Java.Lang.String(text), keyCode);
-        public void PerformItemClick(View view, int position, long id) => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, view, position, id));
+        public void PerformItemClick(View view, int position, long id) => Looper.RunOnMain(() => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, view, position, id)));
     }
 
     public class Button : TextView
@@ -256,7 +257,7 @@ namespace Android.Widget
         }
 
         public virtual void Toggle() => Checked = !Checked;
-        public override bool PerformClick() { Toggle(); return base.PerformClick(); }
+        public override bool PerformClick() => Looper.RunOnMain(() => { Toggle(); return base.PerformClick(); });
         public void SetButtonDrawable(int resId) { }
         public ColorStateList ButtonTintList { get; set; }
 
@@ -624,11 +625,11 @@ namespace Android.Widget
 
         public int SelectedItemPosition { get; private set; } = -1;
 
-        public bool PerformItemClick(View view, int position, long id)
+        public bool PerformItemClick(View view, int position, long id) => Looper.RunOnMain(() =>
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
             return ItemClick != null;
-        }
+        });
 
         /// <summary>Selects a position and raises ItemSelected.</summary>
         public virtual void SetSelection(int position)
@@ -714,7 +715,7 @@ namespace Android.Widget
         public static PopupMenu LastShown { get; private set; }
         public void Show() { IsShowing = true; LastShown = this; }
         public void Dismiss() => IsShowing = false;
-        public void Click(IMenuItem item) => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item));
+        public void Click(IMenuItem item) => Looper.RunOnMain(() => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item)));
 
         public class MenuItemClickEventArgs : EventArgs
         {

@@ -180,7 +180,7 @@ namespace Android.Support.Design.Widget
             public Tab SetCustomView(int layoutResId) { CustomView = LayoutInflater.From(parent.Context).Inflate(layoutResId, null); return this; }
             public Tab SetContentDescription(string value) { ContentDescription = value; return this; }
             public Tab SetTag(Java.Lang.Object tag) { Tag = tag; return this; }
-            public void Select() => parent.SelectTab(this);
+            public void Select() => Looper.RunOnMain(() => parent.SelectTab(this));
         }
 
         public class TabSelectedEventArgs : EventArgs
@@ -251,11 +251,11 @@ namespace Android.Support.Design.Widget
         public void Dismiss() => Close(Callback.DismissEventManual);
 
         /// <summary>Presses the action button: runs the action and dismisses with DismissEventAction.</summary>
-        public void PressAction()
+        public void PressAction() => Looper.RunOnMain(() =>
         {
             action?.Invoke(View);
             Close(Callback.DismissEventAction);
-        }
+        });
 
         /// <summary>Ends the snackbar's time on screen (DismissEventTimeout).</summary>
         public void Timeout() => Close(Callback.DismissEventTimeout);
@@ -313,12 +313,12 @@ namespace Android.Support.V7.Preferences
         public void SetIcon(int resId) => Icon = new Drawable { ResourceId = resId };
 
         /// <summary>Clicks the preference, as a tap on its row does.</summary>
-        public void PerformClick()
+        public void PerformClick() => Looper.RunOnMain(() =>
         {
             if (!Enabled) return;
             OnClick();
             PreferenceClick?.Invoke(this, new PreferenceClickEventArgs(true, this));
-        }
+        });
 
         /// <summary>Offers a new value to the change listeners; true when they accept it.</summary>
         public bool CallChangeListener(Java.Lang.Object newValue)

@@ -183,11 +183,11 @@ namespace Android.Support.V4.App
             Dialog.Show();
         }
 
-        public virtual void Dismiss()
+        public virtual void Dismiss() => Looper.RunOnMain(() =>
         {
             Dialog?.Dismiss();
             FragmentManager?.BeginTransaction().Remove(this).Commit();
-        }
+        });
 
         public virtual void DismissAllowingStateLoss() => Dismiss();
 
@@ -211,10 +211,10 @@ namespace Android.Support.V4.App
         protected internal override void OnDestroy() { SupportFragmentManager.MoveAll(Fragment.LifecycleState.Initialized); base.OnDestroy(); }
 
         /// <summary>Pops the back stack first, as the support activity does.</summary>
-        public override void OnBackPressed()
+        public override void OnBackPressed() => Looper.RunOnMain(() =>
         {
             if (!SupportFragmentManager.PopBackStackImmediate()) base.OnBackPressed();
-        }
+        });
 
         public virtual void OnAttachFragment(Fragment fragment) { }
         public void SupportInvalidateOptionsMenu() { }
@@ -289,7 +289,8 @@ namespace Android.Support.V4.App
 
         public const int PopBackStackInclusive = 1;
 
-        public bool PopBackStackImmediate()
+        /// <summary>Runs as UI work (Looper.RunOnMain), as do the other pops and a transaction's commit.</summary>
+        public bool PopBackStackImmediate() => Looper.RunOnMain(() =>
         {
             if (backStack.Count == 0) return false;
             var record = backStack[backStack.Count - 1];
@@ -297,12 +298,12 @@ namespace Android.Support.V4.App
             record.Reverse();
             BackStackChanged?.Invoke(this, EventArgs.Empty);
             return true;
-        }
+        });
 
         /// <summary>Pops down to the named entry (and it too when flags is PopBackStackInclusive).</summary>
         public bool PopBackStackImmediate(int id, int flags) => id >= 0 && id < backStack.Count && PopBackStackImmediate(backStack[id].Name, flags);
 
-        public bool PopBackStackImmediate(string name, int flags)
+        public bool PopBackStackImmediate(string name, int flags) => Looper.RunOnMain(() =>
         {
             if (name == null) return (flags & PopBackStackInclusive) != 0 ? PopAll() : PopBackStackImmediate();
             var index = backStack.FindLastIndex(r => r.Name == name);
@@ -311,7 +312,7 @@ namespace Android.Support.V4.App
             var popped = false;
             while (backStack.Count > keep) popped |= PopBackStackImmediate();
             return popped;
-        }
+        });
 
         bool PopAll()
         {
@@ -451,7 +452,7 @@ namespace Android.Support.V4.App
                 return this;
             }
 
-            public override int Commit()
+            public override int Commit() => Looper.RunOnMain(() =>
             {
                 if (committed) throw new InvalidOperationException("commit already called");
                 committed = true;
@@ -460,7 +461,7 @@ namespace Android.Support.V4.App
                 Id = manager.BackStackEntryCount;
                 manager.Push(this);
                 return Id;
-            }
+            });
 
             void Run(Op op, Fragment f, int container, string tag)
             {

@@ -7,6 +7,7 @@ using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -135,8 +136,8 @@ namespace Android.Support.V7.Widget
             LayoutItems();
         }
 
-        /// <summary>The layout pass: the layout manager lays out all items, decorations get their offsets.</summary>
-        internal void LayoutItems()
+        /// <summary>The layout pass, as UI work (Looper.RunOnMain): the layout manager lays out all items, decorations get their offsets.</summary>
+        internal void LayoutItems() => Looper.RunOnMain(() =>
         {
             if (inLayout || adapter == null || layoutManager == null) return;
             inLayout = true;
@@ -150,7 +151,7 @@ namespace Android.Support.V7.Widget
                 foreach (var d in decorations) { d.OnDraw(canvas, this, state); d.OnDrawOver(canvas, this, state); }
             }
             finally { inLayout = false; }
-        }
+        });
 
         internal Adapter CurrentAdapter => adapter;
         internal Recycler CurrentRecycler => recycler;
@@ -224,11 +225,11 @@ namespace Android.Support.V7.Widget
                 OnBindViewHolder(holder, position, new List<Java.Lang.Object>());
             }
 
-            void Changed(Action<AdapterDataObserver> tell)
+            void Changed(Action<AdapterDataObserver> tell) => Looper.RunOnMain(() =>
             {
                 foreach (var o in dataObservers.ToArray()) tell(o);
                 foreach (var r in Observers.ToArray()) r.LayoutItems();
-            }
+            });
 
             public void NotifyDataSetChanged() => Changed(o => o.OnChanged());
             public void NotifyItemChanged(int position) => Changed(o => o.OnItemRangeChanged(position, 1));
@@ -621,9 +622,9 @@ namespace Android.Support.V7.Widget
         public void SetContentInsetsAbsolute(int contentInsetLeft, int contentInsetRight) { }
 
         /// <summary>Presses the navigation button.</summary>
-        public void PressNavigation() => NavigationClick?.Invoke(this, new NavigationClickEventArgs(this));
+        public void PressNavigation() => Looper.RunOnMain(() => NavigationClick?.Invoke(this, new NavigationClickEventArgs(this)));
 
-        public void PressMenuItem(IMenuItem item) => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item));
+        public void PressMenuItem(IMenuItem item) => Looper.RunOnMain(() => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item)));
 
         public class NavigationClickEventArgs : EventArgs
         {
@@ -732,7 +733,7 @@ namespace Android.Support.V7.Widget.Helper
             recyclerView?.AddItemDecoration(this);
         }
 
-        public void Swipe(RecyclerView.ViewHolder holder, int direction) => callback.OnSwiped(holder, direction);
+        public void Swipe(RecyclerView.ViewHolder holder, int direction) => Looper.RunOnMain(() => callback.OnSwiped(holder, direction));
         public bool Move(RecyclerView.ViewHolder from, RecyclerView.ViewHolder to) => callback.OnMove(recyclerView, from, to);
 
         public abstract class Callback : Java.Lang.Object
