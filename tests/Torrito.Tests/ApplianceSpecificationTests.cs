@@ -57,7 +57,7 @@ namespace Torrito.Tests
 
             using (var cloud = new global::Cloud.CloudServer())
             {
-                var session = new Session();
+                var session = new CloudTests.Session();
                 var client = new RestClient(new EnvironmentService(session, cloud.BaseUrl), session);
                 await new LoginService(client, session).LoginAsync("user@example.com", "secret");
                 var repository = new DeviceRepository(client);
@@ -140,23 +140,6 @@ namespace Torrito.Tests
                 Puts.Add(resourceURI + " " + content);
                 return Task.FromResult(new RestResponse(204, string.Empty));
             }
-        }
-
-        private class Session : ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity { get; set; }
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Torrito.Tests
     {
         private const string Dishwasher = "000200000002";
         private global::Cloud.CloudServer _cloud;
-        private readonly Session _session = new Session();
+        private readonly CloudTests.Session _session = new CloudTests.Session();
 
         public void Dispose() => _cloud?.Dispose();
 
@@ -100,23 +100,6 @@ namespace Torrito.Tests
             Assert.Equal(ApplianceActionType.Stop, stop.ApplianceActionType);
             await connections.ExecuteActionAsync(Dishwasher, stop, new Dictionary<ParameterName, object>());
             Assert.Equal("PUT Devices/" + Dishwasher + "/State {\"ProcessAction\":2}", _cloud.Actions.Single());
-        }
-
-        private class Session : ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity { get; set; }
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

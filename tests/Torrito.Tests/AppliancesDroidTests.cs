@@ -47,7 +47,7 @@ namespace Torrito.Tests
 
         public AppliancesDroidTests()
         {
-            _context.SessionStore = new Session();
+            _context.SessionStore = new CloudTests.Session();
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
@@ -302,23 +302,6 @@ namespace Torrito.Tests
             var hotspot = Assert.Single(viewModel.ScanResults);
             Assert.Equal("Torrito@home-000200000002-Dishwasher", hotspot.WifiNetwork.SSID);
             Assert.Equal(DeviceTypeEnum.Dishwasher, hotspot.DeviceType);
-        }
-
-        private class Session : Torrito.Core.PlatformDependent.Interfaces.ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity { get; set; }
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Torrito.Tests
         private const string Washer = "000100000001";
         private const string Dishwasher = "000200000002";
         private global::Cloud.CloudServer _cloud;
-        private readonly Session _session = new Session();
+        private readonly CloudTests.Session _session = new CloudTests.Session();
         private readonly Dispatcher _dispatcher = new Dispatcher();
         private readonly Toasts _toasts = new Toasts();
         private RestClient _client;
@@ -96,7 +96,7 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Items.Select(item => item.DeviceNameText).OrderBy(name => name));
 
             // Signed out, the list stays empty unless demo mode is on; then it shows the demo appliances.
-            var demo = new DeviceListViewModel(_dispatcher, new MockedDeviceRepository(), _connections, new Session(), new TelemetryService(), new DeviceCloudService(_client), groups);
+            var demo = new DeviceListViewModel(_dispatcher, new MockedDeviceRepository(), _connections, new CloudTests.Session(), new TelemetryService(), new DeviceCloudService(_client), groups);
             demo.ActivatePolling();
             Assert.Empty(demo.Items);
             GlobalAppContext.Instance.SettingsService.ShowDemoMode = true;
@@ -257,23 +257,6 @@ namespace Torrito.Tests
             public bool ShowDemoMode { get; set; }
             public bool CookmodeEnabled { get; set; }
             public bool? ShowroomModeEnabled { get; set; }
-        }
-
-        private class Session : ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => AppToken = appToken;
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity { get; set; }
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

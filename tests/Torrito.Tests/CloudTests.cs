@@ -23,7 +23,7 @@ namespace Torrito.Tests
     public class CloudTests : IDisposable
     {
         private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer();
-        private readonly SessionStore _session = new SessionStore();
+        private readonly Session _session = new Session();
         private readonly RestClient _client;
 
         public CloudTests()
@@ -131,7 +131,8 @@ namespace Torrito.Tests
             Assert.Equal(GatewayUpdateStatus.InProgress, gateway.UpdateInProgress);
         }
 
-        private class SessionStore : ISessionStore
+        /// <summary>The session the app keeps, in memory; the test classes share it.</summary>
+        internal class Session : ISessionStore
         {
             public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode)
             {

@@ -26,7 +26,7 @@ namespace Torrito.Tests
     public class OrderTests : IDisposable
     {
         private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer();
-        private readonly Session _session = new Session();
+        private readonly CloudTests.Session _session = new CloudTests.Session();
         private readonly RestClient _client;
 
         public OrderTests()
@@ -131,28 +131,6 @@ namespace Torrito.Tests
             private readonly Dictionary<string, IList<string>> _lists = new Dictionary<string, IList<string>>();
             public IList<string> ReadList(string key) => _lists.TryGetValue(key, out var list) ? list : null;
             public void WriteList(string key, IList<string> list) => _lists[key] = list;
-        }
-
-        internal class Session : ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode)
-            {
-                Email = email;
-                AppToken = appToken;
-            }
-
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; private set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity => null;
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Torrito.Tests
         private async Task<SettingsActivity> OpenSettings()
         {
             var context = GlobalAppContext.Instance;
-            context.SessionStore = new SettingsTests.Session();
+            context.SessionStore = new CloudTests.Session();
             context.RestClient = new RestClient(new EnvironmentService(context.SessionStore, _cloud.BaseUrl), context.SessionStore);
             var login = new LoginService(context.RestClient, context.SessionStore);
             await login.LoginAsync("user@example.com", "secret");

@@ -36,7 +36,7 @@ namespace Torrito.Tests
     public class SettingsTests : IDisposable
     {
         private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer();
-        private readonly Session _session = new Session();
+        private readonly CloudTests.Session _session = new CloudTests.Session();
         private readonly Online _online = new Online();
         private readonly RestClient _client;
         private readonly Dispatcher _dispatcher = new Dispatcher();
@@ -216,23 +216,6 @@ namespace Torrito.Tests
             public bool ShowDemoMode { get; set; }
             public bool CookmodeEnabled { get; set; }
             public bool? ShowroomModeEnabled { get; set; }
-        }
-
-        internal class Session : ISessionStore
-        {
-            public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode) => (Email, AppToken) = (email, appToken);
-            public void RefreshAppToken(string appToken, string appTokenValidity) => AppToken = appToken;
-            public void DeleteSession() => AppToken = null;
-            public bool SessionExists => AppToken != null;
-            public string Email { get; private set; }
-            public string AppToken { get; private set; }
-            public string AppTokenValidity => null;
-            public long LastAppTokenRefresh => 0;
-            public string Locale { get; set; }
-            public string UserCloudStage { get; set; }
-            public string ForeignOrderContactData { get; set; }
-            public string PushToken { get; set; }
-            public bool PushTokenIsSynchronized { get; set; }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Torrito.Tests
     public class StartupTests : IDisposable
     {
         private readonly global::Cloud.CloudServer _cloud = new global::Cloud.CloudServer();
-        private readonly OrderTests.Session _session = new OrderTests.Session();
+        private readonly CloudTests.Session _session = new CloudTests.Session();
         private readonly Network _network = new Network { NetworkConnectionAvailable = true };
         private readonly CountrySelectionViewModel _viewModel;
 
