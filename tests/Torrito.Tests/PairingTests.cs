@@ -43,7 +43,7 @@ namespace Torrito.Tests
                         WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
                         WifiManager.InRange.Add(new ScanResult { Ssid = "HomeNetwork" });
                         GlobalAppContext.Instance.LoginService.LoginAsync("user@example.com", "secret").Wait();
-                        SettingsDroidTests.OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+                        SettingsDroidTests.OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.Tap();
                         Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
                         job(appliance, Walk(appliance, wifi));
                         // Each screen's layout holds the views its code looks up.
@@ -91,11 +91,11 @@ namespace Torrito.Tests
                 {
                     var list = step.View.FindViewById<RecyclerView>(listId);
                     list.RequestLayout();
-                    Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => row.FindViewById<TextView>(titleId).Text == choice).PerformClick();
+                    Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => row.FindViewById<TextView>(titleId).Text == choice).Tap();
                 }
                 if (step is BasePasswordFragment<HomeNetworkPasswordViewModel>) step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext).Text = "home1234";
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
-                if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
+                if (next.Visibility == ViewStates.Visible && next.Enabled) next.Tap();
                 while (ActivityHost.PendingCount > 0) ActivityHost.RunNext();
             }
             return null;

@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Views;
 using Android.App;
 using Android.Widget;
 using Torrito.Application.Base;
@@ -33,8 +34,8 @@ namespace Torrito.Tests
             Assert.Equal(vm.NavigationTitle, activity.SupportActionBar.Title);
 
             // Phone and e-mail rows are actionable, the address row is not.
-            Assert.True(two[1].PerformClick());
-            Assert.False(one[1].PerformClick());
+            Assert.True(two[1].Tap());
+            Assert.False(one[1].Tap());
         }
     }
 }

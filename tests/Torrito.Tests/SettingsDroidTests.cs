@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Android.Views;
 using Android.App;
 using Android.Support.V7.Widget;
 using Android.Widget;
@@ -83,7 +84,7 @@ namespace Torrito.Tests
         {
             var root = (Android.Views.ViewGroup)screen;
             var footer = Enumerable.Range(0, root.ChildCount).Select(root.GetChildAt).OfType<FooterNavigationControl>().Single(v => v.Id == footerId);
-            return footer.FindViewById<Button>(Resource.Id.button_settingsfooternavigationcontrol_right).PerformClick();
+            return footer.FindViewById<Button>(Resource.Id.button_settingsfooternavigationcontrol_right).Tap();
         }
 
         [Fact]
@@ -100,7 +101,7 @@ namespace Torrito.Tests
             Assert.True(_settings.ShowroomModeEnabled);
 
             // A row opens its screen in the settings activity.
-            rows.OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.PerformClick();
+            rows.OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.Tap();
             Assert.IsType<MyAppliancesListFragment>(activity.SupportFragmentManager.FindFragmentByTag("appliances_list"));
         }
 
@@ -116,7 +117,7 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
 
             // An appliance opens its settings over the list.
-            rows[0].ItemView.PerformClick();
+            rows[0].ItemView.Tap();
             var details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
             Assert.Single(details.SupportFragmentManager.Fragments);
         }
@@ -126,14 +127,14 @@ namespace Torrito.Tests
         {
             var activity = await OpenSettings();
             var rows = OverviewRows(activity);
-            rows.OfType<MenuItemBadgeViewHolder>().Single(b => b.ViewModel.SettingItem == SettingItem.RegisterAppliance).ItemView.PerformClick();
+            rows.OfType<MenuItemBadgeViewHolder>().Single(b => b.ViewModel.SettingItem == SettingItem.RegisterAppliance).ItemView.Tap();
 
             var list = activity.SupportFragmentManager.FindFragmentByTag("unregistered_appliances").View;
             var appliances = list.FindViewById<RecyclerView>(Resource.Id.unregisteredappliancelist_list_recyclerview);
             var appliance = Rows(appliances, () => appliances.GetAdapter().ItemCount == 1).Single();
             // Continue waits for a picked appliance, Register for a purchase date.
             Assert.False(Continue(list, Resource.Id.unregisteredappliancelist_footer));
-            appliance.ItemView.PerformClick();
+            appliance.ItemView.Tap();
             Continue(list, Resource.Id.unregisteredappliancelist_footer);
 
             var form = (RegisterApplianceFragment)activity.SupportFragmentManager.FindFragmentByTag("register_appliance");

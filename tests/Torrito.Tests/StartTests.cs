@@ -76,7 +76,7 @@ namespace Torrito.Tests
         internal static SettingsActivity OpenSettings()
         {
             var drawer = ActivityHost.Current.FindViewById<Android.Widget.LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
-            drawer.GetChildAt(3).PerformClick();
+            drawer.GetChildAt(3).Tap();
             return Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
         }
 
@@ -108,7 +108,7 @@ namespace Torrito.Tests
                 var drawer = ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
                 var opened = Enumerable.Range(0, drawer.ChildCount).Select(i =>
                 {
-                    drawer.GetChildAt(i).PerformClick();
+                    drawer.GetChildAt(i).PerformClick(); // an entry closes the drawer (Gone) and nothing in 033 opens it again: a gap reported under issue 37
                     while (ActivityHost.PendingCount > 0)
                     {
                         ActivityHost.RunNext();
@@ -155,7 +155,7 @@ namespace Torrito.Tests
                     var demo = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
                     Assert.Equal(new[] { "Hood", "Tumble dryer", "Washing machine" }, DeviceTitles(demo));
 
-                    demo.FindViewById<Button>(AppliancesResource.Id.demoSheetLoginCancel).PerformClick();
+                    demo.FindViewById<Button>(AppliancesResource.Id.demoSheetLoginCancel).Tap();
                     Assert.False(context.SettingsService.ShowDemoMode);
                     var titles = DeviceTitles(demo).ToList();
                     Assert.Equal(21, titles.Count);
@@ -175,7 +175,7 @@ namespace Torrito.Tests
             OnStartedApp((application, cloud, splash) =>
             {
                 var settings = OpenSettings();
-                SettingsDroidTests.OverviewRows(settings).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+                SettingsDroidTests.OverviewRows(settings).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.Tap();
 
                 var wizard = Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
                 var step = Assert.IsType<SelectApplianceTypeFragment>(wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame));
@@ -183,7 +183,7 @@ namespace Torrito.Tests
 
                 // Cancelling the wizard brings the settings back.
                 wizard.OnBackPressed();
-                ((Torrito.Application.Droid.Base.Views.SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).PerformClick();
+                ((Torrito.Application.Droid.Base.Views.SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).Tap();
                 Assert.Same(settings, CurrentActivityHelper.CurrentActivity);
             });
         }

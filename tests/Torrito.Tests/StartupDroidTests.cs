@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Android.Views;
 using Android.App;
 using Android.Content;
 using Android.Support.V7.Widget;
@@ -89,7 +90,7 @@ namespace Torrito.Tests
         {
             startup.FindViewById<EditText>(Resource.Id.login_email_edittext).Text = "user@example.com";
             startup.FindViewById<EditText>(Resource.Id.login_password_edittext).Text = password;
-            startup.FindViewById<Button>(Resource.Id.login_confirm).PerformClick();
+            startup.FindViewById<Button>(Resource.Id.login_confirm).Tap();
             Eventually(() => ActivityHost.PendingCount > 0 || Dialog.LastShown?.IsShowing == true);
         }
 
@@ -104,7 +105,7 @@ namespace Torrito.Tests
             Assert.True(GlobalAppContext.Instance.UserLoggedIn);
             var onboarding = Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
             Assert.EndsWith("/termsofuse", onboarding.FindViewById<Android.Webkit.WebView>(Resource.Id.onboarding_termsofuse_webview).Url);
-            onboarding.FindViewById<Button>(Resource.Id.onboarding_accept_button).PerformClick();
+            onboarding.FindViewById<Button>(Resource.Id.onboarding_accept_button).Tap();
             Assert.False(GlobalAppContext.Instance.StartupService.NeedsToAcceptTermsOfUseAndDataProtectionByDate());
 
             var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
@@ -121,8 +122,8 @@ namespace Torrito.Tests
             var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
             rows.RequestLayout();
             Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemLinkViewHolder>()
-                .Single(row => row.ViewModel.SettingItem == SettingItem.Logout).ItemView.PerformClick();
-            ((SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).PerformClick();
+                .Single(row => row.ViewModel.SettingItem == SettingItem.Logout).ItemView.Tap();
+            ((SupportAlertDialog)Dialog.LastShown).GetButton((int)DialogButtonType.Positive).Tap();
             Assert.False(GlobalAppContext.Instance.UserLoggedIn);
             var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
             Assert.Equal("GB", login.ViewModel.SelectedCountryCode);

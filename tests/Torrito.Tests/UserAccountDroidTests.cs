@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.Views;
 using Android.App;
 using Android.Support.V4.App;
 using Android.Support.V7.Widget;
@@ -60,7 +61,7 @@ namespace Torrito.Tests
         public async Task SignUp_FromTheLoginScreen_TheNewUserSignsIn_NothingIsSentWhileTheFormsChecksFail()
         {
             var startup = StartupDroidTests.StartAndPickCountry("United Kingdom");
-            startup.FindViewById<Button>(StartupResource.Id.login_registerButton).PerformClick();
+            startup.FindViewById<Button>(StartupResource.Id.login_registerButton).Tap();
             var form = Assert.IsType<UserAccountActivity>(ActivityHost.RunNext());
             var list = Rows(form);
             Assert.IsType<UserAccountViewHolder_Title>(list.FindViewHolderForAdapterPosition(0));
@@ -76,18 +77,18 @@ namespace Torrito.Tests
             Assert.Null(passwordLayout.Error);
 
             // The last name is mandatory: while it is empty the register button sends nothing.
-            Assert.False(register.PerformClick());
+            Assert.False(register.Tap());
             await Assert.ThrowsAsync<RestResponseException>(() => GlobalAppContext.Instance.LoginService.LoginAsync("kim@example.com", "ab12cdef"));
 
             Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "Example";
-            Assert.True(register.PerformClick());
+            Assert.True(register.Tap());
             StartupDroidTests.Eventually(() => form.IsFinishing);
             Assert.Same(startup, ActivityHost.Current);
             Assert.IsNotType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown);
 
             startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = "kim@example.com";
             startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = "ab12cdef";
-            startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+            startup.FindViewById<Button>(StartupResource.Id.login_confirm).Tap();
             StartupDroidTests.Eventually(() => ActivityHost.PendingCount > 0);
             Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
             Assert.Empty(Android.Views.ViewLookups.Missed);
@@ -99,7 +100,7 @@ namespace Torrito.Tests
         {
             StartupDroidTests.SignIn(StartupDroidTests.StartAndPickCountry("Germany"), "secret");
             var onboarding = Assert.IsType<OnboardingActivity>(ActivityHost.RunNext());
-            onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+            onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).Tap();
             var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
             ((ProApplication)ActivityHost.Application).GetModuleSet(ProResource.Id.nav_appliances)[3].Show(appliances);
             var settings = Assert.IsType<SettingsActivity>(ActivityHost.RunNext());
@@ -108,16 +109,13 @@ namespace Torrito.Tests
             var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
             rows.RequestLayout();
             Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemSubtitleViewHolder>()
-                .Single(row => row.ViewModel.SettingItem == SettingItem.ViewAccount).ItemView.PerformClick();
+                .Single(row => row.ViewModel.SettingItem == SettingItem.ViewAccount).ItemView.Tap();
 
             var list = Rows(settings);
             var fragment = settings.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
             Assert.Equal(UserFormLayoutModeEnum.READ_ONLY, fragment.LayoutMode);
             Assert.False(Row<UserAccountViewHolder_Text>(list, "FirstName").IsTextFieldEnabled);
-            var menu = new Android.Views.Menu();
-            fragment.OnCreateOptionsMenu(menu, settings.MenuInflater);
-            var edit = menu.FindItem(Resource.Id.editaccount_menu_item);
-            fragment.OnOptionsItemSelected(edit);
+            settings.TapMenuItem(Resource.Id.editaccount_menu_item);
             Assert.Equal(UserFormLayoutModeEnum.MY_DATA, fragment.LayoutMode);
             list = Rows(settings);
             Assert.False(Row<UserAccountViewHolder_Text>(list, "Email").IsTextFieldEnabled);
@@ -126,14 +124,14 @@ namespace Torrito.Tests
             // An emptied mandatory field: the save sends nothing.
             Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "";
             Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue = "Sam";
-            fragment.OnOptionsItemSelected(edit);
+            settings.TapMenuItem(Resource.Id.editaccount_menu_item);
             Assert.False(fragment.ViewModel.IsDataLoading);
             Assert.Equal(UserFormLayoutModeEnum.MY_DATA, fragment.LayoutMode);
             Assert.Equal("Alex", (await GlobalAppContext.Instance.UserAccountDataService.GetCustomerProfileAsync()).FirstName);
 
             Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "Example";
             Row<UserAccountViewHolder_Boolean>(list, "GetNewsletter").IsSwitchChecked = true;
-            fragment.OnOptionsItemSelected(edit);
+            settings.TapMenuItem(Resource.Id.editaccount_menu_item);
             StartupDroidTests.Eventually(() => list.GetAdapter() is UserAccountAdapter read && read.LayoutMode == UserFormLayoutModeEnum.READ_ONLY);
             list = Rows(settings);
             Assert.Equal("Sam", Row<UserAccountViewHolder_Text>(list, "FirstName").TextFieldValue);

@@ -2,6 +2,7 @@
 // the part of the Android system that starts the application and runs activities through their lifecycle.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
@@ -157,6 +158,7 @@ namespace Android.App
                 activity.OnPostCreate(null);
                 activity.State = Activity.LifecycleState.Resumed;
                 activity.OnResume();
+                activity.ShowOptionsMenu();
                 ActivityResumed?.Invoke(activity);
             }
 
@@ -196,6 +198,7 @@ namespace Android.App
             if (below.State == Activity.LifecycleState.Stopped) { below.OnRestart(); below.State = Activity.LifecycleState.Started; below.OnStart(); }
             below.State = Activity.LifecycleState.Resumed;
             below.OnResume();
+            below.ShowOptionsMenu();
             ActivityResumed?.Invoke(below);
         }
 
@@ -265,9 +268,43 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         public virtual void OnBackPressed() => Finish();
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => false;
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        Menu optionsMenu;
+        bool optionsMenuDue;
+
+        /// <summary>
+        /// The options menu as the toolbar shows it: created when the activity is shown and again after
+        /// InvalidateOptionsMenu (once the UI work that asked ends): OnCreateOptionsMenu, then the added
+        /// fragments' with an options menu, then OnPrepareOptionsMenu the same way.
+        /// </summary>
+        public IMenu OptionsMenu => Looper.RunOnMain(() =>
+        {
+            if (optionsMenu == null) CreateOptionsMenu();
+            return optionsMenu;
+        });
+
+        void CreateOptionsMenu()
+        {
+            var menu = new Menu();
+            optionsMenu = menu;
+            OnCreateOptionsMenu(menu);
+            DispatchCreateOptionsMenu(menu);
+            OnPrepareOptionsMenu(menu);
+            DispatchPrepareOptionsMenu(menu);
+        }
+
+        /// <summary>The activity is shown: its menu is created unless it stands.</summary>
+        internal void ShowOptionsMenu() { if (optionsMenu == null) InvalidateOptionsMenu(); }
+
+        internal virtual void DispatchCreateOptionsMenu(IMenu menu) { }
+        internal virtual void DispatchPrepareOptionsMenu(IMenu menu) { }
+
+        /// <summary>A tap on an item of the options menu: the activity's OnOptionsItemSelected, then its fragments', until one takes it.</summary>
+        internal bool SelectOptionsItem(IMenuItem item) => OnOptionsItemSelected(item) || DispatchOptionsItemSelected(item);
+        internal virtual bool DispatchOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnWindowFocusChanged(bool hasFocus) { }
         public virtual void OnAttachedToWindow() { }
@@ -300,10 +337,42 @@ namespace Android.App
             if (Looper.MyLooper() == Looper.MainLooper) action();
             else new Handler(Looper.MainLooper).Post(action);
         }
-        public void InvalidateOptionsMenu() { }
+        public void InvalidateOptionsMenu() => Looper.RunOnMain(() =>
+        {
+            optionsMenu = null;
+            if (optionsMenuDue) return;
+            optionsMenuDue = true;
+            Looper.AfterWork(() =>
+            {
+                optionsMenuDue = false;
+                if (optionsMenu == null && State == LifecycleState.Resumed && !IsFinishing) CreateOptionsMenu();
+            });
+        });
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public void SetTheme(int resid) { }
         public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
+    }
+
+    /// <summary>What the host and the tests do as a user on the toolbar of the activity in front.</summary>
+    public static class OptionsMenuInput
+    {
+        /// <summary>Taps the options menu's item with the id; refused when the activity is not in front or the item is not shown.</summary>
+        public static bool TapMenuItem(this Activity activity, int itemId) => Tap(activity, item => item.ItemId == itemId, "id " + itemId);
+
+        /// <summary>Taps the options menu's item with the title.</summary>
+        public static bool TapMenuItem(this Activity activity, string title) => Tap(activity, item => item.Title == title, "\"" + title + "\"");
+
+        static bool Tap(Activity activity, Func<IMenuItem, bool> match, string which) => Looper.RunOnMain(() =>
+        {
+            if (activity.State != Activity.LifecycleState.Resumed) throw new InvalidOperationException("A user can't tap a menu item of " + activity.GetType().Name + ": it is not in front (" + activity.State + ").");
+            var menu = activity.OptionsMenu;
+            var items = Enumerable.Range(0, menu.Size()).Select(menu.GetItem).ToList();
+            var item = items.FirstOrDefault(match);
+            if (item == null || !item.IsVisible || !item.IsEnabled)
+                throw new InvalidOperationException("A user can't tap the menu item " + which + " of " + activity.GetType().Name + ": " + (item == null ? "the menu has no such item" : item.IsVisible ? "it is disabled" : "it is hidden")
+                    + " (items: " + string.Join(", ", items.Select(i => i.ItemId + " \"" + i.Title + "\"" + (i.IsVisible ? "" : " hidden"))) + ").");
+            return activity.SelectOptionsItem(item);
+        });
     }
 
     public class ActionBar : Java.Lang.Object

@@ -90,8 +90,27 @@ namespace Android.OS
             {
                 var previous = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(context);
+                depth++;
                 try { action(); }
-                finally { SynchronizationContext.SetSynchronizationContext(previous); }
+                finally { depth--; SynchronizationContext.SetSynchronizationContext(previous); }
+                while (depth == 0 && afterWork.Count > 0)
+                {
+                    var next = afterWork.Dequeue();
+                    RunOnMain(next);
+                }
+            }
+        }
+
+        static int depth;
+        static readonly Queue<Action> afterWork = new Queue<Action>();
+
+        /// <summary>Runs the action as UI work once the current UI work ends (as a message posted to the main looper runs next).</summary>
+        internal static void AfterWork(Action action)
+        {
+            lock (mainThread)
+            {
+                if (depth == 0) RunOnMain(action);
+                else afterWork.Enqueue(action);
             }
         }
 

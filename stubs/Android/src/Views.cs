@@ -691,6 +691,33 @@ namespace Android.Views
         public bool ExpandActionView() { IsActionViewExpanded = true; return true; }
     }
 
+    /// <summary>What the host and the tests do as a user: a tap reaches only a view that is shown.</summary>
+    public static class UserInput
+    {
+        /// <summary>
+        /// A user's tap on the view (PerformClick); refused with InvalidOperationException when the view
+        /// or one of its parents is Gone or Invisible, as the user could not see it.
+        /// </summary>
+        public static bool Tap(this View view)
+        {
+            if (view == null) throw new ArgumentNullException(nameof(view));
+            for (var v = view; v != null; v = v.Parent as View)
+            {
+                if (v.Visibility == ViewStates.Visible) continue;
+                var why = v == view ? "it is " + v.Visibility : "its parent " + Describe(v) + " is " + v.Visibility;
+                throw new InvalidOperationException("A user can't tap " + Describe(view) + ": " + why + ".");
+            }
+            return view.PerformClick();
+        }
+
+        static string Describe(View v)
+        {
+            var name = v.IdName ?? (v.Id == -1 ? null : Android.Content.Res.ResourceTable.NamesOf(v.Id, "Id").FirstOrDefault() ?? v.Id.ToString());
+            var text = (v as Android.Widget.TextView)?.Text;
+            return v.GetType().Name + (name != null ? " " + name : "") + (string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"");
+        }
+    }
+
     /// <summary>Adds the items of the menu file (see MenuBuilder) to the menu.</summary>
     public class MenuInflater : Java.Lang.Object
     {

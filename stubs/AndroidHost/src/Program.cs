@@ -81,7 +81,7 @@ namespace AndroidHost
             if (ActivityHost.Current is OnboardingActivity onboarding)
             {
                 Print(onboarding);
-                onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+                onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).Tap();
                 RunPending();
             }
 
@@ -104,7 +104,7 @@ namespace AndroidHost
                     .FirstOrDefault(r => r.FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title)?.Text == device);
                 if (row != null)
                 {
-                    row.PerformClick();
+                    row.Tap();
                     Thread.Sleep(3000);
                     Print(appliances);
                 }
@@ -159,7 +159,7 @@ namespace AndroidHost
             startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = email;
             startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = password;
             Print(startup);
-            startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+            startup.FindViewById<Button>(StartupResource.Id.login_confirm).Tap();
             Until(() => ActivityHost.PendingCount > 0 || Dialog.LastShown?.IsShowing == true);
             if (ActivityHost.PendingCount == 0)
             {
@@ -176,14 +176,14 @@ namespace AndroidHost
         /// </summary>
         static Activity Pair(Appliance.ApplianceServer appliance, string type, string network, string password)
         {
-            ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(3).PerformClick();
+            ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(3).Tap();
             var settings = (SettingsActivity)ActivityHost.RunNext();
             var overview = settings.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
             Until(() => overview.ViewModel.IsDataLoaded);
             var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
             rows.RequestLayout();
             Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemLinkViewHolder>()
-                .Single(row => row.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+                .Single(row => row.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.Tap();
             RunPending();
 
             Android.Support.V4.App.Fragment shown = null;
@@ -227,13 +227,13 @@ namespace AndroidHost
                         Console.WriteLine("input: an appliance type and a home network of the lists (TORRITO_PAIR_TYPE, TORRITO_HOME_SSID or the fourth and fifth arguments)");
                         break;
                     }
-                    row.PerformClick();
+                    row.Tap();
                 }
 
                 var edit = Descendants(step.View).OfType<EditText>().FirstOrDefault();
                 if (edit != null) edit.Text = password ?? string.Empty;
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
-                if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
+                if (next.Visibility == ViewStates.Visible && next.Enabled) next.Tap();
                 RunPending();
             }
 

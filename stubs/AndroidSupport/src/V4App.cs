@@ -34,7 +34,14 @@ namespace Android.Support.V4.App
         public Fragment TargetFragment { get; private set; }
         public int TargetRequestCode { get; private set; }
         public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; set; }
+        bool hasOptionsMenu;
+
+        /// <summary>Whether the fragment adds to its activity's options menu; a change renews the menu.</summary>
+        public bool HasOptionsMenu
+        {
+            get => hasOptionsMenu;
+            set { if (hasOptionsMenu == value) return; hasOptionsMenu = value; if (IsAdded && !IsHidden) Activity?.InvalidateOptionsMenu(); }
+        }
         public bool IsAdded => State >= LifecycleState.Attached;
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }
@@ -48,7 +55,12 @@ namespace Android.Support.V4.App
 
         public string GetString(int resId) => Resources.GetString(resId);
         public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
-        public void SetMenuVisibility(bool menuVisible) => MenuVisibility = menuVisible;
+        public void SetMenuVisibility(bool menuVisible)
+        {
+            if (MenuVisibility == menuVisible) return;
+            MenuVisibility = menuVisible;
+            if (HasOptionsMenu && IsAdded && !IsHidden) Activity?.InvalidateOptionsMenu();
+        }
         public void SetTargetFragment(Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivity(intent);
@@ -78,6 +90,30 @@ namespace Android.Support.V4.App
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void SetUserVisibleHint(bool isVisibleToUser) => UserVisibleHint = isVisibleToUser;
+
+        internal bool AddsToMenu => HasOptionsMenu && MenuVisibility;
+
+        /// <summary>As Android's fragments do for their activity's options menu: this one's (when it has one) and its children's, unless hidden.</summary>
+        internal void PerformCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu) OnCreateOptionsMenu(menu, inflater);
+            childFragmentManager?.DispatchCreateOptionsMenu(menu, inflater);
+        }
+
+        internal void PerformPrepareOptionsMenu(IMenu menu)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu) OnPrepareOptionsMenu(menu);
+            childFragmentManager?.DispatchPrepareOptionsMenu(menu);
+        }
+
+        internal bool PerformOptionsItemSelected(IMenuItem item)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return false;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu && OnOptionsItemSelected(item)) return true;
+            return childFragmentManager?.DispatchOptionsItemSelected(item) ?? false;
+        }
 
         /// <summary>Moves the fragment up to the target state, calling the lifecycle methods on the way.</summary>
         internal void MoveUp(LifecycleState target, ViewGroup container)
@@ -217,7 +253,11 @@ namespace Android.Support.V4.App
         });
 
         public virtual void OnAttachFragment(Fragment fragment) { }
-        public void SupportInvalidateOptionsMenu() { }
+        public void SupportInvalidateOptionsMenu() => InvalidateOptionsMenu();
+
+        internal override void DispatchCreateOptionsMenu(IMenu menu) => SupportFragmentManager.DispatchCreateOptionsMenu(menu, MenuInflater);
+        internal override void DispatchPrepareOptionsMenu(IMenu menu) => SupportFragmentManager.DispatchPrepareOptionsMenu(menu);
+        internal override bool DispatchOptionsItemSelected(IMenuItem item) => SupportFragmentManager.DispatchOptionsItemSelected(item);
 
         internal Fragment.LifecycleState FragmentTarget =>
             IsFinishing ? Fragment.LifecycleState.Initialized
@@ -354,6 +394,13 @@ namespace Android.Support.V4.App
             return activity?.FindViewById<ViewGroup>(id);
         }
 
+        internal void DispatchCreateOptionsMenu(IMenu menu, MenuInflater inflater) { foreach (var f in added.ToList()) f.PerformCreateOptionsMenu(menu, inflater); }
+        internal void DispatchPrepareOptionsMenu(IMenu menu) { foreach (var f in added.ToList()) f.PerformPrepareOptionsMenu(menu); }
+        internal bool DispatchOptionsItemSelected(IMenuItem item) => added.ToList().Any(f => f.PerformOptionsItemSelected(item));
+
+        /// <summary>A fragment with an options menu came, went, showed or hid: the activity's menu is renewed.</summary>
+        void MenuChanged(Fragment f) { if (f.AddsToMenu) activity?.InvalidateOptionsMenu(); }
+
         internal void AddFragment(Fragment f, int containerId, string tag)
         {
             f.Activity = activity;
@@ -367,11 +414,13 @@ namespace Android.Support.V4.App
             if (activity != null) activity.OnAttachFragment(f);
             f.MoveUp(Target, Container(containerId));
             if (f is DialogFragment dialog && containerId == 0) dialog.ShowDialog();
+            MenuChanged(f);
         }
 
         internal void RemoveFragment(Fragment f)
         {
             if (!added.Remove(f)) return;
+            MenuChanged(f);
             f.IsRemoving = true;
             f.MoveDown(f.RetainInstance ? Fragment.LifecycleState.Created : Fragment.LifecycleState.Initialized);
             if (f.RetainInstance) f.MoveDown(Fragment.LifecycleState.Initialized);
@@ -383,12 +432,14 @@ namespace Android.Support.V4.App
             f.IsHidden = hidden;
             if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
             f.OnHiddenChanged(hidden);
+            MenuChanged(f);
         }
 
         internal void SetDetached(Fragment f, bool detached)
         {
             if (detached) { f.MoveDown(Fragment.LifecycleState.Created); f.IsDetached = true; }
             else { f.IsDetached = false; f.MoveUp(Target, Container(f.Id)); }
+            MenuChanged(f);
         }
 
         internal void Push(BackStackRecord record)
