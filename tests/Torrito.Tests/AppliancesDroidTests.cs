@@ -127,7 +127,7 @@ namespace Torrito.Tests
             Eventually(() => program.ValueTextView.Text == "Cottons");
             Assert.Equal("Cottons", program.ValueTextView.Text);
             var cartridge = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
-            Eventually(() => cartridge.Clickable);
+            Eventually(() => cartridge.Clickable && cartridge.IsShown);
             cartridge.Tap();
             var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
             var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;

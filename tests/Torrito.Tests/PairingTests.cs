@@ -11,6 +11,7 @@ using Torrito.Application.Base;
 using Torrito.Appliances.Droid;
 using Torrito.Appliances.Droid.Activities;
 using Torrito.Appliances.Droid.Fragments.Pairing;
+using Torrito.Appliances.Droid.Fragments.Pairing.Base;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.SettingsOverview;
@@ -28,7 +29,7 @@ namespace Torrito.Tests
         /// stand-in and the phone's Wi-Fi with its hotspot and home network in range, opens the
         /// wizard from the settings' "add appliance" row and answers its screens as the user does.
         /// </summary>
-        private static void OnWizard(Action<ApplianceServer> prepare, Action<ApplianceServer, Fragment> job)
+        private static void OnWizard(Action<ApplianceServer> prepare, Action<ApplianceServer, Fragment> job, Func<object, bool> stopAt = null)
         {
             var url = Environment.GetEnvironmentVariable("TORRITO_APPLIANCE_URL");
             StartTests.OnStartedApp((application, cloud, splash) =>
@@ -45,7 +46,7 @@ namespace Torrito.Tests
                         GlobalAppContext.Instance.LoginService.LoginAsync("user@example.com", "secret").Wait();
                         SettingsDroidTests.OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(l => l.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.Tap();
                         Assert.IsType<PairingWizardActivity>(ActivityHost.RunNext());
-                        job(appliance, Walk(appliance, wifi));
+                        job(appliance, Walk(appliance, wifi, stopAt));
                         // Each screen's layout holds the views its code looks up.
                         Assert.Empty(ViewLookups.Missed);
                     }
@@ -63,9 +64,9 @@ namespace Torrito.Tests
         /// <summary>
         /// Ticks the row naming the dishwasher or the home network, joins the appliance's hotspot when
         /// the wizard asks for it, types the password and goes on; waits on the screens that work on
-        /// their own. Returns the error screen it stops on, or null when the wizard closed.
+        /// their own. Returns the error screen it stops on (or the one whose view model stopAt picks), or null when the wizard closed.
         /// </summary>
-        private static Fragment Walk(ApplianceServer appliance, WifiManager wifi)
+        private static Fragment Walk(ApplianceServer appliance, WifiManager wifi, Func<object, bool> stopAt = null)
         {
             Fragment shown = null;
             while (ActivityHost.Current is PairingWizardActivity wizard)
@@ -83,7 +84,7 @@ namespace Torrito.Tests
                 shown = step;
                 for (var waited = 0; waited < 10000 && !step.IsResumed; waited += 50) Thread.Sleep(50);
                 var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
-                if (viewModel is BaseErrorViewModel) return step;
+                if (viewModel is BaseErrorViewModel || stopAt?.Invoke(viewModel) == true) return step;
                 if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);
                 var (listId, titleId, choice) = step is SelectApplianceTypeFragment ? (AppliancesResource.Id.pairing_base_recyclerview, AppliancesResource.Id.pairing_base_item_title, "Dishwasher")
                     : step is SelectHomeNetworkFragment ? (AppliancesResource.Id.wifi_network_recyclerview, AppliancesResource.Id.network_item_title, "HomeNetwork") : (0, 0, null);
@@ -122,6 +123,26 @@ namespace Torrito.Tests
                 for (var i = 0; i < 100 && (titles = StartTests.DeviceTitles(list)).Length < 21; i++) Thread.Sleep(50);
                 Assert.Equal(2, titles.Count(title => title == "Dishwasher"));
             });
+        }
+
+        [Fact]
+        public void Pairing_BackOnTheHotspotGuideReturnsToTheStepBefore_WhichGoesOnAgain()
+        {
+            OnWizard(appliance => { }, (appliance, guide) =>
+            {
+                var wizard = (PairingWizardActivity)ActivityHost.Current;
+                Fragment Step() => wizard.SupportFragmentManager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame);
+                Assert.IsType<GenericPairingHowTo2Fragment>(guide);
+                guide.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_left_button).Tap();
+
+                // The Wi-Fi hints come back with their view in the wizard's frame, and go on to the guide.
+                var hints = Assert.IsType<BasePairingHintFragment>(Step());
+                Assert.True(hints.IsResumed);
+                Assert.Same(wizard.FindViewById<ViewGroup>(AppliancesResource.Id.pairing_wizard_main_content_frame), hints.View.Parent);
+                Assert.Equal(hints.ViewModel.NavigationTitleAndroid, wizard.Title);
+                hints.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button).Tap();
+                Assert.IsType<GenericPairingHowTo2Fragment>(Step());
+            }, viewModel => viewModel is GenericPairingHowTo2ViewModel);
         }
 
         [Fact]

@@ -162,7 +162,8 @@ namespace Android.Views
         public virtual int ScrollY { get; set; }
         public bool IsAttachedToWindow => Parent != null;
         public ViewStates WindowVisibility => IsAttachedToWindow ? ViewStates.Visible : ViewStates.Gone;
-        public bool IsShown => Visibility == ViewStates.Visible;
+        /// <summary>As on Android: the view and every parent are Visible.</summary>
+        public bool IsShown { get { for (var v = this; v != null; v = v.Parent as View) if (v.Visibility != ViewStates.Visible) return false; return true; } }
         public virtual bool HapticFeedbackEnabled { get; set; }
         public virtual bool SoundEffectsEnabled { get; set; }
         public virtual bool NestedScrollingEnabled { get; set; }
@@ -701,7 +702,7 @@ namespace Android.Views
         public static bool Tap(this View view)
         {
             if (view == null) throw new ArgumentNullException(nameof(view));
-            for (var v = view; v != null; v = v.Parent as View)
+            for (var v = view; !view.IsShown; v = v.Parent as View)
             {
                 if (v.Visibility == ViewStates.Visible) continue;
                 var why = v == view ? "it is " + v.Visibility : "its parent " + Describe(v) + " is " + v.Visibility;

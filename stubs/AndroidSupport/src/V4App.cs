@@ -299,6 +299,7 @@ namespace Android.Support.V4.App
         readonly FragmentActivity activity;
         readonly Fragment parent;
         readonly List<Fragment> added = new List<Fragment>();
+        readonly List<Fragment> kept = new List<Fragment>(); // removed, but a back stack entry holds them: their view went, they stay
         readonly List<BackStackRecord> backStack = new List<BackStackRecord>();
 
         internal FragmentManager(FragmentActivity activity, Fragment parent)
@@ -316,8 +317,8 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new BackStackRecord(this);
 
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id);
+        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? kept.LastOrDefault(f => f.Tag == tag);
+        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id) ?? kept.LastOrDefault(f => f.Id == id);
 
         public IBackStackEntry GetBackStackEntryAt(int index) => backStack[index];
 
@@ -385,6 +386,7 @@ namespace Android.Support.V4.App
                 if (f.IsDetached) continue;
                 if (state > f.State) f.MoveUp(state, Container(f.Id)); else f.MoveDown(state);
             }
+            foreach (var f in kept.ToList()) if (state < f.State) f.MoveDown(state);
         }
 
         ViewGroup Container(int id)
@@ -410,6 +412,7 @@ namespace Android.Support.V4.App
             f.Tag = tag;
             f.IsRemoving = false;
             f.IsDetached = false;
+            kept.Remove(f);
             if (!added.Contains(f)) added.Add(f);
             if (activity != null) activity.OnAttachFragment(f);
             f.MoveUp(Target, Container(containerId));
@@ -417,11 +420,18 @@ namespace Android.Support.V4.App
             MenuChanged(f);
         }
 
-        internal void RemoveFragment(Fragment f)
+        /// <summary>Removes the fragment; one that a back stack entry holds (keep) only loses its view, as on Android, and comes back on pop.</summary>
+        internal void RemoveFragment(Fragment f, bool keep)
         {
             if (!added.Remove(f)) return;
             MenuChanged(f);
             f.IsRemoving = true;
+            if (keep || backStack.Any(r => r.Holds(f)))
+            {
+                f.MoveDown(Fragment.LifecycleState.Created);
+                if (!kept.Contains(f)) kept.Add(f);
+                return;
+            }
             f.MoveDown(f.RetainInstance ? Fragment.LifecycleState.Created : Fragment.LifecycleState.Initialized);
             if (f.RetainInstance) f.MoveDown(Fragment.LifecycleState.Initialized);
         }
@@ -503,23 +513,25 @@ namespace Android.Support.V4.App
                 return this;
             }
 
+            internal bool Holds(Fragment f) => ops.Any(op => op.Item2 == f);
+
             public override int Commit() => Looper.RunOnMain(() =>
             {
                 if (committed) throw new InvalidOperationException("commit already called");
                 committed = true;
-                foreach (var op in ops) Run(op.Item1, op.Item2, op.Item3, op.Item4);
+                foreach (var op in ops) Run(op.Item1, op.Item2, op.Item3, op.Item4, addToBackStack);
                 if (!addToBackStack) return -1;
                 Id = manager.BackStackEntryCount;
                 manager.Push(this);
                 return Id;
             });
 
-            void Run(Op op, Fragment f, int container, string tag)
+            void Run(Op op, Fragment f, int container, string tag, bool keep = false)
             {
                 switch (op)
                 {
                     case Op.Add: manager.AddFragment(f, container, tag ?? f.Tag); break;
-                    case Op.Remove: manager.RemoveFragment(f); break;
+                    case Op.Remove: manager.RemoveFragment(f, keep); break;
                     case Op.Show: manager.SetHidden(f, false); break;
                     case Op.Hide: manager.SetHidden(f, true); break;
                     case Op.Detach: manager.SetDetached(f, true); break;
