@@ -95,7 +95,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void FirstStart_CountryLoginAndTermsOpenTheDeviceList_SignOutShowsTheLoginAgain()
+        public void FirstStart_CountryLoginAndTermsOpenTheDeviceList_TheNextStartOpensItStraight_SignOutShowsTheLoginAgain()
         {
             var startup = StartAndPickCountry("United Kingdom");
             Assert.Equal("en-GB", GlobalAppContext.Instance.SessionStore.Locale);
@@ -113,6 +113,14 @@ namespace Torrito.Tests
             Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
             Assert.Contains("Dishwasher", Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text));
+
+            // The app's process ends; the next start on the phone's data goes from the splash straight to the device list, signed in.
+            ActivityHost.EndProcess();
+            _services.ForEach(p => p.SetValue(GlobalAppContext.Instance, null));
+            ActivityHost.StartApplication<ProApplication>();
+            ActivityHost.Launch(typeof(MainActivity));
+            appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+            Assert.True(GlobalAppContext.Instance.UserLoggedIn);
 
             // Settings' sign out ends the session; the login shows again, the country kept.
             ((ProApplication)ActivityHost.Application).GetModuleSet(ProResource.Id.nav_appliances)[3].Show(appliances);

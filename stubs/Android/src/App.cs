@@ -102,6 +102,25 @@ namespace Android.App
         /// <summary>Raised with each activity that reached OnResume.</summary>
         public static event Action<Activity> ActivityResumed;
 
+        /// <summary>
+        /// The app's data folder on the phone (shared_prefs/ holds its preferences): by default under the
+        /// machine's local application data, so a later start finds what an earlier one kept.
+        /// </summary>
+        public static string DataFolder { get; set; } = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "android-stand-in", "stand.in.app");
+
+        /// <summary>
+        /// The app's process ends: its activities go (torn down, so that what stays of them in the stand-in's
+        /// one process lets go of the app) and what it held in memory too; a later start reads the data folder again.
+        /// </summary>
+        public static void EndProcess() => Looper.RunOnMain(() =>
+        {
+            lock (pending) pending.Clear();
+            Current = null;
+            for (var i = started.Count - 1; i >= 0; i--) Destroy(started[i]);
+            started.Clear();
+            SharedPreferences.Forget();
+        });
+
         /// <summary>Creates the application object and runs its OnCreate.</summary>
         public static T StartApplication<T>() where T : Application => Looper.RunOnMain(() =>
         {

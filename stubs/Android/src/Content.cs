@@ -1,5 +1,6 @@
-// Stand-in for the Xamarin.Android host (Mono.Android): Android.Content. Intents and preferences keep
-// their values; starting an activity goes through Android.App.ActivityHost. Nothing renders.
+// Stand-in for the Xamarin.Android host (Mono.Android): Android.Content. Intents keep their values;
+// preferences are kept in files under the app's data folder; starting an activity goes through
+// Android.App.ActivityHost. Nothing renders.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -226,18 +227,64 @@ namespace Android.Content
         void Apply();
     }
 
-    /// <summary>In-memory shared preferences, one store per name for the process.</summary>
+    /// <summary>
+    /// Shared preferences, one store per name for the process, kept as Android keeps them: the file
+    /// shared_prefs/NAME.xml under the app's data folder (ActivityHost.DataFolder), read when the name is
+    /// first asked for, written on Apply and Commit.
+    /// </summary>
     internal sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences, ISharedPreferencesEditor
     {
         static readonly Dictionary<string, SharedPreferences> stores = new Dictionary<string, SharedPreferences>();
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        readonly string file;
+
+        SharedPreferences(string file)
+        {
+            this.file = file;
+            Read();
+        }
+
+        void Read()
+        {
+            values.Clear();
+            if (!System.IO.File.Exists(file)) return;
+            foreach (var e in System.Xml.Linq.XDocument.Load(file).Root.Elements())
+            {
+                var value = (string)e.Attribute("value");
+                var invariant = System.Globalization.CultureInfo.InvariantCulture;
+                values[(string)e.Attribute("name")] = e.Name.LocalName == "string" ? e.Value : e.Name.LocalName == "boolean" ? bool.Parse(value)
+                    : e.Name.LocalName == "int" ? int.Parse(value, invariant) : e.Name.LocalName == "long" ? long.Parse(value, invariant) : (object)float.Parse(value, invariant);
+            }
+        }
 
         internal static SharedPreferences Get(string name)
         {
+            var file = System.IO.Path.Combine(ActivityHost.DataFolder, "shared_prefs", (name ?? string.Empty) + ".xml");
             lock (stores)
             {
-                if (!stores.TryGetValue(name ?? string.Empty, out var store)) stores[name ?? string.Empty] = store = new SharedPreferences();
+                if (!stores.TryGetValue(file, out var store)) stores[file] = store = new SharedPreferences(file);
                 return store;
+            }
+        }
+
+        /// <summary>The process ends: what it held in memory goes; each store holds what its file holds (the stand-in's one process keeps the objects).</summary>
+        internal static void Forget() { lock (stores) foreach (var store in stores.Values) lock (store.values) store.Read(); }
+
+        void Save()
+        {
+            lock (values)
+            {
+                var map = new System.Xml.Linq.XElement("map");
+                foreach (var kv in values)
+                {
+                    var type = kv.Value is string ? "string" : kv.Value is bool ? "boolean" : kv.Value is int ? "int" : kv.Value is long ? "long" : "float";
+                    var entry = new System.Xml.Linq.XElement(type, new System.Xml.Linq.XAttribute("name", kv.Key));
+                    if (kv.Value is string text) entry.Value = text;
+                    else entry.SetAttributeValue("value", kv.Value is bool b ? (b ? "true" : "false") : Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture));
+                    map.Add(entry);
+                }
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+                map.Save(file);
             }
         }
 
@@ -258,8 +305,8 @@ namespace Android.Content
         public ISharedPreferencesEditor PutFloat(string key, float value) => Write(key, value);
         public ISharedPreferencesEditor Remove(string key) { lock (values) values.Remove(key); return this; }
         public ISharedPreferencesEditor Clear() { lock (values) values.Clear(); return this; }
-        public bool Commit() => true;
-        public void Apply() { }
+        public bool Commit() { Save(); return true; }
+        public void Apply() => Save();
     }
 
     /// <summary>Makes the system services a Context hands out; the Wi-Fi is the device's one radio, the same for every context.</summary>
