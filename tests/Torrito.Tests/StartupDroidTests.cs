@@ -95,7 +95,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void FirstStart_CountryLoginAndTermsOpenTheDeviceList_TheNextStartOpensItStraight_SignOutShowsTheLoginAgain()
+        public void FirstStart_CountryLoginAndTermsOpenTheDeviceList_TheNextStartOpensItStraight_SignOutShowsTheLoginInTheirPlace()
         {
             var startup = StartAndPickCountry("United Kingdom");
             Assert.Equal("en-GB", GlobalAppContext.Instance.SessionStore.Locale);
@@ -136,6 +136,10 @@ namespace Torrito.Tests
             var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
             Assert.Equal("GB", login.ViewModel.SelectedCountryCode);
             Assert.Null(login.CountryPicker);
+            // The login took the place of the screens before it: Back leaves the app.
+            Assert.True(settings.IsDestroyed && appliances.IsDestroyed);
+            login.OnBackPressed();
+            Assert.Null(ActivityHost.Current);
         }
 
         [Fact]

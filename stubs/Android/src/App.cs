@@ -156,6 +156,8 @@ namespace Android.App
         public static Activity Launch(Intent intent) => Looper.RunOnMain(() =>
         {
             var previous = Current;
+            var cleared = Cleared(intent);
+            foreach (var old in cleared) old.IsFinishing = true;
             var activity = (Activity)Create(intent.ComponentType);
             activity.Intent = intent;
             activity.Attach(Application);
@@ -189,8 +191,21 @@ namespace Android.App
 
             if (activity.IsFinishing) Destroy(activity);
             if (previous != null && previous.IsFinishing) Destroy(previous);
+            foreach (var old in cleared) Destroy(old);
             return activity;
         });
+
+        /// <summary>
+        /// The activities the intent's flags finish, as Android does: NewTask with ClearTask every one of
+        /// the (app's one) task; ClearTop the live activity of the intent's type and those above it.
+        /// </summary>
+        static List<Activity> Cleared(Intent intent)
+        {
+            var live = started.Where(a => !a.IsFinishing && a.State != Activity.LifecycleState.Destroyed).ToList();
+            if (intent.Flags.HasFlag(ActivityFlags.NewTask | ActivityFlags.ClearTask)) return live;
+            var index = intent.Flags.HasFlag(ActivityFlags.ClearTop) ? live.FindLastIndex(a => a.GetType() == intent.ComponentType) : -1;
+            return index < 0 ? new List<Activity>() : live.Skip(index).ToList();
+        }
 
         /// <summary>Runs the activity's teardown (OnPause, OnStop, OnDestroy as far as needed).</summary>
         internal static void Destroy(Activity activity) => Looper.RunOnMain(() =>
@@ -252,7 +267,7 @@ namespace Android.App
 
         public Application Application { get; private set; }
         public virtual Intent Intent { get => intent ?? (intent = new Intent()); set => intent = value; }
-        public bool IsFinishing { get; private set; }
+        public bool IsFinishing { get; internal set; }
         public bool IsDestroyed => State == LifecycleState.Destroyed;
         public virtual string Title { get; set; }
         public Java.Lang.ICharSequence TitleFormatted { get; set; }
