@@ -124,6 +124,11 @@ namespace Android.App
         /// <summary>Creates the application object and runs its OnCreate.</summary>
         public static T StartApplication<T>() where T : Application => Looper.RunOnMain(() =>
         {
+            // The phone's language is the machine's, or en-GB where the machine gives none (a C locale's invariant culture).
+            if (string.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentCulture.Name))
+                System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            if (string.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentUICulture.Name))
+                System.Globalization.CultureInfo.CurrentUICulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = new System.Globalization.CultureInfo("en-GB");
             var app = (T)Create(typeof(T));
             Application = app;
             Application.Context = app;
