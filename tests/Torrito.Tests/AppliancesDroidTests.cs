@@ -156,6 +156,11 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+            // The started program runs: its row reads back the running status.
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
+            Eventually(() => { Row(activity, "Tumble dryer"); return status.Text == "In use"; });
+            Assert.Equal("In use", status.Text);
         }
 
         [Fact]

@@ -295,8 +295,9 @@ namespace Cloud
                 foreach (var hex in change.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String && ((string)v).Length == 4).ToList())
                     if (ushort.TryParse((string)hex, System.Globalization.NumberStyles.HexNumber, null, out var number)) hex.Replace((short)number);
                 state.Merge(change, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Merge });
-                // A stop or finish request ends the running program.
+                // A start request runs the selected program; a stop or finish request ends it.
                 var action = (int?)state["ProcessAction"];
+                if (action == 1) state["Status"] = 5;
                 if (action == 2 || action == 7) state["Status"] = 7;
             }
             return (204, null);
