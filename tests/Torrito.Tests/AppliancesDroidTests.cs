@@ -213,13 +213,24 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CookingScreens_ShowTheOvensTemperatures_AndTheHoodAndHobsOpen()
+        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud()
         {
             var activity = await StartAsync();
             var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
             var zone = oven.View.FindViewById<TemperatureZoneView>(Resource.Id.oven_temperature_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "180 °C");
             Assert.Equal(("180 °C", "165 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            // The running oven shows its remaining time; its stop, confirmed, reaches the cloud and the finished oven offers none.
+            var remaining = oven.View.FindViewById<TimesView>(Resource.Id.oven_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time1value);
+            var stop = oven.View.FindViewById<Button>(Resource.Id.oven_stopbutton);
+            Eventually(() => stop.Visibility == ViewStates.Visible);
+            Assert.Equal(("00:30", ViewStates.Visible), (remaining.Text, stop.Visibility));
+            stop.PerformClick();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            Eventually(() => stop.Visibility != ViewStates.Visible);
+            Assert.Equal("PUT Devices/001200000012/State {\"ProcessAction\":7}", Assert.Single(_cloud.Actions));
+            Assert.NotEqual(ViewStates.Visible, stop.Visibility);
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
