@@ -213,7 +213,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud()
+        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud_AndTheHobsZones()
         {
             var activity = await StartAsync();
             var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
@@ -239,6 +239,13 @@ namespace Torrito.Tests
             Eventually(() => steps.Button3.Selected);
             Assert.True(steps.Button3.Selected);
             Assert.Equal("PUT Devices/001800000018/State {\"VentilationStep\":\"0003\"}", Assert.Single(_cloud.Actions));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            // The hob shows each cooking zone with its power level, and its timer.
+            var hob = Open<T14HobsFragment>(activity, "Hob");
+            var zones = hob.View.FindViewById<LinearLayout>(Resource.Id.hobs_cookzones_layout);
+            Eventually(() => zones.ChildCount == 4);
+            Assert.Equal(new[] { "Off", "Power level 3", "Off", "Power level 6" }, Enumerable.Range(0, zones.ChildCount).Select(i => ((HorizontalTitleValueView)zones.GetChildAt(i)).ValueTextView.Text));
+            Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
         }

@@ -63,6 +63,8 @@ namespace Torrito.Core.Cloud.DataModels.Device
 
         public int[] Temperature { get; set; }
 
+        public int[] PlateStep { get; set; }
+
         [JsonExtensionData]
         public IDictionary<string, JToken> Values { get; set; } = new Dictionary<string, JToken>();
 
@@ -77,6 +79,7 @@ namespace Torrito.Core.Cloud.DataModels.Device
             model.VentilationStep = VentilationStep;
             model.TargetTemperature = TargetTemperature;
             model.Temperature = Temperature;
+            model.PlateStep = PlateStep;
             return model;
         }
     }

@@ -20,7 +20,8 @@ namespace Torrito.Core.Cloud.DataModels.Device
                 Light = device.DeviceState?.Light,
                 VentilationStep = device.DeviceState?.VentilationStep,
                 TargetTemperature = device.DeviceState?.TargetTemperature,
-                Temperature = device.DeviceState?.Temperature
+                Temperature = device.DeviceState?.Temperature,
+                PlateStep = device.DeviceState?.PlateStep
             },
             ProductList = device.ProductList,
             Services = device.Services
