@@ -156,6 +156,11 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+            // The started program runs: its row reads back the running status.
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
+            Eventually(() => { Row(activity, "Tumble dryer"); return status.Text == "In use"; });
+            Assert.Equal("In use", status.Text);
         }
 
         [Fact]
@@ -206,13 +211,24 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CookingScreens_ShowTheOvensTemperatures_AndTheHoodAndHobsOpen()
+        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud_AndTheHobsZones()
         {
             var activity = await StartAsync();
             var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
             var zone = oven.View.FindViewById<TemperatureZoneView>(Resource.Id.oven_temperature_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "180 °C");
             Assert.Equal(("180 °C", "165 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            // The running oven shows its remaining time; its stop, confirmed, reaches the cloud and the finished oven offers none.
+            var remaining = oven.View.FindViewById<TimesView>(Resource.Id.oven_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time1value);
+            var stop = oven.View.FindViewById<Button>(Resource.Id.oven_stopbutton);
+            Eventually(() => stop.Visibility == ViewStates.Visible);
+            Assert.Equal(("00:30", ViewStates.Visible), (remaining.Text, stop.Visibility));
+            stop.PerformClick();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            Eventually(() => stop.Visibility != ViewStates.Visible);
+            Assert.Equal("PUT Devices/001200000012/State {\"ProcessAction\":7}", Assert.Single(_cloud.Actions));
+            Assert.NotEqual(ViewStates.Visible, stop.Visibility);
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
@@ -221,6 +237,13 @@ namespace Torrito.Tests
             Eventually(() => steps.Button3.Selected);
             Assert.True(steps.Button3.Selected);
             Assert.Equal("PUT Devices/001800000018/State {\"VentilationStep\":\"0003\"}", Assert.Single(_cloud.Actions));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            // The hob shows each cooking zone with its power level, and its timer.
+            var hob = Open<T14HobsFragment>(activity, "Hob");
+            var zones = hob.View.FindViewById<LinearLayout>(Resource.Id.hobs_cookzones_layout);
+            Eventually(() => zones.ChildCount == 4);
+            Assert.Equal(new[] { "Off", "Power level 3", "Off", "Power level 6" }, Enumerable.Range(0, zones.ChildCount).Select(i => ((HorizontalTitleValueView)zones.GetChildAt(i)).ValueTextView.Text));
+            Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
         }
