@@ -14,6 +14,7 @@ using Torrito.Core.CloudConnection.Services;
 using Torrito.Settings;
 using Torrito.Settings.Droid;
 using Torrito.Settings.Droid.Activities;
+using Torrito.Application.Droid.Base.Views;
 using Torrito.Settings.Droid.Controls;
 using Torrito.Settings.Droid.Fragments;
 using Torrito.Settings.Droid.Fragments.MyAppliancesList;
@@ -102,6 +103,38 @@ namespace Torrito.Tests
             // A row opens its screen in the settings activity.
             rows.OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.PerformClick();
             Assert.IsType<MyAppliancesListFragment>(activity.SupportFragmentManager.FindFragmentByTag("appliances_list"));
+        }
+
+        [Fact]
+        public async Task ShowroomMode_ChangePasswordAsksForTheAccountsPassword_AWrongOneShowsTheCloudsMessage()
+        {
+            _settings.ShowroomModeEnabled = true;
+            var activity = await OpenSettings();
+            var context = GlobalAppContext.Instance;
+            context.SessionStore.Locale = "en-GB";
+            context.CountryDetailsRepository = new CountryDetailsRepository(context.RestClient, context.SessionStore);
+            context.UserAccountDataService = new UserAccountDataService(context.RestClient);
+            context.UserAccountLayoutService = new Torrito.Application.Base.Services.UserAccountLayoutService(new SignUpService(context.RestClient), context.CountryDetailsRepository, null);
+            context.PlatformHelper = new Torrito.Application.Droid.Base.Services.PlatformHelper(activity);
+            var row = OverviewRows(activity).OfType<MenuItemDescriptionViewHolder>().Single(d => d.ViewModel.SettingItem == SettingItem.ChangePassword);
+
+            void Enter(string password)
+            {
+                row.ItemView.PerformClick();
+                var dialog = Assert.IsType<SupportAlertDialog>(Dialog.LastShown);
+                var shown = (Android.Support.V7.App.AlertDialog)typeof(SupportAlertDialog).GetField("_dialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                shown.View.FindViewById<EditText>(Resource.Id.settings_showroom_password).Text = password;
+                dialog.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            }
+
+            Enter("wrong");
+            StartupDroidTests.Eventually(() => activity.SupportFragmentManager.FindFragmentByTag("error_view_fragment") != null);
+            var error = (Torrito.Application.Droid.Base.Fragments.ErrorFragment)activity.SupportFragmentManager.FindFragmentByTag("error_view_fragment");
+            Assert.Equal("Wrong password.", error.SubjectView.Text);
+            error.RightButton.PerformClick();
+
+            Enter("secret");
+            StartupDroidTests.Eventually(() => activity.SupportFragmentManager.FindFragmentByTag("change_password") is ChangePasswordFragment);
         }
 
         [Fact]

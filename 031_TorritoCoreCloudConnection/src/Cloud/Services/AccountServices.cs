@@ -123,12 +123,7 @@ namespace Torrito.Core.Cloud.Services
         public async Task<bool> CheckCustomerLogin(string email, string password, string locale)
         {
             var body = JsonConvert.SerializeObject(new { Email = email, Password = password, Locale = locale });
-            var response = await _restClient.PostAsync(CloudResources.UserCheck, body, callerHandlesUnauthorized: true);
-            if (response.StatusCode == HttpStatusCode.Unauthorized)
-            {
-                return false;
-            }
-            response.EnsureSuccess(CloudResources.UserCheck);
+            (await _restClient.PostAsync(CloudResources.UserCheck, body, callerHandlesUnauthorized: true)).EnsureSuccess(CloudResources.UserCheck);
             return true;
         }
     }
