@@ -17,15 +17,9 @@ namespace Torrito.Settings
             // A new locator is returned on each property read, so this badge instance is separate
             // from those cached by other locators.
             _settingsBadgeCountViewModel = ViewModelLocatorService.CreateViewModelInstance<SettingsBadgeCountViewModel>();
-
-            // Starts the first badge refresh in the background so construction does not wait on
-            // network calls.
-            Task.Run(async () =>
-            {
-                await _settingsBadgeCountViewModel.UpdateAsync();
-            });
         }
         private SettingsBadgeCountViewModel _settingsBadgeCountViewModel;
+        private string _badgeCountedForToken;
         public string Icon
         {
             get
@@ -41,9 +35,26 @@ namespace Torrito.Settings
             }
         }
         /// <summary>
-        /// Stays zero until the first background refresh has finished.
+        /// The first read in a session (the drawer of the main view that opens after sign in)
+        /// starts the badge refresh in the background, so nothing waits on network calls; the count
+        /// stays as it was until the refresh has finished. No request is sent before sign in.
         /// </summary>
-        public int BadgeCount => _settingsBadgeCountViewModel.BadgeCount;
+        public int BadgeCount
+        {
+            get
+            {
+                var session = GlobalAppContext.Instance.SessionStore;
+                if (session?.SessionExists == true && session.AppToken != _badgeCountedForToken)
+                {
+                    _badgeCountedForToken = session.AppToken;
+                    Task.Run(async () =>
+                    {
+                        await _settingsBadgeCountViewModel.UpdateAsync();
+                    });
+                }
+                return _settingsBadgeCountViewModel.BadgeCount;
+            }
+        }
 
         public IUserAccountLayoutService UserAccountLayoutService
         {

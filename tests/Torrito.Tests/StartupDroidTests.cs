@@ -18,6 +18,7 @@ using Torrito.Settings.ViewModels.SettingsOverview;
 using Torrito.Startup.Droid.Activities;
 using Xunit;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
+using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
 using ProResource = Torrito.Application.Pro.Droid.Resource;
 using Resource = Torrito.Startup.Droid.Resource;
 using SettingsResource = Torrito.Settings.Droid.Resource;
@@ -127,6 +128,20 @@ namespace Torrito.Tests
             var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
             Assert.Equal("GB", login.ViewModel.SelectedCountryCode);
             Assert.Null(login.CountryPicker);
+        }
+
+        [Fact]
+        public void SignIn_TheDrawersSettingsEntryCountsTheUsersAppliancesToRegisterAndUpdates()
+        {
+            var startup = StartAndPickCountry("United Kingdom");
+            Thread.Sleep(1000); // the user takes a moment to sign in
+            SignIn(startup, "secret");
+            Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Resource.Id.onboarding_accept_button).PerformClick();
+            var drawer = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()).FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
+
+            // One appliance to register and one gateway with an update.
+            Eventually(() => ((TextView)drawer.GetChildAt(3)).Text.EndsWith(" (2)"));
+            Assert.Equal(ModuleRegistry.Instance.GetEntry<Torrito.Settings.SettingsModule>().Title + " (2)", ((TextView)drawer.GetChildAt(3)).Text);
         }
 
         [Fact]
