@@ -280,8 +280,8 @@ namespace Torrito.Tests
             activity.SupportFragmentManager.PopBackStackImmediate();
             // With the light on, the device list's row offers to switch it off.
             var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
-            Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Hotbutton light off"; });
-            Assert.Equal("Hotbutton light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
+            Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Light off"; });
+            Assert.Equal("Light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
             // The row's action has no value: the light property is switched to the opposite of its state.
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
             Eventually(() => _cloud.Actions.Count == 3);
@@ -302,7 +302,7 @@ namespace Torrito.Tests
 
             overflow.Tap();
             var menu = Android.Widget.PopupMenu.LastShown.Menu;
-            Assert.Equal(new[] { "Hotbutton light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
+            Assert.Equal(new[] { "Light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
             Android.Widget.PopupMenu.LastShown.Click(menu.GetItem(0));
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":1}", Assert.Single(_cloud.Actions));

@@ -85,8 +85,8 @@ namespace Torrito.Tests
             await new TwinDosDemoFillLevelViewModel(_context.MainThreadDispatcher, _context.RestClient, "000200000002", 10, 20, true, true, "a", "b").SetFillLevel();
 
             // Called off the main thread, the toast is posted to it.
-            Eventually(() => Toast.LastShown == "Demomode function not available");
-            Assert.Equal("Demomode function not available", Toast.LastShown);
+            Eventually(() => Toast.LastShown == "This function is not available in demo mode.");
+            Assert.Equal("This function is not available in demo mode.", Toast.LastShown);
         }
 
         [Fact]
