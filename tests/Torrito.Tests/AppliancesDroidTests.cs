@@ -21,6 +21,7 @@ using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
 using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs;
 using T33WineCoolerFragment = Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler.T33WineCoolerFragment;
+using Torrito.Appliances.ViewModels;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Enums;
@@ -156,6 +157,49 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+        }
+
+        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>
+        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        {
+            Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
+            for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
+            {
+                row.PerformClick();
+                var popup = Assert.IsType<TPopup>(ActivityHost.RunNext());
+                var index = viewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
+                popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
+                Eventually(() => row.ValueTextView.Text == program);
+            }
+            Assert.Equal(program, row.ValueTextView.Text);
+            Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
+            var chosen = _cloud.Actions.Count;
+            start.PerformClick();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            Eventually(() => _cloud.Actions.Count > chosen);
+            var actions = _cloud.Actions.ToList();
+            actions.Insert(chosen, "start");
+            _cloud.Actions.Clear();
+            return actions;
+        }
+
+        [Fact]
+        public async Task ProgramChoice_TheDishwasherAndTheDryerGetTheChosenProgram_ThenItsStart()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
+            var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
+            Assert.Equal(new[] { "Intensiv 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP program choice (version 1, program 5, no extras), then the start.
+            Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
+            actions = ChooseAndStart<T2ProgramSelectionPopUp>(dryer.ViewModel, dryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dryer_prog_selection), "Woollens", dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton));
+            Assert.Equal(new[] { "Cottons", "Minimum iron", "Woollens" }, dryer.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP2 program select object with the program (attribute 1 = 4), then the start.
+            Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 {\"Payload\":\"005f000206290001000100040001070004", actions[actions.Count - 3]);
+            Assert.Equal(new[] { "start", "PUT Devices/000300000003/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
         }
 
         [Fact]

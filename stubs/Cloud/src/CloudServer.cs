@@ -280,6 +280,9 @@ namespace Cloud
                 }
                 _dop[key] = (string)JObject.Parse(body)["Payload"];
                 Actions.Add($"{method} {string.Join("/", path)} {body}");
+                // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute) becomes the state's program.
+                var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16) : (int?)null;
+                if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
                 return part == "DOP" ? (200, new { Response = "00000000" + _dop[key] }) : (200, null);
             }
             Actions.Add($"{method} {string.Join("/", path)} {body}");
