@@ -159,6 +159,17 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task DeviceUpdate_ReadOffTheMainThread_ReachesTheDetailsScreensViewModelOnTheMainThread()
+        {
+            var viewModel = Open<T24WasherDryerFragment>(await StartAsync(), "Washer-dryer").ViewModel;
+            var onMain = new List<bool>();
+            viewModel.PropertyChanged += (sender, e) => { lock (onMain) onMain.Add(Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper); };
+            await Task.Run(() => _context.DeviceRepository.ForceDeviceUpdateAsync());
+            Eventually(() => { lock (onMain) return onMain.Count > 0; });
+            lock (onMain) Assert.True(onMain.Count > 0 && onMain.All(main => main));
+        }
+
+        [Fact]
         public async Task DishwasherScreens_TheDop2HdrOneGetsItsTabs_TheOtherItsProgram()
         {
             var activity = await StartAsync();

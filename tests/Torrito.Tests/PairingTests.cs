@@ -93,7 +93,7 @@ namespace Torrito.Tests
                     list.RequestLayout();
                     Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => row.FindViewById<TextView>(titleId).Text == choice).PerformClick();
                 }
-                if (step is BasePasswordFragment<HomeNetworkPasswordViewModel>) step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext).Text = "home1234";
+                if (step is BasePasswordFragment<HomeNetworkPasswordViewModel>) step.View.Post(() => step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext).Text = "home1234");
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
                 if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
                 while (ActivityHost.PendingCount > 0) ActivityHost.RunNext();

@@ -70,9 +70,14 @@ namespace Torrito.Application.Base.ViewModels
             ErrorOccured?.Invoke(sender, args);
         }
 
+        /// <summary>
+        /// Raises the change through the dispatcher given to the constructor, so that screens get it on
+        /// the main thread; a view model given none raises it on the calling thread.
+        /// </summary>
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
-            RaisePropertyChanged(propertyName);
+            if (_mainThreadDispatcher == null) RaisePropertyChanged(propertyName);
+            else _mainThreadDispatcher.Invoke(() => RaisePropertyChanged(propertyName));
         }
 
         /// <summary>

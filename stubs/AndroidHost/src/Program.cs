@@ -231,7 +231,7 @@ namespace AndroidHost
                 }
 
                 var edit = Descendants(step.View).OfType<EditText>().FirstOrDefault();
-                if (edit != null) edit.Text = password ?? string.Empty;
+                if (edit != null) edit.Post(() => edit.Text = password ?? string.Empty);
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
                 if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
                 RunPending();
