@@ -51,7 +51,8 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections and the autostart service on this cloud.
+            // The app's start makes the appliance connections and the autostart service on this cloud, and its main thread dispatcher.
+            _context.MainThreadDispatcher = null;
             _context.AppliancesConnections = null;
             _context.DeviceAutostartService = null;
         }
