@@ -52,7 +52,8 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections and the autostart service on this cloud.
+            // The app's start makes the appliance connections and the autostart service on this cloud, and its main thread dispatcher.
+            _context.MainThreadDispatcher = null;
             _context.AppliancesConnections = null;
             _context.DeviceAutostartService = null;
         }
@@ -205,6 +206,17 @@ namespace Torrito.Tests
             // The DOP2 program select object with the program (attribute 1 = 4), then the start.
             Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 {\"Payload\":\"005f000206290001000100040001070004", actions[actions.Count - 3]);
             Assert.Equal(new[] { "start", "PUT Devices/000300000003/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
+        }
+
+        [Fact]
+        public async Task DeviceUpdate_ReadOffTheMainThread_ReachesTheDetailsScreensViewModelOnTheMainThread()
+        {
+            var viewModel = Open<T24WasherDryerFragment>(await StartAsync(), "Washer-dryer").ViewModel;
+            var onMain = new List<bool>();
+            viewModel.PropertyChanged += (sender, e) => { lock (onMain) onMain.Add(Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper); };
+            await Task.Run(() => _context.DeviceRepository.ForceDeviceUpdateAsync());
+            Eventually(() => { lock (onMain) return onMain.Count > 0; });
+            lock (onMain) Assert.True(onMain.Count > 0 && onMain.All(main => main));
         }
 
         [Fact]
