@@ -998,6 +998,7 @@ namespace Torrito.Order.Droid
 
 		public partial class Drawable
 		{
+			public const int consumables_rounded_corners = 2131165306;
 			public const int ic_consumables_cartridge = 2131165411;
 			public const int ic_consumables_cleaning_powder = 2131165412;
 			public const int ic_consumables_cleaning_tablets = 2131165413;

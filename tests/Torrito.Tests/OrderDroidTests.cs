@@ -15,6 +15,7 @@ using Torrito.Order.Droid.Fragments;
 using Torrito.Order.Droid.Views;
 using Torrito.Order.Droid.Views.ViewHolders;
 using Torrito.Order.Droid.Views.ViewHolders.Contact;
+using Torrito.Settings.Droid.Fragments.Consumables.Adapters;
 using Torrito.Startup.Droid.Activities;
 using Xunit;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
@@ -98,6 +99,9 @@ namespace Torrito.Tests
                 var overview = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
                 StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true);
                 Thread.Sleep(100);
+                // The overview loads with a row per consumable, laid out with its selection frame.
+                Assert.True(overview.ViewModel.LoadState.HasRegularContent);
+                Assert.Equal(overview.ViewModel.Content.OfType<Torrito.Order.ViewModels.Consumables.ConsumableViewModel>().Count(), Rows(overview.ContentView).OfType<ConsumableItemViewHolder>().Count());
                 var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
                 Assert.Equal(ViewStates.Visible, shop.Visibility);
                 Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);

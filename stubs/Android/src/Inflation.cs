@@ -352,6 +352,8 @@ namespace Android.Views
             if (idReference != null) made.IdName = idReference.Substring(idReference.IndexOf('/') + 1);
             var text = (string)element.Attribute(XName.Get("text", AndroidNs));
             if (text != null && made is Android.Widget.TextView textView) textView.Text = Android.Content.Res.ResourceTable.Text(asker, text);
+            var background = (string)element.Attribute(XName.Get("background", AndroidNs));
+            if (background != null && background.StartsWith("@drawable/")) made.Background = context.Resources.GetDrawable(asker.IdOf("Drawable", background.Substring(10)) ?? 0);
             if (made is ViewStub stub)
             {
                 var stubLayout = (string)element.Attribute(XName.Get("layout", AndroidNs));

@@ -48,10 +48,11 @@ namespace Android.Content.Res
         public virtual bool GetBoolean(int id) { var (asker, e) = Find(id, "Boolean"); return bool.Parse(ResourceTable.Text(asker, e.Value).Trim()); }
         public virtual Color GetColor(int id) { var (asker, e) = Find(id, "Color"); return Color.ParseColor(ResourceTable.Text(asker, e.Value).Trim()); }
         public virtual Color GetColor(int id, Theme theme) => GetColor(id);
-        /// <summary>A drawable file's placeholder, or a colour value as a colour drawable.</summary>
+        /// <summary>A drawable file's placeholder (a shape as a gradient drawable), or a colour value as a colour drawable.</summary>
         public virtual Drawable GetDrawable(int id)
         {
-            if (ResourceTable.Resolve(id, "Drawable", "drawable") != null) return new Drawable { ResourceId = id };
+            if (ResourceTable.Resolve(id, "Drawable", "drawable") is { } file)
+                return ResourceTable.Parts.Select(p => p.Load("drawable", file.Name)).FirstOrDefault(d => d != null)?.Root.Name.LocalName == "shape" ? new GradientDrawable { ResourceId = id } : new Drawable { ResourceId = id };
             if (ResourceTable.Value(id, "Color")?.Element != null) return new ColorDrawable(GetColor(id)) { ResourceId = id };
             throw Missing(id, "Drawable");
         }
