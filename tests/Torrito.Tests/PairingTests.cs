@@ -61,7 +61,7 @@ namespace Torrito.Tests
         }
 
         /// <summary>
-        /// Ticks the row naming the dishwasher or the home network, joins the appliance's hotspot when
+        /// Ticks the row naming the appliance's type or the home network, joins the appliance's hotspot when
         /// the wizard asks for it, types the password and goes on; waits on the screens that work on
         /// their own. Returns the error screen it stops on, or null when the wizard closed.
         /// </summary>
@@ -85,13 +85,13 @@ namespace Torrito.Tests
                 var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
                 if (viewModel is BaseErrorViewModel) return step;
                 if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);
-                var (listId, titleId, choice) = step is SelectApplianceTypeFragment ? (AppliancesResource.Id.pairing_base_recyclerview, AppliancesResource.Id.pairing_base_item_title, "Dishwasher")
+                var (listId, titleId, choice) = step is SelectApplianceTypeFragment ? (AppliancesResource.Id.pairing_base_recyclerview, AppliancesResource.Id.pairing_base_item_title, appliance.DeviceTypeName)
                     : step is SelectHomeNetworkFragment ? (AppliancesResource.Id.wifi_network_recyclerview, AppliancesResource.Id.network_item_title, "HomeNetwork") : (0, 0, null);
                 if (choice != null)
                 {
                     var list = step.View.FindViewById<RecyclerView>(listId);
                     list.RequestLayout();
-                    Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => row.FindViewById<TextView>(titleId).Text == choice).PerformClick();
+                    Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)).First(row => string.Equals(row.FindViewById<TextView>(titleId).Text.Replace(" ", ""), choice, StringComparison.OrdinalIgnoreCase)).PerformClick();
                 }
                 if (step is BasePasswordFragment<HomeNetworkPasswordViewModel>) step.View.FindViewById<EditText>(AppliancesResource.Id.appliance_password_edittext).Text = "home1234";
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
@@ -121,6 +121,20 @@ namespace Torrito.Tests
                 string[] titles = null;
                 for (var i = 0; i < 100 && (titles = StartTests.DeviceTitles(list)).Length < 21; i++) Thread.Sleep(50);
                 Assert.Equal(2, titles.Count(title => title == "Dishwasher"));
+            });
+        }
+
+        [Fact]
+        public void Pairing_AWashingMachineIsFoundOnTheHotspotItsTypeNamesAndListed()
+        {
+            OnWizard(appliance => (appliance.DeviceTypeName, appliance.DeviceType) = ("WashingMachine", 1), (appliance, error) =>
+            {
+                Assert.Null(error);
+                Assert.True(appliance.ConnectedToCloud);
+                var list = Assert.IsType<AppliancesMainActivity>(ActivityHost.Current);
+                string[] titles = null;
+                for (var i = 0; i < 100 && (titles = StartTests.DeviceTitles(list)).Length < 21; i++) Thread.Sleep(50);
+                Assert.Contains("WashingMachine", titles);
             });
         }
 

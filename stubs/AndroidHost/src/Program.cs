@@ -54,11 +54,6 @@ namespace AndroidHost
                 Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
             }
 
-            var appliance = new Appliance.ApplianceServer(0);
-            Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
-            WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
-            WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
-
             string Input(int index, string name) => args.Length > index ? args[index] : Environment.GetEnvironmentVariable(name);
             var country = Input(0, "TORRITO_COUNTRY");
             var email = Input(1, "TORRITO_EMAIL");
@@ -66,6 +61,13 @@ namespace AndroidHost
             var pairType = args.Length == 4 ? null : Input(3, "TORRITO_PAIR_TYPE");
             var homeNetwork = Input(4, "TORRITO_HOME_SSID");
             var homePassword = Input(5, "TORRITO_HOME_PASSWORD");
+
+            // The appliance to pair is of the type asked for (its hotspot's SSID names it).
+            var appliance = new Appliance.ApplianceServer(0);
+            if (pairType != null) (appliance.DeviceTypeName, appliance.DeviceType) = (pairType, (int)Torrito.Core.Model.Extensions.DeviceTypeEnumExtension.Parse(pairType));
+            Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
+            WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
+            WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
 
             ActivityHost.ActivityResumed += activity => Console.WriteLine("started: " + activity.GetType().FullName);
             var application = ActivityHost.StartApplication<ProApplication>();
@@ -221,7 +223,7 @@ namespace AndroidHost
                 if (recycler?.ChildCount > 0 && Descendants(recycler).OfType<CheckBox>().Any())
                 {
                     var row = Enumerable.Range(0, recycler.ChildCount).Select(recycler.GetChildAt)
-                        .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => text.Text == type || text.Text == network));
+                        .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => string.Equals(text.Text?.Replace(" ", ""), type, StringComparison.OrdinalIgnoreCase) || text.Text == network));
                     if (row == null)
                     {
                         Console.WriteLine("input: an appliance type and a home network of the lists (TORRITO_PAIR_TYPE, TORRITO_HOME_SSID or the fourth and fifth arguments)");

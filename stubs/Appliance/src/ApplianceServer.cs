@@ -36,7 +36,6 @@ namespace Appliance
                 free.Stop();
             }
             Port = port;
-            Network = Hotspot;
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();
             Task.Run(AcceptLoop);
@@ -53,8 +52,10 @@ namespace Appliance
         public string Hotspot => $"Torrito@home-{FabricationNumber}-{DeviceTypeName}";
         /// <summary>The home networks in its range, SSID and password.</summary>
         public Dictionary<string, string> Networks { get; } = new Dictionary<string, string> { ["HomeNetwork"] = "home1234" };
-        /// <summary>The network it is on: its own hotspot until it joins a home network, null when joining failed.</summary>
-        public string Network { get; private set; }
+        /// <summary>The network it is on: the hotspot its type names until it joins a home network, null when joining failed.</summary>
+        public string Network { get => _leftHotspot ? _homeNetwork : Hotspot; private set { _homeNetwork = value; _leftHotspot = true; } }
+        string _homeNetwork;
+        bool _leftHotspot;
         /// <summary>The home network's credentials as the app sent them.</summary>
         public JObject WifiCredentials { get; private set; }
         public string GroupId { get; set; }
