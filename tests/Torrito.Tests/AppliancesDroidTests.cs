@@ -171,7 +171,7 @@ namespace Torrito.Tests
             Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
             for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
             {
-                row.PerformClick();
+                row.Tap();
                 var popup = Assert.IsType<TPopup>(ActivityHost.RunNext());
                 var index = viewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
                 popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
@@ -180,8 +180,8 @@ namespace Torrito.Tests
             Assert.Equal(program, row.ValueTextView.Text);
             Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
             var chosen = _cloud.Actions.Count;
-            start.PerformClick();
-            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            start.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Count > chosen);
             var actions = _cloud.Actions.ToList();
             actions.Insert(chosen, "start");
@@ -195,7 +195,7 @@ namespace Torrito.Tests
             var activity = await StartAsync();
             var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
             var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
-            Assert.Equal(new[] { "Intensiv 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            Assert.Equal(new[] { "Intensive 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
             // The DOP program choice (version 1, program 5, no extras), then the start.
             Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
             activity.SupportFragmentManager.PopBackStackImmediate();
@@ -279,8 +279,8 @@ namespace Torrito.Tests
             var stop = oven.View.FindViewById<Button>(Resource.Id.oven_stopbutton);
             Eventually(() => stop.Visibility == ViewStates.Visible);
             Assert.Equal(("00:30", ViewStates.Visible), (remaining.Text, stop.Visibility));
-            stop.PerformClick();
-            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            stop.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => stop.Visibility != ViewStates.Visible);
             Assert.Equal("PUT Devices/001200000012/State {\"ProcessAction\":7}", Assert.Single(_cloud.Actions));
             Assert.NotEqual(ViewStates.Visible, stop.Visibility);

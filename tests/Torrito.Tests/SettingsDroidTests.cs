@@ -121,18 +121,18 @@ namespace Torrito.Tests
 
             void Enter(string password)
             {
-                row.ItemView.PerformClick();
+                row.ItemView.Tap();
                 var dialog = Assert.IsType<SupportAlertDialog>(Dialog.LastShown);
                 var shown = (Android.Support.V7.App.AlertDialog)typeof(SupportAlertDialog).GetField("_dialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
                 shown.View.FindViewById<EditText>(Resource.Id.settings_showroom_password).Text = password;
-                dialog.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+                dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             }
 
             Enter("wrong");
             StartupDroidTests.Eventually(() => activity.SupportFragmentManager.FindFragmentByTag("error_view_fragment") != null);
             var error = (Torrito.Application.Droid.Base.Fragments.ErrorFragment)activity.SupportFragmentManager.FindFragmentByTag("error_view_fragment");
             Assert.Equal("Wrong password.", error.SubjectView.Text);
-            error.RightButton.PerformClick();
+            error.RightButton.Tap();
 
             Enter("secret");
             StartupDroidTests.Eventually(() => activity.SupportFragmentManager.FindFragmentByTag("change_password") is ChangePasswordFragment);

@@ -137,7 +137,7 @@ namespace Torrito.Tests
             var startup = StartAndPickCountry("United Kingdom");
             Thread.Sleep(1000); // the user takes a moment to sign in
             SignIn(startup, "secret");
-            Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Resource.Id.onboarding_accept_button).PerformClick();
+            Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Resource.Id.onboarding_accept_button).Tap();
             var drawer = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()).FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
 
             // One appliance to register and one gateway with an update.
