@@ -232,6 +232,7 @@ namespace Torrito.Appliances.ViewModels
                     // The update is queued with visual feedback so the screen shows a loading
                     // state until fresh data arrives. It is only queued when a device is present.
                     Enqueue(WorkItem.UpdateDevice, ForceDeviceUpdateAsync, true);
+                    LoadTranslations(_managedDevice.Device);
                 }
 
                 DeviceRepository.AddObserver(identifier, _managedDevice_PropertyChanged);
