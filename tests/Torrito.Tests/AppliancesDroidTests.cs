@@ -21,6 +21,7 @@ using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
 using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs;
 using T33WineCoolerFragment = Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler.T33WineCoolerFragment;
+using Torrito.Appliances.ViewModels;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Enums;
@@ -51,7 +52,8 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections and the autostart service on this cloud.
+            // The app's start makes the appliance connections and the autostart service on this cloud, and its main thread dispatcher.
+            _context.MainThreadDispatcher = null;
             _context.AppliancesConnections = null;
             _context.DeviceAutostartService = null;
         }
@@ -156,6 +158,65 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+            // The started program runs: its row reads back the running status.
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
+            Eventually(() => { Row(activity, "Tumble dryer"); return status.Text == "In use"; });
+            Assert.Equal("In use", status.Text);
+        }
+
+        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>
+        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        {
+            Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
+            for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
+            {
+                row.Tap();
+                var popup = Assert.IsType<TPopup>(ActivityHost.RunNext());
+                var index = viewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
+                popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
+                Eventually(() => row.ValueTextView.Text == program);
+            }
+            Assert.Equal(program, row.ValueTextView.Text);
+            Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
+            var chosen = _cloud.Actions.Count;
+            start.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+            Eventually(() => _cloud.Actions.Count > chosen);
+            var actions = _cloud.Actions.ToList();
+            actions.Insert(chosen, "start");
+            _cloud.Actions.Clear();
+            return actions;
+        }
+
+        [Fact]
+        public async Task ProgramChoice_TheDishwasherAndTheDryerGetTheChosenProgram_ThenItsStart()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
+            var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
+            Assert.Equal(new[] { "Intensive 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP program choice (version 1, program 5, no extras), then the start.
+            Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
+            actions = ChooseAndStart<T2ProgramSelectionPopUp>(dryer.ViewModel, dryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dryer_prog_selection), "Woollens", dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton));
+            Assert.Equal(new[] { "Cottons", "Minimum iron", "Woollens" }, dryer.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP2 program select object with the program (attribute 1 = 4), then the start.
+            Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 {\"Payload\":\"005f000206290001000100040001070004", actions[actions.Count - 3]);
+            Assert.Equal(new[] { "start", "PUT Devices/000300000003/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
+        }
+
+        [Fact]
+        public async Task DeviceUpdate_ReadOffTheMainThread_ReachesTheDetailsScreensViewModelOnTheMainThread()
+        {
+            var viewModel = Open<T24WasherDryerFragment>(await StartAsync(), "Washer-dryer").ViewModel;
+            var onMain = new List<bool>();
+            viewModel.PropertyChanged += (sender, e) => { lock (onMain) onMain.Add(Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper); };
+            await Task.Run(() => _context.DeviceRepository.ForceDeviceUpdateAsync());
+            Eventually(() => { lock (onMain) return onMain.Count > 0; });
+            lock (onMain) Assert.True(onMain.Count > 0 && onMain.All(main => main));
         }
 
         [Fact]
@@ -206,13 +267,24 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CookingScreens_ShowTheOvensTemperatures_AndTheHoodAndHobsOpen()
+        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud_AndTheHobsZones()
         {
             var activity = await StartAsync();
             var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
             var zone = oven.View.FindViewById<TemperatureZoneView>(Resource.Id.oven_temperature_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "180 °C");
             Assert.Equal(("180 °C", "165 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
+            // The running oven shows its remaining time; its stop, confirmed, reaches the cloud and the finished oven offers none.
+            var remaining = oven.View.FindViewById<TimesView>(Resource.Id.oven_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time1value);
+            var stop = oven.View.FindViewById<Button>(Resource.Id.oven_stopbutton);
+            Eventually(() => stop.Visibility == ViewStates.Visible);
+            Assert.Equal(("00:30", ViewStates.Visible), (remaining.Text, stop.Visibility));
+            stop.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+            Eventually(() => stop.Visibility != ViewStates.Visible);
+            Assert.Equal("PUT Devices/001200000012/State {\"ProcessAction\":7}", Assert.Single(_cloud.Actions));
+            Assert.NotEqual(ViewStates.Visible, stop.Visibility);
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
@@ -221,6 +293,13 @@ namespace Torrito.Tests
             Eventually(() => steps.Button3.Selected);
             Assert.True(steps.Button3.Selected);
             Assert.Equal("PUT Devices/001800000018/State {\"VentilationStep\":\"0003\"}", Assert.Single(_cloud.Actions));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+            // The hob shows each cooking zone with its power level, and its timer.
+            var hob = Open<T14HobsFragment>(activity, "Hob");
+            var zones = hob.View.FindViewById<LinearLayout>(Resource.Id.hobs_cookzones_layout);
+            Eventually(() => zones.ChildCount == 4);
+            Assert.Equal(new[] { "Off", "Power level 3", "Off", "Power level 6" }, Enumerable.Range(0, zones.ChildCount).Select(i => ((HorizontalTitleValueView)zones.GetChildAt(i)).ValueTextView.Text));
+            Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
         }
@@ -257,8 +336,8 @@ namespace Torrito.Tests
             activity.SupportFragmentManager.PopBackStackImmediate();
             // With the light on, the device list's row offers to switch it off.
             var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
-            Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Hotbutton light off"; });
-            Assert.Equal("Hotbutton light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
+            Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Light off"; });
+            Assert.Equal("Light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
             // The row's action has no value: the light property is switched to the opposite of its state.
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
             Eventually(() => _cloud.Actions.Count == 3);
@@ -279,7 +358,7 @@ namespace Torrito.Tests
 
             overflow.Tap();
             var menu = Android.Widget.PopupMenu.LastShown.Menu;
-            Assert.Equal(new[] { "Hotbutton light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
+            Assert.Equal(new[] { "Light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
             Android.Widget.PopupMenu.LastShown.Click(menu.GetItem(0));
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":1}", Assert.Single(_cloud.Actions));
