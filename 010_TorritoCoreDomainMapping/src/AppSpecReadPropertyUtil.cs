@@ -181,6 +181,7 @@ namespace Torrito.Core.DomainMapping
                                 Factor = factor,
                                 IsVisible = isVisible,
                                 LocalizationKey = localizationKey,
+                                LabelLocalizationKey = labelLocalizationKey,
                                 Unit = unit
                             };
                         }

@@ -251,12 +251,44 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CoffeeMakerScreen_OpensOnItsDrinksTab()
+        public async Task CoffeeMakerScreen_TwoDrinksPickedInTurnReachTheCloud_AndTheCareTilesShowTheCounters()
         {
             var activity = await StartAsync();
             var coffee = Open<CM7CoffeeMakerFragment>(activity, "Coffee maker");
             Assert.Equal(new[] { typeof(CM7DrinksViewModel), typeof(CM7BeansViewModel), typeof(CM7StatusViewModel) }, coffee.ViewModel.TabViewModels.Select(t => t.GetType()));
-            Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+            var drinks = Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+            // The drinks the coffee maker offers; each one picked and started reaches the cloud.
+            var list = drinks.View.FindViewById<RecyclerView>(Resource.Id.devicedetails_cm7_drinklist_drinksrecyclerview);
+            Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 4);
+            // The paging layout places no row on the stand-in's unsized screen: each row is made and bound by the list's adapter.
+            var adapter = list.GetAdapter();
+            var rows = Enumerable.Range(0, adapter.ItemCount).Select(i => { var row = adapter.CreateViewHolder(list, adapter.GetItemViewType(i)); adapter.BindViewHolder(row, i); return row.ItemView; }).ToList();
+            var names = rows.Select(row => row.FindViewById<TextView>(Resource.Id.devicedetails_cm7_drink_listitem_textview).Text).ToList();
+            Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
+            foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
+            {
+                rows[names.IndexOf(drink)].PerformClick();
+                Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
+                Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
+                var title = popup.View.FindViewById<TextView>(Resource.Id.cm7_drinkpopup_title);
+                Eventually(() => title.Text == drink);
+                Assert.Equal(drink, title.Text);
+                var count = _cloud.Actions.Count;
+                popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).PerformClick();
+                Eventually(() => _cloud.Actions.Count > count);
+                Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"" + payload + "\"}", _cloud.Actions.Last());
+                popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).PerformClick();
+            }
+            Assert.Equal(2, _cloud.Actions.Count);
+
+            // The status tab's care tiles show the coffee maker's counters with their titles.
+            coffee.TabLayout.GetTabAt(2).Select();
+            var status = coffee.ChildFragmentManager.Fragments.OfType<CM7StatusFragment>().Single();
+            var statusList = status.View.FindViewById<RecyclerView>(Resource.Id.cm7_status_recycler_view);
+            List<Torrito.Appliances.Droid.Views.CareStatusWidgetView> tiles = null;
+            Eventually(() => { statusList.RequestLayout(); return (tiles = Enumerable.Range(0, statusList.ChildCount).Select(statusList.GetChildAt).OfType<ViewGroup>().SelectMany(row => Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt)).OfType<Torrito.Appliances.Droid.Views.CareStatusWidgetView>().ToList()).Count > 0; });
+            Assert.Equal(new[] { ("Coffee machine details view cups left until degreasing", "13"), ("Coffee machine details view cups left until decalcifying", "42") },
+                tiles.Select(t => (t.FindViewById<TextView>(Resource.Id.coffeemaker_carestatus_widget_header).Text, t.FindViewById<TextView>(Resource.Id.coffeemaker_care_status_number).Text)));
         }
 
         [Fact]

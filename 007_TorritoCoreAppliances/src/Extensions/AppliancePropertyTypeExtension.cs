@@ -197,6 +197,11 @@ namespace Torrito.Core.Appliances.Extensions
         { 
             AppliancePropertyType.CupsUntilDegrease,
             PropertyName.cupsUntilDegreaseProp
+        }, 
+        { 
+            // A drink started with its parameters writes the program it names.
+            AppliancePropertyType.StartWithParametersProcess,
+            PropertyName.programIdProp
         }
      };
 

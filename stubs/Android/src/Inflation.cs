@@ -397,10 +397,13 @@ namespace Android.Views
                 var names = tag.Contains(".")
                     ? new[] { tag, string.Join(".", tag.Split('.').Select(s => s.Length == 0 ? s : char.ToUpperInvariant(s[0]) + s.Substring(1))) }
                     : FrameworkNamespaces.Select(ns => ns + tag).ToArray();
+                // A library's view class (Lottie's) may sit in an assembly that the app references but has not loaded yet.
+                var loaded = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToList();
+                var referenced = loaded.SelectMany(a => a.GetReferencedAssemblies()).Where(r => loaded.All(a => a.GetName().Name != r.Name)).Select(r => { try { return Assembly.Load(r); } catch (Exception) { return null; } });
                 foreach (var name in names)
-                    foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+                    foreach (var assembly in loaded.Concat(referenced.Where(a => a != null)))
                     {
-                        var type = assembly.IsDynamic ? null : assembly.GetType(name);
+                        var type = assembly.GetType(name);
                         if (type != null && typeof(View).IsAssignableFrom(type) && !type.IsAbstract) return typesByName[tag] = type;
                     }
             }

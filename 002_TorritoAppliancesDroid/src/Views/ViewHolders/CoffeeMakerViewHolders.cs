@@ -74,7 +74,10 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders
             container.RemoveAllViews();
             foreach (var status in ViewModel?.CareStatus ?? new System.Collections.Generic.List<CareStatusWidgetItemViewModel>())
             {
-                container.AddView(new CareStatusWidgetView(Context) { Item = status.Status });
+                // Each tile is laid out from its own layout, so its title and counter views exist.
+                var tile = (CareStatusWidgetView)LayoutInflater.From(Context).Inflate(Resource.Layout.coffeemaker_care_status_widget_view, container, false);
+                tile.Item = status.Status;
+                container.AddView(tile);
             }
         }
     }

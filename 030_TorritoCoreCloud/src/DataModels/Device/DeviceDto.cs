@@ -65,6 +65,10 @@ namespace Torrito.Core.Cloud.DataModels.Device
 
         public int[] PlateStep { get; set; }
 
+        public MobileControl? MobileControl { get; set; }
+
+        public bool SignalInfo { get; set; }
+
         [JsonExtensionData]
         public IDictionary<string, JToken> Values { get; set; } = new Dictionary<string, JToken>();
 
@@ -80,6 +84,8 @@ namespace Torrito.Core.Cloud.DataModels.Device
             model.TargetTemperature = TargetTemperature;
             model.Temperature = Temperature;
             model.PlateStep = PlateStep;
+            model.MobileControl = MobileControl ?? default(MobileControl);
+            model.SignalInfo = SignalInfo;
             return model;
         }
     }

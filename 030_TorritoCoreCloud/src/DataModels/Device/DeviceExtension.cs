@@ -21,7 +21,9 @@ namespace Torrito.Core.Cloud.DataModels.Device
                 VentilationStep = device.DeviceState?.VentilationStep,
                 TargetTemperature = device.DeviceState?.TargetTemperature,
                 Temperature = device.DeviceState?.Temperature,
-                PlateStep = device.DeviceState?.PlateStep
+                PlateStep = device.DeviceState?.PlateStep,
+                MobileControl = device.DeviceState?.MobileControl,
+                SignalInfo = device.DeviceState?.SignalInfo ?? false
             },
             ProductList = device.ProductList,
             Services = device.Services
