@@ -278,6 +278,7 @@ namespace Torrito.Tests
                 Eventually(() => _cloud.Actions.Count > count);
                 Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"" + payload + "\"}", _cloud.Actions.Last());
                 popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).PerformClick();
+                Eventually(() => !drinks.ChildFragmentManager.Fragments.Contains(popup));
             }
             Assert.Equal(2, _cloud.Actions.Count);
 
@@ -292,12 +293,14 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CoolingScreens_ShowTheirTemperatures_AndAFridgeKeepsTheGeneralInformation()
+        public async Task CoolingScreens_ShowTheWineCoolersZones_TargetsAndLightSetFromTheScreenReachTheCloud_AndAFridgeKeepsTheGeneralInformation()
         {
             var activity = await StartAsync();
             var cabinet = Open<T33WineCoolerFragment>(activity, "Wine temperature cabinet");
-            var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_upper_zone_view);
+            // The cabinet reports one zone: the view every zone count shows.
+            var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_lower_zone_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "8 °C");
+            Assert.Equal(new[] { ViewStates.Gone, ViewStates.Gone, ViewStates.Visible }, new[] { Resource.Id.winecooler_upper_zone_view, Resource.Id.winecooler_middle_zone_view, Resource.Id.winecooler_lower_zone_view }.Select(id => cabinet.View.FindViewById<View>(id).Visibility));
             Assert.Equal(("8 °C", "9 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
             // The picker offers the specification's range; the chosen target reaches the cloud and reads back.
             zone.TargetTemperatureTextView.PerformClick();
@@ -320,6 +323,25 @@ namespace Torrito.Tests
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
             Eventually(() => _cloud.Actions.Count == 3);
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":2}", _cloud.Actions.Last());
+
+            // The wine cabinet shows its three zones; the second zone's target set twice reaches the cloud and reads back, as its light does.
+            var wine = Open<T33WineCoolerFragment>(activity, "Wine cabinet");
+            var zones = new[] { Resource.Id.winecooler_upper_zone_view, Resource.Id.winecooler_middle_zone_view, Resource.Id.winecooler_lower_zone_view }.Select(id => wine.View.FindViewById<TemperatureZoneView>(id)).ToList();
+            Eventually(() => zones[2].TargetTemperatureTextView.Text == "12 °C" && zones.All(z => z.Visibility == ViewStates.Visible));
+            Assert.Equal(new[] { ("10 °C", "10 °C"), ("16 °C", "15 °C"), ("12 °C", "13 °C") }, zones.Select(z => (z.TargetTemperatureTextView.Text, z.CurrentTemperatureTextView.Text)));
+            foreach (var (index, text) in new[] { (9, "14 °C"), (4, "9 °C") })
+            {
+                zones[2].TargetTemperatureTextView.PerformClick();
+                var zonePicker = Assert.IsType<PickerDialog>(Dialog.LastShown);
+                zonePicker.Select(index);
+                zonePicker.OkButton.PerformClick();
+                Eventually(() => zones[2].TargetTemperatureTextView.Text == text);
+                Assert.Equal(text, zones[2].TargetTemperatureTextView.Text);
+            }
+            wine.View.FindViewById<Button>(Resource.Id.winecooler_light_off_button).PerformClick();
+            Eventually(() => _cloud.Actions.Count == 6);
+            Assert.Equal(new[] { "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"000e\"]}", "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"0009\"]}", "PUT Devices/003400000034/State {\"Light\":2}" }, _cloud.Actions.Skip(3));
+            activity.SupportFragmentManager.PopBackStackImmediate();
 
             Row(activity, "Refrigerator").PerformClick();
             var details = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag);
