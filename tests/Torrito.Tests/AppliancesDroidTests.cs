@@ -365,6 +365,23 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task DeviceListRow_SwitchesTheFridgeFreezersSuperCoolingOnAndOff()
+        {
+            var activity = await StartAsync();
+            var overflow = Row(activity, "Fridge-freezer").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            string[] Offered() => Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title).ToArray();
+            // Switched on, the row reads super cooling back and offers to switch it off.
+            foreach (var (offer, action) in new[] { ("SuperCool on", 6), ("SuperCool off", 7) })
+            {
+                Eventually(() => { overflow.PerformClick(); return Android.Widget.PopupMenu.LastShown?.Menu.Size() > 0 && Offered().Contains(offer); });
+                Assert.Contains(offer, Offered());
+                Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(Array.IndexOf(Offered(), offer)));
+                Eventually(() => _cloud.Actions.Count == action - 5);
+                Assert.Equal($"PUT Devices/002100000021/State {{\"ProcessAction\":{action}}}", _cloud.Actions.Last());
+            }
+        }
+
+        [Fact]
         public void ApplianceHotspotScan_ListsTheApplianceNetworksInRange()
         {
             WifiManager.InRange.Clear();

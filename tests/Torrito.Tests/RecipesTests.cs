@@ -182,13 +182,20 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void FridgePreparation_OffersSuperCoolForTheFridgeFreezer()
+        public void FridgePreparation_SwitchesTheFridgeFreezersSuperCoolingOnAndOff()
         {
             var fridges = _app.Create<FridgePreparationViewModel>();
 
             var fridge = Assert.Single(fridges.Content);
             Assert.Equal("002100000021", fridge.Key.FabricationNumber);
-            Assert.False(Assert.Single(fridge.Value).On);
+            var superCooling = Assert.Single(fridge.Value);
+            Assert.False(superCooling.On);
+            // Switched on, the appliance super cools: a new preparation reads it back on; switched off, it runs as before.
+            superCooling.On = true;
+            WaitFor(() => Assert.Single(Assert.Single(_app.Create<FridgePreparationViewModel>().Content).Value).On);
+            superCooling.On = false;
+            WaitFor(() => _app.Cloud.Actions.Count == 2 && !Assert.Single(Assert.Single(_app.Create<FridgePreparationViewModel>().Content).Value).On);
+            Assert.Equal(new[] { "PUT Devices/002100000021/State {\"ProcessAction\":6}", "PUT Devices/002100000021/State {\"ProcessAction\":7}" }, _app.Cloud.Actions);
         }
 
         [Fact]

@@ -137,6 +137,20 @@ namespace RecipesExample
 
             var fridges = locator.CreateViewModelInstance<FridgePreparationViewModel>();
             Print("fridge preparation", fridges.Content.Values.SelectMany(s => s).Select(s => $"{s.Device.DeviceIdentification.DeviceName}: {s.Label} {(s.On ? "on" : "off")}"));
+            // Each switch turned on, then off, as a user does before and after the recipe.
+            foreach (var coolingSwitch in fridges.Content.Values.SelectMany(s => s))
+            {
+                foreach (var on in new[] { true, false })
+                {
+                    coolingSwitch.On = on;
+                    bool ReadBack() => locator.CreateViewModelInstance<FridgePreparationViewModel>().Content.Values.SelectMany(s => s)
+                        .First(s => s.Device.FabricationNumber == coolingSwitch.Device.FabricationNumber && s.Type == coolingSwitch.Type).On;
+                    Until(() => ReadBack() == on);
+                    Console.WriteLine($"fridge preparation: {coolingSwitch.Device.DeviceIdentification.DeviceName} {coolingSwitch.Label} switched {(on ? "on" : "off")}, reads back {(ReadBack() ? "on" : "off")}");
+                }
+            }
+            if (cloud != null)
+                Print("the cloud received", cloud.Actions);
 
             details.LoadRecipeData("r3");
             Until(() => recipeTab.Data?.Id == "r3" && recipeTab.Content.Any(i => i is FormulationStepSendToApplianceButtonViewModel));

@@ -295,10 +295,15 @@ namespace Cloud
                 foreach (var hex in change.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String && ((string)v).Length == 4).ToList())
                     if (ushort.TryParse((string)hex, System.Globalization.NumberStyles.HexNumber, null, out var number)) hex.Replace((short)number);
                 state.Merge(change, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Merge });
-                // A start request runs the selected program; a stop or finish request ends it.
+                // A start request runs the selected program; a stop or finish request ends it. A cooling
+                // appliance starts super freezing (4) or super cooling (6), and ends it (5, 7) back to running.
                 var action = (int?)state["ProcessAction"];
+                var status = (int?)state["Status"];
                 if (action == 1) state["Status"] = 5;
-                if (action == 2 || action == 7) state["Status"] = 7;
+                else if (action == 4) state["Status"] = 13;
+                else if (action == 6) state["Status"] = 14;
+                else if ((action == 5 && status == 13) || (action == 7 && status == 14)) state["Status"] = 5;
+                else if (action == 2 || action == 7) state["Status"] = 7;
             }
             return (204, null);
         }
