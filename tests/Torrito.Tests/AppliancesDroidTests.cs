@@ -305,24 +305,59 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CoffeeMakerScreen_OpensOnItsDrinksTab()
+        public async Task CoffeeMakerScreen_TwoDrinksPickedInTurnReachTheCloud_AndTheCareTilesShowTheCounters()
         {
             var activity = await StartAsync();
             var coffee = Open<CM7CoffeeMakerFragment>(activity, "Coffee maker");
             Assert.Equal(new[] { typeof(CM7DrinksViewModel), typeof(CM7BeansViewModel), typeof(CM7StatusViewModel) }, coffee.ViewModel.TabViewModels.Select(t => t.GetType()));
-            Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+            var drinks = Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+            // The drinks the coffee maker offers; each one picked and started reaches the cloud.
+            var list = drinks.View.FindViewById<RecyclerView>(Resource.Id.devicedetails_cm7_drinklist_drinksrecyclerview);
+            Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 4);
+            // The paging layout places no row on the stand-in's unsized screen: each row is made and bound by the list's adapter.
+            var adapter = list.GetAdapter();
+            var rows = Enumerable.Range(0, adapter.ItemCount).Select(i => { var row = adapter.CreateViewHolder(list, adapter.GetItemViewType(i)); adapter.BindViewHolder(row, i); return row.ItemView; }).ToList();
+            var names = rows.Select(row => row.FindViewById<TextView>(Resource.Id.devicedetails_cm7_drink_listitem_textview).Text).ToList();
+            Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
+            foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
+            {
+                rows[names.IndexOf(drink)].Tap();
+                Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
+                Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
+                var title = popup.View.FindViewById<TextView>(Resource.Id.cm7_drinkpopup_title);
+                Eventually(() => title.Text == drink);
+                Assert.Equal(drink, title.Text);
+                var count = _cloud.Actions.Count;
+                popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).Tap();
+                Eventually(() => _cloud.Actions.Count > count);
+                Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"" + payload + "\"}", _cloud.Actions.Last());
+                popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).Tap();
+                Eventually(() => !drinks.ChildFragmentManager.Fragments.Contains(popup));
+            }
+            Assert.Equal(2, _cloud.Actions.Count);
+
+            // The status tab's care tiles show the coffee maker's counters with their titles.
+            coffee.TabLayout.GetTabAt(2).Select();
+            var status = coffee.ChildFragmentManager.Fragments.OfType<CM7StatusFragment>().Single();
+            var statusList = status.View.FindViewById<RecyclerView>(Resource.Id.cm7_status_recycler_view);
+            List<Torrito.Appliances.Droid.Views.CareStatusWidgetView> tiles = null;
+            Eventually(() => { statusList.RequestLayout(); return (tiles = Enumerable.Range(0, statusList.ChildCount).Select(statusList.GetChildAt).OfType<ViewGroup>().SelectMany(row => Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt)).OfType<Torrito.Appliances.Droid.Views.CareStatusWidgetView>().ToList()).Count > 0; });
+            Assert.Equal(new[] { ("Coffee machine details view cups left until degreasing", "13"), ("Coffee machine details view cups left until decalcifying", "42") },
+                tiles.Select(t => (t.FindViewById<TextView>(Resource.Id.coffeemaker_carestatus_widget_header).Text, t.FindViewById<TextView>(Resource.Id.coffeemaker_care_status_number).Text)));
         }
 
         [Fact]
-        public async Task CoolingScreens_ShowTheirTemperatures_AndAFridgeKeepsTheGeneralInformation()
+        public async Task CoolingScreens_ShowTheWineCoolersZones_TargetsAndLightSetFromTheScreenReachTheCloud_AndAFridgeKeepsTheGeneralInformation()
         {
             var activity = await StartAsync();
             var cabinet = Open<T33WineCoolerFragment>(activity, "Wine temperature cabinet");
-            var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_upper_zone_view);
+            // The cabinet reports one zone: the view every zone count shows.
+            var zone = cabinet.View.FindViewById<TemperatureZoneView>(Resource.Id.winecooler_lower_zone_view);
             Eventually(() => zone.TargetTemperatureTextView.Text == "8 °C");
+            Assert.Equal(new[] { ViewStates.Gone, ViewStates.Gone, ViewStates.Visible }, new[] { Resource.Id.winecooler_upper_zone_view, Resource.Id.winecooler_middle_zone_view, Resource.Id.winecooler_lower_zone_view }.Select(id => cabinet.View.FindViewById<View>(id).Visibility));
             Assert.Equal(("8 °C", "9 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
             // The picker offers the specification's range; the chosen target reaches the cloud and reads back.
-            zone.TargetTemperatureTextView.PerformClick(); // the zone view stays Gone on the screen: an app gap that issue 33 mends
+            zone.TargetTemperatureTextView.Tap();
             var picker = Assert.IsType<PickerDialog>(Dialog.LastShown);
             var range = Assert.IsType<ArrayAdapter<string>>(picker.List.Adapter);
             Assert.Equal((16, "5 °C", "20 °C"), (range.Count, range.GetItem(0), range.GetItem(15)));
@@ -343,6 +378,25 @@ namespace Torrito.Tests
             Eventually(() => _cloud.Actions.Count == 3);
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":2}", _cloud.Actions.Last());
 
+            // The wine cabinet shows its three zones; the second zone's target set twice reaches the cloud and reads back, as its light does.
+            var wine = Open<T33WineCoolerFragment>(activity, "Wine cabinet");
+            var zones = new[] { Resource.Id.winecooler_upper_zone_view, Resource.Id.winecooler_middle_zone_view, Resource.Id.winecooler_lower_zone_view }.Select(id => wine.View.FindViewById<TemperatureZoneView>(id)).ToList();
+            Eventually(() => zones[2].TargetTemperatureTextView.Text == "12 °C" && zones.All(z => z.Visibility == ViewStates.Visible));
+            Assert.Equal(new[] { ("10 °C", "10 °C"), ("16 °C", "15 °C"), ("12 °C", "13 °C") }, zones.Select(z => (z.TargetTemperatureTextView.Text, z.CurrentTemperatureTextView.Text)));
+            foreach (var (index, text) in new[] { (9, "14 °C"), (4, "9 °C") })
+            {
+                zones[2].TargetTemperatureTextView.Tap();
+                var zonePicker = Assert.IsType<PickerDialog>(Dialog.LastShown);
+                zonePicker.Select(index);
+                zonePicker.OkButton.Tap();
+                Eventually(() => zones[2].TargetTemperatureTextView.Text == text);
+                Assert.Equal(text, zones[2].TargetTemperatureTextView.Text);
+            }
+            wine.View.FindViewById<Button>(Resource.Id.winecooler_light_off_button).Tap();
+            Eventually(() => _cloud.Actions.Count == 6);
+            Assert.Equal(new[] { "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"000e\"]}", "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"0009\"]}", "PUT Devices/003400000034/State {\"Light\":2}" }, _cloud.Actions.Skip(3));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
             Row(activity, "Refrigerator").Tap();
             var details = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag);
             Assert.Empty(details.ChildFragmentManager.Fragments);
@@ -362,6 +416,23 @@ namespace Torrito.Tests
             Android.Widget.PopupMenu.LastShown.Click(menu.GetItem(0));
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":1}", Assert.Single(_cloud.Actions));
+        }
+
+        [Fact]
+        public async Task DeviceListRow_SwitchesTheFridgeFreezersSuperCoolingOnAndOff()
+        {
+            var activity = await StartAsync();
+            var overflow = Row(activity, "Fridge-freezer").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            string[] Offered() => Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title).ToArray();
+            // Switched on, the row reads super cooling back and offers to switch it off.
+            foreach (var (offer, action) in new[] { ("SuperCool on", 6), ("SuperCool off", 7) })
+            {
+                Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.Size() > 0 && Offered().Contains(offer); });
+                Assert.Contains(offer, Offered());
+                Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(Array.IndexOf(Offered(), offer)));
+                Eventually(() => _cloud.Actions.Count == action - 5);
+                Assert.Equal($"PUT Devices/002100000021/State {{\"ProcessAction\":{action}}}", _cloud.Actions.Last());
+            }
         }
 
         [Fact]
