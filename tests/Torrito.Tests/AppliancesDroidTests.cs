@@ -128,20 +128,18 @@ namespace Torrito.Tests
             var program = washerDryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.washerdryer_prog_selection);
             Eventually(() => program.ValueTextView.Text == "Cottons");
             Assert.Equal("Cottons", program.ValueTextView.Text);
-            var cartridge = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
-            Eventually(() => cartridge.Clickable && cartridge.IsShown);
-            cartridge.Tap();
-            var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
-            var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
-            levels.FindViewById<SeekBar>(Resource.Id.twindos_fill_level1seek).Progress = 8;
-            var back = new ManualResetEventSlim();
-            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
-            ActivityHost.ActivityResumed += resumed;
-            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).Tap();
-            back.Wait(TimeSpan.FromSeconds(10));
-            ActivityHost.ActivityResumed -= resumed;
-            // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % for the first, 30 % kept for the second.
-            Assert.Equal(new[] { "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c00020500000003050050\"}", "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c0002050001000305001e\"}" }, _cloud.Actions);
+            var cartridge1 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            var cartridge2 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel2).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            Eventually(() => cartridge1.Clickable && cartridge1.IsShown);
+            Assert.Equal(("50%", "30%"), (cartridge1.Text, cartridge2.Text));
+            // Two TwinDos levels set one after the other: the popup starts from the levels the appliance holds, so the first stays when the second is set.
+            SetTwinDosLevel(activity, cartridge1, Resource.Id.twindos_fill_level1seek, 8);
+            Eventually(() => cartridge1.Text == "80%");
+            SetTwinDosLevel(activity, cartridge2, Resource.Id.twindos_fill_level2seek, 6);
+            Eventually(() => cartridge2.Text == "60%");
+            Assert.Equal(("80%", "60%"), (cartridge1.Text, cartridge2.Text));
+            // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % and 30 %, then 80 % and 60 %.
+            Assert.Equal(new[] { "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305001e", "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305003c" }.Select(payload => "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"" + payload + "\"}"), _cloud.Actions);
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
@@ -163,6 +161,21 @@ namespace Torrito.Tests
             var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
             Eventually(() => { Row(activity, "Tumble dryer"); return status.Text == "In use"; });
             Assert.Equal("In use", status.Text);
+        }
+
+        /// <summary>Taps the cartridge's fill level, sets the level on the popup that opens and sends it, back on the details screen.</summary>
+        private static void SetTwinDosLevel(AppliancesMainActivity activity, TextView cartridge, int seekBar, int tens)
+        {
+            cartridge.Tap();
+            var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
+            var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
+            levels.FindViewById<SeekBar>(seekBar).Progress = tens;
+            var back = new ManualResetEventSlim();
+            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
+            ActivityHost.ActivityResumed += resumed;
+            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).Tap();
+            back.Wait(TimeSpan.FromSeconds(10));
+            ActivityHost.ActivityResumed -= resumed;
         }
 
         /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>

@@ -283,6 +283,14 @@ namespace Cloud
                 // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute) becomes the state's program.
                 var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
+                // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
+                // device context 2/1585 (its device attributes' container list: from its 23rd byte, one struct of 6 bytes a container, the level last).
+                var context = $"{path[1]}/DOP2/2/1585";
+                if (key.EndsWith("/DOP2/2/1583") && Convert.ToInt32(_dop[key].Substring(30, 4), 16) == 12140 && _dop.TryGetValue(context, out var containers))
+                {
+                    var at = 44 + 12 * Convert.ToInt32(_dop[key].Substring(40, 4), 16) + 10;
+                    _dop[context] = containers.Substring(0, at) + _dop[key].Substring(52, 2) + containers.Substring(at + 2);
+                }
                 return part == "DOP" ? (200, new { Response = "00000000" + _dop[key] }) : (200, null);
             }
             Actions.Add($"{method} {string.Join("/", path)} {body}");
