@@ -147,6 +147,11 @@ namespace Torrito.Tests
             var maxLoad = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_max_loading);
             Eventually(() => maxLoad.ValueTextView.Text == "8.0 kg");
             Assert.Equal("8.0 kg", maxLoad.ValueTextView.Text);
+            // The running washer's 1:20 remaining time reads as a duration, its end as the clock time it comes to.
+            var times = washer.View.FindViewById<TimesView>(Resource.Id.wash_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
+            Eventually(() => time[1].Text == "01:20");
+            Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");

@@ -20,11 +20,13 @@ namespace Torrito.Application.Base.Formatter
             return string.Format("{0:00}:{1:00}", minutes / 60, minutes % 60);
         }
 
-        /// <summary>A start time that is not later than now reads as "start now", a later one as <see cref="Format"/>.</summary>
+        /// <summary>
+        /// A time in the current minute (a start now) reads as "start now"; any other as <see cref="Format"/>: a later start, a
+        /// rinse plan's start earlier in the day, or a running program's remaining time, which the screens pass here too.
+        /// </summary>
         public static string FormatToNow(this TimeSpan time)
         {
-            var now = DateTime.Now.TimeOfDay;
-            if (time.TotalMinutes <= Math.Floor(now.TotalMinutes))
+            if (time.Format() == DateTime.Now.TimeOfDay.Format())
             {
                 return "APP__START_NOW".Localize();
             }
