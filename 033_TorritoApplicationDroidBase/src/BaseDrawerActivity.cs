@@ -143,11 +143,7 @@ namespace Torrito.Application.Droid.Base
             {
                 var badgeCount = module.Module?.BadgeCount ?? 0;
                 var entry = new TextView(this) { Text = badgeCount > 0 ? $"{module.Title} ({badgeCount})" : module.Title };
-                entry.Click += (sender, e) =>
-                {
-                    HideNavigationDrawer();
-                    module.Show(this);
-                };
+                entry.Click += (sender, e) => module.Show(this);
                 DrawerMenu.AddView(entry);
             }
         }

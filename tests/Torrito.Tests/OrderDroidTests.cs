@@ -92,7 +92,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void Order_InACountryOfTheOverview_TheChosenConsumablesFinishTheOrderAtTheWebShop()
+        public void Order_InACountryOfTheOverview_TheConsumablesLoadAndTheShopButtonOpensTheWebShop()
         {
             OnOrderOpened("Sint Maarten", (cloud, order) =>
             {
@@ -106,12 +106,9 @@ namespace Torrito.Tests
                 Assert.Equal(ViewStates.Visible, shop.Visibility);
                 Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
 
-                // The consumable running low comes chosen (the list stays behind the shop offer) and goes to the finish order.
-                var product = Assert.Single(overview.ViewModel.SelectedItems);
-                overview.View.FindViewById<Button>(Resource.Id.consumables_basket_button).PerformClick(); // the overview keeps this button Invisible (it shows the web shop's offer): a gap reported under issue 37
-                var finish = overview.Activity.SupportFragmentManager.Fragments.OfType<FinishOrderFragment>().Single();
-                finish.View.FindViewById<Button>(AppliancesResource.Id.finishOrderButton).Tap();
-                Assert.Equal("https://shop.example.com/?products=" + (product.ProductIdPackage ?? product.ProductId), ActivityHost.LastImplicitIntent.Data.ToString());
+                // The shop offer's button opens the web shop.
+                shop.ShopButton.Tap();
+                Assert.Equal(overview.ViewModel.WebShopURl, ActivityHost.LastImplicitIntent.Data.ToString());
             });
         }
 

@@ -108,7 +108,7 @@ namespace Torrito.Tests
                 var drawer = ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu);
                 var opened = Enumerable.Range(0, drawer.ChildCount).Select(i =>
                 {
-                    drawer.GetChildAt(i).PerformClick(); // an entry closes the drawer (Gone) and nothing in 033 opens it again: a gap reported under issue 37
+                    drawer.GetChildAt(i).Tap();
                     while (ActivityHost.PendingCount > 0)
                     {
                         ActivityHost.RunNext();
