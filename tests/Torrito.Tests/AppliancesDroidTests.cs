@@ -251,8 +251,31 @@ namespace Torrito.Tests
             Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
         }
 
+        /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
+        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program)
+        {
+            var plans = autostart.ViewModel.RinsePlans.Count;
+            autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Tap();
+            var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
+            var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
+            Eventually(() => !plan.ViewModel.IsDataLoading && plan.ViewModel.EditableFields.Contains(Torrito.Core.Model.Devices.Field.SelectStartTime) && plan.ViewModel.PossibleProgramms?.Count > 0);
+            plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).Time1Layout.Tap();
+            var picker = Assert.IsAssignableFrom<TimePickerDialog>(Dialog.LastShown);
+            picker.UpdateTime(hour, minute);
+            picker.Confirm();
+            var row = plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
+            row.Tap();
+            var popup = Assert.IsType<G7000ProgramSelectionPopUp>(ActivityHost.RunNext());
+            var index = plan.ViewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
+            popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
+            Eventually(() => row.ValueTextView.Text == program);
+            Assert.Equal(program, row.ValueTextView.Text);
+            create.TapMenuItem(Resource.Id.menu_custom_autostart_done);
+            Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == plans + 1);
+        }
+
         [Fact]
-        public async Task DishwasherAutostart_AddsAndDeletesARinsePlan_EachReachesTheCloudAndReadsBack()
+        public async Task DishwasherAutostart_TwoRinsePlansGetTheirStartTimeAndProgram_ReachTheCloud_AndOneIsDeleted()
         {
             var activity = await StartAsync();
             var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
@@ -261,27 +284,26 @@ namespace Torrito.Tests
             var add = autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button);
             Eventually(() => autostart.ViewModel.IsDataLoaded && add.Visibility == ViewStates.Visible);
             Assert.Equal(ViewStates.Visible, add.Visibility);
-            add.Tap();
-            var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
-            var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
-            Eventually(() => !plan.ViewModel.IsDataLoading);
-            create.TapMenuItem(Resource.Id.menu_custom_autostart_done);
-            // The new plan (the dishwasher's program, active) is saved with the device's plans; back on the tab it is listed.
-            Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == 1);
-            Assert.StartsWith("PUT Autostart/000700000007 [{", Assert.Single(_cloud.Actions));
-            Assert.Contains("\"ProgramId\":3,", _cloud.Actions[0]);
+
+            // Each plan is saved with the device's plans, with the start time and the program picked for it; the list names its program.
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55");
+            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75");
+            var saved = _cloud.Actions.Where(a => a.StartsWith("PUT Autostart/000700000007 ")).ToList();
+            Assert.Equal(2, saved.Count);
+            var plans = Newtonsoft.Json.Linq.JArray.Parse(saved[1].Substring("PUT Autostart/000700000007 ".Length));
+            Assert.Equal(new[] { (5, "07:30"), (1, "19:00") }, plans.Select(p => ((int)p["ProgramId"], p["Start"].ToObject<DateTimeOffset>().ToString("HH:mm"))));
             var list = autostart.View.FindViewById<RecyclerView>(Resource.Id.g7000_autostart_rinse_plan_list);
             list.RequestLayout();
-            var row = Assert.Single(Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt));
-            Assert.True(row.FindViewById<Switch>(Resource.Id.rinse_plan_switch).Checked);
+            var rows = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).ToList();
+            Assert.Equal(new[] { "Normal 55", "Intensive 75" }, rows.Select(r => r.FindViewById<TextView>(Resource.Id.rinse_plan_subtitle).Text.Split(',')[0]));
+            Assert.True(rows[0].FindViewById<Switch>(Resource.Id.rinse_plan_switch).Checked);
 
-            row.FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).Tap();
+            rows[0].FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).Tap();
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
             ((AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
-            Eventually(() => _cloud.Actions.Count == 2);
-            Assert.Equal("PUT Autostart/000700000007 []", _cloud.Actions[1]);
-            Assert.Empty(autostart.ViewModel.RinsePlans);
-            Assert.NotNull(autostart.View.FindViewById<TextView>(Resource.Id.g7000_autostart_empty_calendar_title));
+            Eventually(() => autostart.ViewModel.RinsePlans.Count == 1);
+            Assert.Contains("\"ProgramId\":1,", _cloud.Actions.Last());
+            Assert.Equal(1, Newtonsoft.Json.Linq.JArray.Parse(_cloud.Actions.Last().Substring("PUT Autostart/000700000007 ".Length)).Count);
         }
 
         [Fact]

@@ -280,8 +280,10 @@ namespace Cloud
                 }
                 _dop[key] = (string)JObject.Parse(body)["Payload"];
                 Actions.Add($"{method} {string.Join("/", path)} {body}");
-                // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute) becomes the state's program.
-                var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16) : (int?)null;
+                // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute;
+                // the dishwasher's program request 2/1589: the program after its version) becomes the state's program.
+                var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
+                    : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
                 // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
                 // device context 2/1585 (its device attributes' container list: from its 23rd byte, one struct of 6 bytes a container, the level last).

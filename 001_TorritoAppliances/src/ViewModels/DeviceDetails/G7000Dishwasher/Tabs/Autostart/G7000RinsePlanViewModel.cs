@@ -14,7 +14,9 @@ using Torrito.Core.Appliances;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.CloudConnection.REST.Interfaces;
 using Torrito.Core.DomainMapping;
+using Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000;
 using Torrito.Core.Exceptions;
+using Torrito.Core.Model.Devices;
 using Torrito.Core.Model.Model;
 using Torrito.Telemetry;
 
@@ -128,6 +130,27 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs.Autos
             {
                 IsDataLoading = false;
             }
+        }
+
+        internal override void RegisterApplianceObserver()
+        {
+            // The appliance keeps a new plan's and the autostart's model beside the dishwasher's, filled by the same updates.
+            GetApplianceModel<G7000AutostartNewRinsePlanModel>();
+            GetApplianceModel<G7000AutostartModel>();
+            base.RegisterApplianceObserver();
+        }
+
+        /// <summary>
+        /// A new plan's start time and extras can be chosen as the new plan's model shows them (mobile control, eco or smart
+        /// start), its program as the autostart tab's model shows its choice.
+        /// </summary>
+        public override void UpdateViewStates()
+        {
+            base.UpdateViewStates();
+            var fields = new List<Field>(EditableFields);
+            fields.AddRange(GetApplianceModel<G7000AutostartNewRinsePlanModel>()?.GetVisibleFields() ?? new List<Field>());
+            fields.AddRange(GetApplianceModel<G7000AutostartModel>()?.GetVisibleFields() ?? new List<Field>());
+            EditableFields = fields.Distinct().ToList();
         }
 
         /// <summary>
