@@ -73,7 +73,7 @@ namespace Torrito.Tests
                 var coffee = devices.Single(d => d.DeviceIdentification.DeviceType == DeviceTypeEnum.CoffeeMaker);
                 var coffeeValues = await AppSpecService.Instance.ReadDeviceValuesAsync(new CloudDeviceConnection(client, coffee));
                 Assert.Equal(42, Convert.ToInt32(coffeeValues[VariableName.cupsUntilDescaleVar].GetDomainValue()));
-                Assert.Equal("APP__PROGRAM_ESPRESSO", coffee.GetProgramNames()[24]);
+                Assert.Equal("APP__PROGRAM_ESPRESSO", coffee.GetProgramNames()[24002]);
             }
 
             var robot = new Device { FabricationNumber = "x", DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.Robot_Vacuum_Cleaner } };

@@ -233,6 +233,11 @@ namespace Torrito.Tests
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
+            // A steam oven names its own program.
+            var steam = Open<BaseOvenFragment<Torrito.Appliances.ViewModels.T15SteamOvenViewModel>>(activity, "Steam oven").View.FindViewById<HorizontalTitleValueView>(Resource.Id.oven_prog_selection);
+            Eventually(() => steam.ValueTextView.Text == "Steam cooking");
+            Assert.Equal("Steam cooking", steam.ValueTextView.Text);
+            activity.SupportFragmentManager.PopBackStackImmediate();
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
             Eventually(() => steps.Button2.Selected);
             steps.Button3.PerformClick();
