@@ -21,6 +21,7 @@ using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
 using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs;
 using T33WineCoolerFragment = Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler.T33WineCoolerFragment;
+using Torrito.Appliances.ViewModels;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Application.Base;
 using Torrito.Application.Base.Enums;
@@ -51,7 +52,8 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections and the autostart service on this cloud.
+            // The app's start makes the appliance connections and the autostart service on this cloud, and its main thread dispatcher.
+            _context.MainThreadDispatcher = null;
             _context.AppliancesConnections = null;
             _context.DeviceAutostartService = null;
         }
@@ -80,7 +82,7 @@ namespace Torrito.Tests
         /// <summary>Taps the device list's row of the appliance and returns the details screen's fragment for its type, once it shows the device.</summary>
         private static TFragment Open<TFragment>(AppliancesMainActivity activity, string title) where TFragment : Android.Support.V4.App.Fragment
         {
-            Row(activity, title).PerformClick();
+            Row(activity, title).Tap();
             TFragment screen = null;
             Eventually(() => (screen = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag)?.ChildFragmentManager.Fragments.OfType<TFragment>().FirstOrDefault()) != null);
             return Assert.IsAssignableFrom<TFragment>(screen);
@@ -126,20 +128,18 @@ namespace Torrito.Tests
             var program = washerDryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.washerdryer_prog_selection);
             Eventually(() => program.ValueTextView.Text == "Cottons");
             Assert.Equal("Cottons", program.ValueTextView.Text);
-            var cartridge = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
-            Eventually(() => cartridge.Clickable);
-            cartridge.PerformClick();
-            var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
-            var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
-            levels.FindViewById<SeekBar>(Resource.Id.twindos_fill_level1seek).Progress = 8;
-            var back = new ManualResetEventSlim();
-            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
-            ActivityHost.ActivityResumed += resumed;
-            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).PerformClick();
-            back.Wait(TimeSpan.FromSeconds(10));
-            ActivityHost.ActivityResumed -= resumed;
-            // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % for the first, 30 % kept for the second.
-            Assert.Equal(new[] { "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c00020500000003050050\"}", "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"00190002062f0001000100030001052f6c0002050001000305001e\"}" }, _cloud.Actions);
+            var cartridge1 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            var cartridge2 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel2).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            Eventually(() => cartridge1.Clickable && cartridge1.IsShown);
+            Assert.Equal(("50%", "30%"), (cartridge1.Text, cartridge2.Text));
+            // Two TwinDos levels set one after the other: the popup starts from the levels the appliance holds, so the first stays when the second is set.
+            SetTwinDosLevel(activity, cartridge1, Resource.Id.twindos_fill_level1seek, 8);
+            Eventually(() => cartridge1.Text == "80%");
+            SetTwinDosLevel(activity, cartridge2, Resource.Id.twindos_fill_level2seek, 6);
+            Eventually(() => cartridge2.Text == "60%");
+            Assert.Equal(("80%", "60%"), (cartridge1.Text, cartridge2.Text));
+            // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % and 30 %, then 80 % and 60 %.
+            Assert.Equal(new[] { "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305001e", "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305003c" }.Select(payload => "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"" + payload + "\"}"), _cloud.Actions);
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
@@ -147,13 +147,18 @@ namespace Torrito.Tests
             var maxLoad = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_max_loading);
             Eventually(() => maxLoad.ValueTextView.Text == "8.0 kg");
             Assert.Equal("8.0 kg", maxLoad.ValueTextView.Text);
+            // The running washer's 1:20 remaining time reads as a duration, its end as the clock time it comes to.
+            var times = washer.View.FindViewById<TimesView>(Resource.Id.wash_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
+            Eventually(() => time[1].Text == "01:20");
+            Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             var start = dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton);
             Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true);
-            start.PerformClick();
-            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            start.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
             // The started program runs: its row reads back the running status.
@@ -161,6 +166,75 @@ namespace Torrito.Tests
             var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
             Eventually(() => { Row(activity, "Tumble dryer"); return status.Text == "In use"; });
             Assert.Equal("In use", status.Text);
+        }
+
+        /// <summary>Taps the cartridge's fill level, sets the level on the popup that opens and sends it, back on the details screen.</summary>
+        private static void SetTwinDosLevel(AppliancesMainActivity activity, TextView cartridge, int seekBar, int tens)
+        {
+            cartridge.Tap();
+            var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
+            var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
+            levels.FindViewById<SeekBar>(seekBar).Progress = tens;
+            var back = new ManualResetEventSlim();
+            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
+            ActivityHost.ActivityResumed += resumed;
+            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).Tap();
+            back.Wait(TimeSpan.FromSeconds(10));
+            ActivityHost.ActivityResumed -= resumed;
+        }
+
+        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>
+        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        {
+            Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
+            for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
+            {
+                row.Tap();
+                var popup = Assert.IsType<TPopup>(ActivityHost.RunNext());
+                var index = viewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
+                popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
+                Eventually(() => row.ValueTextView.Text == program);
+            }
+            Assert.Equal(program, row.ValueTextView.Text);
+            Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
+            var chosen = _cloud.Actions.Count;
+            start.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+            Eventually(() => _cloud.Actions.Count > chosen);
+            var actions = _cloud.Actions.ToList();
+            actions.Insert(chosen, "start");
+            _cloud.Actions.Clear();
+            return actions;
+        }
+
+        [Fact]
+        public async Task ProgramChoice_TheDishwasherAndTheDryerGetTheChosenProgram_ThenItsStart()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
+            var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
+            Assert.Equal(new[] { "Intensive 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP program choice (version 1, program 5, no extras), then the start.
+            Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
+            actions = ChooseAndStart<T2ProgramSelectionPopUp>(dryer.ViewModel, dryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dryer_prog_selection), "Woollens", dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton));
+            Assert.Equal(new[] { "Cottons", "Minimum iron", "Woollens" }, dryer.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP2 program select object with the program (attribute 1 = 4), then the start.
+            Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 {\"Payload\":\"005f000206290001000100040001070004", actions[actions.Count - 3]);
+            Assert.Equal(new[] { "start", "PUT Devices/000300000003/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
+        }
+
+        [Fact]
+        public async Task DeviceUpdate_ReadOffTheMainThread_ReachesTheDetailsScreensViewModelOnTheMainThread()
+        {
+            var viewModel = Open<T24WasherDryerFragment>(await StartAsync(), "Washer-dryer").ViewModel;
+            var onMain = new List<bool>();
+            viewModel.PropertyChanged += (sender, e) => { lock (onMain) onMain.Add(Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper); };
+            await Task.Run(() => _context.DeviceRepository.ForceDeviceUpdateAsync());
+            Eventually(() => { lock (onMain) return onMain.Count > 0; });
+            lock (onMain) Assert.True(onMain.Count > 0 && onMain.All(main => main));
         }
 
         [Fact]
@@ -187,13 +261,11 @@ namespace Torrito.Tests
             var add = autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button);
             Eventually(() => autostart.ViewModel.IsDataLoaded && add.Visibility == ViewStates.Visible);
             Assert.Equal(ViewStates.Visible, add.Visibility);
-            add.PerformClick();
+            add.Tap();
             var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
             var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
-            var menu = new Android.Views.Menu();
-            plan.OnCreateOptionsMenu(menu, create.MenuInflater);
             Eventually(() => !plan.ViewModel.IsDataLoading);
-            plan.OnOptionsItemSelected(menu.FindItem(Resource.Id.menu_custom_autostart_done));
+            create.TapMenuItem(Resource.Id.menu_custom_autostart_done);
             // The new plan (the dishwasher's program, active) is saved with the device's plans; back on the tab it is listed.
             Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == 1);
             Assert.StartsWith("PUT Autostart/000700000007 [{", Assert.Single(_cloud.Actions));
@@ -203,9 +275,9 @@ namespace Torrito.Tests
             var row = Assert.Single(Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt));
             Assert.True(row.FindViewById<Switch>(Resource.Id.rinse_plan_switch).Checked);
 
-            row.FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).PerformClick();
+            row.FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).Tap();
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
-            ((AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            ((AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Count == 2);
             Assert.Equal("PUT Autostart/000700000007 []", _cloud.Actions[1]);
             Assert.Empty(autostart.ViewModel.RinsePlans);
@@ -225,8 +297,8 @@ namespace Torrito.Tests
             var stop = oven.View.FindViewById<Button>(Resource.Id.oven_stopbutton);
             Eventually(() => stop.Visibility == ViewStates.Visible);
             Assert.Equal(("00:30", ViewStates.Visible), (remaining.Text, stop.Visibility));
-            stop.PerformClick();
-            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+            stop.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => stop.Visibility != ViewStates.Visible);
             Assert.Equal("PUT Devices/001200000012/State {\"ProcessAction\":7}", Assert.Single(_cloud.Actions));
             Assert.NotEqual(ViewStates.Visible, stop.Visibility);
@@ -240,7 +312,7 @@ namespace Torrito.Tests
             activity.SupportFragmentManager.PopBackStackImmediate();
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
             Eventually(() => steps.Button2.Selected);
-            steps.Button3.PerformClick();
+            steps.Button3.Tap();
             Eventually(() => steps.Button3.Selected);
             Assert.True(steps.Button3.Selected);
             Assert.Equal("PUT Devices/001800000018/State {\"VentilationStep\":\"0003\"}", Assert.Single(_cloud.Actions));
@@ -272,17 +344,17 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
             {
-                rows[names.IndexOf(drink)].PerformClick();
+                rows[names.IndexOf(drink)].Tap();
                 Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
                 Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
                 var title = popup.View.FindViewById<TextView>(Resource.Id.cm7_drinkpopup_title);
                 Eventually(() => title.Text == drink);
                 Assert.Equal(drink, title.Text);
                 var count = _cloud.Actions.Count;
-                popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).PerformClick();
+                popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).Tap();
                 Eventually(() => _cloud.Actions.Count > count);
                 Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"" + payload + "\"}", _cloud.Actions.Last());
-                popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).PerformClick();
+                popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).Tap();
                 Eventually(() => !drinks.ChildFragmentManager.Fragments.Contains(popup));
             }
             Assert.Equal(2, _cloud.Actions.Count);
@@ -308,22 +380,22 @@ namespace Torrito.Tests
             Assert.Equal(new[] { ViewStates.Gone, ViewStates.Gone, ViewStates.Visible }, new[] { Resource.Id.winecooler_upper_zone_view, Resource.Id.winecooler_middle_zone_view, Resource.Id.winecooler_lower_zone_view }.Select(id => cabinet.View.FindViewById<View>(id).Visibility));
             Assert.Equal(("8 °C", "9 °C"), (zone.TargetTemperatureTextView.Text, zone.CurrentTemperatureTextView.Text));
             // The picker offers the specification's range; the chosen target reaches the cloud and reads back.
-            zone.TargetTemperatureTextView.PerformClick();
+            zone.TargetTemperatureTextView.Tap();
             var picker = Assert.IsType<PickerDialog>(Dialog.LastShown);
             var range = Assert.IsType<ArrayAdapter<string>>(picker.List.Adapter);
             Assert.Equal((16, "5 °C", "20 °C"), (range.Count, range.GetItem(0), range.GetItem(15)));
             picker.Select(7);
-            picker.OkButton.PerformClick();
+            picker.OkButton.Tap();
             Eventually(() => zone.TargetTemperatureTextView.Text == "12 °C");
             Assert.Equal("12 °C", zone.TargetTemperatureTextView.Text);
-            cabinet.View.FindViewById<Button>(Resource.Id.winecooler_light_on_button).PerformClick();
+            cabinet.View.FindViewById<Button>(Resource.Id.winecooler_light_on_button).Tap();
             Eventually(() => _cloud.Actions.Count == 2);
             Assert.Equal(new[] { "PUT Devices/003300000033/State {\"TargetTemperature\":[\"000c\"]}", "PUT Devices/003300000033/State {\"Light\":1}" }, _cloud.Actions);
             activity.SupportFragmentManager.PopBackStackImmediate();
             // With the light on, the device list's row offers to switch it off.
             var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
-            Eventually(() => { overflow.PerformClick(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Hotbutton light off"; });
-            Assert.Equal("Hotbutton light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
+            Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.GetItem(0).Title == "Light off"; });
+            Assert.Equal("Light off", Assert.Single(Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title)));
             // The row's action has no value: the light property is switched to the opposite of its state.
             Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(0));
             Eventually(() => _cloud.Actions.Count == 3);
@@ -336,19 +408,19 @@ namespace Torrito.Tests
             Assert.Equal(new[] { ("10 °C", "10 °C"), ("16 °C", "15 °C"), ("12 °C", "13 °C") }, zones.Select(z => (z.TargetTemperatureTextView.Text, z.CurrentTemperatureTextView.Text)));
             foreach (var (index, text) in new[] { (9, "14 °C"), (4, "9 °C") })
             {
-                zones[2].TargetTemperatureTextView.PerformClick();
+                zones[2].TargetTemperatureTextView.Tap();
                 var zonePicker = Assert.IsType<PickerDialog>(Dialog.LastShown);
                 zonePicker.Select(index);
-                zonePicker.OkButton.PerformClick();
+                zonePicker.OkButton.Tap();
                 Eventually(() => zones[2].TargetTemperatureTextView.Text == text);
                 Assert.Equal(text, zones[2].TargetTemperatureTextView.Text);
             }
-            wine.View.FindViewById<Button>(Resource.Id.winecooler_light_off_button).PerformClick();
+            wine.View.FindViewById<Button>(Resource.Id.winecooler_light_off_button).Tap();
             Eventually(() => _cloud.Actions.Count == 6);
             Assert.Equal(new[] { "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"000e\"]}", "PUT Devices/003400000034/State {\"TargetTemperature\":[null,\"0009\"]}", "PUT Devices/003400000034/State {\"Light\":2}" }, _cloud.Actions.Skip(3));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
-            Row(activity, "Refrigerator").PerformClick();
+            Row(activity, "Refrigerator").Tap();
             var details = activity.SupportFragmentManager.FindFragmentByTag(AppliancesMainActivity.DetailsFragmentTag);
             Assert.Empty(details.ChildFragmentManager.Fragments);
             Assert.Equal(ViewStates.Visible, details.View.FindViewById<View>(Resource.Id.devicedetails_generalInfoPanel).Visibility);
@@ -361,9 +433,9 @@ namespace Torrito.Tests
             var overflow = Row(activity, "Wine temperature cabinet").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
             Eventually(() => overflow.Visibility == ViewStates.Visible);
 
-            overflow.PerformClick();
+            overflow.Tap();
             var menu = Android.Widget.PopupMenu.LastShown.Menu;
-            Assert.Equal(new[] { "Hotbutton light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
+            Assert.Equal(new[] { "Light on" }, Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i).Title));
             Android.Widget.PopupMenu.LastShown.Click(menu.GetItem(0));
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/003300000033/State {\"Light\":1}", Assert.Single(_cloud.Actions));
@@ -378,7 +450,7 @@ namespace Torrito.Tests
             // Switched on, the row reads super cooling back and offers to switch it off.
             foreach (var (offer, action) in new[] { ("SuperCool on", 6), ("SuperCool off", 7) })
             {
-                Eventually(() => { overflow.PerformClick(); return Android.Widget.PopupMenu.LastShown?.Menu.Size() > 0 && Offered().Contains(offer); });
+                Eventually(() => { overflow.Tap(); return Android.Widget.PopupMenu.LastShown?.Menu.Size() > 0 && Offered().Contains(offer); });
                 Assert.Contains(offer, Offered());
                 Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(Array.IndexOf(Offered(), offer)));
                 Eventually(() => _cloud.Actions.Count == action - 5);

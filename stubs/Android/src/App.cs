@@ -2,6 +2,7 @@
 // the part of the Android system that starts the application and runs activities through their lifecycle.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
@@ -101,9 +102,33 @@ namespace Android.App
         /// <summary>Raised with each activity that reached OnResume.</summary>
         public static event Action<Activity> ActivityResumed;
 
+        /// <summary>
+        /// The app's data folder on the phone (shared_prefs/ holds its preferences): by default under the
+        /// machine's local application data, so a later start finds what an earlier one kept.
+        /// </summary>
+        public static string DataFolder { get; set; } = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "android-stand-in", "stand.in.app");
+
+        /// <summary>
+        /// The app's process ends: its activities go (torn down, so that what stays of them in the stand-in's
+        /// one process lets go of the app) and what it held in memory too; a later start reads the data folder again.
+        /// </summary>
+        public static void EndProcess() => Looper.RunOnMain(() =>
+        {
+            lock (pending) pending.Clear();
+            Current = null;
+            for (var i = started.Count - 1; i >= 0; i--) Destroy(started[i]);
+            started.Clear();
+            SharedPreferences.Forget();
+        });
+
         /// <summary>Creates the application object and runs its OnCreate.</summary>
         public static T StartApplication<T>() where T : Application => Looper.RunOnMain(() =>
         {
+            // The phone's language is the machine's, or en-GB where the machine gives none (a C locale's invariant culture).
+            if (string.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentCulture.Name))
+                System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            if (string.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentUICulture.Name))
+                System.Globalization.CultureInfo.CurrentUICulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = new System.Globalization.CultureInfo("en-GB");
             var app = (T)Create(typeof(T));
             Application = app;
             Application.Context = app;
@@ -136,6 +161,8 @@ namespace Android.App
         public static Activity Launch(Intent intent) => Looper.RunOnMain(() =>
         {
             var previous = Current;
+            var cleared = Cleared(intent);
+            foreach (var old in cleared) old.IsFinishing = true;
             var activity = (Activity)Create(intent.ComponentType);
             activity.Intent = intent;
             activity.Attach(Application);
@@ -157,6 +184,7 @@ namespace Android.App
                 activity.OnPostCreate(null);
                 activity.State = Activity.LifecycleState.Resumed;
                 activity.OnResume();
+                activity.ShowOptionsMenu();
                 ActivityResumed?.Invoke(activity);
             }
 
@@ -168,8 +196,21 @@ namespace Android.App
 
             if (activity.IsFinishing) Destroy(activity);
             if (previous != null && previous.IsFinishing) Destroy(previous);
+            foreach (var old in cleared) Destroy(old);
             return activity;
         });
+
+        /// <summary>
+        /// The activities the intent's flags finish, as Android does: NewTask with ClearTask every one of
+        /// the (app's one) task; ClearTop the live activity of the intent's type and those above it.
+        /// </summary>
+        static List<Activity> Cleared(Intent intent)
+        {
+            var live = started.Where(a => !a.IsFinishing && a.State != Activity.LifecycleState.Destroyed).ToList();
+            if (intent.Flags.HasFlag(ActivityFlags.NewTask | ActivityFlags.ClearTask)) return live;
+            var index = intent.Flags.HasFlag(ActivityFlags.ClearTop) ? live.FindLastIndex(a => a.GetType() == intent.ComponentType) : -1;
+            return index < 0 ? new List<Activity>() : live.Skip(index).ToList();
+        }
 
         /// <summary>Runs the activity's teardown (OnPause, OnStop, OnDestroy as far as needed).</summary>
         internal static void Destroy(Activity activity) => Looper.RunOnMain(() =>
@@ -196,6 +237,7 @@ namespace Android.App
             if (below.State == Activity.LifecycleState.Stopped) { below.OnRestart(); below.State = Activity.LifecycleState.Started; below.OnStart(); }
             below.State = Activity.LifecycleState.Resumed;
             below.OnResume();
+            below.ShowOptionsMenu();
             ActivityResumed?.Invoke(below);
         }
 
@@ -230,7 +272,7 @@ namespace Android.App
 
         public Application Application { get; private set; }
         public virtual Intent Intent { get => intent ?? (intent = new Intent()); set => intent = value; }
-        public bool IsFinishing { get; private set; }
+        public bool IsFinishing { get; internal set; }
         public bool IsDestroyed => State == LifecycleState.Destroyed;
         public virtual string Title { get; set; }
         public Java.Lang.ICharSequence TitleFormatted { get; set; }
@@ -265,9 +307,43 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         public virtual void OnBackPressed() => Finish();
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => false;
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        Menu optionsMenu;
+        bool optionsMenuDue;
+
+        /// <summary>
+        /// The options menu as the toolbar shows it: created when the activity is shown and again after
+        /// InvalidateOptionsMenu (once the UI work that asked ends): OnCreateOptionsMenu, then the added
+        /// fragments' with an options menu, then OnPrepareOptionsMenu the same way.
+        /// </summary>
+        public IMenu OptionsMenu => Looper.RunOnMain(() =>
+        {
+            if (optionsMenu == null) CreateOptionsMenu();
+            return optionsMenu;
+        });
+
+        void CreateOptionsMenu()
+        {
+            var menu = new Menu();
+            optionsMenu = menu;
+            OnCreateOptionsMenu(menu);
+            DispatchCreateOptionsMenu(menu);
+            OnPrepareOptionsMenu(menu);
+            DispatchPrepareOptionsMenu(menu);
+        }
+
+        /// <summary>The activity is shown: its menu is created unless it stands.</summary>
+        internal void ShowOptionsMenu() { if (optionsMenu == null) InvalidateOptionsMenu(); }
+
+        internal virtual void DispatchCreateOptionsMenu(IMenu menu) { }
+        internal virtual void DispatchPrepareOptionsMenu(IMenu menu) { }
+
+        /// <summary>A tap on an item of the options menu: the activity's OnOptionsItemSelected, then its fragments', until one takes it.</summary>
+        internal bool SelectOptionsItem(IMenuItem item) => OnOptionsItemSelected(item) || DispatchOptionsItemSelected(item);
+        internal virtual bool DispatchOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnWindowFocusChanged(bool hasFocus) { }
         public virtual void OnAttachedToWindow() { }
@@ -300,10 +376,42 @@ namespace Android.App
             if (Looper.MyLooper() == Looper.MainLooper) action();
             else new Handler(Looper.MainLooper).Post(action);
         }
-        public void InvalidateOptionsMenu() { }
+        public void InvalidateOptionsMenu() => Looper.RunOnMain(() =>
+        {
+            optionsMenu = null;
+            if (optionsMenuDue) return;
+            optionsMenuDue = true;
+            Looper.AfterWork(() =>
+            {
+                optionsMenuDue = false;
+                if (optionsMenu == null && State == LifecycleState.Resumed && !IsFinishing) CreateOptionsMenu();
+            });
+        });
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public void SetTheme(int resid) { }
         public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
+    }
+
+    /// <summary>What the host and the tests do as a user on the toolbar of the activity in front.</summary>
+    public static class OptionsMenuInput
+    {
+        /// <summary>Taps the options menu's item with the id; refused when the activity is not in front or the item is not shown.</summary>
+        public static bool TapMenuItem(this Activity activity, int itemId) => Tap(activity, item => item.ItemId == itemId, "id " + itemId);
+
+        /// <summary>Taps the options menu's item with the title.</summary>
+        public static bool TapMenuItem(this Activity activity, string title) => Tap(activity, item => item.Title == title, "\"" + title + "\"");
+
+        static bool Tap(Activity activity, Func<IMenuItem, bool> match, string which) => Looper.RunOnMain(() =>
+        {
+            if (activity.State != Activity.LifecycleState.Resumed) throw new InvalidOperationException("A user can't tap a menu item of " + activity.GetType().Name + ": it is not in front (" + activity.State + ").");
+            var menu = activity.OptionsMenu;
+            var items = Enumerable.Range(0, menu.Size()).Select(menu.GetItem).ToList();
+            var item = items.FirstOrDefault(match);
+            if (item == null || !item.IsVisible || !item.IsEnabled)
+                throw new InvalidOperationException("A user can't tap the menu item " + which + " of " + activity.GetType().Name + ": " + (item == null ? "the menu has no such item" : item.IsVisible ? "it is disabled" : "it is hidden")
+                    + " (items: " + string.Join(", ", items.Select(i => i.ItemId + " \"" + i.Title + "\"" + (i.IsVisible ? "" : " hidden"))) + ").");
+            return activity.SelectOptionsItem(item);
+        });
     }
 
     public class ActionBar : Java.Lang.Object

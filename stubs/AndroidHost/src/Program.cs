@@ -54,11 +54,6 @@ namespace AndroidHost
                 Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
             }
 
-            var appliance = new Appliance.ApplianceServer(0);
-            Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
-            WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
-            WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
-
             string Input(int index, string name) => args.Length > index ? args[index] : Environment.GetEnvironmentVariable(name);
             var country = Input(0, "TORRITO_COUNTRY");
             var email = Input(1, "TORRITO_EMAIL");
@@ -66,6 +61,13 @@ namespace AndroidHost
             var pairType = args.Length == 4 ? null : Input(3, "TORRITO_PAIR_TYPE");
             var homeNetwork = Input(4, "TORRITO_HOME_SSID");
             var homePassword = Input(5, "TORRITO_HOME_PASSWORD");
+
+            // The appliance to pair is of the type asked for (its hotspot's SSID names it).
+            var appliance = new Appliance.ApplianceServer(0);
+            if (pairType != null) (appliance.DeviceTypeName, appliance.DeviceType) = (pairType, (int)Torrito.Core.Model.Extensions.DeviceTypeEnumExtension.Parse(pairType));
+            Environment.SetEnvironmentVariable("TORRITO_APPLIANCE_URL", appliance.BaseUrl);
+            WifiManager.InRange.Add(new ScanResult { Ssid = appliance.Hotspot });
+            WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
 
             ActivityHost.ActivityResumed += activity => Console.WriteLine("started: " + activity.GetType().FullName);
             var application = ActivityHost.StartApplication<ProApplication>();
@@ -81,7 +83,7 @@ namespace AndroidHost
             if (ActivityHost.Current is OnboardingActivity onboarding)
             {
                 Print(onboarding);
-                onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).PerformClick();
+                onboarding.FindViewById<Button>(StartupResource.Id.onboarding_accept_button).Tap();
                 RunPending();
             }
 
@@ -104,7 +106,7 @@ namespace AndroidHost
                     .FirstOrDefault(r => r.FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title)?.Text == device);
                 if (row != null)
                 {
-                    row.PerformClick();
+                    row.Tap();
                     Thread.Sleep(3000);
                     Print(appliances);
                 }
@@ -159,7 +161,7 @@ namespace AndroidHost
             startup.FindViewById<EditText>(StartupResource.Id.login_email_edittext).Text = email;
             startup.FindViewById<EditText>(StartupResource.Id.login_password_edittext).Text = password;
             Print(startup);
-            startup.FindViewById<Button>(StartupResource.Id.login_confirm).PerformClick();
+            startup.FindViewById<Button>(StartupResource.Id.login_confirm).Tap();
             Until(() => ActivityHost.PendingCount > 0 || Dialog.LastShown?.IsShowing == true);
             if (ActivityHost.PendingCount == 0)
             {
@@ -176,14 +178,14 @@ namespace AndroidHost
         /// </summary>
         static Activity Pair(Appliance.ApplianceServer appliance, string type, string network, string password)
         {
-            ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(3).PerformClick();
+            ActivityHost.Current.FindViewById<LinearLayout>(DroidBaseResource.Id.base_act_drawermenu).GetChildAt(3).Tap();
             var settings = (SettingsActivity)ActivityHost.RunNext();
             var overview = settings.SupportFragmentManager.Fragments.OfType<SettingsOverviewFragment>().Single();
             Until(() => overview.ViewModel.IsDataLoaded);
             var rows = settings.FindViewById<RecyclerView>(SettingsResource.Id.settings_overview_recyclerview);
             rows.RequestLayout();
             Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemLinkViewHolder>()
-                .Single(row => row.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.PerformClick();
+                .Single(row => row.ViewModel.SettingItem == SettingItem.AddAppliance).ItemView.Tap();
             RunPending();
 
             Android.Support.V4.App.Fragment shown = null;
@@ -221,19 +223,19 @@ namespace AndroidHost
                 if (recycler?.ChildCount > 0 && Descendants(recycler).OfType<CheckBox>().Any())
                 {
                     var row = Enumerable.Range(0, recycler.ChildCount).Select(recycler.GetChildAt)
-                        .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => text.Text == type || text.Text == network));
+                        .FirstOrDefault(item => Descendants(item).OfType<TextView>().Any(text => string.Equals(text.Text?.Replace(" ", ""), type, StringComparison.OrdinalIgnoreCase) || text.Text == network));
                     if (row == null)
                     {
                         Console.WriteLine("input: an appliance type and a home network of the lists (TORRITO_PAIR_TYPE, TORRITO_HOME_SSID or the fourth and fifth arguments)");
                         break;
                     }
-                    row.PerformClick();
+                    row.Tap();
                 }
 
                 var edit = Descendants(step.View).OfType<EditText>().FirstOrDefault();
-                if (edit != null) edit.Text = password ?? string.Empty;
+                if (edit != null) edit.Post(() => edit.Text = password ?? string.Empty);
                 var next = step.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button);
-                if (next.Visibility == ViewStates.Visible && next.Enabled) next.PerformClick();
+                if (next.Visibility == ViewStates.Visible && next.Enabled) next.Tap();
                 RunPending();
             }
 

@@ -34,7 +34,14 @@ namespace Android.Support.V4.App
         public Fragment TargetFragment { get; private set; }
         public int TargetRequestCode { get; private set; }
         public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; set; }
+        bool hasOptionsMenu;
+
+        /// <summary>Whether the fragment adds to its activity's options menu; a change renews the menu.</summary>
+        public bool HasOptionsMenu
+        {
+            get => hasOptionsMenu;
+            set { if (hasOptionsMenu == value) return; hasOptionsMenu = value; if (IsAdded && !IsHidden) Activity?.InvalidateOptionsMenu(); }
+        }
         public bool IsAdded => State >= LifecycleState.Attached;
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }
@@ -48,7 +55,12 @@ namespace Android.Support.V4.App
 
         public string GetString(int resId) => Resources.GetString(resId);
         public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
-        public void SetMenuVisibility(bool menuVisible) => MenuVisibility = menuVisible;
+        public void SetMenuVisibility(bool menuVisible)
+        {
+            if (MenuVisibility == menuVisible) return;
+            MenuVisibility = menuVisible;
+            if (HasOptionsMenu && IsAdded && !IsHidden) Activity?.InvalidateOptionsMenu();
+        }
         public void SetTargetFragment(Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivity(intent);
@@ -78,6 +90,30 @@ namespace Android.Support.V4.App
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void SetUserVisibleHint(bool isVisibleToUser) => UserVisibleHint = isVisibleToUser;
+
+        internal bool AddsToMenu => HasOptionsMenu && MenuVisibility;
+
+        /// <summary>As Android's fragments do for their activity's options menu: this one's (when it has one) and its children's, unless hidden.</summary>
+        internal void PerformCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu) OnCreateOptionsMenu(menu, inflater);
+            childFragmentManager?.DispatchCreateOptionsMenu(menu, inflater);
+        }
+
+        internal void PerformPrepareOptionsMenu(IMenu menu)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu) OnPrepareOptionsMenu(menu);
+            childFragmentManager?.DispatchPrepareOptionsMenu(menu);
+        }
+
+        internal bool PerformOptionsItemSelected(IMenuItem item)
+        {
+            if (IsHidden || IsDetached || State < LifecycleState.Created) return false;
+            using (Android.Content.Res.ResourceTable.Owner(this)) if (AddsToMenu && OnOptionsItemSelected(item)) return true;
+            return childFragmentManager?.DispatchOptionsItemSelected(item) ?? false;
+        }
 
         /// <summary>Moves the fragment up to the target state, calling the lifecycle methods on the way.</summary>
         internal void MoveUp(LifecycleState target, ViewGroup container)
@@ -217,7 +253,11 @@ namespace Android.Support.V4.App
         });
 
         public virtual void OnAttachFragment(Fragment fragment) { }
-        public void SupportInvalidateOptionsMenu() { }
+        public void SupportInvalidateOptionsMenu() => InvalidateOptionsMenu();
+
+        internal override void DispatchCreateOptionsMenu(IMenu menu) => SupportFragmentManager.DispatchCreateOptionsMenu(menu, MenuInflater);
+        internal override void DispatchPrepareOptionsMenu(IMenu menu) => SupportFragmentManager.DispatchPrepareOptionsMenu(menu);
+        internal override bool DispatchOptionsItemSelected(IMenuItem item) => SupportFragmentManager.DispatchOptionsItemSelected(item);
 
         internal Fragment.LifecycleState FragmentTarget =>
             IsFinishing ? Fragment.LifecycleState.Initialized
@@ -259,6 +299,7 @@ namespace Android.Support.V4.App
         readonly FragmentActivity activity;
         readonly Fragment parent;
         readonly List<Fragment> added = new List<Fragment>();
+        readonly List<Fragment> kept = new List<Fragment>(); // removed, but a back stack entry holds them: their view went, they stay
         readonly List<BackStackRecord> backStack = new List<BackStackRecord>();
 
         internal FragmentManager(FragmentActivity activity, Fragment parent)
@@ -276,8 +317,8 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new BackStackRecord(this);
 
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id);
+        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? kept.LastOrDefault(f => f.Tag == tag);
+        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id) ?? kept.LastOrDefault(f => f.Id == id);
 
         public IBackStackEntry GetBackStackEntryAt(int index) => backStack[index];
 
@@ -345,6 +386,7 @@ namespace Android.Support.V4.App
                 if (f.IsDetached) continue;
                 if (state > f.State) f.MoveUp(state, Container(f.Id)); else f.MoveDown(state);
             }
+            foreach (var f in kept.ToList()) if (state < f.State) f.MoveDown(state);
         }
 
         ViewGroup Container(int id)
@@ -353,6 +395,13 @@ namespace Android.Support.V4.App
             if (parent != null) return parent.View?.FindViewById<ViewGroup>(id);
             return activity?.FindViewById<ViewGroup>(id);
         }
+
+        internal void DispatchCreateOptionsMenu(IMenu menu, MenuInflater inflater) { foreach (var f in added.ToList()) f.PerformCreateOptionsMenu(menu, inflater); }
+        internal void DispatchPrepareOptionsMenu(IMenu menu) { foreach (var f in added.ToList()) f.PerformPrepareOptionsMenu(menu); }
+        internal bool DispatchOptionsItemSelected(IMenuItem item) => added.ToList().Any(f => f.PerformOptionsItemSelected(item));
+
+        /// <summary>A fragment with an options menu came, went, showed or hid: the activity's menu is renewed.</summary>
+        void MenuChanged(Fragment f) { if (f.AddsToMenu) activity?.InvalidateOptionsMenu(); }
 
         internal void AddFragment(Fragment f, int containerId, string tag)
         {
@@ -363,16 +412,26 @@ namespace Android.Support.V4.App
             f.Tag = tag;
             f.IsRemoving = false;
             f.IsDetached = false;
+            kept.Remove(f);
             if (!added.Contains(f)) added.Add(f);
             if (activity != null) activity.OnAttachFragment(f);
             f.MoveUp(Target, Container(containerId));
             if (f is DialogFragment dialog && containerId == 0) dialog.ShowDialog();
+            MenuChanged(f);
         }
 
-        internal void RemoveFragment(Fragment f)
+        /// <summary>Removes the fragment; one that a back stack entry holds (keep) only loses its view, as on Android, and comes back on pop.</summary>
+        internal void RemoveFragment(Fragment f, bool keep)
         {
             if (!added.Remove(f)) return;
+            MenuChanged(f);
             f.IsRemoving = true;
+            if (keep || backStack.Any(r => r.Holds(f)))
+            {
+                f.MoveDown(Fragment.LifecycleState.Created);
+                if (!kept.Contains(f)) kept.Add(f);
+                return;
+            }
             f.MoveDown(f.RetainInstance ? Fragment.LifecycleState.Created : Fragment.LifecycleState.Initialized);
             if (f.RetainInstance) f.MoveDown(Fragment.LifecycleState.Initialized);
         }
@@ -383,12 +442,14 @@ namespace Android.Support.V4.App
             f.IsHidden = hidden;
             if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
             f.OnHiddenChanged(hidden);
+            MenuChanged(f);
         }
 
         internal void SetDetached(Fragment f, bool detached)
         {
             if (detached) { f.MoveDown(Fragment.LifecycleState.Created); f.IsDetached = true; }
             else { f.IsDetached = false; f.MoveUp(Target, Container(f.Id)); }
+            MenuChanged(f);
         }
 
         internal void Push(BackStackRecord record)
@@ -452,23 +513,25 @@ namespace Android.Support.V4.App
                 return this;
             }
 
+            internal bool Holds(Fragment f) => ops.Any(op => op.Item2 == f);
+
             public override int Commit() => Looper.RunOnMain(() =>
             {
                 if (committed) throw new InvalidOperationException("commit already called");
                 committed = true;
-                foreach (var op in ops) Run(op.Item1, op.Item2, op.Item3, op.Item4);
+                foreach (var op in ops) Run(op.Item1, op.Item2, op.Item3, op.Item4, addToBackStack);
                 if (!addToBackStack) return -1;
                 Id = manager.BackStackEntryCount;
                 manager.Push(this);
                 return Id;
             });
 
-            void Run(Op op, Fragment f, int container, string tag)
+            void Run(Op op, Fragment f, int container, string tag, bool keep = false)
             {
                 switch (op)
                 {
                     case Op.Add: manager.AddFragment(f, container, tag ?? f.Tag); break;
-                    case Op.Remove: manager.RemoveFragment(f); break;
+                    case Op.Remove: manager.RemoveFragment(f, keep); break;
                     case Op.Show: manager.SetHidden(f, false); break;
                     case Op.Hide: manager.SetHidden(f, true); break;
                     case Op.Detach: manager.SetDetached(f, true); break;
