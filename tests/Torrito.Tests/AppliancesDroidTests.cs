@@ -365,7 +365,7 @@ namespace Torrito.Tests
             var statusList = status.View.FindViewById<RecyclerView>(Resource.Id.cm7_status_recycler_view);
             List<Torrito.Appliances.Droid.Views.CareStatusWidgetView> tiles = null;
             Eventually(() => { statusList.RequestLayout(); return (tiles = Enumerable.Range(0, statusList.ChildCount).Select(statusList.GetChildAt).OfType<ViewGroup>().SelectMany(row => Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt)).OfType<Torrito.Appliances.Droid.Views.CareStatusWidgetView>().ToList()).Count > 0; });
-            Assert.Equal(new[] { ("Coffee machine details view cups left until degreasing", "13"), ("Coffee machine details view cups left until decalcifying", "42") },
+            Assert.Equal(new[] { ("cups left until degreasing", "13"), ("cups left until descaling", "42") },
                 tiles.Select(t => (t.FindViewById<TextView>(Resource.Id.coffeemaker_carestatus_widget_header).Text, t.FindViewById<TextView>(Resource.Id.coffeemaker_care_status_number).Text)));
         }
 
@@ -446,6 +446,7 @@ namespace Torrito.Tests
         {
             var activity = await StartAsync();
             var overflow = Row(activity, "Fridge-freezer").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            Eventually(() => overflow.Visibility == ViewStates.Visible);
             string[] Offered() => Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title).ToArray();
             // Switched on, the row reads super cooling back and offers to switch it off.
             foreach (var (offer, action) in new[] { ("SuperCool on", 6), ("SuperCool off", 7) })
