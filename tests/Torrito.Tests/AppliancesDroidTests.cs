@@ -327,6 +327,11 @@ namespace Torrito.Tests
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
+            // A steam oven names its own program.
+            var steam = Open<BaseOvenFragment<Torrito.Appliances.ViewModels.T15SteamOvenViewModel>>(activity, "Steam oven").View.FindViewById<HorizontalTitleValueView>(Resource.Id.oven_prog_selection);
+            Eventually(() => steam.ValueTextView.Text == "Steam cooking");
+            Assert.Equal("Steam cooking", steam.ValueTextView.Text);
+            activity.SupportFragmentManager.PopBackStackImmediate();
             var steps = Open<T18HoodFragment>(activity, "Hood").View.FindViewById<PowerLevelView>(Resource.Id.hood_powerlevel);
             Eventually(() => steps.Button2.Selected);
             steps.Button3.Tap();
@@ -463,6 +468,7 @@ namespace Torrito.Tests
         {
             var activity = await StartAsync();
             var overflow = Row(activity, "Fridge-freezer").FindViewById<ImageButton>(Resource.Id.deviceList_item_overflow_button);
+            Eventually(() => overflow.Visibility == ViewStates.Visible);
             string[] Offered() => Enumerable.Range(0, Android.Widget.PopupMenu.LastShown.Menu.Size()).Select(i => Android.Widget.PopupMenu.LastShown.Menu.GetItem(i).Title).ToArray();
             // Switched on, the row reads super cooling back and offers to switch it off.
             foreach (var (offer, action) in new[] { ("SuperCool on", 6), ("SuperCool off", 7) })
