@@ -17,6 +17,7 @@
 // (stubs/Appliance) is started here likewise, and the DNS-SD stand-in finds it through
 // TORRITO_APPLIANCE_URL; the phone's Wi-Fi has its hotspot and its home networks in range.
 using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -50,7 +51,9 @@ namespace AndroidHost
             Cloud.CloudServer cloud = null;
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL")))
             {
-                cloud = new Cloud.CloudServer(0);
+                // The cloud keeps its sign-ins beside the phone's data, so a later start's session is still known.
+                var cloudFolder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "cloud-stand-in")).FullName;
+                cloud = new Cloud.CloudServer(0, sessionsFile: Path.Combine(cloudFolder, "sessions.json"));
                 Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
             }
 

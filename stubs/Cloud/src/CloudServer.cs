@@ -32,13 +32,16 @@ namespace Cloud
         readonly object _lock = new object();
         readonly CancellationTokenSource _stop = new CancellationTokenSource();
         string _pushToken;
+        readonly string _sessionsFile; // the tokens issued, kept between starts (null: in memory only)
 
         /// <summary>Every request that changed a device, as "METHOD path body", oldest first.</summary>
         public List<string> Actions { get; } = new List<string>();
 
-        /// <summary>Starts on the given port (0 picks a free one); data defaults to the embedded data.json.</summary>
-        public CloudServer(int port = 0, string data = null)
+        /// <summary>Starts on the given port (0 picks a free one); data defaults to the embedded data.json; a sessions file keeps the sign-ins between starts.</summary>
+        public CloudServer(int port = 0, string data = null, string sessionsFile = null)
         {
+            _sessionsFile = sessionsFile;
+            if (File.Exists(sessionsFile)) _tokens = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(sessionsFile));
             if (data == null)
             {
                 using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Cloud.data.json"))
@@ -56,6 +59,11 @@ namespace Cloud
         }
 
         public int Port { get; }
+
+        void KeepSessions()
+        {
+            if (_sessionsFile != null) File.WriteAllText(_sessionsFile, JsonConvert.SerializeObject(_tokens));
+        }
 
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
 
@@ -139,6 +147,7 @@ namespace Cloud
                 if (user == null) return (401, new { message = "E-mail address or password is wrong." });
                 var token = Guid.NewGuid().ToString("N");
                 _tokens[token] = (string)user["Email"];
+                KeepSessions();
                 return (200, new { AppToken = token, AppTokenValidity = DateTime.UtcNow.AddDays(30).ToString("o") });
             }
             if (root == "Countries" && method == "GET") return (200, _data["countries"]);
@@ -167,6 +176,7 @@ namespace Cloud
             {
                 case "DELETE Login":
                     _tokens.Remove(auth.Substring(7));
+                    KeepSessions();
                     return (204, null);
                 case "PUT Password":
                     var change = JObject.Parse(body);
