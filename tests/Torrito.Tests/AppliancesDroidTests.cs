@@ -359,9 +359,9 @@ namespace Torrito.Tests
             // The drinks the coffee maker offers; each one picked and started reaches the cloud.
             var list = drinks.View.FindViewById<RecyclerView>(Resource.Id.devicedetails_cm7_drinklist_drinksrecyclerview);
             Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 4);
-            // The paging layout places no row on the stand-in's unsized screen: each row is made and bound by the list's adapter.
-            var adapter = list.GetAdapter();
-            var rows = Enumerable.Range(0, adapter.ItemCount).Select(i => { var row = adapter.CreateViewHolder(list, adapter.GetItemViewType(i)); adapter.BindViewHolder(row, i); return row.ItemView; }).ToList();
+            // The rows the list's paging layout placed on the screen, in the order of the drinks.
+            List<View> rows = null;
+            Eventually(() => { list.RequestLayout(); return (rows = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).OrderBy(list.GetChildAdapterPosition).ToList()).Count > 0; });
             var names = rows.Select(row => row.FindViewById<TextView>(Resource.Id.devicedetails_cm7_drink_listitem_textview).Text).ToList();
             Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })

@@ -1,6 +1,7 @@
 // Stand-in for the Android support library (Android.Support.V7.Widget, .V7.Widget.Helper). A
-// RecyclerView lays out by having its layout manager create and bind a view holder for every item
-// (nothing scrolls off screen, nothing renders); adapter notifications lay it out again.
+// RecyclerView not sized yet is laid out at the phone's screen size (DisplayMetrics); its layout
+// manager places the rows (the stand-in's own managers create and bind a view holder for every item:
+// nothing scrolls off screen, nothing renders); adapter notifications lay it out again.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -143,6 +144,8 @@ namespace Android.Support.V7.Widget
             inLayout = true;
             try
             {
+                // A list not sized yet takes the phone's screen, as a match_parent list on a phone does.
+                if (Width == 0 || Height == 0) Layout(0, 0, Resources.DisplayMetrics.WidthPixels, Resources.DisplayMetrics.HeightPixels);
                 var state = new State(adapter.ItemCount);
                 layoutManager.OnLayoutChildren(recycler, state);
                 foreach (var child in Children.ToArray())
@@ -378,8 +381,14 @@ namespace Android.Support.V7.Widget
 
             public void RemoveAndRecycleView(View child, Recycler recycler) => recycler.RecycleView(child);
 
-            public void MeasureChild(View child, int widthUsed, int heightUsed) => child.Measure(0, 0);
-            public void MeasureChildWithMargins(View child, int widthUsed, int heightUsed) => child.Measure(0, 0);
+            public void MeasureChild(View child, int widthUsed, int heightUsed) => MeasureChildWithMargins(child, widthUsed, heightUsed);
+
+            /// <summary>Measures the child at the size its layout parameters ask for: a fixed size, the list's (match_parent), else 0 (wrap_content).</summary>
+            public void MeasureChildWithMargins(View child, int widthUsed, int heightUsed) =>
+                child.Measure(ChildMeasureSpec(child.LayoutParameters?.Width, Width - widthUsed), ChildMeasureSpec(child.LayoutParameters?.Height, Height - heightUsed));
+
+            static int ChildMeasureSpec(int? size, int parentSize) =>
+                View.MeasureSpec.MakeMeasureSpec(size >= 0 ? size.Value : size == ViewGroup.LayoutParams.MatchParent ? parentSize : 0, MeasureSpecMode.Exactly);
             public void LayoutDecorated(View child, int left, int top, int right, int bottom) => child.Layout(left, top, right, bottom);
             public void LayoutDecoratedWithMargins(View child, int left, int top, int right, int bottom) => child.Layout(left, top, right, bottom);
             public int GetDecoratedLeft(View child) => child.Left;
