@@ -374,7 +374,8 @@ namespace Android.Support.V4.App
         {
             get
             {
-                if (parent != null) return parent.State;
+                // A child added while its parent makes its view (a view pager's page) waits, as on Android, until that view stands to find its container in it.
+                if (parent != null) return parent.State == Fragment.LifecycleState.ViewCreated && parent.View == null ? Fragment.LifecycleState.Created : parent.State;
                 return activity?.FragmentTarget ?? Fragment.LifecycleState.Created;
             }
         }
