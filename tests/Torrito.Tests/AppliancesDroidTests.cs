@@ -366,6 +366,8 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
             {
+                // After a start the list waits for the coffee maker's state behind the loading view.
+                Eventually(() => rows[names.IndexOf(drink)].IsShown);
                 rows[names.IndexOf(drink)].Tap();
                 Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
                 Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
