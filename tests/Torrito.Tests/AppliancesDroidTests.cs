@@ -264,8 +264,10 @@ namespace Torrito.Tests
             picker.UpdateTime(hour, minute);
             picker.Confirm();
             var row = plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
-            row.Tap();
-            var popup = Assert.IsType<G7000ProgramSelectionPopUp>(ActivityHost.RunNext());
+            // Each poll works the editable fields out anew: a tap in between opens nothing, and the user taps again.
+            G7000ProgramSelectionPopUp popup = null;
+            Eventually(() => { row.Tap(); return (popup = ActivityHost.RunNext() as G7000ProgramSelectionPopUp) != null; });
+            Assert.NotNull(popup);
             var index = plan.ViewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
             popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
             Eventually(() => row.ValueTextView.Text == program);
@@ -342,8 +344,11 @@ namespace Torrito.Tests
             // The hob shows each cooking zone with its power level, and its timer.
             var hob = Open<T14HobsFragment>(activity, "Hob");
             var zones = hob.View.FindViewById<LinearLayout>(Resource.Id.hobs_cookzones_layout);
-            Eventually(() => zones.ChildCount == 4);
-            Assert.Equal(new[] { "Off", "Power level 3", "Off", "Power level 6" }, Enumerable.Range(0, zones.ChildCount).Select(i => ((HorizontalTitleValueView)zones.GetChildAt(i)).ValueTextView.Text));
+            // Each update lays the zones out anew: read them once the screen shows all four.
+            var levels = new[] { "Off", "Power level 3", "Off", "Power level 6" };
+            string[] shown = null;
+            Eventually(() => (shown = Enumerable.Range(0, zones.ChildCount).Select(i => (zones.GetChildAt(i) as HorizontalTitleValueView)?.ValueTextView.Text).ToArray()).SequenceEqual(levels));
+            Assert.Equal(levels, shown);
             Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");

@@ -120,7 +120,7 @@ namespace Torrito.Tests
             Assert.Equal("Vegetable lasagne", Assert.IsType<RecipeLightViewModel>(Assert.Single(favourites.Content)).RecipeData.Title);
 
             details.ToggleFavoriteCommand.Execute(null);
-            WaitFor(() => !details.IsFavorite);
+            WaitFor(() => !details.IsFavorite && !favourites.Content.Any());
             Assert.Empty(favourites.Content);
             favourites.Dispose();
             details.Dispose();

@@ -114,6 +114,33 @@ namespace Android.OS
             }
         }
 
+        static readonly Queue<Action> posted = new Queue<Action>();
+        static bool draining;
+
+        /// <summary>Runs the action as UI work later, after the actions posted before it (the main looper's message queue).</summary>
+        internal static void Post(Action action)
+        {
+            lock (posted)
+            {
+                posted.Enqueue(action);
+                if (draining) return;
+                draining = true;
+            }
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                while (true)
+                {
+                    Action next;
+                    lock (posted)
+                    {
+                        if (posted.Count == 0) { draining = false; return; }
+                        next = posted.Dequeue();
+                    }
+                    RunOnMain(next);
+                }
+            });
+        }
+
         internal static T RunOnMain<T>(Func<T> function)
         {
             var result = default(T);
@@ -123,19 +150,19 @@ namespace Android.OS
 
         sealed class MainContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) => ThreadPool.QueueUserWorkItem(_ => RunOnMain(() => d(state)));
+            public override void Post(SendOrPostCallback d, object state) => Looper.Post(() => d(state));
             public override void Send(SendOrPostCallback d, object state) => RunOnMain(() => d(state));
             public override SynchronizationContext CreateCopy() => this;
         }
     }
 
-    /// <summary>Runs posted actions as UI work (Looper.RunOnMain), later, from the thread pool.</summary>
+    /// <summary>Runs posted actions as UI work, later, in the order they were posted (Looper.Post).</summary>
     public class Handler : Java.Lang.Object
     {
         public Handler() { }
         public Handler(Looper looper) { }
 
-        public bool Post(Action action) { ThreadPool.QueueUserWorkItem(_ => Looper.RunOnMain(action)); return true; }
+        public bool Post(Action action) { Looper.Post(action); return true; }
 
         public bool PostDelayed(Action action, long delayMillis)
         {
