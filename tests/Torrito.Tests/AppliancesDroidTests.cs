@@ -156,7 +156,7 @@ namespace Torrito.Tests
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             var start = dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton);
-            Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true);
+            Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true && start.IsShown);
             start.Tap();
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
@@ -259,12 +259,13 @@ namespace Torrito.Tests
             var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
             var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
             Eventually(() => !plan.ViewModel.IsDataLoading && plan.ViewModel.EditableFields.Contains(Torrito.Core.Model.Devices.Field.SelectStartTime) && plan.ViewModel.PossibleProgramms?.Count > 0);
-            plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).Time1Layout.Tap();
+            // Each poll works the editable fields out anew: a tap in between opens nothing, and the user taps again.
+            var shown = Dialog.LastShown;
+            Eventually(() => { plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).Time1Layout.Tap(); return Dialog.LastShown != shown; });
             var picker = Assert.IsAssignableFrom<TimePickerDialog>(Dialog.LastShown);
             picker.UpdateTime(hour, minute);
             picker.Confirm();
             var row = plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
-            // Each poll works the editable fields out anew: a tap in between opens nothing, and the user taps again.
             G7000ProgramSelectionPopUp popup = null;
             Eventually(() => { row.Tap(); return (popup = ActivityHost.RunNext() as G7000ProgramSelectionPopUp) != null; });
             Assert.NotNull(popup);

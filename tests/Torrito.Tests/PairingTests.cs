@@ -82,7 +82,8 @@ namespace Torrito.Tests
                 }
 
                 shown = step;
-                for (var waited = 0; waited < 10000 && !step.IsResumed; waited += 50) Thread.Sleep(50);
+                for (var waited = 0; waited < 10000 && !step.IsResumed && Step() == step; waited += 50) Thread.Sleep(50);
+                if (Step() != step) continue; // a step that went on by itself
                 var viewModel = step.GetType().GetProperty("ViewModel").GetValue(step);
                 if (viewModel is BaseErrorViewModel || stopAt?.Invoke(viewModel) == true) return step;
                 if (viewModel is ApplianceHotspotConnectionInfoViewModel) wifi.EnableNetwork(wifi.AddNetwork(new WifiConfiguration { Ssid = $"\"{appliance.Hotspot}\"" }), true);

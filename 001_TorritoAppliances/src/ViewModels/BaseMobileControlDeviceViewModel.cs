@@ -486,9 +486,9 @@ namespace Torrito.Appliances.ViewModels
                 return;
             }
 
-            // Assumes EditableFields is a List<Field>; any other type makes list null and the Add
-            // below throws.
-            var list = EditableFields as List<Field>;
+            // A copy, given back whole below: the screen reads the fields on the main thread while
+            // an update works them out.
+            var list = EditableFields.ToList();
 
             if (MobileControlModel?.ProgramId?.IsWritable == true && PossibleProgramms?.Any() == true)
             {
@@ -502,6 +502,7 @@ namespace Torrito.Appliances.ViewModels
                 list.Remove(Field.Program);
                 list.Remove(Field.StartEndTime);
             }
+            EditableFields = list;
         }
 
         public void DismissMessage(BaseMessageViewModel message)

@@ -697,11 +697,13 @@ namespace Android.Views
     {
         /// <summary>
         /// A user's tap on the view (PerformClick); refused with InvalidOperationException when the view
-        /// or one of its parents is Gone or Invisible, as the user could not see it.
+        /// or one of its parents is Gone or Invisible, as the user could not see it. Off the main thread
+        /// the tap waits up to five seconds for the view to show, as a user waits for the screen.
         /// </summary>
         public static bool Tap(this View view)
         {
             if (view == null) throw new ArgumentNullException(nameof(view));
+            for (var i = 0; i < 100 && !view.IsShown && Android.OS.Looper.MyLooper() == null; i++) System.Threading.Thread.Sleep(50);
             for (var v = view; !view.IsShown; v = v.Parent as View)
             {
                 if (v.Visibility == ViewStates.Visible) continue;
