@@ -147,11 +147,6 @@ namespace Torrito.Tests
             var maxLoad = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_max_loading);
             Eventually(() => maxLoad.ValueTextView.Text == "8.0 kg");
             Assert.Equal("8.0 kg", maxLoad.ValueTextView.Text);
-            // The running washer's 1:20 remaining time reads as a duration, its end as the clock time it comes to.
-            var times = washer.View.FindViewById<TimesView>(Resource.Id.wash_time_selection);
-            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
-            Eventually(() => time[1].Text == "01:20");
-            Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
@@ -224,6 +219,23 @@ namespace Torrito.Tests
             // The DOP2 program select object with the program (attribute 1 = 4), then the start.
             Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 {\"Payload\":\"005f000206290001000100040001070004", actions[actions.Count - 3]);
             Assert.Equal(new[] { "start", "PUT Devices/000300000003/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
+        }
+
+        [Fact]
+        public async Task ProgramChoice_TheWashingMachineGetsTheChosenProgram_ThenItsStart_AndRunsWithItsRemainingTime()
+        {
+            var activity = await StartAsync();
+            var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
+            var actions = ChooseAndStart<T1ProgramSelectionPopUp>(washer.ViewModel, washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection), "Delicates", washer.View.FindViewById<Button>(Resource.Id.wm_start_button));
+            Assert.Equal(new[] { "Cottons", "Minimum iron", "Delicates" }, washer.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            // The DOP2 program select object with the program (attribute 1 = 4, as a new program's default), then the start.
+            Assert.Equal(new[] { "PUT Devices/000100000001/DOP2/2/1577 {\"Payload\":\"0018000206290001000100030001070004000205000000030401\"}", "start", "PUT Devices/000100000001/State {\"ProcessAction\":1}" }, actions);
+            // Running, the washer's 1:20 remaining time reads as a duration, its end as the clock time it comes to.
+            var times = washer.View.FindViewById<TimesView>(Resource.Id.wash_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
+            Eventually(() => time[1].Text == "01:20");
+            Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
+            Assert.Equal("Delicates", washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection).ValueTextView.Text);
         }
 
         [Fact]

@@ -72,11 +72,11 @@ namespace Torrito.Tests
         public async Task DeviceState_IsReadAndAStopActionEndsTheProgram()
         {
             await LoginAsync();
-            var dto = await new DeviceCloudService(_client).GetDeviceAsync("000100000001");
+            var dto = await new DeviceCloudService(_client).GetDeviceAsync("002400000024");
             var device = dto.ToModel();
             Assert.Equal(5, dto.DeviceState.Status);
             Assert.Equal(StatusEnum.RUNNING, device.DeviceState.Status);
-            Assert.Equal(TimeSpan.FromMinutes(80), device.DeviceState.RemainingTime);
+            Assert.Equal(TimeSpan.FromMinutes(45), device.DeviceState.RemainingTime);
             Assert.Null(await new DeviceCloudService(_client).GetDeviceAsync("unknown"));
 
             var repository = new DeviceRepository(_client);
