@@ -48,6 +48,9 @@ namespace Torrito.Tests
 
         public AppliancesDroidTests()
         {
+            // A fresh start of the app: the last test's app ends first, with the UI work it had posted, so its screens take no updates from this one.
+            ActivityHost.EndProcess();
+            using (var ended = new ManualResetEventSlim()) { new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(ended.Set); ended.Wait(5000); }
             _context.SessionStore = new CloudTests.Session();
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
