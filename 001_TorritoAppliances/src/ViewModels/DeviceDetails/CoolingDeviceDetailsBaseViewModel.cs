@@ -65,13 +65,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails
 
         /// <summary>
         /// Zones are rebuilt only after the details have been fetched, so UpdateCoolingZones sees
-        /// fresh data.
+        /// fresh data, and on the main thread, where the screen reads them.
         /// </summary>
         protected override async Task UpdateAppSpecAsync()
         {
             LogService.Instance.Info(typeof(T).Name, "Fetching Aspec Data");
             CoolingDeviceDetails = await Connection.GetExtendedDetailsAsync<T>();
-            UpdateCoolingZones();
+            MainThreadDispatcher.Invoke(UpdateCoolingZones);
         }
 
         /// <summary>
