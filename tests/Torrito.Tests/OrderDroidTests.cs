@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Support.V7.Widget;
@@ -97,12 +96,11 @@ namespace Torrito.Tests
             OnOrderOpened("Sint Maarten", (cloud, order) =>
             {
                 var overview = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
-                StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true);
-                Thread.Sleep(100);
+                var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
+                StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true && shop.Visibility == ViewStates.Visible);
                 // The overview loads with a row per consumable, laid out with its selection frame.
                 Assert.True(overview.ViewModel.LoadState.HasRegularContent);
                 Assert.Equal(overview.ViewModel.Content.OfType<Torrito.Order.ViewModels.Consumables.ConsumableViewModel>().Count(), Rows(overview.ContentView).OfType<ConsumableItemViewHolder>().Count());
-                var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
                 Assert.Equal(ViewStates.Visible, shop.Visibility);
                 Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
 
