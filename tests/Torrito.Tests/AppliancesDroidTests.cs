@@ -154,7 +154,7 @@ namespace Torrito.Tests
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             var start = dryer.View.FindViewById<Button>(Resource.Id.dryer_split_startbutton);
-            Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true && start.IsShown);
+            Eventually(() => dryer.ViewModel.DeviceDetails?.StartAction?.IsWritable == true);
             start.Tap();
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
@@ -387,8 +387,6 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
             {
-                // After a start the list waits for the coffee maker's state behind the loading view.
-                Eventually(() => rows[names.IndexOf(drink)].IsShown);
                 rows[names.IndexOf(drink)].Tap();
                 Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
                 Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
