@@ -124,7 +124,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task LaundryScreens_ShowTheirPrograms_AndTheDryersStartOnItsScreenReachesTheCloud()
+        public async Task LaundryScreens_ShowTheirPrograms_AndTheDryersStartOnItsScreenReachesTheCloud_AndItRunsWithItsRemainingTime()
         {
             var activity = await StartAsync();
             var washerDryer = Open<T24WasherDryerFragment>(activity, "Washer-dryer");
@@ -159,6 +159,11 @@ namespace Torrito.Tests
             Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000300000003/State {\"ProcessAction\":1}", Assert.Single(_cloud.Actions));
+            // Running, the dryer's 0:50 remaining time reads as a duration, its end as the clock time it comes to.
+            var times = dryer.View.FindViewById<TimesView>(Resource.Id.dryer_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
+            Eventually(() => time[1].Text == "00:50");
+            Assert.Equal(new[] { "Remaining time", "00:50", DateTime.Now.AddMinutes(50).ToString("HH:mm") }, time.Select(text => text.Text));
             // The started program runs: its row reads back the running status.
             activity.SupportFragmentManager.PopBackStackImmediate();
             var status = Row(activity, "Tumble dryer").FindViewById<TextView>(Resource.Id.deviceList_item_subtitle);
@@ -212,6 +217,7 @@ namespace Torrito.Tests
             var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
             var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
             Assert.Equal(new[] { "Intensive 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
+            Assert.Equal("Normal 55 programme", dishwasher.ViewModel.PossibleProgramms.Single(p => p.ProgramText == "Normal 55").ProgramInfoText);
             // The DOP program choice (version 1, program 5, no extras), then the start.
             Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
             activity.SupportFragmentManager.PopBackStackImmediate();
