@@ -35,7 +35,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs.Autos
         private List<RinsePlan> _rinsePlans;
         private string _fabricationNumber;
         private int? _selectedPlanIndex;
-        private RinsePlan _selectedRinsePlan;
+        private RinsePlan _selectedRinsePlan = new RinsePlan();
         private List<DayOfWeek> _repetitionDays = new List<DayOfWeek>();
         private int _notificationSelectedValue;
 
@@ -60,7 +60,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs.Autos
         public string CancelButtonText => "W1F_T1F_Ref_APPWA_EINST_NEIN".Localize();
 
         /// <summary>
-        /// The plan opened for viewing or editing; null while a new plan is created.
+        /// The plan opened for viewing or editing. The screen shows it as it builds its view, before
+        /// it asks for the plans (<see cref="LoadOrCreateRinsePlan"/>): until they are read it is an
+        /// empty plan, then the one at the opened index.
         /// </summary>
         public RinsePlan SelectedRinsePlan
         {
