@@ -15,6 +15,12 @@ using Torrito.Appliances.Droid.Fragments.DeviceDetails;
 using Torrito.Application.Droid.BaseViews;
 using Torrito.Appliances.Droid.BaseViews;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.AutoStartCalendarFragments;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.NotificationSelection;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.RepetitionSelection;
+using Torrito.Appliances.Droid.Views.G7000DishwasherViews;
+using Torrito.Appliances.Extensions;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFragments;
 using Torrito.Appliances.ViewModels.DeviceDetails.CM7;
@@ -267,12 +273,31 @@ namespace Torrito.Tests
         }
 
         /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
-        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program)
+        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0)
         {
             var plans = autostart.ViewModel.RinsePlans.Count;
             autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Tap();
             var create = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
-            var plan = create.SupportFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.G7000RinsePlanFragment>().Single();
+            var plan = create.SupportFragmentManager.Fragments.OfType<G7000RinsePlanFragment>().Single();
+            if (days != null)
+            {
+                // The repetition's screen: a tap on each day, then back to the plan.
+                plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_repetition).Tap();
+                var repetition = create.SupportFragmentManager.Fragments.OfType<G7000RepetitionFragment>().Single();
+                foreach (var day in days)
+                {
+                    var position = repetition.ViewModel.DaysOfWeek.FindIndex(d => d.DayOfWeek == day);
+                    repetition.View.FindViewById<ListView>(Resource.Id.repetition_list).PerformItemClick(null, position, position);
+                }
+                create.OnBackPressed();
+            }
+            if (notification != 0)
+            {
+                // The notification's screen goes back by itself once a lead time is picked.
+                plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_notifications).Tap();
+                var position = new Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.NotificationSelectionViewModel().Notifications.FindIndex(n => n.NotificationValue == notification);
+                create.SupportFragmentManager.Fragments.OfType<G7000NotificationSelectionFragment>().Single().View.FindViewById<ListView>(Resource.Id.notification_list).PerformItemClick(null, position, position);
+            }
             Eventually(() => !plan.ViewModel.IsDataLoading && plan.ViewModel.EditableFields.Contains(Torrito.Core.Model.Devices.Field.SelectStartTime) && plan.ViewModel.PossibleProgramms?.Count > 0);
             // Each poll works the editable fields out anew: a tap in between opens nothing, and the user taps again.
             var shown = Dialog.LastShown;
@@ -322,6 +347,92 @@ namespace Torrito.Tests
             Eventually(() => autostart.ViewModel.RinsePlans.Count == 1);
             Assert.Contains("\"ProgramId\":1,", _cloud.Actions.Last());
             Assert.Equal(1, Newtonsoft.Json.Linq.JArray.Parse(_cloud.Actions.Last().Substring("PUT Autostart/000700000007 ".Length)).Count);
+        }
+
+        /// <summary>The autostart tab of the dishwasher with autostart, once its plans are loaded.</summary>
+        private static G7000AutoStartFragment OpenAutostart(AppliancesMainActivity activity)
+        {
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            tabs.TabLayout.GetTabAt(1).Select();
+            var autostart = tabs.ChildFragmentManager.Fragments.OfType<G7000AutoStartFragment>().Single();
+            Eventually(() => autostart.ViewModel.IsDataLoaded && autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Visibility == ViewStates.Visible);
+            return autostart;
+        }
+
+        [Fact]
+        public async Task DishwasherAutostart_TheWeeklyOverviewShowsEachPlanOnItsDaysInItsPartOfTheDay()
+        {
+            var activity = await StartAsync();
+            var autostart = OpenAutostart(activity);
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", new[] { DayOfWeek.Monday, DayOfWeek.Wednesday });
+            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75", new[] { DayOfWeek.Saturday });
+
+            autostart.View.FindViewById<LinearLayout>(Resource.Id.g7000_autostart_weekley_overview_layout).Tap();
+            var calendar = Assert.IsType<G7000AutoStartCalendarActivity>(ActivityHost.RunNext());
+            var overview = calendar.SupportFragmentManager.Fragments.OfType<WeekplanOverviewFragment>().Single();
+            Eventually(() => overview.ViewModel.IsDataLoaded);
+            var list = overview.View.FindViewById<RecyclerView>(Resource.Id.g7000_weekplan_recyclerview);
+            list.RequestLayout();
+            // Each day's row: its name and, in each part of the day that shows an entry, the entry's program.
+            string Shown(View row, int part)
+            {
+                var entry = row.FindViewById<ViewGroup>(part).FindViewById<WeekplanTimeContainerView>(Resource.Id.autostart_time_container);
+                return entry.Visibility == ViewStates.Visible ? entry.FirstProgramTextView.Text : null;
+            }
+            var days = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Where(row => row.FindViewById<View>(Resource.Id.weekday_morning_container) != null)
+                .Select(row => (row.FindViewById<TextView>(Resource.Id.weekday_textview).Text, Shown(row, Resource.Id.weekday_morning_container), Shown(row, Resource.Id.weekday_midday_container), Shown(row, Resource.Id.weekday_evening_container)))
+                .Where(day => day.Item2 != null || day.Item3 != null || day.Item4 != null);
+            Assert.Equal(new (string, string, string, string)[]
+            {
+                (DayOfWeek.Monday.GetDayOfWeekTranslation(), "Normal 55", null, null),
+                (DayOfWeek.Wednesday.GetDayOfWeekTranslation(), "Normal 55", null, null),
+                (DayOfWeek.Saturday.GetDayOfWeekTranslation(), null, null, "Intensive 75"),
+            }, days);
+        }
+
+        [Fact]
+        public async Task DishwasherAutostart_ASavedPlanOpensAgainWithItsTimeProgramDaysAndNotification()
+        {
+            var activity = await StartAsync();
+            var autostart = OpenAutostart(activity);
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", new[] { DayOfWeek.Monday }, 15);
+            Assert.Contains("\"StartDelay\":15,", _cloud.Actions.Last());
+
+            var list = autostart.View.FindViewById<RecyclerView>(Resource.Id.g7000_autostart_rinse_plan_list);
+            list.RequestLayout();
+            list.GetChildAt(0).FindViewById<LinearLayout>(Resource.Id.autostart_rinseplanitem_linearlayout).Tap();
+            var opened = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
+            var plan = opened.SupportFragmentManager.Fragments.OfType<G7000RinsePlanFragment>().Single();
+            string Value(int row) => plan.View.FindViewById<HorizontalTitleValueView>(row).ValueTextView.Text;
+            Eventually(() => !plan.ViewModel.IsDataLoading && Value(Resource.Id.dishwasher_notifications) == "15 minutes before");
+            Assert.Equal(("15 minutes before", "Normal 55", DayOfWeek.Monday.GetDayOfWeekTranslation()),
+                (Value(Resource.Id.dishwasher_notifications), Value(Resource.Id.dishwasher_prog_selection), Value(Resource.Id.dishwasher_prog_repetition)));
+            Assert.Equal(DateTime.Today.AddHours(7.5).ToString("t"), plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time1value).Text);
+        }
+
+        [Fact]
+        public async Task DishwasherStatus_ShowsItsConsumables_AndATabCountSavedFromItsDialogIsReadBack()
+        {
+            var activity = await StartAsync();
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            tabs.TabLayout.GetTabAt(2).Select();
+            var status = tabs.ChildFragmentManager.Fragments.OfType<G7000ConsumablesFragment>().Single();
+            var tabsLevel = status.View.FindViewById<FillLevelView>(Resource.Id.dishwasher_filllevels_tabs);
+            Eventually(() => status.ViewModel.TabCount == 20 && tabsLevel.Visibility == ViewStates.Visible);
+            Assert.Equal((40, 60), (status.ViewModel.RinseAidLevel, status.ViewModel.SaltLevel));
+            Assert.All(new[] { Resource.Id.dishwasher_filllevels_tabs, Resource.Id.dishwasher_filllevels_rinseaid, Resource.Id.dishwasher_filllevels_salt },
+                id => Assert.True(status.View.FindViewById<FillLevelView>(id).FindViewById<Button>(Resource.Id.baseview_fill_level_order_button).Enabled));
+
+            TabsCountDialogFragment Dialog()
+            {
+                tabsLevel.FindViewById<TextView>(Resource.Id.baseview_fill_level_value).Tap();
+                return Assert.IsType<TabsCountDialogFragment>(status.FragmentManager.FindFragmentByTag("TabCount"));
+            }
+            var dialog = Dialog();
+            dialog.View.FindViewById<Button>(Resource.Id.tabs_set_diffAdd10).Tap();
+            dialog.View.FindViewById<Button>(Resource.Id.save_button).Tap();
+            Eventually(() => status.ViewModel.TabCount == 30);
+            Assert.Equal("30", Dialog().View.FindViewById<TextView>(Resource.Id.tabs_set_currentCount).Text);
         }
 
         [Fact]
