@@ -64,10 +64,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs
 
         public string DeleteRinsePlanConfirmationTitle => "APP__AUTOSTART_TITLE_DIALOG_DELETE_RINSE_CYCLE__INFO".Localize();
 
-        /// <summary>
-        /// This key is returned without localization, unlike the other texts.
-        /// </summary>
-        public string DeleteRinseMessage => "APP__AUTOSTART_DESCRIPTION_DIALOG_DELETE_RINSE_CYCLE__INFO";
+        public string DeleteRinseMessage => "APP__AUTOSTART_DESCRIPTION_DIALOG_DELETE_RINSE_CYCLE__INFO".Localize();
 
         public string DeleteRinsePlanOkButton => "W1F_T1F_Ref_APPWA_EINST_JA".Localize();
 
