@@ -107,7 +107,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task ShowroomMode_ChangePasswordAsksForTheAccountsPassword_AWrongOneShowsTheCloudsMessage()
+        public async Task ShowroomMode_ChangePasswordAsksForTheAccountsPassword_OkWaitsForOne_AWrongOneShowsTheCloudsMessage()
         {
             _settings.ShowroomModeEnabled = true;
             var activity = await OpenSettings();
@@ -124,6 +124,8 @@ namespace Torrito.Tests
                 row.ItemView.Tap();
                 var dialog = Assert.IsType<SupportAlertDialog>(Dialog.LastShown);
                 var shown = (Android.Support.V7.App.AlertDialog)typeof(SupportAlertDialog).GetField("_dialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                // OK waits for a password.
+                Assert.False(dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
                 shown.View.FindViewById<EditText>(Resource.Id.settings_showroom_password).Text = password;
                 dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
             }

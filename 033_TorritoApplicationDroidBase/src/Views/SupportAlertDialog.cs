@@ -43,11 +43,14 @@ namespace Torrito.Application.Droid.Base.Views
         public void SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => _builder.SetNegativeButton(text, handler);
         public void SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => _builder.SetNegativeButton(textId, handler);
 
-        /// <summary>Makes the dialog from what was set and shows it.</summary>
+        /// <summary>Makes the dialog from what was set, at the first show, and shows it.</summary>
         public override void Show()
         {
-            _dialog = _builder.Create();
-            _dialog.DismissEvent += (sender, e) => Dismiss();
+            if (_dialog == null)
+            {
+                _dialog = _builder.Create();
+                _dialog.DismissEvent += (sender, e) => Dismiss();
+            }
             _dialog.Show();
             base.Show();
         }
