@@ -1,6 +1,7 @@
 using Android.App;
 using Android.OS;
 using Fragment = Android.Support.V4.App.Fragment;
+using Torrito.Application.Base;
 using Torrito.Application.Base.ViewModels;
 using Torrito.Application.Droid.Base;
 using Torrito.Application.Droid.Base.Interfaces;
@@ -24,6 +25,8 @@ namespace Torrito.Settings.Droid.Activities
             base.OnCreate(savedInstanceState);
             SetUpDrawerLayout(Resource.Layout.settings_main, Resource.Id.settings_main_contentFrame,
                 Resource.Id.settings_drawerlayout, Resource.Id.settings_drawermenu, Resource.Id.settings_toolbar);
+            Title = NavigationViewModel.SettingsItemName;
+            SetDefaultTitle();
 
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.settings_main_contentFrame, new SettingsOverviewFragment())

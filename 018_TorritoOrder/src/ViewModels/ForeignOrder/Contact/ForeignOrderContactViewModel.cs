@@ -64,7 +64,7 @@ namespace Torrito.Order.ViewModels.ForeignOrder.Contact
             }
         }
 
-        public string MainTitle => "APP__FOREIGN_SHOP_CONTACT_TITLE".Localize();
+        public string MainTitle => "APP__FOREIGN_SHOP_CONTACT_HEADER_TITLE".Localize();
 
         public string DifferentInvoiceAddressTitle => "APP__FOREIGN_SHOP_CONTACT_INVOICE_ADDRESS_DIFFERENT".Localize();
 
