@@ -92,6 +92,26 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public void Filter_CountAfterAClearedSearchLeavesTheOldTermOut()
+        {
+            var search = _app.Create<RecipesSearchViewModel>();
+            search.RequestSearchCommand.Execute("lasagne");
+            WaitFor(() => !search.IsSearching);
+            // Clearing the field empties the list.
+            search.RequestSearchCommand.Execute("");
+            WaitFor(() => !search.LoadState.TriedLoadingAtLeastOnce);
+
+            var filter = _app.Create<FilterOverviewViewModel>();
+            filter.LoadContentAsync().Wait();
+            var vegetarian = filter.FilterContent[0].Filters.First(f => f.Title == "Vegetarian");
+            vegetarian.ToggleFilterCommand.Execute(vegetarian);
+            WaitFor(() => !filter.IsFiltering);
+            Assert.Equal("2 results", filter.ResultCount);
+            filter.ResetChangesCommand.Execute(null);
+            filter.ApplyChangesCommand.Execute(null);
+        }
+
+        [Fact]
         public void Details_FillEveryTabAndPrintTheRecipeWithItsSteps()
         {
             var details = _app.OpenRecipe("r1");

@@ -335,6 +335,7 @@ namespace Torrito.Recipes.ViewModels
                 // With no term and no filters, the screen stays empty and no request is sent.
                 if (string.IsNullOrWhiteSpace(term) && !IsFiltered)
                 {
+                    _filterHoldingService.SearchTerm = term;
                     return;
                 }
 
