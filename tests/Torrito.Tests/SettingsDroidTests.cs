@@ -156,6 +156,54 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task MyAppliances_OnItsReturnTheListReloads_ANotificationSettingReadsBackOn_ARemovedApplianceIsGone()
+        {
+            var activity = await OpenSettings();
+            // The phone's push token, which the cloud needs before it takes notification settings.
+            GlobalAppContext.Instance.PushNotificationConfigurationService.AddUpdatePushToken("token");
+            StartupDroidTests.Eventually(() => GlobalAppContext.Instance.SessionStore.PushTokenIsSynchronized);
+            OverviewRows(activity).OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.Tap();
+            var list = activity.SupportFragmentManager.FindFragmentByTag("appliances_list").View.FindViewById<RecyclerView>(Resource.Id.settingsappliancelist_recyclerView);
+            RecyclerView.ViewHolder First() => Rows(list, () => list.GetAdapter().ItemCount > 0)[0];
+            var fabricationNumber = First().ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text;
+
+            MenuItemToggleViewHolder StatusToggle(DeviceSettingsOverlayActivity details)
+            {
+                var settings = details.FindViewById<RecyclerView>(Resource.Id.vertical_recyclerview);
+                var toggles = Rows(settings, () => settings.GetAdapter()?.ItemCount > 0).OfType<MenuItemToggleViewHolder>();
+                return toggles.First(t => t.ViewModel.AccessibilityIdentifier == Torrito.Client.TestIds.TestIds.SettingsMyAppliancesDetailsStatusNameCell);
+            }
+            Switch StatusSwitch(MenuItemToggleViewHolder toggle) => toggle.ItemView.FindViewById<Switch>(Resource.Id.settings_menuitem_switch);
+
+            // The status notifications switched on reach the cloud.
+            First().ItemView.Tap();
+            var details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
+            var status = StatusToggle(details);
+            Assert.False(StatusSwitch(status).Checked);
+            StatusSwitch(status).Tap();
+            var push = GlobalAppContext.Instance.PushNotificationConfigurationService;
+            StartupDroidTests.Eventually(() => push.GetPushConfiguration().Result?.Any(p => p.FabricationNumber == fabricationNumber && p.HasInformationPushMessageEnabled) == true);
+            details.OnBackPressed();
+
+            // Back on the list, the push settings are read again; the appliance's settings opened
+            // again read them back on.
+            var listed = (MyAppliancesListFragment)activity.SupportFragmentManager.FindFragmentByTag("appliances_list");
+            StartupDroidTests.Eventually(() => listed.ViewModel.PushConfigurations.ToArray().Any(p => p.FabricationNumber == fabricationNumber && p.HasInformationPushMessageEnabled));
+            First().ItemView.Tap();
+            details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
+            Assert.True(StatusSwitch(StatusToggle(details)).Checked);
+
+            // Removed there, the appliance is gone from the list.
+            var remove = details.FindViewById<Button>(Resource.Id.remove_myappliances_button);
+            StartupDroidTests.Eventually(() => remove.IsShown);
+            Assert.True(remove.Tap());
+            ((Android.Support.V7.App.AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+            StartupDroidTests.Eventually(() => ActivityHost.Current == activity && list.GetAdapter().ItemCount == 20);
+            Assert.Equal(20, list.GetAdapter().ItemCount);
+            Assert.DoesNotContain(fabricationNumber, Rows(list, () => true).Select(r => r.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text));
+        }
+
+        [Fact]
         public async Task RegisterAppliance_RegistersThePickedApplianceWithItsPurchaseDate_ContinueAndRegisterWaitForThem()
         {
             var activity = await OpenSettings();

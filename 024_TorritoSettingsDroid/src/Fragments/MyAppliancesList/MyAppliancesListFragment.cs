@@ -41,6 +41,10 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesList
         {
             base.OnResume();
             ViewModel.Devices.CollectionChanged += Devices_CollectionChanged;
+            // An appliance's settings, opened from here, leave the repository polling all devices,
+            // and ActivatePolling returns early while it does: switched off first, the list on its
+            // return observes the repository again and reloads the push configurations.
+            ViewModel.DeactivatePolling();
             ViewModel.ActivatePolling();
         }
 
