@@ -12,6 +12,9 @@ using Torrito.Appliances;
 using Torrito.Appliances.Droid;
 using Torrito.Appliances.Droid.Activities;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.ExtrasSelection;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.TempControl;
 using Torrito.Application.Droid.BaseViews;
 using Torrito.Appliances.Droid.BaseViews;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher;
@@ -368,6 +371,58 @@ namespace Torrito.Tests
             Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
+        }
+
+        [Fact]
+        public async Task InductionHobTempControl_TheEntryOpensTheScreens_AndACustomDishAddedThereIsListedWhenTheyOpenAgain()
+        {
+            // The custom dishes are kept through the app's cache service, which the app's start makes.
+            _context.CacheService = new Torrito.Recipes.Services.CacheService(new Akavache.InMemoryBlobCache());
+            var activity = await StartAsync();
+            var hob = Open<T27InductionHobsFragment>(activity, "Induction hob");
+            var entry = hob.View.FindViewById<View>(Resource.Id.hobs_extras_tempcontrol);
+            Eventually(() => entry.Visibility == ViewStates.Visible);
+            TempControlPopup OpenScreens()
+            {
+                entry.Tap();
+                Eventually(() => ActivityHost.PendingCount > 0);
+                return Assert.IsType<TempControlPopup>(ActivityHost.RunNext());
+            }
+            string[] Dishes<TTab>(TempControlPopup screens) where TTab : Android.Support.V4.App.Fragment
+            {
+                var list = screens.SupportFragmentManager.Fragments.OfType<TTab>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+                string[] titles = null;
+                Eventually(() => { list.RequestLayout(); titles = Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)?.FindViewById<TextView>(Resource.Id.temp_control_item_title)?.Text).ToArray(); return titles.Length > 0 && titles.All(t => t != null); });
+                return titles;
+            }
+            TempControlTabFragment CustomTab(TempControlPopup screens)
+            {
+                var tabs = screens.SupportFragmentManager.Fragments.OfType<TempControlTabFragment>().Single();
+                tabs.View.FindViewById<Android.Support.Design.Widget.TabLayout>(Resource.Id.temp_control_tab_layout).GetTabAt(1).Select();
+                return tabs;
+            }
+            // The recommendations come first; the custom tab is empty until a dish is added on it.
+            var popup = OpenScreens();
+            Assert.Equal(30, Dishes<TempControlRecommendationsFragment>(popup).Length);
+            CustomTab(popup).View.FindViewById<View>(Resource.Id.temp_control_add_button).Tap();
+            AddOrEditCustomTempControlFragment add = null;
+            Eventually(() => (add = popup.SupportFragmentManager.Fragments.OfType<AddOrEditCustomTempControlFragment>().FirstOrDefault()) != null);
+            var dialog = Assert.IsType<AlertDialog>(add.Dialog);
+            dialog.View.FindViewById<EditText>(Resource.Id.add_temp_control_edit_text).Text = "Pancakes";
+            Assert.True(dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
+            Assert.Equal(new[] { "Pancakes" }, Dishes<TempControlCustomFragment>(popup));
+            // The help shows the page that the app ships.
+            popup.TapMenuItem(Resource.Id.menu_tempcontrol_help);
+            Eventually(() => ActivityHost.PendingCount > 0);
+            var help = Assert.IsType<TempControlHelpPopup>(ActivityHost.RunNext());
+            var page = help.SupportFragmentManager.Fragments.OfType<TempControlHelpFragment>().Single().View.FindViewById<Android.Webkit.WebView>(Resource.Id.tmpcontrol_webv_help);
+            Assert.Equal("file:///android_asset/" + GlobalAppContext.Instance.LocalizationService.Localize("TemControlHelp"), page.Url);
+            help.Finish();
+            popup.Finish();
+            // Opened again, the screens list the dish.
+            popup = OpenScreens();
+            CustomTab(popup);
+            Assert.Equal(new[] { "Pancakes" }, Dishes<TempControlCustomFragment>(popup));
         }
 
         [Fact]
