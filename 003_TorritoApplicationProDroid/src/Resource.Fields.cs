@@ -27,6 +27,7 @@ namespace Torrito.Application.Pro.Droid
 		public partial class String
 		{
 			public const int app_name = 2103000007;
+			public const int push_program_finished = 2103000009;
 		}
 
 		public partial class Style

@@ -716,20 +716,34 @@ namespace Android.App
         public string Description { get; set; }
     }
 
-    /// <summary>Keeps channels and the notifications posted to it.</summary>
+    /// <summary>
+    /// The phone's one notification manager (every context's): keeps the channels and the notifications
+    /// posted, by id (a later one of the same id takes the earlier one's place), and tells of each post.
+    /// </summary>
     public sealed class NotificationManager : Java.Lang.Object
     {
-        static readonly NotificationManager shared = new NotificationManager();
+        internal static readonly NotificationManager Shared = new NotificationManager();
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+        NotificationManager() { }
 
         public Dictionary<int, Notification> Posted { get; } = new Dictionary<int, Notification>();
 
-        public static NotificationManager FromContext(Context context) => context?.GetSystemService(Context.NotificationService) as NotificationManager ?? shared;
+        /// <summary>Raised with each notification posted, and its id.</summary>
+        public static event Action<int, Notification> NotificationPosted;
 
-        public NotificationChannel GetNotificationChannel(string channelId) => channels.TryGetValue(channelId, out var c) ? c : null;
-        public void CreateNotificationChannel(NotificationChannel channel) => channels[channel.Id] = channel;
-        public void Notify(int id, Notification notification) => Posted[id] = notification;
-        public void Cancel(int id) => Posted.Remove(id);
+        public static NotificationManager FromContext(Context context) => Shared;
+
+        public NotificationChannel GetNotificationChannel(string channelId) { lock (channels) return channels.TryGetValue(channelId, out var c) ? c : null; }
+        public void CreateNotificationChannel(NotificationChannel channel) { lock (channels) channels[channel.Id] = channel; }
+
+        public void Notify(int id, Notification notification)
+        {
+            lock (Posted) Posted[id] = notification;
+            NotificationPosted?.Invoke(id, notification);
+        }
+
+        public void Cancel(int id) { lock (Posted) Posted.Remove(id); }
     }
 
     public sealed class PendingIntent : Java.Lang.Object

@@ -319,7 +319,7 @@ namespace Android.Content
             switch (name)
             {
                 case Context.LayoutInflaterService: return new LayoutInflater(context);
-                case Context.NotificationService: return new NotificationManager();
+                case Context.NotificationService: return NotificationManager.Shared;
                 case Context.WifiService: return wifi;
                 case Context.ConnectivityService: return new Android.Net.ConnectivityManager();
                 case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager();

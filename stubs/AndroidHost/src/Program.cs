@@ -16,6 +16,7 @@
 // (stubs/Cloud) is started here on a free port of 127.0.0.1. The appliance stand-in
 // (stubs/Appliance) is started here likewise, and the DNS-SD stand-in finds it through
 // TORRITO_APPLIANCE_URL; the phone's Wi-Fi has its hotspot and its home networks in range.
+// Each notification the app posts is printed (title and text).
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -73,6 +74,7 @@ namespace AndroidHost
             WifiManager.InRange.AddRange(appliance.Networks.Keys.Select(ssid => new ScanResult { Ssid = ssid }));
 
             ActivityHost.ActivityResumed += activity => Console.WriteLine("started: " + activity.GetType().FullName);
+            NotificationManager.NotificationPosted += (id, notification) => Console.WriteLine($"notification: {notification.ContentTitle}: {notification.ContentText}");
             var application = ActivityHost.StartApplication<ProApplication>();
             Console.WriteLine("application: " + application.GetType().FullName);
             ActivityHost.Launch(typeof(MainActivity));

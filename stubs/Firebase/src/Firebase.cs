@@ -1,9 +1,12 @@
 // Stand-in for Firebase (Firebase, Firebase.Iid, Firebase.Messaging, Firebase.Analytics) on the Android
 // host stand-in. There is no Google service here: the app is registered in memory, the instance token is
-// a local id, messages arrive only when the host hands one to a messaging service, and analytics keeps
-// the events logged to it.
+// a local id, a message that a server in this process sends to that token (CloudMessaging.Send) is handed
+// to the messaging service the app declares, and analytics keeps the events logged to it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Runtime;
 
@@ -93,6 +96,50 @@ namespace Firebase.Messaging
         public virtual void OnMessageReceived(RemoteMessage message) { }
         public virtual void OnNewToken(string token) { }
         public virtual void OnDeletedMessages() { }
+    }
+
+    /// <summary>
+    /// Firebase Cloud Messaging as a server reaches it. A message sent to the token that this phone's app
+    /// holds (FirebaseInstanceId) is handed, on a worker thread as Firebase does, to the messaging service
+    /// that the app declares (a [Service] with the com.google.firebase.MESSAGING_EVENT intent filter): the
+    /// service is made, created, given the message (OnMessageReceived) and destroyed. A message for another
+    /// token, or sent where no app has started Firebase (a server run apart from the phone), reaches none.
+    /// </summary>
+    public static class CloudMessaging
+    {
+        const string MessagingEvent = "com.google.firebase.MESSAGING_EVENT";
+
+        /// <summary>Sends the message; true when an app's messaging service takes it.</summary>
+        public static bool Send(string to, IDictionary<string, string> data, RemoteMessage.Notification notification)
+        {
+            if (FirebaseApp.Instance == null || to == null || to != Iid.FirebaseInstanceId.Instance.Token) return false;
+            var declared = DeclaredService();
+            if (declared == null) return false;
+            var message = new RemoteMessage("stand-in", Guid.NewGuid().ToString("N"), to, data, notification);
+            Task.Run(() =>
+            {
+                var service = (FirebaseMessagingService)Activator.CreateInstance(declared);
+                service.OnCreate();
+                try { service.OnMessageReceived(message); }
+                finally { service.OnDestroy(); }
+            });
+            return true;
+        }
+
+        static Type DeclaredService()
+        {
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+            {
+                Type[] types;
+                try { types = assembly.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                var service = types.FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && !t.IsAbstract
+                    && t.GetCustomAttribute<Android.App.ServiceAttribute>() != null
+                    && t.GetCustomAttributes<Android.App.IntentFilterAttribute>().Any(f => f.Actions.Contains(MessagingEvent)));
+                if (service != null) return service;
+            }
+            return null;
+        }
     }
 }
 
