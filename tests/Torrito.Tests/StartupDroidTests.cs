@@ -18,6 +18,7 @@ using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.SettingsOverview;
 using Torrito.Startup.Droid.Activities;
 using Xunit;
+using static Torrito.Application.Base.StringLocalizationExtensions.StringLocalizationExtensions;
 using AppliancesResource = Torrito.Appliances.Droid.Resource;
 using DroidBaseResource = Torrito.Application.Droid.Base.Resource;
 using ProResource = Torrito.Application.Pro.Droid.Resource;
@@ -155,6 +156,88 @@ namespace Torrito.Tests
             // One appliance to register and one gateway with an update.
             Eventually(() => ((TextView)drawer.GetChildAt(3)).Text.EndsWith(" (2)"));
             Assert.Equal(ModuleRegistry.Instance.GetEntry<Torrito.Settings.SettingsModule>().Title + " (2)", ((TextView)drawer.GetChildAt(3)).Text);
+        }
+
+        [Fact]
+        public void PushMessage_WithStatusOnTheWashingMachinesStopPostsOneNotificationThatOpensTheApplianceList_WithStatusOffNone()
+        {
+            // The app records its push token at the sign-in.
+            var startup = StartAndPickCountry("United Kingdom");
+            SignIn(startup, "secret");
+            Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Resource.Id.onboarding_accept_button).Tap();
+            var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+            var notifications = NotificationManager.FromContext(appliances);
+            lock (notifications.Posted) notifications.Posted.Clear();
+
+            // Settings, My appliances, the washing machine: its Status notifications switched, as the cloud then keeps them.
+            void SwitchStatus(bool on)
+            {
+                var settings = StartTests.OpenSettings();
+                SettingsDroidTests.OverviewRows(settings).OfType<MenuItemDescriptionViewHolder>().Single(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.Tap();
+                var appliancesList = (Torrito.Settings.Droid.Fragments.MyAppliancesList.MyAppliancesListFragment)settings.SupportFragmentManager.FindFragmentByTag("appliances_list");
+                var list = appliancesList.View.FindViewById<RecyclerView>(SettingsResource.Id.settingsappliancelist_recyclerView);
+                // The washing machine's row, once the list has read the appliances' push configurations from the cloud.
+                View washer = null;
+                Eventually(() =>
+                {
+                    list.RequestLayout();
+                    washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
+                    return washer != null && appliancesList.ViewModel.PushConfigurations.Count == 21;
+                });
+                washer.Tap();
+                var rows = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext()).FindViewById<RecyclerView>(SettingsResource.Id.vertical_recyclerview);
+                MenuItemToggleViewHolder status = null;
+                Eventually(() =>
+                {
+                    rows.RequestLayout();
+                    status = Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemToggleViewHolder>()
+                        .FirstOrDefault(t => t.ViewModel.Title == Localize("APP__APPLIANCES_DEVICENAME_LIST1_ENTRY1__INFO"));
+                    return status != null;
+                });
+                status.ItemView.FindViewById<Switch>(SettingsResource.Id.settings_menuitem_switch).Checked = on;
+                Eventually(() => GlobalAppContext.Instance.PushNotificationConfigurationService.GetPushConfiguration().Result.Any(c => c.FabricationNumber == "000100000001" && c.HasInformationPushMessageEnabled == on));
+                while (ActivityHost.Current != appliances)
+                {
+                    ActivityHost.Current.OnBackPressed();
+                }
+            }
+
+            // The device list: the washing machine's program started, then stopped, each once its row offers it.
+            void StartAndStop()
+            {
+                var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
+                Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
+                var overflow = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Single(row => row.FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text == "Washing machine")
+                    .FindViewById<ImageButton>(AppliancesResource.Id.deviceList_item_overflow_button);
+                foreach (var action in new[] { "Start", "Stop" })
+                {
+                    IMenuItem offered = null;
+                    Eventually(() =>
+                    {
+                        overflow.Tap();
+                        var menu = Android.Widget.PopupMenu.LastShown.Menu;
+                        return (offered = Enumerable.Range(0, menu.Size()).Select(menu.GetItem).FirstOrDefault(item => item.Title == action)) != null;
+                    });
+                    Android.Widget.PopupMenu.LastShown.Click(offered);
+                    Eventually(() => _cloud.Actions.LastOrDefault()?.EndsWith(action == "Start" ? "{\"ProcessAction\":1}" : "{\"ProcessAction\":2}") == true);
+                }
+            }
+
+            SwitchStatus(true);
+            StartAndStop();
+            Eventually(() => { lock (notifications.Posted) return notifications.Posted.Count > 0; });
+            var posted = Assert.Single(notifications.Posted);
+            Assert.Equal("The program has finished.", posted.Value.ContentText);
+            // Its tap opens the appliance list in the place of the one shown, and takes the notification away.
+            var shown = appliances;
+            appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.Launch(posted.Value.ContentIntent.Intent));
+            Assert.True(shown.IsDestroyed);
+            notifications.Cancel(posted.Key);
+
+            SwitchStatus(false);
+            StartAndStop();
+            Thread.Sleep(1000);
+            Assert.Empty(notifications.Posted);
         }
 
         [Fact]
