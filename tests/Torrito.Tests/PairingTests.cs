@@ -161,6 +161,38 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public void Pairing_TryAgainAfterASkippedHotspotComesBackToTheHotspotGuide_WhichGoesOn()
+        {
+            OnWizard(appliance => { }, (appliance, guide) =>
+            {
+                var wizard = (PairingWizardActivity)ActivityHost.Current;
+                var manager = wizard.SupportFragmentManager;
+                Fragment Step() => manager.FindFragmentById(AppliancesResource.Id.pairing_wizard_main_content_frame);
+                var entries = manager.BackStackEntryCount;
+                // The phone stays off the appliance's hotspot: the connecting step finds no appliance and shows its error.
+                guide.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button).Tap();
+                Fragment error = null;
+                for (var i = 0; i < 200 && !((error = Step()) is BaseErrorFragment<BaseErrorViewModel> && error.IsResumed); i++) Thread.Sleep(50);
+                Assert.IsType<ApplianceHotspotConnectionErrorViewModel>(((BaseErrorFragment<BaseErrorViewModel>)error).ViewModel);
+
+                // "Try again" pops down to the guide in one step: only the guide comes back, and it stays.
+                var changes = 0;
+                EventHandler changed = (s, e) => changes++;
+                manager.BackStackChanged += changed;
+                error.View.FindViewById<Button>(AppliancesResource.Id.pairing_wizard_base_bottombar_right_button).Tap();
+                Thread.Sleep(1000);
+                manager.BackStackChanged -= changed;
+                Assert.Same(guide, Step());
+                Assert.True(guide.IsResumed);
+                Assert.Equal((1, entries), (changes, manager.BackStackEntryCount));
+
+                // Joined to the hotspot now, the wizard goes on to the end.
+                Assert.Null(Walk(appliance, (WifiManager)wizard.GetSystemService(Android.Content.Context.WifiService)));
+                Assert.True(appliance.ConnectedToCloud);
+            }, viewModel => viewModel is ApplianceHotspotConnectionInfoViewModel);
+        }
+
+        [Fact]
         public void Pairing_AnApplianceInAnotherGroupRefusesTheSignatureAndTheWizardShowsTheCloudError()
         {
             OnWizard(appliance =>

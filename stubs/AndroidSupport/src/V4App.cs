@@ -331,7 +331,7 @@ namespace Android.Support.V4.App
         public const int PopBackStackInclusive = 1;
 
         /// <summary>Runs as UI work (Looper.RunOnMain), as do the other pops and a transaction's commit.</summary>
-        public bool PopBackStackImmediate() => Looper.RunOnMain(() =>
+        public bool PopBackStackImmediate() => Looper.RunOnMain(() => Execute(() =>
         {
             if (backStack.Count == 0) return false;
             var record = backStack[backStack.Count - 1];
@@ -339,27 +339,70 @@ namespace Android.Support.V4.App
             record.Reverse();
             BackStackChanged?.Invoke(this, EventArgs.Empty);
             return true;
-        });
+        }));
+
+        bool executing; // a transaction or pop of this manager runs
+        readonly Queue<BackStackRecord> pending = new Queue<BackStackRecord>();
+
+        /// <summary>
+        /// Runs a transaction or pop; a commit that a fragment makes meanwhile (from its lifecycle) runs after it, in turn,
+        /// as Android's queue of transactions runs them, so the back stack keeps the order of the steps.
+        /// </summary>
+        T Execute<T>(Func<T> work)
+        {
+            if (executing) return work();
+            executing = true;
+            try
+            {
+                var result = work();
+                while (pending.Count > 0) pending.Dequeue().Apply();
+                return result;
+            }
+            finally { executing = false; }
+        }
+
+        internal int Commit(BackStackRecord record)
+        {
+            if (!executing) return Execute(record.Apply);
+            pending.Enqueue(record);
+            return -1;
+        }
 
         /// <summary>Pops down to the named entry (and it too when flags is PopBackStackInclusive).</summary>
         public bool PopBackStackImmediate(int id, int flags) => id >= 0 && id < backStack.Count && PopBackStackImmediate(backStack[id].Name, flags);
 
-        public bool PopBackStackImmediate(string name, int flags) => Looper.RunOnMain(() =>
+        public bool PopBackStackImmediate(string name, int flags) => Looper.RunOnMain(() => Execute(() =>
         {
-            if (name == null) return (flags & PopBackStackInclusive) != 0 ? PopAll() : PopBackStackImmediate();
+            if (name == null) return (flags & PopBackStackInclusive) != 0 ? PopTo(0) : PopBackStackImmediate();
             var index = backStack.FindLastIndex(r => r.Name == name);
             if (index < 0) return false;
-            var keep = (flags & PopBackStackInclusive) != 0 ? index : index + 1;
-            var popped = false;
-            while (backStack.Count > keep) popped |= PopBackStackImmediate();
-            return popped;
-        });
+            return PopTo((flags & PopBackStackInclusive) != 0 ? index : index + 1);
+        }));
 
-        bool PopAll()
+        /// <summary>
+        /// Pops the entries above the first <paramref name="keep"/> as one step, as Android does: their transactions are
+        /// reversed on the lists of fragments first, then only the fragments whose place changed move, so a fragment added
+        /// and removed again on the way down does not come back; the back stack changes once.
+        /// </summary>
+        bool PopTo(int keep)
         {
-            var popped = false;
-            while (backStack.Count > 0) popped |= PopBackStackImmediate();
-            return popped;
+            if (backStack.Count <= keep) return false;
+            var records = backStack.Skip(keep).Reverse().ToList();
+            backStack.RemoveRange(keep, backStack.Count - keep);
+            var before = added.ToList();
+            settling = new List<Fragment>();
+            foreach (var record in records) record.Reverse();
+            var touched = settling.Distinct().ToList();
+            settling = null;
+            foreach (var f in touched.Where(f => !added.Contains(f)))
+            {
+                if (before.Contains(f)) MenuChanged(f);
+                kept.Remove(f);
+                Leave(f, false);
+            }
+            foreach (var f in added.Where(f => touched.Contains(f) && !before.Contains(f)).ToList()) Enter(f);
+            BackStackChanged?.Invoke(this, EventArgs.Empty);
+            return true;
         }
 
         public void PutFragment(Bundle bundle, string key, Fragment fragment) => bundle.PutInt(key, added.IndexOf(fragment));
@@ -404,6 +447,8 @@ namespace Android.Support.V4.App
         /// <summary>A fragment with an options menu came, went, showed or hid: the activity's menu is renewed.</summary>
         void MenuChanged(Fragment f) { if (f.AddsToMenu) activity?.InvalidateOptionsMenu(); }
 
+        List<Fragment> settling; // while a pop of several entries runs: the fragments it added or removed, moved once it ends
+
         internal void AddFragment(Fragment f, int containerId, string tag)
         {
             f.Activity = activity;
@@ -415,9 +460,15 @@ namespace Android.Support.V4.App
             f.IsDetached = false;
             kept.Remove(f);
             if (!added.Contains(f)) added.Add(f);
+            if (settling != null) settling.Add(f);
+            else Enter(f);
+        }
+
+        void Enter(Fragment f)
+        {
             if (activity != null) activity.OnAttachFragment(f);
-            f.MoveUp(Target, Container(containerId));
-            if (f is DialogFragment dialog && containerId == 0) dialog.ShowDialog();
+            f.MoveUp(Target, Container(f.Id));
+            if (f is DialogFragment dialog && f.Id == 0) dialog.ShowDialog();
             MenuChanged(f);
         }
 
@@ -425,8 +476,14 @@ namespace Android.Support.V4.App
         internal void RemoveFragment(Fragment f, bool keep)
         {
             if (!added.Remove(f)) return;
-            MenuChanged(f);
             f.IsRemoving = true;
+            if (settling != null) { settling.Add(f); return; }
+            MenuChanged(f);
+            Leave(f, keep);
+        }
+
+        void Leave(Fragment f, bool keep)
+        {
             if (keep || backStack.Any(r => r.Holds(f)))
             {
                 f.MoveDown(Fragment.LifecycleState.Created);
@@ -520,12 +577,17 @@ namespace Android.Support.V4.App
             {
                 if (committed) throw new InvalidOperationException("commit already called");
                 committed = true;
+                return manager.Commit(this);
+            });
+
+            internal int Apply()
+            {
                 foreach (var op in ops) Run(op.Item1, op.Item2, op.Item3, op.Item4, addToBackStack);
                 if (!addToBackStack) return -1;
                 Id = manager.BackStackEntryCount;
                 manager.Push(this);
                 return Id;
-            });
+            }
 
             void Run(Op op, Fragment f, int container, string tag, bool keep = false)
             {
