@@ -55,10 +55,11 @@ namespace Torrito.Tests
             _context.EnvironmentService = new EnvironmentService(_context.SessionStore, _cloud.BaseUrl);
             _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
             _context.SessionStore.Locale = "en-GB";
-            // The app's start makes the appliance connections and the autostart service on this cloud, and its main thread dispatcher.
+            // The app's start makes the appliance connections, the autostart and beans services on this cloud, and its main thread dispatcher.
             _context.MainThreadDispatcher = null;
             _context.AppliancesConnections = null;
             _context.DeviceAutostartService = null;
+            _context.BeansListProviderService = null;
         }
 
         public void Dispose() => _cloud.Dispose();
@@ -225,7 +226,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task ProgramChoice_TheWashingMachineGetsTheChosenProgram_ThenItsStart_AndRunsWithItsRemainingTime()
+        public async Task ProgramChoice_TheWashingMachineGetsTheChosenProgram_ThenItsStart_RunsWithItsRemainingTime_AndItsStopEndsIt()
         {
             var activity = await StartAsync();
             var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
@@ -239,6 +240,16 @@ namespace Torrito.Tests
             Eventually(() => time[1].Text == "01:20");
             Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
             Assert.Equal("Delicates", washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection).ValueTextView.Text);
+            // Running, the screen offers the stop in place of the start; the stop reaches the cloud and the start comes back.
+            var (start, stop) = (washer.View.FindViewById<Button>(Resource.Id.wm_start_button), washer.View.FindViewById<Button>(Resource.Id.wm_stop_button));
+            Eventually(() => stop.IsShown && !start.IsShown && washer.ViewModel.DeviceDetails?.StopAction?.IsWritable == true);
+            Assert.False(start.IsShown);
+            stop.Tap();
+            Assert.IsType<Torrito.Application.Droid.Base.Views.SupportAlertDialog>(Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+            Eventually(() => _cloud.Actions.Any());
+            Assert.Equal("PUT Devices/000100000001/State {\"ProcessAction\":2}", Assert.Single(_cloud.Actions));
+            Eventually(() => start.IsShown && !stop.IsShown);
+            Assert.True(start.IsShown && !stop.IsShown);
         }
 
         [Fact]
@@ -371,7 +382,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CoffeeMakerScreen_TwoDrinksPickedInTurnReachTheCloud_AndTheCareTilesShowTheCounters()
+        public async Task CoffeeMakerScreen_TwoDrinksPickedInTurnReachTheCloud_TheBeansTabListsTheBeans_AndTheCareTilesShowTheCounters()
         {
             var activity = await StartAsync();
             var coffee = Open<CM7CoffeeMakerFragment>(activity, "Coffee maker");
@@ -387,6 +398,9 @@ namespace Torrito.Tests
             Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
             {
+                // The machine is ready: every drink may be chosen.
+                Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 4);
+                Assert.Equal(4, drinks.ViewModel.Drinks.Count(d => d.IsEnabled));
                 rows[names.IndexOf(drink)].Tap();
                 Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
                 Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
@@ -397,10 +411,21 @@ namespace Torrito.Tests
                 popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).Tap();
                 Eventually(() => _cloud.Actions.Count > count);
                 Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"" + payload + "\"}", _cloud.Actions.Last());
+                // Read while it pours, the machine offers only the drink it pours.
+                await _context.DeviceRepository.ForceDeviceUpdateAsync();
+                Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 1);
+                Assert.Equal(drink, drinks.ViewModel.Drinks.Single(d => d.IsEnabled).ProgramText);
                 popup.View.FindViewById<ImageButton>(Resource.Id.cm7_drinkpopup_close).Tap();
                 Eventually(() => !drinks.ChildFragmentManager.Fragments.Contains(popup));
             }
             Assert.Equal(2, _cloud.Actions.Count);
+
+            // The beans tab lists the beans bought for the coffee maker, with the cloud's title and description.
+            coffee.TabLayout.GetTabAt(1).Select();
+            var beans = coffee.ChildFragmentManager.Fragments.OfType<CM7BeansFragment>().Single();
+            List<View> beanRows = null;
+            Eventually(() => { beans.ContentView.RequestLayout(); return (beanRows = Enumerable.Range(0, beans.ContentView.ChildCount).Select(beans.ContentView.GetChildAt).ToList()).Count > 0; });
+            Assert.Equal(("House blend", "Medium roast"), (Assert.Single(beanRows).FindViewById<TextView>(Resource.Id.devicedetails_cm7_title).Text, beanRows[0].FindViewById<TextView>(Resource.Id.devicedetails_cm7_description).Text));
 
             // The status tab's care tiles show the coffee maker's counters with their titles.
             coffee.TabLayout.GetTabAt(2).Select();

@@ -1,7 +1,7 @@
 // Stand-in for the cloud's part in pairing: the TANs it gives a signed-in user (GET TAN), and an
 // appliance that comes online with one of them (POST Pairing/Connect, from the appliance stand-in,
 // stubs/Appliance): the TAN is used up and the appliance's host and device join the cloud's data,
-// so the user's host and device lists show it. An unknown TAN is refused. Not the real service.
+// so the user's host and device lists show it, the host with its firmware state as the others. An unknown TAN is refused. Not the real service.
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
@@ -33,6 +33,8 @@ namespace Cloud
                 ["Path"] = "/",
                 ["SecurityLevel"] = 1,
                 ["RemoteAccess"] = new JObject { ["CloudStatus"] = 1 },
+                // Up to date, as the pairing's update exchange left it.
+                ["Firmware"] = new JObject { ["NewerAvailable"] = false, ["CurrentVersion"] = "2.0.0", ["AvailableVersion"] = "2.0.0", ["Type"] = link["TechnologyType"], ["UpdateInProgress"] = false },
             };
             Devices[fabricationNumber] = new JObject
             {

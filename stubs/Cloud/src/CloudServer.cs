@@ -295,6 +295,7 @@ namespace Cloud
                 var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
+                if (chosen != null && key.EndsWith("/DOP2/2/1589") && (int?)device["DeviceIdentification"]["DeviceType"] == 17) Pour((JObject)device["DeviceState"], chosen.Value);
                 // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
                 // device context 2/1585 (its device attributes' container list: from its 23rd byte, one struct of 6 bytes a container, the level last).
                 var context = $"{path[1]}/DOP2/2/1585";
@@ -322,13 +323,33 @@ namespace Cloud
                 // appliance starts super freezing (4) or super cooling (6), and ends it (5, 7) back to running.
                 var action = (int?)state["ProcessAction"];
                 var status = (int?)state["Status"];
-                if (action == 1) state["Status"] = 5;
+                // A start also sets a running phase in the program context, a stop or finish ends it.
+                if (action == 1) { state["Status"] = 5; SetProgramPhase(path[1], 1); }
                 else if (action == 4) state["Status"] = 13;
                 else if (action == 6) state["Status"] = 14;
                 else if ((action == 5 && status == 13) || (action == 7 && status == 14)) state["Status"] = 5;
-                else if (action == 2 || action == 7) state["Status"] = 7;
+                else if (action == 2 || action == 7) { state["Status"] = 7; SetProgramPhase(path[1], 0); }
             }
             return (204, null);
+        }
+
+        /// <summary>Sets the program phase in the appliance's program context (DOP2 2/1586: its second attribute, a u16 after the first one's), where it has one.</summary>
+        void SetProgramPhase(string fabricationNumber, int phase)
+        {
+            var key = $"{fabricationNumber}/DOP2/2/1586";
+            if (_dop.TryGetValue(key, out var context) && context.Length >= 44 && string.Equals(context.Substring(34, 6), "000205", StringComparison.OrdinalIgnoreCase))
+                _dop[key] = context.Substring(0, 40) + phase.ToString("x4") + context.Substring(44);
+        }
+
+        /// <summary>A coffee maker pours the drink for a few seconds (running), then reports itself ready again (on, program 24000).</summary>
+        void Pour(JObject state, int drink)
+        {
+            state["Status"] = 5;
+            Task.Delay(TimeSpan.FromSeconds(3), _stop.Token).ContinueWith(poured =>
+            {
+                lock (_lock)
+                    if ((int?)state["ProgramId"] == drink) { state["ProgramId"] = 24000; state["Status"] = 2; }
+            }, TaskContinuationOptions.OnlyOnRanToCompletion);
         }
 
         JArray HostList()
