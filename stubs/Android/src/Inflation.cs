@@ -440,6 +440,13 @@ namespace Android.Views
                 var added = menu.Add(0, id, 0, title);
                 var visible = (string)item.Attribute(XName.Get("visible", AndroidNs));
                 if (visible != null) added.SetVisible(visible == "true");
+                var icon = (string)item.Attribute(XName.Get("icon", AndroidNs));
+                if (icon != null && icon.StartsWith("@drawable/")) added.SetIcon(asker.IdOf("Drawable", icon.Substring(10)) ?? 0);
+                // An action view (app:actionViewClass, e.g. a SearchView) is made for the item, as the menu shows it.
+                var actionView = (string)item.Attribute(XName.Get("actionViewClass", "http://schemas.android.com/apk/res-auto"));
+                var type = actionView == null ? null : AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                    .Select(a => a.GetType(string.Join(".", actionView.Split('.').Select(s => char.ToUpperInvariant(s[0]) + s.Substring(1))))).FirstOrDefault(t => t != null);
+                if (type != null && added is MenuItem menuItem) menuItem.ActionView = (View)Activator.CreateInstance(type, owner as Android.Content.Context);
             }
         }
     }

@@ -128,7 +128,7 @@ namespace Android.Widget
                 text = now;
                 TextFormatted = null;
                 TextChanged?.Invoke(this, new TextChangedEventArgs(new Java.Lang.String(now), 0, old.Length, now.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(null));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Android.Text.SpannableStringBuilder(now)));
             }
         }
 

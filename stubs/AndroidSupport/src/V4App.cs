@@ -136,6 +136,8 @@ namespace Android.Support.V4.App
             if (State < LifecycleState.ViewCreated && target >= LifecycleState.ViewCreated)
             {
                 State = LifecycleState.ViewCreated;
+                // A shown dialog fragment makes its dialog before its view, as on Android (its OnResume may use what OnCreateDialog found).
+                if (this is DialogFragment dialogFragment && Id == 0) dialogFragment.CreateDialog();
                 View = OnCreateView(LayoutInflater.From(Activity), container, null);
                 if (View != null)
                 {
@@ -207,12 +209,16 @@ namespace Android.Support.V4.App
             return 0;
         }
 
-        internal void ShowDialog()
+        internal void CreateDialog()
         {
             if (!ShowsDialog) return;
             Dialog = OnCreateDialog(null);
+            if (Dialog != null) SetupDialog(Dialog, StyleNormal);
+        }
+
+        internal void ShowDialog()
+        {
             if (Dialog == null) return;
-            SetupDialog(Dialog, StyleNormal);
             if (View != null && View.Parent == null) Dialog.SetContentView(View);
             Dialog.SetCancelable(Cancelable);
             Dialog.DismissEvent += (s, e) => OnDismiss(this);

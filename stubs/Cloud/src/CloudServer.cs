@@ -213,6 +213,9 @@ namespace Cloud
                     return (200, new { tabCount = (string)_data["tabCount"] });
                 case "PUT TabCount":
                     _data["tabCount"] = JObject.Parse(body)["tabCount"];
+                    // The count is the tabs' level of the user's dishwashers (their TabsHome product).
+                    foreach (var tabs in Devices.Properties().SelectMany(p => p.Value["ProductList"] ?? new JArray()).Where(p => (int)p["AccessType"] == 19))
+                        tabs["Level"] = (int)_data["tabCount"];
                     return (204, null);
                 case "GET Push":
                     if (path.Length > 1) return _pushToken == null ? (404, null) : (200, new { PushToken = _pushToken });
@@ -233,7 +236,14 @@ namespace Cloud
                 case "GET Autostart":
                     return (200, _autostart[path.ElementAtOrDefault(1) ?? string.Empty] ?? new JArray());
                 case "PUT Autostart":
-                    _autostart[path[1]] = JArray.Parse(body);
+                    // Each plan gets its part of the day from its start time: Morning before 12:00, Midday before 18:00, then Evening.
+                    var plans = JArray.Parse(body);
+                    foreach (var plan in plans)
+                    {
+                        var hour = plan["Start"].ToObject<DateTimeOffset>().Hour;
+                        plan["TimeOfDay"] = hour < 12 ? 1 : hour < 18 ? 2 : 3;
+                    }
+                    _autostart[path[1]] = plans;
                     Actions.Add($"{method} {string.Join("/", path)} {body}");
                     return (204, null);
                 case "GET ExternalDetergent":
@@ -329,6 +339,7 @@ namespace Cloud
                 else if (action == 6) state["Status"] = 14;
                 else if ((action == 5 && status == 13) || (action == 7 && status == 14)) state["Status"] = 5;
                 else if (action == 2 || action == 7) { state["Status"] = 7; SetProgramPhase(path[1], 0); }
+                if ((int?)state["Status"] == 7 && status != 7) ProgramFinished(path[1]);
             }
             return (204, null);
         }
