@@ -44,14 +44,15 @@ namespace Torrito.Tests
             await viewModel.LoadContentAsync();
 
             var header = Assert.IsType<ConsumableHeaderWithCheckboxViewModel>(viewModel.Content[0]);
-            var consumable = Assert.IsType<ConsumableViewModel>(viewModel.Content.Single(c => c is ConsumableViewModel));
+            // The washing machine's section: its header, then its one consumable.
+            var consumable = Assert.IsType<ConsumableViewModel>(Assert.Single(viewModel.Content.Skip(1).TakeWhile(c => c is ConsumableViewModel)));
             Assert.Equal(ShopProductAccessTypeEnum.TwinDosType1UltraPhase, consumable.Type);
             Assert.True(header.IsChecked);
             Assert.True(viewModel.ActionButtonEnabled);
 
             header.SetChecked(false);
             Assert.False(consumable.IsChecked);
-            Assert.Empty(viewModel.SelectedItems);
+            Assert.DoesNotContain(consumable.Product, viewModel.SelectedItems);
             consumable.SetChecked(true);
             Assert.True(header.IsChecked);
         }
