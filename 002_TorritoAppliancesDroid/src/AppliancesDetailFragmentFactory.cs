@@ -16,6 +16,7 @@ using Torrito.Core.Appliances;
 using Torrito.Logging;
 using Torrito.Core.Model.Extensions;
 using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.ViewModels.DeviceDetails.H7000Oven;
 using Torrito.Appliances.ViewModels.DeviceDetails.T14Hobs;
 using Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker;
 using Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer;
@@ -84,6 +85,11 @@ namespace Torrito.Appliances.Droid
 
                 case DeviceTypeEnum.Washer_Dryer:
                     return new T24WasherDryerViewModel(mainThreadDispatcher, deviceRepository, restClient, telemetryService, targetState == TargetState.START);
+
+                case DeviceTypeEnum.ElectricalOven when device.IsH7000Oven():
+                    return isDemoDevice
+                        ? new H7000OvenTabDemoViewModel(mainThreadDispatcher, deviceRepository, restClient, appliancesConnections, telemetryService)
+                        : new H7000OvenTabViewModel(mainThreadDispatcher, deviceRepository, restClient, appliancesConnections, telemetryService);
 
                 case DeviceTypeEnum.ElectricalOven:
                     return isDemoDevice

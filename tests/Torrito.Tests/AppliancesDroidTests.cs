@@ -15,6 +15,9 @@ using Torrito.Appliances.Droid.Fragments.DeviceDetails;
 using Torrito.Application.Droid.BaseViews;
 using Torrito.Appliances.Droid.BaseViews;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.H7000Oven;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.H7000Oven.TabFragments;
+using Torrito.Appliances.ViewModels.DeviceDetails.H7000Oven.Tabs;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.AutoStartCalendarFragments;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.NotificationSelection;
@@ -79,13 +82,14 @@ namespace Torrito.Tests
             return Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
         }
 
-        /// <summary>The device list's row of the appliance, once the list shows all the cloud's appliances.</summary>
+        /// <summary>The device list's row of the appliance, once the list shows it.</summary>
         private static View Row(AppliancesMainActivity activity, string title)
         {
             var list = activity.FindViewById<RecyclerView>(Resource.Id.deviceList_recyclerView);
-            Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
-            return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt)
-                .Single(row => row.FindViewById<TextView>(Resource.Id.deviceList_item_title).Text == title);
+            Func<View> row = () => Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt)
+                .SingleOrDefault(r => r.FindViewById<TextView>(Resource.Id.deviceList_item_title).Text == title);
+            Eventually(() => { list.RequestLayout(); return row() != null; });
+            return row();
         }
 
         /// <summary>Taps the device list's row of the appliance and returns the details screen's fragment for its type, once it shows the device.</summary>
@@ -278,6 +282,53 @@ namespace Torrito.Tests
             Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
         }
 
+        [Fact]
+        public async Task OvenScreen_TheDop2MbusOneGetsItsTabs_AndAProgramSetOnItsTabReachesTheCloudAndReadsBack()
+        {
+            var activity = await StartAsync();
+            var tabs = Open<H7000OvenTabbedFragment>(activity, "Wall oven");
+            var tab = Assert.IsType<H7000ApplianceViewModel>(Assert.Single(tabs.ViewModel.TabViewModels));
+            Eventually(() => tabs.ChildFragmentManager.Fragments.Count > 0);
+            var appliance = Assert.IsType<H7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+            Assert.Same(tab.GetType(), appliance.ViewModel.GetType());
+            // The tab's view model reads the oven's programs; a program set on it reaches the cloud and the oven reads it back.
+            Eventually(() => appliance.ViewModel.PossibleProgramms?.Count == 3);
+            Assert.Equal(new long[] { 13, 14, 17 }, appliance.ViewModel.PossibleProgramms.Select(p => p.ProgramId));
+            Assert.True(appliance.ViewModel.SelectProgram(14));
+            Eventually(() => appliance.ViewModel.Device.DeviceState.ProgramId == 14);
+            Assert.Equal("PUT Devices/0044A0000012/DOP2/2/1589 {\"Payload\":\"0001000e\"}", Assert.Single(_cloud.Actions));
+            Assert.Equal(14, (long)appliance.ViewModel.Device.DeviceState.ProgramId);
+        }
+
+        [Fact]
+        public async Task SemiProfessionalDishwasherScreen_ItsDetergentLevelAndCapacitySetInItsPopupReachTheCloud()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T8DishWasherFragment>(activity, "Semi-professional dishwasher");
+            var detergent = dishwasher.View.FindViewById<FillLevelView>(Resource.Id.dishwasher_filllevels_detergent);
+            Eventually(() => dishwasher.ViewModel.HasExternalDetergent && detergent.Visibility == ViewStates.Visible);
+            Assert.Equal(ViewStates.Visible, detergent.Visibility);
+            detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value).Tap();
+            var popup = Assert.IsType<DWDetergentPopUp>(ActivityHost.RunNext());
+            var level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View;
+            // The larger container is chosen on the capacity screen, then back on the level screen a level of 40 %.
+            level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Tap();
+            popup.SupportFragmentManager.FindFragmentByTag("DetergentCapacityFragment").View.FindViewById<TextView>(Resource.Id.detergent_compartment_large_textView).Tap();
+            Eventually(() => (level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View) != null);
+            Assert.Equal("10 L", level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Text);
+            level.FindViewById<SeekBar>(Resource.Id.detergent_set_filllevel_seekbar).Progress = 40;
+            var back = new ManualResetEventSlim();
+            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
+            ActivityHost.ActivityResumed += resumed;
+            level.FindViewById<Button>(Resource.Id.detergent_set_filllevel_button).Tap();
+            back.Wait(TimeSpan.FromSeconds(10));
+            ActivityHost.ActivityResumed -= resumed;
+            // Back on the screen, the level the cloud keeps reads back: 4 of 10 litres.
+            var value = detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
+            Eventually(() => value.Text == "40%" && dishwasher.ViewModel.DetergentViewModel.Capacity.Value == 10000);
+            Assert.Equal(("40%", 10000), (value.Text, dishwasher.ViewModel.DetergentViewModel.Capacity.Value));
+        }
+
         /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
         private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0)
         {
@@ -442,7 +493,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud_AndTheHobsZones()
+        public async Task CookingScreens_ShowTheOvensTemperaturesAndRemainingTime_TheStopAndTheHoodsStepReachTheCloud_AndTheHobsZonesAndVentilationStep()
         {
             var activity = await StartAsync();
             var oven = Open<T12ElectricalOvenFragment>(activity, "Oven");
@@ -483,6 +534,10 @@ namespace Torrito.Tests
             Eventually(() => (shown = Enumerable.Range(0, zones.ChildCount).Select(i => (zones.GetChildAt(i) as HorizontalTitleValueView)?.ValueTextView.Text).ToArray()).SequenceEqual(levels));
             Assert.Equal(levels, shown);
             Assert.Equal("00:12", hob.View.FindViewById<TimesView>(Resource.Id.hobs_minuteminder_view).FindViewById<TextView>(Resource.Id.baseview_time_time2value).Text);
+            // and its ventilation step.
+            var ventilation = hob.View.FindViewById<PowerLevelView>(Resource.Id.hobs_ventilationstep_view);
+            Eventually(() => ventilation.Visibility == ViewStates.Visible && ventilation.Button3.Selected);
+            Assert.Equal((ViewStates.Visible, true), (ventilation.Visibility, ventilation.Button3.Selected));
             activity.SupportFragmentManager.PopBackStackImmediate();
             Open<T27InductionHobsFragment>(activity, "Induction hob");
         }

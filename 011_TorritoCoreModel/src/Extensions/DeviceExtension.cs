@@ -144,5 +144,10 @@ namespace Torrito.Core.Model.Extensions
         {
             return device.IsDeviceType(DeviceTypeEnum.Dishwasher) && device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2_HDR;
         }
+
+        public static bool IsH7000Oven(this Device device)
+        {
+            return device.IsDeviceType(DeviceTypeEnum.ElectricalOven) && device.DeviceIdentification.ProtocolVersion == ProtocolVersionEnum.DOP2_MBUS;
+        }
     }
 }

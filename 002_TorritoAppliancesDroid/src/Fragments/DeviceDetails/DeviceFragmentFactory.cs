@@ -5,6 +5,7 @@ using Torrito.Core.Model.Enums;
 using Android.OS;
 using Torrito.Appliances.ViewModels;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher;
+using Torrito.Appliances.Droid.Fragments.DeviceDetails.H7000Oven;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker;
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.T25WarmingDrawer;
 using Torrito.Core.Model.Extensions;
@@ -15,7 +16,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 {
     /// <summary>
     /// Maps a device to its detail fragment: the screen 002 holds for its type (a DOP2 HDR
-    /// dishwasher gets the G7000 tabs, a DOP2 coffee maker the CM7 tabs); null for the others.
+    /// dishwasher gets the G7000 tabs, a DOP2 coffee maker the CM7 tabs, a DOP2 MBUS oven the
+    /// H7000 tabs); null for the others.
     /// </summary>
     public static class DeviceFragmentFactory
     {
@@ -37,6 +39,8 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
                     return CreateFragment<T8DishWasherFragment>(deviceType, device.FabricationNumber, device.DeviceIdentification.ProtocolVersion);
                 case DeviceTypeEnum.Washer_Dryer:
                     return CreateFragment<T24WasherDryerFragment>(deviceType, device.FabricationNumber, protocolVersion);
+                case DeviceTypeEnum.ElectricalOven when device.IsH7000Oven():
+                    return CreateFragment<H7000OvenTabbedFragment>(deviceType, device.FabricationNumber, protocolVersion);
                 case DeviceTypeEnum.ElectricalOven:
                     return CreateFragment<T12ElectricalOvenFragment>(deviceType, device.FabricationNumber, protocolVersion);
                 case DeviceTypeEnum.ElectricalOven_Microwave:

@@ -17,6 +17,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.H7000Oven.TabFragment
         BaseGen7000DeviceDetailsFragment<H7000ApplianceViewModel>
     {
         /// <summary>
+        /// The tab's view model comes from the appliances module's locator, as the other tabs'
+        /// do, not from the details factory (which makes the oven's tabbed view model).
+        /// </summary>
+        public H7000ApplianceFragment() : base(Application.Base.ModuleRegistry.Instance.GetEntry<AppliancesModule>().ViewModelLocatorService) { }
+
+        /// <summary>
         /// OnCreateView
         /// </summary>
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
