@@ -130,7 +130,7 @@ namespace Torrito.Tests
             list.RequestLayout();
             var titles = Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.deviceList_item_title).Text);
-            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
+            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Semi-professional dishwasher", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Wall oven", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, titles.OrderBy(t => t));
         }
 
         [Fact]

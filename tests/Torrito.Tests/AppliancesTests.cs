@@ -93,7 +93,7 @@ namespace Torrito.Tests
             var list = new DeviceListViewModel(_dispatcher, _repository, _connections, _session, new TelemetryService(), new DeviceCloudService(_client), groups);
             list.ActivatePolling();
             list.DeactivatePolling();
-            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Items.Select(item => item.DeviceNameText).OrderBy(name => name));
+            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Semi-professional dishwasher", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Wall oven", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Items.Select(item => item.DeviceNameText).OrderBy(name => name));
 
             // Signed out, the list stays empty unless demo mode is on; then it shows the demo appliances.
             var demo = new DeviceListViewModel(_dispatcher, new MockedDeviceRepository(), _connections, new CloudTests.Session(), new TelemetryService(), new DeviceCloudService(_client), groups);

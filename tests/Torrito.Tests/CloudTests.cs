@@ -64,8 +64,8 @@ namespace Torrito.Tests
             var added = new List<ManagedDevice>();
             repository.AddObserver((s, e) => added.AddRange(e.ChangedItems ?? new List<ManagedDevice>()));
             await repository.ForceDeviceUpdateAsync();
-            Assert.Equal(new[] { "000100000001", "000200000002", "000300000003", "000700000007", "001200000012", "001300000013", "001400000014", "001500000015", "001700000017", "001800000018", "001900000019", "002000000020", "002100000021", "002400000024", "002500000025", "002700000027", "003100000031", "003200000032", "003300000033", "003400000034", "004500000045" }, repository.ManagedDevices.Select(m => m.Identifier).OrderBy(i => i));
-            Assert.Equal(21, added.Count);
+            Assert.Equal(new[] { "000100000001", "000200000002", "000300000003", "000700000007", "001200000012", "001300000013", "001400000014", "001500000015", "001700000017", "001800000018", "001900000019", "002000000020", "002100000021", "002400000024", "002500000025", "002700000027", "003100000031", "003200000032", "003300000033", "003400000034", "0044A0000008", "0044A0000012", "004500000045" }, repository.ManagedDevices.Select(m => m.Identifier).OrderBy(i => i));
+            Assert.Equal(23, added.Count);
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace Torrito.Tests
             var list = new MyAppliancesListViewModel(repository, new PushNotificationConfigurationService(_client, _session), _dispatcher);
             list.ActivatePolling();
             list.DeactivatePolling();
-            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Devices.Select(d => d.DeviceTypeText).OrderBy(n => n));
+            Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Semi-professional dishwasher", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Wall oven", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Devices.Select(d => d.DeviceTypeText).OrderBy(n => n));
 
             var rename = new MyAppliancesChangeNameViewModel(new DeviceCloudService(_client), _online) { ApplianceName = "Kitchen" };
             var renamed = false;

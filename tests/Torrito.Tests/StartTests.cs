@@ -158,7 +158,7 @@ namespace Torrito.Tests
                     demo.FindViewById<Button>(AppliancesResource.Id.demoSheetLoginCancel).Tap();
                     Assert.False(context.SettingsService.ShowDemoMode);
                     var titles = DeviceTitles(demo).ToList();
-                    Assert.Equal(21, titles.Count);
+                    Assert.Equal(23, titles.Count);
                     Assert.Contains("Dishwasher", titles);
                 }
                 finally
