@@ -249,7 +249,9 @@ namespace Cloud
                 case "GET ExternalDetergent":
                     return _detergent.Count == 0 ? (204, null) : (200, _detergent);
                 case "PUT ExternalDetergent":
+                    // The cloud's estimate of the level starts at the level the user set.
                     _detergent[path[1]] = JObject.Parse(body);
+                    _detergent[path[1]]["detergentEstimatedLevel"] = _detergent[path[1]]["detergentLevel"];
                     return (204, null);
                 case "GET TAN":
                     return (200, new { Tan = IssueTan(email) });
