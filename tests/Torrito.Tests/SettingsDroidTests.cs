@@ -168,6 +168,7 @@ namespace Torrito.Tests
             var list = activity.SupportFragmentManager.FindFragmentByTag("appliances_list").View.FindViewById<RecyclerView>(Resource.Id.settingsappliancelist_recyclerView);
             RecyclerView.ViewHolder First() => Rows(list, () => list.GetAdapter().ItemCount > 0)[0];
             var fabricationNumber = First().ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text;
+            var count = list.GetAdapter().ItemCount;
 
             MenuItemToggleViewHolder StatusToggle(DeviceSettingsOverlayActivity details)
             {
@@ -200,8 +201,8 @@ namespace Torrito.Tests
             StartupDroidTests.Eventually(() => remove.IsShown);
             Assert.True(remove.Tap());
             ((Android.Support.V7.App.AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
-            StartupDroidTests.Eventually(() => ActivityHost.Current == activity && list.GetAdapter().ItemCount == 20);
-            Assert.Equal(20, list.GetAdapter().ItemCount);
+            StartupDroidTests.Eventually(() => ActivityHost.Current == activity && list.GetAdapter().ItemCount == count - 1);
+            Assert.Equal(count - 1, list.GetAdapter().ItemCount);
             Assert.DoesNotContain(fabricationNumber, Rows(list, () => true).Select(r => r.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text));
         }
 
