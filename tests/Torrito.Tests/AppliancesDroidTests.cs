@@ -110,7 +110,7 @@ namespace Torrito.Tests
             }
 
             public override IApplicationConfiguration AppConfig => new ApplicationConfiguration(ApplicationGestalt.Application_Pro, ThemeEnum.Torrito_Pro, Types);
-            protected override IModuleFactory ModuleFactory => new BaseModulesFactory(ApplicationGestalt.Application_Pro, Types);
+            protected override IModuleFactory ModuleFactory => new BaseModulesFactory(AppConfig.Gestalt, Types);
             protected override BaseDroidModuleFactory DroidModuleFactory => new BaseDroidModuleFactory(ApplicationGestalt.Application_Pro);
             protected override IDictionary<int, List<Type>> NavigationModules => new Dictionary<int, List<Type>> { { 1, new List<Type> { typeof(AppliancesDroidModule) } } };
             private static List<DeviceTypeEnum> Types => new List<DeviceTypeEnum> { DeviceTypeEnum.Dishwasher };
@@ -243,14 +243,67 @@ namespace Torrito.Tests
             var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
             var actions = ChooseAndStart<T1ProgramSelectionPopUp>(washer.ViewModel, washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection), "Delicates", washer.View.FindViewById<Button>(Resource.Id.wm_start_button));
             Assert.Equal(new[] { "Cottons", "Minimum iron", "Delicates" }, washer.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
-            // The DOP2 program select object with the program (attribute 1 = 4, as a new program's default), then the start.
-            Assert.Equal(new[] { "PUT Devices/000100000001/DOP2/2/1577 {\"Payload\":\"0018000206290001000100030001070004000205000000030401\"}", "start", "PUT Devices/000100000001/State {\"ProcessAction\":1}" }, actions);
+            // The DOP2 program select object read back with the program (attribute 1 = 4, as a new program's default), its washing parameters kept, then the start.
+            Assert.Equal(new[] { "PUT Devices/000100000001/DOP2/2/1577 {\"Payload\":\"0090000206290001000100040001070004000205000000030401000610000a00010b00000000000000000002020000030200000402000005020000060200000702000008020000090800000000000e100010000101000002010000030100000401000005010000060100000701000008010000090100000a0100000b0100000c0100000d0100000e0100000f010000100100\"}", "start", "PUT Devices/000100000001/State {\"ProcessAction\":1}" }, actions);
             // Running, the washer's 1:20 remaining time reads as a duration, its end as the clock time it comes to.
             var times = washer.View.FindViewById<TimesView>(Resource.Id.wash_time_selection);
             var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
             Eventually(() => time[1].Text == "01:20");
             Assert.Equal(new[] { "Remaining time", "01:20", DateTime.Now.AddMinutes(80).ToString("HH:mm") }, time.Select(text => text.Text));
             Assert.Equal("Delicates", washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection).ValueTextView.Text);
+        }
+
+        [Fact]
+        public async Task Extras_OneSwitchedOnTheWashingMachineReachesTheCloud_AndTheDryerAndTheAutostartDishwasherShowTheirs()
+        {
+            var activity = await StartAsync();
+            // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5).
+            var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
+            var options = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_options);
+            Eventually(() => options.IsShown && options.Enabled && washer.ViewModel.WashingMachineProgrammSelection != null);
+            options.Tap();
+            var popup = Assert.IsType<WMOptionsPopup>(ActivityHost.RunNext());
+            var list = popup.SupportFragmentManager.FindFragmentByTag(nameof(WMOptionsSelectionFragment)).View.FindViewById<ListView>(Resource.Id.devicelist_default_list_view);
+            Assert.Equal(2, list.Adapter.Count);
+            list.PerformItemClick(null, 1, 1);
+            Eventually(() => _cloud.Actions.Any());
+            Assert.Equal("PUT Devices/000100000001/DOP2/2/1577", _cloud.Actions.Single().Split(' ')[0] + " " + _cloud.Actions.Single().Split(' ')[1]);
+            Assert.Contains("000e1000100001010000020100000301000004010000050101", _cloud.Actions.Single());
+            Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
+            Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
+            popup.Finish();
+            ActivityHost.RunNext();
+            _cloud.Actions.Clear();
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            // The dryer's extras row shows the extras its program select object holds.
+            var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
+            Eventually(() => dryer.ViewModel.Extras.Count == 2);
+            Assert.Equal(new[] { "Eco", "Gentle" }, dryer.ViewModel.Extras.Select(e => e.Title));
+            Assert.Equal(ViewStates.Visible, dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility);
+            activity.SupportFragmentManager.PopBackStackImmediate();
+
+            // The autostart dishwasher's extras row shows the extra its program select object holds.
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            var appliance = Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+            var extras = appliance.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_options);
+            Eventually(() => extras.IsShown && appliance.ViewModel.Extras.Count == 1);
+            Assert.True(extras.IsShown);
+            Assert.Equal("Short", appliance.ViewModel.Extras.Single().Title);
+        }
+
+        [Fact]
+        public async Task RemoteControlNote_TheAutostartDishwasherWithRemoteControlOffShowsIt_AndItsLinkOpensTheHelp()
+        {
+            var activity = await StartAsync();
+            var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
+            var appliance = Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+            var messages = appliance.View.FindViewById<RecyclerView>(Resource.Id.messages_recycler_view);
+            View note = null;
+            Eventually(() => { messages.RequestLayout(); return (note = Enumerable.Range(0, messages.ChildCount).Select(messages.GetChildAt).FirstOrDefault(m => m.FindViewById<TextView>(Resource.Id.more_info).IsShown)) != null; });
+            Assert.NotNull(note);
+            note.FindViewById<TextView>(Resource.Id.more_info).Tap();
+            Assert.IsType<RemoteStartHelpActivity>(ActivityHost.RunNext());
         }
 
         [Fact]
@@ -496,12 +549,12 @@ namespace Torrito.Tests
             var drinks = Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
             // The drinks the coffee maker offers; each one picked and started reaches the cloud.
             var list = drinks.View.FindViewById<RecyclerView>(Resource.Id.devicedetails_cm7_drinklist_drinksrecyclerview);
-            Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 4);
+            Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 6);
             // The rows the list's paging layout placed on the screen, in the order of the drinks.
             List<View> rows = null;
             Eventually(() => { list.RequestLayout(); return (rows = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).OrderBy(list.GetChildAdapterPosition).ToList()).Count > 0; });
             var names = rows.Select(row => row.FindViewById<TextView>(Resource.Id.devicedetails_cm7_drink_listitem_textview).Text).ToList();
-            Assert.Equal(new[] { "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
+            Assert.Equal(new[] { "Hot water", "Tea", "Espresso", "Coffee", "Cappuccino", "Latte macchiato" }, names.Where(n => !string.IsNullOrEmpty(n)));
             foreach (var (drink, payload) in new[] { ("Espresso", "00015dc2"), ("Cappuccino", "00015dc5") })
             {
                 rows[names.IndexOf(drink)].Tap();
@@ -527,6 +580,28 @@ namespace Torrito.Tests
             Eventually(() => { statusList.RequestLayout(); return (tiles = Enumerable.Range(0, statusList.ChildCount).Select(statusList.GetChildAt).OfType<ViewGroup>().SelectMany(row => Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt)).OfType<Torrito.Appliances.Droid.Views.CareStatusWidgetView>().ToList()).Count > 0; });
             Assert.Equal(new[] { ("cups left until degreasing", "13"), ("cups left until descaling", "42") },
                 tiles.Select(t => (t.FindViewById<TextView>(Resource.Id.coffeemaker_carestatus_widget_header).Text, t.FindViewById<TextView>(Resource.Id.coffeemaker_care_status_number).Text)));
+        }
+
+        [Fact]
+        public async Task CoffeeMakerScreen_TeaOpensTheTeaPopupWithItsTimer_AndStartedReachesTheCloud()
+        {
+            var activity = await StartAsync();
+            var coffee = Open<CM7CoffeeMakerFragment>(activity, "Coffee maker");
+            var drinks = Assert.IsType<CM7DrinksFragment>(Assert.Single(coffee.ChildFragmentManager.Fragments));
+            var list = drinks.View.FindViewById<RecyclerView>(Resource.Id.devicedetails_cm7_drinklist_drinksrecyclerview);
+            View tea = null;
+            Eventually(() => { list.RequestLayout(); return (tea = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => (list.GetChildViewHolder(row) as Torrito.Appliances.Droid.Views.ViewHolders.DrinkListItemViewHolder)?.ViewModel?.Type == Torrito.Appliances.Models.CoffeMaker.DrinkType.TeaXl)) != null; });
+            tea.Tap();
+            Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpTeaFragment popup = null;
+            Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpTeaFragment>().FirstOrDefault(f => f.View != null)) != null);
+            var title = popup.View.FindViewById<TextView>(Resource.Id.cm7_drinkpopup_title);
+            Eventually(() => title.Text == "Tea");
+            Assert.Equal("Tea", title.Text);
+            Assert.Equal("03:00", popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_teatimer_duration).Text);
+            popup.View.FindViewById<Button>(Resource.Id.cm7_drinkpopup_button).Tap();
+            Eventually(() => _cloud.Actions.Any());
+            // The tea program (24033 = 0x5DE1) requested.
+            Assert.Equal("PUT Devices/001700000017/DOP2/2/1589 {\"Payload\":\"00015de1\"}", Assert.Single(_cloud.Actions));
         }
 
         [Fact]

@@ -156,6 +156,30 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task MyAppliancesDetails_TheCoffeeMakersCupHeatingSwitchedOnReachesTheCloud_AndReadsBack()
+        {
+            var activity = await OpenSettings();
+            activity.ShowFragment(MyAppliancesListFragment.CreateInstance(), "appliances_list");
+            var list = activity.SupportFragmentManager.FindFragmentByTag("appliances_list").View.FindViewById<RecyclerView>(Resource.Id.settingsappliancelist_recyclerView);
+            Rows(list, () => list.GetAdapter().ItemCount == 21).Single(r => r.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_title).Text == "Coffee maker").ItemView.Tap();
+            var details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
+            var settings = details.SupportFragmentManager.Fragments.Single().View.FindViewById<RecyclerView>(Resource.Id.vertical_recyclerview);
+            MenuItemToggleViewHolder cupHeating = null;
+            for (var i = 0; i < 100 && cupHeating == null; i++, Thread.Sleep(100))
+                cupHeating = Rows(settings, () => true).OfType<MenuItemToggleViewHolder>().FirstOrDefault(r => r.ViewModel?.Title == "Cup heating");
+            Assert.False((bool)cupHeating.ViewModel.Value);
+
+            cupHeating.ItemView.FindViewById<Switch>(Resource.Id.settings_menuitem_switch).Tap();
+            for (var i = 0; i < 100 && !_cloud.Actions.Any(a => a.Contains("/DOP2/")); i++) Thread.Sleep(50);
+            // Cup heating is its own object (2/1601), its first attribute on.
+            Assert.Equal("PUT Devices/001700000017/DOP2/2/1601 {\"Payload\":\"000e0002064100010001000100010101\"}", _cloud.Actions.Last());
+            // Read back with the next update of the appliance.
+            await GlobalAppContext.Instance.DeviceRepository.ForceDeviceUpdateAsync();
+            for (var i = 0; i < 100 && !(bool)cupHeating.ViewModel.Value; i++) Thread.Sleep(50);
+            Assert.True((bool)cupHeating.ViewModel.Value);
+        }
+
+        [Fact]
         public async Task RegisterAppliance_RegistersThePickedApplianceWithItsPurchaseDate_ContinueAndRegisterWaitForThem()
         {
             var activity = await OpenSettings();

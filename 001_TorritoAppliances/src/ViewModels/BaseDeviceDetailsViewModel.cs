@@ -783,7 +783,7 @@ namespace Torrito.Appliances.ViewModels
                 editableFields.AddRange(new List<Torrito.Core.Model.Devices.Field>
                 {
                     Torrito.Core.Model.Devices.Field.Program,
-                    Torrito.Core.Model.Devices.Field.Options,
+                    Torrito.Core.Model.Devices.Field.Extras,
                 });
             }
 

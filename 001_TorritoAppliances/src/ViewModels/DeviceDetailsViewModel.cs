@@ -561,7 +561,7 @@ namespace Torrito.Appliances.ViewModels
         public const Field PROGRAMDURATION = Field.Duration;
         public const Field STARTTIMEENDTIME = Field.StartEndTime;
         public const Field ENERGYFEEDBACKAVAL = Field.EnergyWaterEstimated;
-        public const Field TUMBLEDRYER_EXTRAS = Field.Extras;
+        public const Field TUMBLEDRYER_EXTRAS = Field.Options;
 
         private IEnumerable<Field> _visibleFields;
         public IEnumerable<Field> VisibleFields

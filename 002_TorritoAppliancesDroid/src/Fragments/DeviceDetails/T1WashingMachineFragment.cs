@@ -470,7 +470,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // editable.
             _twindosCapdoseView.SetIsEditable(ViewModel.EditableFields.Contains(Field.CapDosing) || ViewModel.EditableFields.Contains(Field.Detergent));
             _stainLevelView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Soiling));
-            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Options));
+            _optionsView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Stains));
             _programmView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Program));
             _temperatureView.SetIsEditable(ViewModel.EditableFields.Contains(Field.Temperature));
             _spinspeedView.SetIsEditable(ViewModel.EditableFields.Contains(Field.SpinningSpeed));

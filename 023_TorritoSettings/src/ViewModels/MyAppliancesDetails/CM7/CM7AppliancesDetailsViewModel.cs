@@ -114,9 +114,9 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
             DeviceDetails = await Connection.GetExtendedDetailsAsync<CoffeeMaker>().ConfigureAwait(false);
             _currentDeviceState = DeviceDetails.State.Value;
 
-            // While the state is On the switch-on action is written, otherwise the switch-off
+            // While the state is On the switch-off action is written, otherwise the switch-on
             // action.
-            DomainProperty<bool> powerValue = DeviceDetails.State.Value == StatusEnum.ON ? DeviceDetails.SwitchOnAction : DeviceDetails.SwitchOffAction;
+            DomainProperty<bool> powerValue = DeviceDetails.State.Value == StatusEnum.ON ? DeviceDetails.SwitchOffAction : DeviceDetails.SwitchOnAction;
 
             // The continuation runs only when the write faults, restoring the toggle from the last
             // read state.
