@@ -112,7 +112,7 @@ namespace Torrito.Tests
 
             var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
             var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
-            Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
+            Eventually(() => { list.RequestLayout(); return list.ChildCount == 23; });
             Assert.Contains("Dishwasher", Enumerable.Range(0, list.ChildCount)
                 .Select(i => list.GetChildAt(i).FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text));
 
@@ -182,7 +182,7 @@ namespace Torrito.Tests
                 {
                     list.RequestLayout();
                     washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
-                    return washer != null && appliancesList.ViewModel.PushConfigurations.Count == 21;
+                    return washer != null && appliancesList.ViewModel.PushConfigurations.Count == 23;
                 });
                 washer.Tap();
                 var rows = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext()).FindViewById<RecyclerView>(SettingsResource.Id.vertical_recyclerview);
@@ -206,7 +206,7 @@ namespace Torrito.Tests
             void StartAndStop()
             {
                 var list = appliances.FindViewById<RecyclerView>(AppliancesResource.Id.deviceList_recyclerView);
-                Eventually(() => { list.RequestLayout(); return list.ChildCount == 21; });
+                Eventually(() => { list.RequestLayout(); return list.ChildCount == 23; });
                 var overflow = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).Single(row => row.FindViewById<TextView>(AppliancesResource.Id.deviceList_item_title).Text == "Washing machine")
                     .FindViewById<ImageButton>(AppliancesResource.Id.deviceList_item_overflow_button);
                 foreach (var action in new[] { "Start", "Stop" })

@@ -302,9 +302,9 @@ namespace Cloud
                 }
                 _dop[key] = (string)JObject.Parse(body)["Payload"];
                 Actions.Add($"{method} {string.Join("/", path)} {body}");
-                // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute;
+                // A program chosen on the appliance (DOP program choice 8906: its second byte; DOP2 program select 2/1577: its first attribute, when the object holds it;
                 // the dishwasher's program request 2/1589: the program after its version) becomes the state's program.
-                var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
+                var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") && _dop[key].Substring(24, 4) == "0001" ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
                 if (chosen != null && key.EndsWith("/DOP2/2/1589") && (int?)device["DeviceIdentification"]["DeviceType"] == 17) Pour((JObject)device["DeviceState"], chosen.Value);
@@ -342,6 +342,8 @@ namespace Cloud
                 else if ((action == 5 && status == 13) || (action == 7 && status == 14)) state["Status"] = 5;
                 else if (action == 2 || action == 7) { state["Status"] = 7; SetProgramPhase(path[1], 0); }
                 if ((int?)state["Status"] == 7 && status != 7) ProgramFinished(path[1]);
+                // An appliance switched on (Power 1) is on (2), switched off (Power 2) off (1).
+                if (change["Power"] != null) state["Status"] = (int)change["Power"] == 1 ? 2 : 1;
             }
             return (204, null);
         }

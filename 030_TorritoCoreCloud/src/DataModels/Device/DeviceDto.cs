@@ -67,6 +67,8 @@ namespace Torrito.Core.Cloud.DataModels.Device
 
         public MobileControl? MobileControl { get; set; }
 
+        public RemoteControl? RemoteControl { get; set; }
+
         public bool SignalInfo { get; set; }
 
         [JsonExtensionData]
@@ -85,6 +87,7 @@ namespace Torrito.Core.Cloud.DataModels.Device
             model.Temperature = Temperature;
             model.PlateStep = PlateStep;
             model.MobileControl = MobileControl ?? default(MobileControl);
+            model.RemoteControl = RemoteControl ?? default(RemoteControl);
             model.SignalInfo = SignalInfo;
             return model;
         }

@@ -23,6 +23,7 @@ namespace Torrito.Core.Cloud.DataModels.Device
                 Temperature = device.DeviceState?.Temperature,
                 PlateStep = device.DeviceState?.PlateStep,
                 MobileControl = device.DeviceState?.MobileControl,
+                RemoteControl = device.DeviceState?.RemoteControl,
                 SignalInfo = device.DeviceState?.SignalInfo ?? false
             },
             ProductList = device.ProductList,
