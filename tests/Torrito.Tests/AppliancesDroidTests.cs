@@ -272,7 +272,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task Extras_OneSwitchedOnTheWashingMachineReachesTheCloud_AndTheDryerAndTheAutostartDishwasherShowTheirs()
+        public async Task Extras_TwoSwitchedOnTheWashingMachineReachTheCloud_AndTheDryerAndTheAutostartDishwasherShowTheirs()
         {
             var activity = await StartAsync();
             // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5).
@@ -288,6 +288,12 @@ namespace Torrito.Tests
             Assert.Equal("PUT Devices/000100000001/DOP2/2/1577", _cloud.Actions.Single().Split(' ')[0] + " " + _cloud.Actions.Single().Split(' ')[1]);
             Assert.Contains("000e1000100001010000020100000301000004010000050101", _cloud.Actions.Single());
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
+            Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
+            // A second extra, short, switched on too: both go out and read back.
+            list.PerformItemClick(null, 0, 0);
+            Eventually(() => _cloud.Actions.Count == 2);
+            Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
+            Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             popup.Finish();
             ActivityHost.RunNext();
