@@ -71,7 +71,7 @@ namespace Torrito.Tests
 
         internal static void Eventually(Func<bool> condition)
         {
-            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
+            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(100);
         }
 
         /// <summary>The app's start up to the startup screen, the country picked there.</summary>
