@@ -646,13 +646,32 @@ namespace Torrito.Tests
             // The recommendations come first; the custom tab is empty until a dish is added on it.
             var popup = OpenScreens();
             Assert.Equal(30, Dishes<TempControlRecommendationsFragment>(popup).Length);
+            // Each dish is written in the add (or edit) dialog and saved with its positive button.
+            void Save(string dish, string[] listed)
+            {
+                AddOrEditCustomTempControlFragment add = null;
+                Eventually(() => (add = popup.SupportFragmentManager.Fragments.OfType<AddOrEditCustomTempControlFragment>().LastOrDefault(f => f.Dialog?.IsShowing == true)) != null);
+                var dialog = Assert.IsType<AlertDialog>(add.Dialog);
+                dialog.View.FindViewById<EditText>(Resource.Id.add_temp_control_edit_text).Text = dish;
+                Assert.True(dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
+                Eventually(() => Dishes<TempControlCustomFragment>(popup).SequenceEqual(listed));
+            }
+            // Picks an entry of a listed dish's overflow menu (edit, then delete).
+            void Overflow(int row, int entry)
+            {
+                var customList = popup.SupportFragmentManager.Fragments.OfType<TempControlCustomFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+                customList.GetChildAt(row).FindViewById<View>(Resource.Id.temp_control_item_overflow).Tap();
+                Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(entry));
+            }
             CustomTab(popup).View.FindViewById<View>(Resource.Id.temp_control_add_button).Tap();
-            AddOrEditCustomTempControlFragment add = null;
-            Eventually(() => (add = popup.SupportFragmentManager.Fragments.OfType<AddOrEditCustomTempControlFragment>().FirstOrDefault()) != null);
-            var dialog = Assert.IsType<AlertDialog>(add.Dialog);
-            dialog.View.FindViewById<EditText>(Resource.Id.add_temp_control_edit_text).Text = "Pancakes";
-            Assert.True(dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
-            Assert.Equal(new[] { "Pancakes" }, Dishes<TempControlCustomFragment>(popup));
+            Save("Pancakes", new[] { "Pancakes" });
+            CustomTab(popup).View.FindViewById<View>(Resource.Id.temp_control_add_button).Tap();
+            Save("Omelette", new[] { "Pancakes", "Omelette" });
+            Overflow(0, 0);
+            Save("Crepes", new[] { "Crepes", "Omelette" });
+            // The deleted dish goes once its undo bar times out.
+            Overflow(1, 1);
+            Android.Support.Design.Widget.Snackbar.LastShown.Timeout();
             // The help shows the page that the app ships.
             popup.TapMenuItem(Resource.Id.menu_tempcontrol_help);
             Eventually(() => ActivityHost.PendingCount > 0);
@@ -664,7 +683,7 @@ namespace Torrito.Tests
             // Opened again, the screens list the dish.
             popup = OpenScreens();
             CustomTab(popup);
-            Assert.Equal(new[] { "Pancakes" }, Dishes<TempControlCustomFragment>(popup));
+            Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
         }
 
         [Fact]
