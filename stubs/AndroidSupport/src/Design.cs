@@ -242,9 +242,13 @@ namespace Android.Support.Design.Widget
         public Snackbar AddCallback(Callback callback) { callbacks.Add(callback); return this; }
         public Snackbar SetCallback(Callback callback) { callbacks.Clear(); callbacks.Add(callback); return this; }
 
+        /// <summary>The snackbar shown last, for the host to time out or press its action as the user would.</summary>
+        public static Snackbar LastShown { get; private set; }
+
         public void Show()
         {
             IsShown = true;
+            LastShown = this;
             foreach (var c in callbacks.ToArray()) c.OnShown(this);
         }
 
