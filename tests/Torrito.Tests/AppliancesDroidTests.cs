@@ -272,7 +272,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task Extras_TwoSwitchedOnTheWashingMachineReachTheCloud_AndTheDryerAndTheAutostartDishwasherShowTheirs()
+        public async Task Extras_TwoSwitchedOnTheWashingMachineAndOneOnTheAutostartDishwasherReachTheCloud_AndTheDryerShowsItsExtras()
         {
             var activity = await StartAsync();
             // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5).
@@ -307,13 +307,21 @@ namespace Torrito.Tests
             Assert.Equal(ViewStates.Visible, dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility);
             activity.SupportFragmentManager.PopBackStackImmediate();
 
-            // The autostart dishwasher's extras row shows the extra its program select object holds.
+            // The autostart dishwasher's extras row shows the extra its program select object holds; switched on from its popup, it goes out in that object.
             var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
             var appliance = Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
             var extras = appliance.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_options);
             Eventually(() => extras.IsShown && appliance.ViewModel.Extras.Count == 1);
             Assert.True(extras.IsShown);
             Assert.Equal("Short", appliance.ViewModel.Extras.Single().Title);
+            Eventually(() => extras.Enabled);
+            extras.Tap();
+            var dishwasherPopup = Assert.IsType<G7000OptionsSelectionPopUp>(ActivityHost.RunNext());
+            var dishwasherList = dishwasherPopup.SupportFragmentManager.FindFragmentByTag("G7000OptionsSelectionFragment").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist);
+            dishwasherList.PerformItemClick(null, 0, 0);
+            Eventually(() => _cloud.Actions.Any());
+            Assert.Equal("PUT Devices/000700000007/DOP2/2/1577", _cloud.Actions.First().Split(' ')[0] + " " + _cloud.Actions.First().Split(' ')[1]);
+            Assert.Contains("0018000206290001000100010004100001000310000100010101", _cloud.Actions.First());
         }
 
         [Fact]

@@ -776,9 +776,10 @@ namespace Torrito.Appliances.ViewModels
 
             var editableFields = new List<Torrito.Core.Model.Devices.Field>();
 
-            // The program and its options are editable only while mobile control is on. The start
-            // time depends solely on the model's writable flag.
-            if (Device.IsMobileControlOn())
+            // The program and its options are editable while mobile control is on, or while the
+            // model is in its mobile-control mode. The start time depends solely on the model's
+            // writable flag.
+            if (Device.IsMobileControlOn() || ApplianceModel.IsMobileControllable())
             {
                 editableFields.AddRange(new List<Torrito.Core.Model.Devices.Field>
                 {
