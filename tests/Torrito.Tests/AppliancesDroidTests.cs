@@ -387,7 +387,7 @@ namespace Torrito.Tests
             var activity = await StartAsync();
             var dishwasher = Open<T8DishWasherFragment>(activity, "Semi-professional dishwasher");
             var detergent = dishwasher.View.FindViewById<FillLevelView>(Resource.Id.dishwasher_filllevels_detergent);
-            Eventually(() => dishwasher.ViewModel.HasExternalDetergent && detergent.Visibility == ViewStates.Visible);
+            Eventually(() => dishwasher.ViewModel.HasExternalDetergent && dishwasher.ViewModel.DetergentViewModel != null && detergent.Visibility == ViewStates.Visible);
             Assert.Equal(ViewStates.Visible, detergent.Visibility);
             detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value).Tap();
             var popup = Assert.IsType<DWDetergentPopUp>(ActivityHost.RunNext());
@@ -714,7 +714,10 @@ namespace Torrito.Tests
                 // The machine is ready: every drink may be chosen.
                 Eventually(() => drinks.ViewModel.Drinks.Count(d => d.IsEnabled) == 6);
                 Assert.Equal(6, drinks.ViewModel.Drinks.Count(d => d.IsEnabled));
-                rows[names.IndexOf(drink)].Tap();
+                // The row that shows the drink now (an update lays the list out anew).
+                View row = null;
+                Eventually(() => { list.RequestLayout(); return (row = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(r => r.FindViewById<TextView>(Resource.Id.devicedetails_cm7_drink_listitem_textview).Text == drink)) != null; });
+                row.Tap();
                 Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment popup = null;
                 Eventually(() => (popup = drinks.ChildFragmentManager.Fragments.OfType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.CM7DrinkPopUp.CM7DrinkPopUpCoffeeFragment>().FirstOrDefault(f => f.View != null)) != null);
                 var title = popup.View.FindViewById<TextView>(Resource.Id.cm7_drinkpopup_title);
