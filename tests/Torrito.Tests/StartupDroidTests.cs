@@ -182,7 +182,7 @@ namespace Torrito.Tests
                 {
                     list.RequestLayout();
                     washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
-                    return washer != null && appliancesList.ViewModel.PushConfigurations.Count == 23;
+                    return washer != null && appliancesList.ViewModel.PushConfigurations.ToArray().Any(c => c.FabricationNumber == "000100000001");
                 });
                 washer.Tap();
                 var rows = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext()).FindViewById<RecyclerView>(SettingsResource.Id.vertical_recyclerview);
