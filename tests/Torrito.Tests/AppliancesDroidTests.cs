@@ -444,12 +444,16 @@ namespace Torrito.Tests
             picker.UpdateTime(hour, minute);
             picker.Confirm();
             var row = plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
-            G7000ProgramSelectionPopUp popup = null;
-            Eventually(() => { row.Tap(); return (popup = ActivityHost.RunNext() as G7000ProgramSelectionPopUp) != null; });
-            Assert.NotNull(popup);
-            var index = plan.ViewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
-            popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
-            Eventually(() => row.ValueTextView.Text == program);
+            // A poll that lands on the pick shows the appliance's programme again: the user picks once more.
+            for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
+            {
+                G7000ProgramSelectionPopUp popup = null;
+                Eventually(() => { row.Tap(); return (popup = ActivityHost.RunNext() as G7000ProgramSelectionPopUp) != null; });
+                Assert.NotNull(popup);
+                var index = plan.ViewModel.PossibleProgramms.FindIndex(p => p.ProgramText == program);
+                popup.FindViewById<ListView>(Resource.Id.programm_selection_proglist).PerformItemClick(null, index, index);
+                Eventually(() => row.ValueTextView.Text == program);
+            }
             Assert.Equal(program, row.ValueTextView.Text);
             create.TapMenuItem(Resource.Id.menu_custom_autostart_done);
             Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == plans + 1);

@@ -180,6 +180,8 @@ namespace Torrito.Tests
                 View washer = null;
                 Eventually(() =>
                 {
+                    // The list keeps the repository's order, which updates change: scrolled to the washing machine's row.
+                    list.ScrollToPosition(Math.Max(0, appliancesList.ViewModel.Devices.ToArray().ToList().FindIndex(d => d.MyAppliance.FabricationNumber == "000100000001")));
                     list.RequestLayout();
                     washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
                     return washer != null && appliancesList.ViewModel.PushConfigurations.ToArray().Any(c => c.FabricationNumber == "000100000001");
