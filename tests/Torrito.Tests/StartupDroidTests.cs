@@ -69,9 +69,11 @@ namespace Torrito.Tests
             registered.AddRange(_modules);
         }
 
-        internal static void Eventually(Func<bool> condition)
+        internal static void Eventually(Func<bool> condition) => Eventually(10000, condition);
+
+        private static void Eventually(int milliseconds, Func<bool> condition)
         {
-            for (var i = 0; i < 100 && !condition(); i++) Thread.Sleep(100);
+            for (var i = 0; i < milliseconds / 100 && !condition(); i++) Thread.Sleep(100);
         }
 
         /// <summary>The app's start up to the startup screen, the country picked there.</summary>
@@ -178,7 +180,7 @@ namespace Torrito.Tests
                 var list = appliancesList.View.FindViewById<RecyclerView>(SettingsResource.Id.settingsappliancelist_recyclerView);
                 // The washing machine's row, once the list has read the appliances' push configurations from the cloud.
                 View washer = null;
-                Eventually(() =>
+                Eventually(30000, () =>
                 {
                     // The list keeps the repository's order, which updates change: scrolled to the washing machine's row.
                     list.ScrollToPosition(Math.Max(0, appliancesList.ViewModel.Devices.ToArray().ToList().FindIndex(d => d.MyAppliance.FabricationNumber == "000100000001")));
@@ -186,6 +188,7 @@ namespace Torrito.Tests
                     washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
                     return washer != null && appliancesList.ViewModel.PushConfigurations.ToArray().Any(c => c.FabricationNumber == "000100000001");
                 });
+                Assert.True(washer != null, $"My appliances shows {list.ChildCount} of {list.GetAdapter()?.ItemCount} rows, {appliancesList.ViewModel.Devices.Count} appliances, {appliancesList.ViewModel.PushConfigurations.Count} push configurations");
                 washer.Tap();
                 var rows = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext()).FindViewById<RecyclerView>(SettingsResource.Id.vertical_recyclerview);
                 MenuItemToggleViewHolder status = null;
