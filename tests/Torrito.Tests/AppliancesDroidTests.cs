@@ -304,6 +304,7 @@ namespace Torrito.Tests
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             Eventually(() => dryer.ViewModel.Extras.Count == 2);
             Assert.Equal(new[] { "Eco", "Gentle" }, dryer.ViewModel.Extras.Select(e => e.Title));
+            Eventually(() => dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility == ViewStates.Visible);
             Assert.Equal(ViewStates.Visible, dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility);
             activity.SupportFragmentManager.PopBackStackImmediate();
 
