@@ -252,5 +252,22 @@ namespace Torrito.Tests
             for (var i = 0; i < 100 && activity.SupportFragmentManager.FindFragmentByTag("register_appliance_successful") == null; i++) Thread.Sleep(50);
             Assert.IsType<RegisterApplianceSuccessfulFragment>(activity.SupportFragmentManager.FindFragmentByTag("register_appliance_successful"));
         }
+
+        [Fact]
+        public async Task ChangePassword_ShowsItsTitle_AndANewPasswordTheRuleRefusesShowsTheRulesMessage()
+        {
+            var activity = await OpenSettings();
+            OverviewRows(activity).OfType<MenuItemDescriptionViewHolder>().Single(d => d.ViewModel.SettingItem == SettingItem.ChangePassword).ItemView.Tap();
+            var screen = Assert.IsType<ChangePasswordFragment>(activity.SupportFragmentManager.FindFragmentByTag("change_password"));
+            Assert.Equal(Localize("APP__SETTINGS_CHANGE_PASSWORD__INFO"), activity.SupportActionBar.Title);
+
+            var newPassword = screen.View.FindViewById<EditText>(Resource.Id.changepassword_newpassword_edittext);
+            screen.View.FindViewById<EditText>(Resource.Id.changepassword_oldpassword_edittext).Text = "secret";
+            newPassword.Text = "ab12";
+            Assert.Equal(Localize("APP__ONBOARDING_TEXT_PASSWORD_VALIDATION_LENGTH__INFO"), newPassword.Error);
+            Assert.False(screen.View.FindViewById<Button>(Resource.Id.changepassword_changepassword_button).Enabled);
+            newPassword.Text = "abcd1234";
+            Assert.Null(newPassword.Error);
+        }
     }
 }

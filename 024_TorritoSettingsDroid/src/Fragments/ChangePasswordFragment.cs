@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using Torrito.Application.Droid.Base.Interfaces;
 using Torrito.Settings.Droid.Fragments.Base;
 using Torrito.Settings.ViewModels.ChangePassword;
 
@@ -25,12 +26,27 @@ namespace Torrito.Settings.Droid.Fragments
             oldPassword.Hint = ViewModel.OldPasswordTitle;
             newPassword.Hint = ViewModel.NewPasswordTitle;
             oldPassword.TextChanged += (sender, e) => ViewModel.OldPassword = oldPassword.Text;
-            newPassword.TextChanged += (sender, e) => ViewModel.NewPassword = newPassword.Text;
+            newPassword.TextChanged += (sender, e) =>
+            {
+                ViewModel.NewPassword = newPassword.Text;
+                // The rule's message shows on the field while the rule refuses the password (an
+                // empty field counts as valid); null clears it.
+                newPassword.Error = ViewModel.PasswordValidationResult.IsValid ? null : ViewModel.PasswordValidationResult.Error;
+            };
 
             _changeButton = view.FindViewById<Button>(Resource.Id.changepassword_changepassword_button);
             _changeButton.Text = ViewModel.SavePasswordButtonTitle;
             _changeButton.Click += async (sender, e) => await ViewModel.ChangePasswordAsync();
             return view;
+        }
+
+        /// <summary>
+        /// The settings screen this one leaves for shows the activity's own title again.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            (Activity as ISinglePaneFragmentNavigation)?.SetDefaultTitle();
+            base.OnDestroyView();
         }
 
         protected override void SubscribeCallbacks()
@@ -68,6 +84,15 @@ namespace Torrito.Settings.Droid.Fragments
 
         protected override void _update_all()
         {
+            if (Context is ISinglePaneFragmentNavigation navigation)
+            {
+                navigation.SetTitle(ViewModel.PageTitle);
+            }
+            else
+            {
+                Activity.Title = ViewModel.PageTitle;
+            }
+
             if (_changeButton != null)
             {
                 _changeButton.Enabled = ViewModel.CanChangePassword;
