@@ -413,7 +413,7 @@ namespace Torrito.Tests
         }
 
         /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
-        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0)
+        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false)
         {
             var plans = autostart.ViewModel.RinsePlans.Count;
             autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Tap();
@@ -457,6 +457,17 @@ namespace Torrito.Tests
                 Eventually(() => row.ValueTextView.Text == program);
             }
             Assert.Equal(program, row.ValueTextView.Text);
+            if (shortOn)
+            {
+                // The extras popup's Short switched on: the appliance takes it, and the plan with it.
+                var options = plan.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_options);
+                G7000OptionsSelectionPopUp popup = null;
+                Eventually(() => plan.ViewModel.Extras?.Count == 1 && options.Tap() && (popup = ActivityHost.RunNext() as G7000OptionsSelectionPopUp) != null);
+                popup.SupportFragmentManager.FindFragmentByTag("G7000OptionsSelectionFragment").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist).PerformItemClick(null, 0, 0);
+                Eventually(() => plan.ViewModel.Extras.Single().IsSelected);
+                popup.Finish();
+                ActivityHost.RunNext();
+            }
             create.TapMenuItem(Resource.Id.menu_custom_autostart_done);
             Eventually(() => ActivityHost.Current == activity && autostart.ViewModel.RinsePlans.Count == plans + 1);
         }
@@ -539,7 +550,7 @@ namespace Torrito.Tests
         {
             var activity = await StartAsync();
             var autostart = OpenAutostart(activity);
-            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", new[] { DayOfWeek.Monday }, 15);
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", new[] { DayOfWeek.Monday }, 15, shortOn: true);
             Assert.Contains("\"StartDelay\":15,", _cloud.Actions.Last());
 
             var list = autostart.View.FindViewById<RecyclerView>(Resource.Id.g7000_autostart_rinse_plan_list);
@@ -548,9 +559,9 @@ namespace Torrito.Tests
             var opened = Assert.IsType<G7000CreateNewRinsePlanActivity>(ActivityHost.RunNext());
             var plan = opened.SupportFragmentManager.Fragments.OfType<G7000RinsePlanFragment>().Single();
             string Value(int row) => plan.View.FindViewById<HorizontalTitleValueView>(row).ValueTextView.Text;
-            Eventually(() => !plan.ViewModel.IsDataLoading && Value(Resource.Id.dishwasher_notifications) == "15 minutes before");
-            Assert.Equal(("15 minutes before", "Normal 55", DayOfWeek.Monday.GetDayOfWeekTranslation()),
-                (Value(Resource.Id.dishwasher_notifications), Value(Resource.Id.dishwasher_prog_selection), Value(Resource.Id.dishwasher_prog_repetition)));
+            Eventually(() => !plan.ViewModel.IsDataLoading && Value(Resource.Id.dishwasher_notifications) == "15 minutes before" && Value(Resource.Id.dishwasher_prog_options) == "Short");
+            Assert.Equal(("15 minutes before", "Normal 55", DayOfWeek.Monday.GetDayOfWeekTranslation(), "Short"),
+                (Value(Resource.Id.dishwasher_notifications), Value(Resource.Id.dishwasher_prog_selection), Value(Resource.Id.dishwasher_prog_repetition), Value(Resource.Id.dishwasher_prog_options)));
             Assert.Equal(DateTime.Today.AddHours(7.5).ToString("t"), plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time1value).Text);
         }
 

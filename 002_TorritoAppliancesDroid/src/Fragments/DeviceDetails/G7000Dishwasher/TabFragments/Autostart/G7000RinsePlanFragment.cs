@@ -21,6 +21,7 @@ using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragme
 using Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFragments.Autostart.RepetitionSelection;
 using Torrito.Appliances.Enums;
 using Torrito.Appliances.ViewModels;
+using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher;
 using Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs.Autostart;
 using Torrito.Appliances.ViewModels.DeviceDetails.Tx;
 using Torrito.Core.Appliances;
@@ -385,7 +386,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
             else
             {
                 _optionSelection.Visibility = ViewStates.Visible;
-                _optionSelection.SetValue(rinsePlan.Extras.ToString());
+                // The plan's extras that are on, named as the extras popup names them; none on
+                // leaves the value empty.
+                var extras = rinsePlan.Extras;
+                var on = new[] { (extras.Express, G7000DishWasherExtrasType.ExtraExpress), (extras.HotZone, G7000DishWasherExtrasType.ExtraHotZone),
+                    (extras.Clean, G7000DishWasherExtrasType.ExtraClean), (extras.Dry, G7000DishWasherExtrasType.ExtraDry) }.Where(extra => extra.Item1).Select(extra => extra.Item2);
+                _optionSelection.SetValue(string.Join(", ", ViewModel.Extras?.Where(extra => on.Contains(extra.ExtrasType)).Select(extra => extra.Title) ?? Enumerable.Empty<string>()));
             }
             _optionSelection.SetIsEditable(false);
 
@@ -635,6 +641,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
                 switch (e.PropertyName)
                 {
                     case "SelectedRinsePlan":
+                    // The names of the plan's extras come with the appliance's extras, which may be
+                    // read after the plan.
+                    case nameof(ViewModel.Extras):
                         SetValuesForSelectedRinsePlan();
                         break;
                     case "IsDataLoading":
