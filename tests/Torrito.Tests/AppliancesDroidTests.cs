@@ -668,9 +668,11 @@ namespace Torrito.Tests
                 tabs.View.FindViewById<Android.Support.Design.Widget.TabLayout>(Resource.Id.temp_control_tab_layout).GetTabAt(1).Select();
                 return tabs;
             }
-            // The recommendations come first; the custom tab is empty until a dish is added on it.
+            // The recommendations come first, with no overflow menu; the custom tab is empty until a dish is added on it.
             var popup = OpenScreens();
             Assert.Equal(30, Dishes<TempControlRecommendationsFragment>(popup).Length);
+            var recommendations = popup.SupportFragmentManager.Fragments.OfType<TempControlRecommendationsFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+            Assert.All(Enumerable.Range(0, recommendations.ChildCount), i => Assert.Equal(ViewStates.Gone, recommendations.GetChildAt(i).FindViewById<View>(Resource.Id.temp_control_item_overflow).Visibility));
             // Each dish is written in the add (or edit) dialog and saved with its positive button.
             void Save(string dish, string[] listed)
             {

@@ -354,6 +354,8 @@ namespace Android.Views
             if (text != null && made is Android.Widget.TextView textView) textView.Text = Android.Content.Res.ResourceTable.Text(asker, text);
             var background = (string)element.Attribute(XName.Get("background", AndroidNs));
             if (background != null && background.StartsWith("@drawable/")) made.Background = context.Resources.GetDrawable(asker.IdOf("Drawable", background.Substring(10)) ?? 0);
+            var visibility = (string)element.Attribute(XName.Get("visibility", AndroidNs));
+            if (visibility != null) made.Visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
             if (made is ViewStub stub)
             {
                 var stubLayout = (string)element.Attribute(XName.Get("layout", AndroidNs));
