@@ -250,13 +250,19 @@ namespace Torrito.Settings
                 switch (e.Action)
                 {
                     case NotifyObservableCollectionChangedAction.Add:
-                        Devices.Insert(e.NewStartingIndex, new ItemViewModel(MainThreadDispatcher, e.ChangedItem));
+                        Devices.Insert(e.Index, new ItemViewModel(MainThreadDispatcher, e.ChangedItem));
+                        break;
+                    // Appliances added at once (the repository's first load among them) rebuild the
+                    // rows, and the push configurations are read again for them.
+                    case NotifyObservableCollectionChangedAction.AddAll:
+                        InitializeItemsFromRepository();
+                        GetAppliancePushConfigurationsAsync().ConfigureAwait(true);
                         break;
                     case NotifyObservableCollectionChangedAction.Remove:
-                        Devices.RemoveAt(e.OldStartingIndex);
+                        Devices.RemoveAt(e.Index);
                         break;
                     case NotifyObservableCollectionChangedAction.Replace:
-                        Devices[e.NewStartingIndex] = new ItemViewModel(MainThreadDispatcher, e.NewItem);
+                        Devices[e.Index] = new ItemViewModel(MainThreadDispatcher, e.NewItem);
                         break;
                     case NotifyObservableCollectionChangedAction.Move:
                         Devices.Move(e.OldStartingIndex, e.NewStartingIndex);

@@ -92,8 +92,13 @@ namespace Torrito.Tests
             var groups = new GroupRegisterService(crypto, new PairingRestService(_client, new PairingJsonService(), crypto, new DeviceCloudService(_client)));
             var list = new DeviceListViewModel(_dispatcher, _repository, _connections, _session, new TelemetryService(), new DeviceCloudService(_client), groups);
             list.ActivatePolling();
-            list.DeactivatePolling();
             Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Semi-professional dishwasher", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Wall oven", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Items.Select(item => item.DeviceNameText).OrderBy(name => name));
+            // An appliance removed in the middle of the list takes only its own row.
+            var listed = list.Items.Select(item => item.FabricationNumber).ToList();
+            await new DeviceCloudService(_client).DeleteDeviceAsync(listed[listed.Count / 2]);
+            await _repository.ForceDeviceUpdateAsync();
+            Assert.Equal(listed.Where(n => n != listed[listed.Count / 2]), list.Items.Select(item => item.FabricationNumber));
+            list.DeactivatePolling();
 
             // Signed out, the list stays empty unless demo mode is on; then it shows the demo appliances.
             var demo = new DeviceListViewModel(_dispatcher, new MockedDeviceRepository(), _connections, new CloudTests.Session(), new TelemetryService(), new DeviceCloudService(_client), groups);

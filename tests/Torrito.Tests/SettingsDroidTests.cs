@@ -158,7 +158,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task MyAppliances_OnItsReturnTheListReloads_ANotificationSettingReadsBackOn_ARemovedApplianceIsGone()
+        public async Task MyAppliances_OnItsReturnTheListReloads_ANotificationSettingReadsBackOn_ARemovedApplianceTakesOnlyItsOwnRow()
         {
             var activity = await OpenSettings();
             // The phone's push token, which the cloud needs before it takes notification settings.
@@ -166,9 +166,12 @@ namespace Torrito.Tests
             StartupDroidTests.Eventually(() => GlobalAppContext.Instance.SessionStore.PushTokenIsSynchronized);
             OverviewRows(activity).OfType<MenuItemDescriptionViewHolder>().First(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.Tap();
             var list = activity.SupportFragmentManager.FindFragmentByTag("appliances_list").View.FindViewById<RecyclerView>(Resource.Id.settingsappliancelist_recyclerView);
-            RecyclerView.ViewHolder First() => Rows(list, () => list.GetAdapter().ItemCount > 0)[0];
-            var fabricationNumber = First().ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text;
-            var count = list.GetAdapter().ItemCount;
+            RecyclerView.ViewHolder[] Listed() => Rows(list, () => list.GetAdapter().ItemCount > 0);
+            string Text(RecyclerView.ViewHolder row, int id) => row.ItemView.FindViewById<TextView>(id).Text;
+            // A row in the middle of the list.
+            var before = Listed().Select(r => Text(r, Resource.Id.settings_menuitem_subtitle)).ToList();
+            var middle = before.Count / 2;
+            var fabricationNumber = before[middle];
 
             MenuItemToggleViewHolder StatusToggle(DeviceSettingsOverlayActivity details)
             {
@@ -179,7 +182,7 @@ namespace Torrito.Tests
             Switch StatusSwitch(MenuItemToggleViewHolder toggle) => toggle.ItemView.FindViewById<Switch>(Resource.Id.settings_menuitem_switch);
 
             // The status notifications switched on reach the cloud.
-            First().ItemView.Tap();
+            Listed()[middle].ItemView.Tap();
             var details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
             var status = StatusToggle(details);
             Assert.False(StatusSwitch(status).Checked);
@@ -192,7 +195,7 @@ namespace Torrito.Tests
             // again read them back on.
             var listed = (MyAppliancesListFragment)activity.SupportFragmentManager.FindFragmentByTag("appliances_list");
             StartupDroidTests.Eventually(() => listed.ViewModel.PushConfigurations.ToArray().Any(p => p.FabricationNumber == fabricationNumber && p.HasInformationPushMessageEnabled));
-            First().ItemView.Tap();
+            Listed()[middle].ItemView.Tap();
             details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
             Assert.True(StatusSwitch(StatusToggle(details)).Checked);
 
@@ -201,9 +204,14 @@ namespace Torrito.Tests
             StartupDroidTests.Eventually(() => remove.IsShown);
             Assert.True(remove.Tap());
             ((Android.Support.V7.App.AlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
-            StartupDroidTests.Eventually(() => ActivityHost.Current == activity && list.GetAdapter().ItemCount == count - 1);
-            Assert.Equal(count - 1, list.GetAdapter().ItemCount);
-            Assert.DoesNotContain(fabricationNumber, Rows(list, () => true).Select(r => r.ItemView.FindViewById<TextView>(Resource.Id.settings_menuitem_subtitle).Text));
+            StartupDroidTests.Eventually(() => ActivityHost.Current == activity && list.GetAdapter().ItemCount == before.Count - 1);
+            // Exactly its row is gone; the next row, now in its place, opens its own appliance's settings.
+            Assert.Equal(before.Where(n => n != fabricationNumber), Listed().Select(r => Text(r, Resource.Id.settings_menuitem_subtitle)));
+            var next = Text(Listed()[middle], Resource.Id.settings_menuitem_title);
+            Listed()[middle].ItemView.Tap();
+            details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
+            StartupDroidTests.Eventually(() => details.Title == next);
+            Assert.Equal(next, details.Title);
         }
 
         [Fact]

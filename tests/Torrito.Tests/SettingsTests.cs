@@ -60,10 +60,12 @@ namespace Torrito.Tests
         [Fact]
         public async Task MyAppliances_AreListedAndRenamed()
         {
+            // Opened before the repository's first load, the list shows the appliances it brings, with their push configurations.
             var repository = new DeviceRepository(_client);
-            await repository.ForceDeviceUpdateAsync();
             var list = new MyAppliancesListViewModel(repository, new PushNotificationConfigurationService(_client, _session), _dispatcher);
             list.ActivatePolling();
+            await repository.ForceDeviceUpdateAsync();
+            await Eventually(() => list.Devices.All(d => list.PushConfigurations.ToArray().Any(p => p?.FabricationNumber == d.MyAppliance.FabricationNumber)));
             list.DeactivatePolling();
             Assert.Equal(new[] { "Coffee maker", "Dishwasher", "Dishwasher with autostart", "Freezer", "Fridge-freezer", "Hob", "Hood", "Induction hob", "Oven", "Oven with microwave", "Refrigerator", "Semi-professional dishwasher", "Steam combination oven", "Steam oven", "Steam oven with microwave", "Tumble dryer", "Wall oven", "Warming drawer", "Washer-dryer", "Washing machine", "Wine cabinet", "Wine storage cabinet", "Wine temperature cabinet" }, list.Devices.Select(d => d.DeviceTypeText).OrderBy(n => n));
 

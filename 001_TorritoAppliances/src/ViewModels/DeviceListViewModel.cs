@@ -212,7 +212,7 @@ namespace Torrito.Appliances.ViewModels
                             // Looks up the item by the repository's index, which relies on Items
                             // keeping the same order as the repository. Any failure is logged and
                             // the event is dropped.
-                            var itemViewModel = Items.ElementAt(e.OldStartingIndex);
+                            var itemViewModel = Items.ElementAt(e.Index);
                             Items.Remove(itemViewModel);
                             itemViewModel.Dispose();
                         }
@@ -234,7 +234,7 @@ namespace Torrito.Appliances.ViewModels
                     case NotifyObservableCollectionChangedAction.Replace:
                         // The replacement is appended at the end of Items rather than at the old
                         // index. The old item is disposed so its observers are detached.
-                        var oldItem = Items.ElementAt(e.OldStartingIndex);
+                        var oldItem = Items.ElementAt(e.Index);
                         Items.Remove(oldItem);
                         oldItem.Dispose();
                         var newItem = new ItemViewModel(_mainThreadDispatcher, _appliancesConnections,
