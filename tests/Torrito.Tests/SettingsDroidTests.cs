@@ -215,7 +215,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task MyAppliancesDetails_TheCoffeeMakersCupHeatingSwitchedOnReachesTheCloud_AndReadsBack()
+        public async Task MyAppliancesDetails_TheCoffeeMakersCupHeatingSwitchedOnReachesTheCloud_AndReadsBack_ItsPowerShowsOnAndSwitchesOff()
         {
             var activity = await OpenSettings();
             activity.ShowFragment(MyAppliancesListFragment.CreateInstance(), "appliances_list");
@@ -236,6 +236,15 @@ namespace Torrito.Tests
             await GlobalAppContext.Instance.DeviceRepository.ForceDeviceUpdateAsync();
             for (var i = 0; i < 100 && !(bool)cupHeating.ViewModel.Value; i++) Thread.Sleep(50);
             Assert.True((bool)cupHeating.ViewModel.Value);
+
+            // The coffee maker is on, and its Power row shows it on; switched off there, it gets the switch-off action.
+            var power = Rows(settings, () => true).OfType<MenuItemToggleWithDescriptionViewHolder>().Single(r => r.ViewModel.AccessibilityIdentifier == Torrito.Client.TestIds.TestIds.SettingsMyAppliancesDetailsPowerNameCell)
+                .ItemView.FindViewById<Switch>(Resource.Id.settings_menuitem_switch);
+            StartupDroidTests.Eventually(() => power.Checked);
+            Assert.True(power.Checked);
+            power.Tap();
+            StartupDroidTests.Eventually(() => _cloud.Actions.ToArray().Contains("PUT Devices/001700000017/State {\"Power\":2}"));
+            Assert.Contains("PUT Devices/001700000017/State {\"Power\":2}", _cloud.Actions.ToArray());
         }
 
         [Fact]

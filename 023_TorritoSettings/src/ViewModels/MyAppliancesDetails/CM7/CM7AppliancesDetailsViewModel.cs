@@ -45,13 +45,13 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
         protected override (string title, List<BaseMenuItemViewModel> entries) CreateGeneralSection(bool useMultiColumns = false)
         {
             var settings = base.CreateGeneralSection(useMultiColumns);
-            // The power toggle shows the inverse of the On state: On gives false, any other state,
-            // including no details, gives true.
+            // The power toggle shows whether the state is On: any other state, including no
+            // details, shows it off.
             _powerToggle = new MenuItemToggleWithDescriptionViewModel
             {
                 Title = PowerTitle,
                 Description = PowerSubtitle,
-                Value = DeviceDetails?.State.Value == StatusEnum.ON ? false : true,
+                Value = DeviceDetails?.State.Value == StatusEnum.ON,
                 AccessibilityIdentifier = TestIds.SettingsMyAppliancesDetailsPowerNameCell,
                 ToggleCommand = new RelayCommand<bool>(PowerToggleChanged),
                 PreferredColumn = 0,
@@ -124,7 +124,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
                     .ContinueWith(task =>
                     {
                         _currentDeviceState = DeviceDetails.State.Value;
-                        _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON ? false : true;
+                        _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON;
                     }
                                    , TaskContinuationOptions.OnlyOnFaulted);
         }
@@ -172,7 +172,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
             if (DeviceOnOffStateChanged() && _powerToggle != null && DeviceDetails != null)
             {
                 _currentDeviceState = DeviceDetails.State.Value;
-                _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON ? false : true;
+                _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON;
             }
 
             if (_cupHeatingToggle != null && DeviceDetails != null)
