@@ -171,11 +171,35 @@ namespace Torrito.Tests
             var notifications = NotificationManager.FromContext(appliances);
             lock (notifications.Posted) notifications.Posted.Clear();
 
-            // The washing machine's Status notifications switched through the app's push configuration service, which
-            // settings' My appliances uses (its switch is tested in SettingsDroidTests), as the cloud then keeps them.
+            // Settings, My appliances, the washing machine: its Status notifications switched, as the cloud then keeps them.
             void SwitchStatus(bool on)
             {
-                GlobalAppContext.Instance.PushNotificationConfigurationService.PutPushConfigurationForDevice("000100000001", on, false).Wait();
+                var settings = StartTests.OpenSettings();
+                SettingsDroidTests.OverviewRows(settings).OfType<MenuItemDescriptionViewHolder>().Single(d => d.ViewModel.SettingItem == SettingItem.MyAppliances).ItemView.Tap();
+                var appliancesList = (Torrito.Settings.Droid.Fragments.MyAppliancesList.MyAppliancesListFragment)settings.SupportFragmentManager.FindFragmentByTag("appliances_list");
+                var list = appliancesList.View.FindViewById<RecyclerView>(SettingsResource.Id.settingsappliancelist_recyclerView);
+                // The washing machine's row, once the list has read the appliances' push configurations from the cloud.
+                View washer = null;
+                Eventually(30000, () =>
+                {
+                    // The list keeps the repository's order, which updates change: scrolled to the washing machine's row.
+                    list.ScrollToPosition(Math.Max(0, appliancesList.ViewModel.Devices.ToArray().ToList().FindIndex(d => d.MyAppliance.FabricationNumber == "000100000001")));
+                    list.RequestLayout();
+                    washer = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).FirstOrDefault(row => row.FindViewById<TextView>(SettingsResource.Id.settings_menuitem_title).Text == "Washing machine");
+                    return washer != null && appliancesList.ViewModel.PushConfigurations.ToArray().Any(c => c.FabricationNumber == "000100000001");
+                });
+                Assert.True(washer != null, $"My appliances shows {list.ChildCount} of {list.GetAdapter()?.ItemCount} rows, {appliancesList.ViewModel.Devices.Count} appliances, {appliancesList.ViewModel.PushConfigurations.Count} push configurations");
+                washer.Tap();
+                var rows = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext()).FindViewById<RecyclerView>(SettingsResource.Id.vertical_recyclerview);
+                MenuItemToggleViewHolder status = null;
+                Eventually(() =>
+                {
+                    rows.RequestLayout();
+                    status = Enumerable.Range(0, rows.ChildCount).Select(i => rows.GetChildViewHolder(rows.GetChildAt(i))).OfType<MenuItemToggleViewHolder>()
+                        .FirstOrDefault(t => t.ViewModel.Title == Localize("APP__APPLIANCES_DEVICENAME_LIST1_ENTRY1__INFO"));
+                    return status != null;
+                });
+                status.ItemView.FindViewById<Switch>(SettingsResource.Id.settings_menuitem_switch).Checked = on;
                 Eventually(() => GlobalAppContext.Instance.PushNotificationConfigurationService.GetPushConfiguration().Result.Any(c => c.FabricationNumber == "000100000001" && c.HasInformationPushMessageEnabled == on));
                 while (ActivityHost.Current != appliances)
                 {
