@@ -630,14 +630,40 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task InductionHobTempControl_TheEntryOpensTheScreens_AndACustomDishAddedThereIsListedWhenTheyOpenAgain()
+        public void InductionHobTempControl_TheEntryOpensTheScreens_AndACustomDishAddedThereIsListedWhenTheyOpenAgain_AlsoAfterTheAppStartsAgain()
         {
-            // The custom dishes are kept through the app's cache service, which the app's start makes.
-            _context.CacheService = new Torrito.Recipes.Services.CacheService(new Akavache.InMemoryBlobCache());
-            var activity = await StartAsync();
-            var hob = Open<T27InductionHobsFragment>(activity, "Induction hob");
-            var entry = hob.View.FindViewById<View>(Resource.Id.hobs_extras_tempcontrol);
-            Eventually(() => entry.Visibility == ViewStates.Visible);
+            // A phone whose data folder does not exist yet (as on a first start with a fresh XDG_DATA_HOME): the app's start makes its cache service, whose store keeps the custom dishes there.
+            var (xdg, folder, caches) = (Environment.GetEnvironmentVariable("XDG_DATA_HOME"), ActivityHost.DataFolder, (Akavache.BlobCache.LocalMachine, Akavache.BlobCache.UserAccount));
+            var phone = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "torrito-phone-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", phone);
+                ActivityHost.DataFolder = System.IO.Path.Combine(phone, "android-stand-in", "stand.in.app");
+                Akavache.BlobCache.LocalMachine = Akavache.BlobCache.UserAccount = null;
+                StartTests.OnPhone(cloud => TempControlDishes());
+            }
+            finally
+            {
+                ActivityHost.EndProcess();
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+                ActivityHost.DataFolder = folder;
+                (Akavache.BlobCache.LocalMachine, Akavache.BlobCache.UserAccount) = caches;
+            }
+        }
+
+        private void TempControlDishes()
+        {
+            // The first start: country, sign-in and terms, then the device list.
+            var startup = StartupDroidTests.StartAndPickCountry("United Kingdom");
+            StartupDroidTests.SignIn(startup, "secret");
+            Assert.IsType<Torrito.Startup.Droid.Activities.OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Torrito.Startup.Droid.Resource.Id.onboarding_accept_button).Tap();
+            View HobEntry(AppliancesMainActivity appliances)
+            {
+                var hobEntry = Open<T27InductionHobsFragment>(appliances, "Induction hob").View.FindViewById<View>(Resource.Id.hobs_extras_tempcontrol);
+                Eventually(() => hobEntry.Visibility == ViewStates.Visible);
+                return hobEntry;
+            }
+            var entry = HobEntry(Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()));
             TempControlPopup OpenScreens()
             {
                 entry.Tap();
@@ -695,6 +721,14 @@ namespace Torrito.Tests
             help.Finish();
             popup.Finish();
             // Opened again, the screens list the dish.
+            popup = OpenScreens();
+            CustomTab(popup);
+            Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
+            // The app's process ends; started again on the phone's data, signed in, its screens list the dish still.
+            StartTests.EndProcess();
+            ActivityHost.StartApplication<Torrito.Application.Pro.Droid.ProApplication>();
+            ActivityHost.Launch(typeof(Torrito.Application.Pro.Droid.MainActivity));
+            entry = HobEntry(Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()));
             popup = OpenScreens();
             CustomTab(popup);
             Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));

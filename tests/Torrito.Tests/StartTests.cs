@@ -36,11 +36,26 @@ namespace Torrito.Tests
         /// splash and the main view it hands on to; then runs the job and puts back what the other
         /// tests set.
         /// </summary>
-        internal static void OnStartedApp(Action<ProApplication, global::Cloud.CloudServer, Activity> job)
+        internal static void OnStartedApp(Action<ProApplication, global::Cloud.CloudServer, Activity> job) => OnPhone(cloud =>
+        {
+            var application = ActivityHost.StartApplication<ProApplication>();
+            // A returning user: the country was picked at an earlier start, so the splash opens the main view.
+            GlobalAppContext.Instance.CountryDetailsRepository.SaveSelectedCountry("DE").Wait();
+            var splash = ActivityHost.Launch(typeof(MainActivity));
+            while (ActivityHost.PendingCount > 0)
+            {
+                ActivityHost.RunNext();
+            }
+
+            job(application, cloud, splash);
+        });
+
+        /// <summary>Runs the job, which starts the app, with no services set before and a cloud stand-in that the app's start points at; then puts back what the other tests set.</summary>
+        internal static void OnPhone(Action<global::Cloud.CloudServer> job)
         {
             var url = Environment.GetEnvironmentVariable("TORRITO_CLOUD_URL");
             var context = GlobalAppContext.Instance;
-            var services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService)).ToList();
+            var services = Services;
             var saved = services.ToDictionary(p => p, p => p.GetValue(context));
             var entries = ModuleRegistry.Instance.Entries.ToList();
             using (var cloud = new global::Cloud.CloudServer(0))
@@ -50,16 +65,7 @@ namespace Torrito.Tests
                     services.ForEach(p => p.SetValue(context, null));
                     ViewLookups.Clear();
                     Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", cloud.BaseUrl);
-                    var application = ActivityHost.StartApplication<ProApplication>();
-                    // A returning user: the country was picked at an earlier start, so the splash opens the main view.
-                    GlobalAppContext.Instance.CountryDetailsRepository.SaveSelectedCountry("DE").Wait();
-                    var splash = ActivityHost.Launch(typeof(MainActivity));
-                    while (ActivityHost.PendingCount > 0)
-                    {
-                        ActivityHost.RunNext();
-                    }
-
-                    job(application, cloud, splash);
+                    job(cloud);
                 }
                 finally
                 {
@@ -70,6 +76,17 @@ namespace Torrito.Tests
                     registered.AddRange(entries);
                 }
             }
+        }
+
+        /// <summary>The app's services, which its start sets up (the shell's callbacks and the localization, which the context holds from its making, aside).</summary>
+        private static System.Collections.Generic.List<System.Reflection.PropertyInfo> Services => typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType && p.PropertyType != typeof(AppCallbackService) && p.PropertyType != typeof(Torrito.Application.Base.Services.ILocalizationService)).ToList();
+
+        /// <summary>The app's process ends: its activities, services and open caches go; the phone keeps its data for the next start.</summary>
+        internal static void EndProcess()
+        {
+            ActivityHost.EndProcess();
+            Services.ForEach(p => p.SetValue(GlobalAppContext.Instance, null));
+            Akavache.BlobCache.LocalMachine = Akavache.BlobCache.UserAccount = null;
         }
 
         /// <summary>Opens the settings through the main view's drawer, as the user does.</summary>

@@ -1,7 +1,8 @@
 // Stand-in for the Akavache library (not served by NuGet): the application's shared caches.
 // LocalMachine and UserAccount are persistent caches kept in files under the user's local and
-// roaming application-data folders, in a folder named after ApplicationName; set ApplicationName
-// before the first use of a cache.
+// roaming application-data folders (created where they do not exist yet, as a phone's app data
+// folder always exists), in a folder named after ApplicationName; set ApplicationName before the
+// first use of a cache.
 using System;
 using System.IO;
 using System.Reflection;
@@ -37,7 +38,7 @@ namespace Akavache
 
         private static IBlobCache Open(Environment.SpecialFolder folder, string fileName)
         {
-            return new SQLitePersistentBlobCache(Path.Combine(Environment.GetFolderPath(folder), ApplicationName, "BlobCache", fileName));
+            return new SQLitePersistentBlobCache(Path.Combine(Environment.GetFolderPath(folder, Environment.SpecialFolderOption.Create), ApplicationName, "BlobCache", fileName));
         }
     }
 }
