@@ -200,8 +200,8 @@ namespace Torrito.Tests
             ActivityHost.ActivityResumed -= resumed;
         }
 
-        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>
-        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice).</summary>
+        private static void Choose<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program) where TPopup : Activity
         {
             Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
             for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
@@ -213,6 +213,12 @@ namespace Torrito.Tests
                 Eventually(() => row.ValueTextView.Text == program);
             }
             Assert.Equal(program, row.ValueTextView.Text);
+        }
+
+        /// <summary>Chooses the program on the screen's program row, then starts it; returns what reached the cloud.</summary>
+        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        {
+            Choose<TPopup>(viewModel, row, program);
             Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
             var chosen = _cloud.Actions.Count;
             start.Tap();
@@ -277,10 +283,14 @@ namespace Torrito.Tests
         public async Task Extras_TwoSwitchedOnTheWashingMachineAndOneOnTheAutostartDishwasherReachTheCloud_AndTheDryerShowsItsExtras()
         {
             var activity = await StartAsync();
-            // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5).
+            // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5),
+            // together with the program chosen before (Delicates), which the screen keeps.
             var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
+            var program = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection);
+            Choose<T1ProgramSelectionPopUp>(washer.ViewModel, program, "Delicates");
             var options = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_options);
-            Eventually(() => options.IsShown && options.Enabled && washer.ViewModel.WashingMachineProgrammSelection != null);
+            Eventually(() => options.IsShown && options.Enabled && washer.ViewModel.WashingMachineProgrammSelection?.Programm.Value == 4);
+            _cloud.Actions.Clear();
             options.Tap();
             var popup = Assert.IsType<WMOptionsPopup>(ActivityHost.RunNext());
             var list = popup.SupportFragmentManager.FindFragmentByTag(nameof(WMOptionsSelectionFragment)).View.FindViewById<ListView>(Resource.Id.devicelist_default_list_view);
@@ -288,6 +298,8 @@ namespace Torrito.Tests
             list.PerformItemClick(null, 1, 1);
             Eventually(() => _cloud.Actions.Any());
             Assert.Equal("PUT Devices/000100000001/DOP2/2/1577", _cloud.Actions.Single().Split(' ')[0] + " " + _cloud.Actions.Single().Split(' ')[1]);
+            var select = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.Single().Split(' ')[2])["Payload"])).Instances[0].Object;
+            Assert.Equal((4, true), ((int)select.ProgIdField, select.SelectionParaWMField.ExtrasField.PreWashField));
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             // A second extra, short, switched on too: both go out and read back.
@@ -298,6 +310,8 @@ namespace Torrito.Tests
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             popup.Finish();
             ActivityHost.RunNext();
+            Eventually(() => program.ValueTextView.Text == "Delicates");
+            Assert.Equal("Delicates", program.ValueTextView.Text);
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 

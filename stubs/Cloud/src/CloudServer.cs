@@ -307,6 +307,13 @@ namespace Cloud
                 var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") && _dop[key].Substring(24, 4) == "0001" ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
+                // As on the appliance, the chosen program is the program (1) of the program attributes in its device context 2/1585 (5) and its program
+                // selection context 2/1574 (6).
+                if (chosen != null)
+                {
+                    SetDop2(path[1], 1585, chosen.Value, 5, 1);
+                    SetDop2(path[1], 1574, chosen.Value, 6, 1);
+                }
                 if (chosen != null && key.EndsWith("/DOP2/2/1589") && (int?)device["DeviceIdentification"]["DeviceType"] == 17) Pour((JObject)device["DeviceState"], chosen.Value);
                 // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
                 // device context 2/1585 (its device attributes' container list: from its 23rd byte, one struct of 6 bytes a container, the level last).
@@ -355,6 +362,42 @@ namespace Cloud
             if (_dop.TryGetValue(key, out var context) && context.Length >= 44 && string.Equals(context.Substring(34, 6), "000205", StringComparison.OrdinalIgnoreCase))
                 _dop[key] = context.Substring(0, 40) + phase.ToString("x4") + context.Substring(44);
         }
+
+        /// <summary>Sets the attribute at the path (its id, then the ids inside each struct) of the appliance's DOP2 object on unit 2 to the value, where the object holds it.</summary>
+        void SetDop2(string fabricationNumber, int objectId, int value, params int[] path)
+        {
+            var key = $"{fabricationNumber}/DOP2/2/{objectId}";
+            if (_dop.TryGetValue(key, out var hex) && Dop2Value(hex, 20, path, 0) is int at && Convert.ToInt32(hex.Substring(at - 2, 2), 16) is var type && type < 16)
+                _dop[key] = hex.Substring(0, at) + value.ToString("x" + Dop2Width(type)) + hex.Substring(at + Dop2Width(type));
+        }
+
+        /// <summary>Where the value of the attribute at the path (from index level) stands in the hex, reading the attributes counted at the given place; null where there is none.</summary>
+        static int? Dop2Value(string hex, int at, int[] path, int level)
+        {
+            var count = Convert.ToInt32(hex.Substring(at, 4), 16);
+            at += 4;
+            for (var i = 0; i < count; i++)
+            {
+                var (id, type) = (Convert.ToInt32(hex.Substring(at, 4), 16), Convert.ToInt32(hex.Substring(at + 4, 2), 16));
+                if (id == path[level]) return level == path.Length - 1 ? at + 6 : type == 0x10 ? Dop2Value(hex, at + 6, path, level + 1) : null;
+                at = Dop2Skip(hex, at + 6, type);
+            }
+            return null;
+        }
+
+        /// <summary>The place after an attribute's value of the type (scalars 1-15, struct 0x10, their arrays 0x11-0x1f, string 0x20, array of structs 0x21).</summary>
+        static int Dop2Skip(string hex, int at, int type)
+        {
+            if (type < 0x10) return at + Dop2Width(type);
+            var count = Convert.ToInt32(hex.Substring(at, 4), 16);
+            at += 4;
+            for (var i = 0; type == 0x10 && i < count; i++) at = Dop2Skip(hex, at + 6, Convert.ToInt32(hex.Substring(at + 4, 2), 16));
+            for (var i = 0; type == 0x21 && i < count; i++) at = Dop2Skip(hex, at, 0x10);
+            return type == 0x10 || type == 0x21 ? at : type == 0x20 ? at + 2 * count : at + count * Dop2Width(type - 0x10);
+        }
+
+        /// <summary>The hex digits of a scalar DOP2 value of the type: 1-4 one byte, 5-7 two, 8-10 and the float four, 11-13 and the double eight.</summary>
+        static int Dop2Width(int type) => type < 5 ? 2 : type < 8 ? 4 : type < 11 || type == 14 ? 8 : 16;
 
         /// <summary>A coffee maker pours the drink for a few seconds (running), then reports itself ready again (on, program 24000).</summary>
         void Pour(JObject state, int drink)
