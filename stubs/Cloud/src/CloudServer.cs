@@ -308,11 +308,12 @@ namespace Cloud
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
                 // As on the appliance, the chosen program is the program (1) of the program attributes in its device context 2/1585 (5) and its program
-                // selection context 2/1574 (6).
+                // selection context 2/1574 (6), and its duration (the device's ProgramDurations, in minutes) the remaining duration (3) there.
                 if (chosen != null)
                 {
                     SetDop2(path[1], 1585, chosen.Value, 5, 1);
                     SetDop2(path[1], 1574, chosen.Value, 6, 1);
+                    if (device["ProgramDurations"]?[chosen.ToString()] is JToken minutes) SetDop2(path[1], 1574, (int)minutes, 6, 3);
                 }
                 if (chosen != null && key.EndsWith("/DOP2/2/1589") && (int?)device["DeviceIdentification"]["DeviceType"] == 17) Pour((JObject)device["DeviceState"], chosen.Value);
                 // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
@@ -342,8 +343,14 @@ namespace Cloud
                 // appliance starts super freezing (4) or super cooling (6), and ends it (5, 7) back to running.
                 var action = (int?)state["ProcessAction"];
                 var status = (int?)state["Status"];
-                // A start also sets a running phase in the program context, a stop or finish ends it.
-                if (action == 1) { state["Status"] = 5; SetProgramPhase(path[1], 1); }
+                // A start also sets a running phase in the program context, a stop or finish ends it. A started program runs for its duration (the
+                // device's ProgramDurations, in minutes), where the device names one.
+                if (action == 1)
+                {
+                    state["Status"] = 5;
+                    SetProgramPhase(path[1], 1);
+                    if (device["ProgramDurations"]?[(string)state["ProgramId"]] is JToken duration) state["RemainingTime"] = TimeSpan.FromMinutes((int)duration).ToString(@"hh\:mm\:ss");
+                }
                 else if (action == 4) state["Status"] = 13;
                 else if (action == 6) state["Status"] = 14;
                 else if ((action == 5 && status == 13) || (action == 7 && status == 14)) state["Status"] = 5;
