@@ -200,8 +200,8 @@ namespace Torrito.Tests
             ActivityHost.ActivityResumed -= resumed;
         }
 
-        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice), then starts it; returns what reached the cloud.</summary>
-        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        /// <summary>Taps the screen's program row and picks the program from the list it opens (again if a refresh of the screen's selection overtook the choice).</summary>
+        private static void Choose<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program) where TPopup : Activity
         {
             Eventually(() => viewModel.PossibleProgramms?.Count > 0 && row.Clickable);
             for (var attempt = 0; attempt < 3 && row.ValueTextView.Text != program; attempt++)
@@ -213,6 +213,12 @@ namespace Torrito.Tests
                 Eventually(() => row.ValueTextView.Text == program);
             }
             Assert.Equal(program, row.ValueTextView.Text);
+        }
+
+        /// <summary>Chooses the program on the screen's program row, then starts it; returns what reached the cloud.</summary>
+        private List<string> ChooseAndStart<TPopup>(MobileControlDeviceViewModel viewModel, HorizontalTitleValueView row, string program, Button start) where TPopup : Activity
+        {
+            Choose<TPopup>(viewModel, row, program);
             Eventually(() => viewModel.DeviceDetails?.StartAction?.IsWritable == true);
             var chosen = _cloud.Actions.Count;
             start.Tap();
@@ -277,27 +283,43 @@ namespace Torrito.Tests
         public async Task Extras_TwoSwitchedOnTheWashingMachineAndOneOnTheAutostartDishwasherReachTheCloud_AndTheDryerShowsItsExtras()
         {
             var activity = await StartAsync();
-            // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5).
+            // The washing machine's options popup lists the extras it can change; pre-wash switched on goes out in its program select object (washing parameters' extras, 6 -> 14 -> 5),
+            // together with the program chosen before (Delicates), which the screen keeps.
             var washer = Open<T1WashingMachineFragment>(activity, "Washing machine");
+            var program = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_prog_selection);
+            Choose<T1ProgramSelectionPopUp>(washer.ViewModel, program, "Delicates");
             var options = washer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.wash_options);
-            Eventually(() => options.IsShown && options.Enabled && washer.ViewModel.WashingMachineProgrammSelection != null);
+            // The screen has read the choice back, from the appliance's state and its selection.
+            Eventually(() => options.IsShown && options.Enabled && washer.ViewModel.Device.DeviceState.ProgramId == 4 && washer.ViewModel.WashingMachineProgrammSelection?.Programm.Value == 4);
+            _cloud.Actions.Clear();
             options.Tap();
             var popup = Assert.IsType<WMOptionsPopup>(ActivityHost.RunNext());
             var list = popup.SupportFragmentManager.FindFragmentByTag(nameof(WMOptionsSelectionFragment)).View.FindViewById<ListView>(Resource.Id.devicelist_default_list_view);
             Assert.Equal(2, list.Adapter.Count);
-            list.PerformItemClick(null, 1, 1);
-            Eventually(() => _cloud.Actions.Any());
-            Assert.Equal("PUT Devices/000100000001/DOP2/2/1577", _cloud.Actions.Single().Split(' ')[0] + " " + _cloud.Actions.Single().Split(' ')[1]);
+            // Switched on again if a refresh of the screen's selection overtook the switch before its write, as for the program.
+            Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select select = null;
+            for (var attempt = 0; attempt < 3 && select?.SelectionParaWMField.ExtrasField.PreWashField != true; attempt++)
+            {
+                var sent = _cloud.Actions.Count;
+                list.PerformItemClick(null, 1, 1);
+                Eventually(() => _cloud.Actions.Count > sent);
+                select = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.Last().Split(' ')[2])["Payload"])).Instances[0].Object;
+            }
+            Assert.Equal((4, true), ((int)select.ProgIdField, select.SelectionParaWMField.ExtrasField.PreWashField));
+            Assert.All(_cloud.Actions, action => Assert.StartsWith("PUT Devices/000100000001/DOP2/2/1577 ", action));
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             // A second extra, short, switched on too: both go out and read back.
+            var before = _cloud.Actions.Count;
             list.PerformItemClick(null, 0, 0);
-            Eventually(() => _cloud.Actions.Count == 2);
+            Eventually(() => _cloud.Actions.Count > before);
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             popup.Finish();
             ActivityHost.RunNext();
+            Eventually(() => program.ValueTextView.Text == "Delicates");
+            Assert.Equal("Delicates", program.ValueTextView.Text);
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
@@ -641,14 +663,40 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task InductionHobTempControl_TheEntryOpensTheScreens_AndACustomDishAddedThereIsListedWhenTheyOpenAgain()
+        public void InductionHobTempControl_TheEntryOpensTheScreens_AndACustomDishAddedThereIsListedWhenTheyOpenAgain_AlsoAfterTheAppStartsAgain()
         {
-            // The custom dishes are kept through the app's cache service, which the app's start makes.
-            _context.CacheService = new Torrito.Recipes.Services.CacheService(new Akavache.InMemoryBlobCache());
-            var activity = await StartAsync();
-            var hob = Open<T27InductionHobsFragment>(activity, "Induction hob");
-            var entry = hob.View.FindViewById<View>(Resource.Id.hobs_extras_tempcontrol);
-            Eventually(() => entry.Visibility == ViewStates.Visible);
+            // A phone whose data folder does not exist yet (as on a first start with a fresh XDG_DATA_HOME): the app's start makes its cache service, whose store keeps the custom dishes there.
+            var (xdg, folder, caches) = (Environment.GetEnvironmentVariable("XDG_DATA_HOME"), ActivityHost.DataFolder, (Akavache.BlobCache.LocalMachine, Akavache.BlobCache.UserAccount));
+            var phone = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "torrito-phone-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", phone);
+                ActivityHost.DataFolder = System.IO.Path.Combine(phone, "android-stand-in", "stand.in.app");
+                Akavache.BlobCache.LocalMachine = Akavache.BlobCache.UserAccount = null;
+                StartTests.OnPhone(cloud => TempControlDishes());
+            }
+            finally
+            {
+                ActivityHost.EndProcess();
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+                ActivityHost.DataFolder = folder;
+                (Akavache.BlobCache.LocalMachine, Akavache.BlobCache.UserAccount) = caches;
+            }
+        }
+
+        private void TempControlDishes()
+        {
+            // The first start: country, sign-in and terms, then the device list.
+            var startup = StartupDroidTests.StartAndPickCountry("United Kingdom");
+            StartupDroidTests.SignIn(startup, "secret");
+            Assert.IsType<Torrito.Startup.Droid.Activities.OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Torrito.Startup.Droid.Resource.Id.onboarding_accept_button).Tap();
+            View HobEntry(AppliancesMainActivity appliances)
+            {
+                var hobEntry = Open<T27InductionHobsFragment>(appliances, "Induction hob").View.FindViewById<View>(Resource.Id.hobs_extras_tempcontrol);
+                Eventually(() => hobEntry.Visibility == ViewStates.Visible);
+                return hobEntry;
+            }
+            var entry = HobEntry(Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()));
             TempControlPopup OpenScreens()
             {
                 entry.Tap();
@@ -708,6 +756,14 @@ namespace Torrito.Tests
             help.Finish();
             popup.Finish();
             // Opened again, the screens list the dish.
+            popup = OpenScreens();
+            CustomTab(popup);
+            Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
+            // The app's process ends; started again on the phone's data, signed in, its screens list the dish still.
+            StartTests.EndProcess();
+            ActivityHost.StartApplication<Torrito.Application.Pro.Droid.ProApplication>();
+            ActivityHost.Launch(typeof(Torrito.Application.Pro.Droid.MainActivity));
+            entry = HobEntry(Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext()));
             popup = OpenScreens();
             CustomTab(popup);
             Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
