@@ -234,6 +234,13 @@ namespace Torrito.Tests
             Assert.Equal("Normal 55 programme", dishwasher.ViewModel.PossibleProgramms.Single(p => p.ProgramText == "Normal 55").ProgramInfoText);
             // The DOP program choice (version 1, program 5, no extras), then the start.
             Assert.Equal(new[] { "PUT Devices/000200000002/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", "start", "PUT Devices/000200000002/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 3));
+            // Running, the dishwasher shows the remaining time it reports (not "Start now"), its end as the clock time it comes to.
+            var times = dishwasher.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time2value }.Select(times.FindViewById<TextView>).ToArray();
+            var remaining = TimeSpan.Zero;
+            Eventually(() => (remaining = dishwasher.ViewModel.Device.DeviceState.RemainingTime) > TimeSpan.Zero && time[0].Text == "Remaining time" && time[1].Text == remaining.ToString(@"hh\:mm"));
+            Assert.NotEqual(TimeSpan.Zero, remaining);
+            Assert.Equal(new[] { "Remaining time", remaining.ToString(@"hh\:mm"), DateTime.Now.Add(remaining).ToString("HH:mm") }, time.Select(text => text.Text));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
@@ -362,7 +369,10 @@ namespace Torrito.Tests
 
             var tabs = Open<G7000DishwasherTabbedFragment>(activity, "Dishwasher with autostart");
             Assert.Equal(new[] { typeof(G7000ApplianceViewModel), typeof(G7000AutostartViewModel), typeof(G7000StatusViewModel) }, tabs.ViewModel.TabViewModels.Select(t => t.GetType()));
-            Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+            var appliance = Assert.IsType<G7000ApplianceFragment>(Assert.Single(tabs.ChildFragmentManager.Fragments));
+            // Its program list (from the DOP2 list of possible programs) describes each program, as the other dishwasher's does.
+            Eventually(() => appliance.ViewModel.PossibleProgramms?.Count == 3);
+            Assert.Equal(new[] { "Intensive 75 programme", "Eco programme", "Normal 55 programme" }, appliance.ViewModel.PossibleProgramms.Select(p => p.ProgramInfoText));
         }
 
         [Fact]
@@ -478,11 +488,13 @@ namespace Torrito.Tests
             var saved = _cloud.Actions.Where(a => a.StartsWith("PUT Autostart/000700000007 ")).ToList();
             Assert.Equal(2, saved.Count);
             var plans = Newtonsoft.Json.Linq.JArray.Parse(saved[1].Substring("PUT Autostart/000700000007 ".Length));
-            Assert.Equal(new[] { (5, "07:30"), (1, "19:00") }, plans.Select(p => ((int)p["ProgramId"], p["Start"].ToObject<DateTimeOffset>().ToString("HH:mm"))));
+            // Each plan lasts its program's duration as the appliance reports it for the program (Normal 55 1:40, Intensive 75 2:30): its row ends at its start plus that.
+            Assert.Equal(new[] { (5, "07:30", "01:40:00"), (1, "19:00", "02:30:00") }, plans.Select(p => ((int)p["ProgramId"], p["Start"].ToObject<DateTimeOffset>().ToString("HH:mm"), (string)p["Duration"])));
             var list = autostart.View.FindViewById<RecyclerView>(Resource.Id.g7000_autostart_rinse_plan_list);
             list.RequestLayout();
             var rows = Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).ToList();
-            Assert.Equal(new[] { "Normal 55", "Intensive 75" }, rows.Select(r => r.FindViewById<TextView>(Resource.Id.rinse_plan_subtitle).Text.Split(',')[0]));
+            string Clock(int hour, int minute) => DateTime.Today.Add(new TimeSpan(hour, minute, 0)).ToString("t");
+            Assert.Equal(new[] { $"Normal 55, {Clock(7, 30)} - {Clock(9, 10)} (1:40)", $"Intensive 75, {Clock(19, 0)} - {Clock(21, 30)} (2:30)" }, rows.Select(r => r.FindViewById<TextView>(Resource.Id.rinse_plan_subtitle).Text));
             Assert.True(rows[0].FindViewById<Switch>(Resource.Id.rinse_plan_switch).Checked);
 
             rows[0].FindViewById<ImageButton>(Resource.Id.rinse_plan_item_overflow_button).Tap();
