@@ -357,7 +357,9 @@ namespace Torrito.Core.Appliances
                         }
 
                         // Variables have to be recomputed before the engine is built, because only
-                        // the observed variables are read from the cloud.
+                        // the observed variables are read from the cloud. Properties an observer adds
+                        // while they are read wait for the next evaluation, which reads their variables too.
+                        var observed = appliance.ObservedProperties?.Keys.ToList();
                         UpdateVariables(appliance, appSpec);
 
                         var engine = await CreateEngineAsync(identifier, managedDevice.Device, appSpec,
@@ -365,7 +367,7 @@ namespace Torrito.Core.Appliances
                         // Actions are evaluated before properties. Both use the same engine, so
                         // they see one snapshot of device and transformer values.
                         EvaluateActions(appliance, engine);
-                        EvaluateProperties(appliance, engine);
+                        EvaluateProperties(appliance, engine, observed);
                     }
                 }
                 catch (Exception e)
@@ -544,14 +546,14 @@ namespace Torrito.Core.Appliances
         /// domain property that a read has just stored. Each read and each write is isolated, so
         /// one faulty script does not block the others.
         /// </summary>
-        private void EvaluateProperties(Appliance appliance, Engine engine)
+        private void EvaluateProperties(Appliance appliance, Engine engine, List<Property> observed)
         {
-            if (appliance.ObservedProperties == null || !appliance.ObservedProperties.Any())
+            if (observed == null || !observed.Any())
             {
                 return;
             }
 
-            foreach (var property in appliance.ObservedProperties.Keys)
+            foreach (var property in observed)
             {
                 foreach (var read in property.Read)
                 {
