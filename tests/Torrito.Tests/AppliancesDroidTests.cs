@@ -246,7 +246,8 @@ namespace Torrito.Tests
             var remaining = TimeSpan.Zero;
             Eventually(() => (remaining = dishwasher.ViewModel.Device.DeviceState.RemainingTime) > TimeSpan.Zero && time[0].Text == "Remaining time" && time[1].Text == remaining.ToString(@"hh\:mm"));
             Assert.NotEqual(TimeSpan.Zero, remaining);
-            Assert.Equal(new[] { "Remaining time", remaining.ToString(@"hh\:mm"), DateTime.Now.Add(remaining).ToString("HH:mm") }, time.Select(text => text.Text));
+            Assert.Equal(new[] { "Remaining time", remaining.ToString(@"hh\:mm") }, time.Take(2).Select(text => text.Text));
+            Assert.Contains(time[2].Text, new[] { DateTime.Now, DateTime.Now.AddMinutes(-1) }.Select(now => now.Add(remaining).ToString("HH:mm")));
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
