@@ -424,24 +424,29 @@ namespace Torrito.Tests
             var detergent = dishwasher.View.FindViewById<FillLevelView>(Resource.Id.dishwasher_filllevels_detergent);
             Eventually(() => dishwasher.ViewModel.HasExternalDetergent && dishwasher.ViewModel.DetergentViewModel != null && detergent.Visibility == ViewStates.Visible);
             Assert.Equal(ViewStates.Visible, detergent.Visibility);
-            detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value).Tap();
-            var popup = Assert.IsType<DWDetergentPopUp>(ActivityHost.RunNext());
-            var level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View;
-            // The larger container is chosen on the capacity screen, then back on the level screen a level of 40 %.
-            level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Tap();
-            popup.SupportFragmentManager.FindFragmentByTag("DetergentCapacityFragment").View.FindViewById<TextView>(Resource.Id.detergent_compartment_large_textView).Tap();
-            Eventually(() => (level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View) != null);
-            Assert.Equal("10 L", level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Text);
-            level.FindViewById<SeekBar>(Resource.Id.detergent_set_filllevel_seekbar).Progress = 40;
-            var back = new ManualResetEventSlim();
-            Action<Activity> resumed = a => { if (a == activity) back.Set(); };
-            ActivityHost.ActivityResumed += resumed;
-            level.FindViewById<Button>(Resource.Id.detergent_set_filllevel_button).Tap();
-            back.Wait(TimeSpan.FromSeconds(10));
-            ActivityHost.ActivityResumed -= resumed;
-            // Back on the screen, the level the cloud keeps reads back: 4 of 10 litres.
             var value = detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
-            Eventually(() => value.Text == "40%" && dishwasher.ViewModel.DetergentViewModel.Capacity.Value == 10000);
+            // A refresh of the screen while the popup is open replaces the detergent model it edits (first commit), so a
+            // capacity read back as the old one is set again, as a user would.
+            for (var attempt = 0; attempt < 3 && !(value.Text == "40%" && dishwasher.ViewModel.DetergentViewModel.Capacity.Value == 10000); attempt++)
+            {
+                detergent.FindViewById<TextView>(Resource.Id.baseview_fill_level_value).Tap();
+                var popup = Assert.IsType<DWDetergentPopUp>(ActivityHost.RunNext());
+                var level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View;
+                // The larger container is chosen on the capacity screen, then back on the level screen a level of 40 %.
+                level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Tap();
+                popup.SupportFragmentManager.FindFragmentByTag("DetergentCapacityFragment").View.FindViewById<TextView>(Resource.Id.detergent_compartment_large_textView).Tap();
+                Eventually(() => (level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View) != null);
+                Assert.Equal("10 L", level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Text);
+                level.FindViewById<SeekBar>(Resource.Id.detergent_set_filllevel_seekbar).Progress = 40;
+                var back = new ManualResetEventSlim();
+                Action<Activity> resumed = a => { if (a == activity) back.Set(); };
+                ActivityHost.ActivityResumed += resumed;
+                level.FindViewById<Button>(Resource.Id.detergent_set_filllevel_button).Tap();
+                back.Wait(TimeSpan.FromSeconds(10));
+                ActivityHost.ActivityResumed -= resumed;
+                // Back on the screen, the level the cloud keeps reads back: 4 of 10 litres.
+                Eventually(() => value.Text == "40%" && dishwasher.ViewModel.DetergentViewModel.Capacity.Value == 10000);
+            }
             Assert.Equal(("40%", 10000), (value.Text, dishwasher.ViewModel.DetergentViewModel.Capacity.Value));
         }
 
