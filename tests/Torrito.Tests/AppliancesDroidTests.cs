@@ -192,10 +192,16 @@ namespace Torrito.Tests
             var popup = Assert.IsType<T24WasherDryerTwinDosPopup>(ActivityHost.RunNext());
             var levels = popup.SupportFragmentManager.FindFragmentByTag(nameof(T24WasherDryerTwinDosFillLevelDialogFragment)).View;
             levels.FindViewById<SeekBar>(seekBar).Progress = tens;
+            TapAndWaitForReturn(activity, levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel));
+        }
+
+        /// <summary>Taps a popup's button that closes it, and waits (at most 10 s) until the activity it opened from resumes.</summary>
+        private static void TapAndWaitForReturn(Activity activity, View button)
+        {
             var back = new ManualResetEventSlim();
             Action<Activity> resumed = a => { if (a == activity) back.Set(); };
             ActivityHost.ActivityResumed += resumed;
-            levels.FindViewById<Button>(Resource.Id.twindos_fill_setFilllevel).Tap();
+            button.Tap();
             back.Wait(TimeSpan.FromSeconds(10));
             ActivityHost.ActivityResumed -= resumed;
         }
@@ -438,12 +444,7 @@ namespace Torrito.Tests
                 Eventually(() => (level = popup.SupportFragmentManager.FindFragmentByTag(nameof(DetergentLevelFragment)).View) != null);
                 Assert.Equal("10 L", level.FindViewById<TextView>(Resource.Id.detergent_options_value_text).Text);
                 level.FindViewById<SeekBar>(Resource.Id.detergent_set_filllevel_seekbar).Progress = 40;
-                var back = new ManualResetEventSlim();
-                Action<Activity> resumed = a => { if (a == activity) back.Set(); };
-                ActivityHost.ActivityResumed += resumed;
-                level.FindViewById<Button>(Resource.Id.detergent_set_filllevel_button).Tap();
-                back.Wait(TimeSpan.FromSeconds(10));
-                ActivityHost.ActivityResumed -= resumed;
+                TapAndWaitForReturn(activity, level.FindViewById<Button>(Resource.Id.detergent_set_filllevel_button));
                 // Back on the screen, the level the cloud keeps reads back: 4 of 10 litres.
                 Eventually(() => value.Text == "40%" && dishwasher.ViewModel.DetergentViewModel.Capacity.Value == 10000);
             }
