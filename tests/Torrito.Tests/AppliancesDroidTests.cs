@@ -740,21 +740,24 @@ namespace Torrito.Tests
             Assert.Equal(30, Dishes<TempControlRecommendationsFragment>(popup).Length);
             var recommendations = popup.SupportFragmentManager.Fragments.OfType<TempControlRecommendationsFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
             Assert.All(Enumerable.Range(0, recommendations.ChildCount), i => Assert.Equal(ViewStates.Gone, recommendations.GetChildAt(i).FindViewById<View>(Resource.Id.temp_control_item_overflow).Visibility));
-            // Each dish is written in the add (or edit) dialog and saved with its positive button.
-            void Save(string dish, string[] listed)
+            // Each dish is written in the add (or edit) dialog and saved with its positive button; an edit without a name keeps the one filled in and picks a level.
+            void Save(string dish, string[] listed, int level = 0)
             {
                 AddOrEditCustomTempControlFragment add = null;
                 Eventually(() => (add = popup.SupportFragmentManager.Fragments.OfType<AddOrEditCustomTempControlFragment>().LastOrDefault(f => f.Dialog?.IsShowing == true)) != null);
                 var dialog = Assert.IsType<AlertDialog>(add.Dialog);
-                dialog.View.FindViewById<EditText>(Resource.Id.add_temp_control_edit_text).Text = dish;
+                if (dish != null) dialog.View.FindViewById<EditText>(Resource.Id.add_temp_control_edit_text).Text = dish;
+                else dialog.View.FindViewById<Spinner>(Resource.Id.add_temp_control_power_spinner).SetSelection(level);
                 Assert.True(dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
                 Eventually(() => Dishes<TempControlCustomFragment>(popup).SequenceEqual(listed));
             }
-            // Picks an entry of a listed dish's overflow menu (edit, then delete).
+            // Picks an entry of a listed dish's overflow menu (edit, then delete); one tap opens one menu.
             void Overflow(int row, int entry)
             {
                 var customList = popup.SupportFragmentManager.Fragments.OfType<TempControlCustomFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+                var shown = Android.Widget.PopupMenu.ShownCount;
                 customList.GetChildAt(row).FindViewById<View>(Resource.Id.temp_control_item_overflow).Tap();
+                Assert.Equal(shown + 1, Android.Widget.PopupMenu.ShownCount);
                 Android.Widget.PopupMenu.LastShown.Click(Android.Widget.PopupMenu.LastShown.Menu.GetItem(entry));
             }
             CustomTab(popup).View.FindViewById<View>(Resource.Id.temp_control_add_button).Tap();
@@ -763,6 +766,8 @@ namespace Torrito.Tests
             Save("Omelette", new[] { "Pancakes", "Omelette" });
             Overflow(0, 0);
             Save("Crepes", new[] { "Crepes", "Omelette" });
+            Overflow(0, 0);
+            Save(null, new[] { "Crepes", "Omelette" }, 2);
             // The deleted dish goes once its undo bar times out.
             Overflow(1, 1);
             Android.Support.Design.Widget.Snackbar.LastShown.Timeout();
@@ -774,10 +779,11 @@ namespace Torrito.Tests
             Assert.Equal("file:///android_asset/" + GlobalAppContext.Instance.LocalizationService.Localize("TemControlHelp"), page.Url);
             help.Finish();
             popup.Finish();
-            // Opened again, the screens list the dish.
+            // Opened again, the screens list the dish at its level.
             popup = OpenScreens();
             CustomTab(popup);
             Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
+            Assert.Equal(Resource.Drawable.ic_tempcontrol_level_3, popup.SupportFragmentManager.Fragments.OfType<TempControlCustomFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view).GetChildAt(0).FindViewById<ImageView>(Resource.Id.temp_control_item_level_icon).ImageResource);
             // The app's process ends; started again on the phone's data, signed in, its screens list the dish still.
             StartTests.EndProcess();
             ActivityHost.StartApplication<Torrito.Application.Pro.Droid.ProApplication>();

@@ -713,7 +713,9 @@ namespace Android.Widget
         public void Inflate(int menuRes) { }
         /// <summary>The pop-up menu shown last, for the host to pick an entry as the user would.</summary>
         public static PopupMenu LastShown { get; private set; }
-        public void Show() { IsShowing = true; LastShown = this; }
+        /// <summary>How many pop-up menus were shown, for the host to see how many one tap opens.</summary>
+        public static int ShownCount { get; private set; }
+        public void Show() { IsShowing = true; LastShown = this; ShownCount++; }
         public void Dismiss() => IsShowing = false;
         public void Click(IMenuItem item) => Looper.RunOnMain(() => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item)));
 

@@ -88,8 +88,11 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
                 {
                     viewHolder.OverflowImageView.Visibility = ViewStates.Visible;
                     // The delete path captures this position; after a removal, rows rebound by
-                    // NotifyItemRangeChanged receive the new position.
-                    viewHolder.OverflowImageView.Click += (sender, e) => OnOverflowMenuItemClicked(viewHolder, tempControlItem, position);
+                    // NotifyItemRangeChanged receive the new position. The previous bind's handler
+                    // is removed first, so one tap opens one menu, for the dish the row shows now.
+                    viewHolder.OverflowImageView.Click -= viewHolder.OverflowClickHandler;
+                    viewHolder.OverflowClickHandler = (sender, e) => OnOverflowMenuItemClicked(viewHolder, tempControlItem, position);
+                    viewHolder.OverflowImageView.Click += viewHolder.OverflowClickHandler;
                 }
 
 				// set alarm text if present

@@ -425,6 +425,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
             }
         }
 
+        /// <summary>The overflow button's Click handler of the last bind.</summary>
+        public System.EventHandler OverflowClickHandler { get; set; }
+
         /// <summary>
         /// Write-only: maps the cooking stage to the level 1, 2 or 3 icon; any other stage value
         /// leaves the current icon unchanged, which a recycled row may still show.

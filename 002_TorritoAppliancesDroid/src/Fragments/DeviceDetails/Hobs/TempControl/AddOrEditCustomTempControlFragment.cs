@@ -124,9 +124,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.TempControl
 
             var dialog = builder.Create();
             dialog.Show();
-            // The button can only be fetched after Show, and it starts disabled until a name is
-            // typed; pre-filled text in edit mode does not change this.
-            dialog.GetButton((int)DialogButtonType.Positive).Enabled = false;
+            // The button can only be fetched after Show; it starts enabled when edit mode fills in a
+            // name, as once a name is typed, and disabled for a new dish until a name is typed.
+            dialog.GetButton((int)DialogButtonType.Positive).Enabled = !TextUtils.IsEmpty(_selectedItem?.Dish);
             
             _editTextHandler = (sender, e) => {
                 //Disable OK button if the name is not set
