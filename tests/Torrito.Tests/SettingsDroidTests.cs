@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Views;
@@ -7,6 +9,7 @@ using Android.App;
 using Android.Support.V7.Widget;
 using Android.Widget;
 using Torrito.Application.Base;
+using Torrito.Appliances.Droid;
 using Torrito.Core.Cloud.Repositories;
 using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
@@ -22,6 +25,7 @@ using Torrito.Settings.Droid.Fragments.MyAppliancesList;
 using Torrito.Settings.Droid.Fragments.RegisterAppliances;
 using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.SettingsOverview;
+using Torrito.Startup.Droid.Activities;
 using Torrito.Telemetry;
 using Xunit;
 using static Torrito.Application.Base.StringLocalizationExtensions.StringLocalizationExtensions;
@@ -285,6 +289,63 @@ namespace Torrito.Tests
             Assert.False(screen.View.FindViewById<Button>(Resource.Id.changepassword_changepassword_button).Enabled);
             newPassword.Text = "abcd1234";
             Assert.Null(newPassword.Error);
+        }
+
+        [Fact]
+        public void SignOut_TheAppliancesAreDroppedAndNoLongerAskedFor_SigningInAgainListsThem()
+        {
+            // The app's requests pass through the relay on their way to the cloud stand-in; those for the appliances without a session are counted.
+            using (new StartupDroidTests())
+            using (var relay = new TcpListener(IPAddress.Loopback, 0))
+            {
+                var withoutSession = 0;
+                relay.Start();
+                Task.Run(async () =>
+                {
+                    while (true)
+                    {
+                        var app = await relay.AcceptTcpClientAsync();
+                        _ = Task.Run(async () =>
+                        {
+                            using (app)
+                            using (var cloud = new TcpClient())
+                            {
+                                await cloud.ConnectAsync(IPAddress.Loopback, _cloud.Port);
+                                var head = new byte[65536];
+                                var read = await app.GetStream().ReadAsync(head, 0, head.Length);
+                                var request = System.Text.Encoding.ASCII.GetString(head, 0, read);
+                                if (request.StartsWith("GET /Devices") && !request.Contains("Authorization: Bearer ")) Interlocked.Increment(ref withoutSession);
+                                await cloud.GetStream().WriteAsync(head, 0, read);
+                                await Task.WhenAny(app.GetStream().CopyToAsync(cloud.GetStream()), cloud.GetStream().CopyToAsync(app.GetStream()));
+                            }
+                        });
+                    }
+                });
+                Environment.SetEnvironmentVariable("TORRITO_CLOUD_URL", $"http://127.0.0.1:{((IPEndPoint)relay.LocalEndpoint).Port}/");
+
+                var startup = StartupDroidTests.StartAndPickCountry("United Kingdom");
+                StartupDroidTests.SignIn(startup, "secret");
+                Assert.IsType<OnboardingActivity>(ActivityHost.RunNext()).FindViewById<Button>(Torrito.Startup.Droid.Resource.Id.onboarding_accept_button).Tap();
+                var appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+                var repository = GlobalAppContext.Instance.DeviceRepository;
+                StartupDroidTests.Eventually(() => repository.ManagedDevices.Count == 23);
+                Assert.Equal(23, repository.ManagedDevices.Count);
+
+                // Settings, Sign out, confirmed: the login shows, the user's appliances are gone and the cloud is no longer asked for them (a poll would come within its interval).
+                OverviewRows(StartTests.OpenSettings()).OfType<MenuItemLinkViewHolder>().Single(row => row.ViewModel.SettingItem == SettingItem.Logout).ItemView.Tap();
+                ((SupportAlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap();
+                var login = Assert.IsType<StartupLoginActivity>(ActivityHost.RunNext());
+                Assert.Empty(repository.ManagedDevices);
+                Thread.Sleep(((DeviceRepository)repository).PollingInterval + TimeSpan.FromSeconds(1));
+                Assert.Equal(0, withoutSession);
+                Assert.Empty(repository.ManagedDevices);
+
+                // Signing in again lists the user's appliances.
+                StartupDroidTests.SignIn(login, "secret");
+                appliances = Assert.IsType<AppliancesMainActivity>(ActivityHost.RunNext());
+                StartupDroidTests.Eventually(() => StartTests.DeviceTitles(appliances).Length == 23);
+                Assert.Contains("Dishwasher", StartTests.DeviceTitles(appliances));
+            }
         }
     }
 }

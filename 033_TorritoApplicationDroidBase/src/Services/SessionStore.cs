@@ -1,5 +1,6 @@
 using System;
 using Android.Content;
+using Torrito.Application.Base;
 using Torrito.Core.PlatformDependent.Interfaces;
 
 namespace Torrito.Application.Droid.Base.Services
@@ -28,10 +29,11 @@ namespace Torrito.Application.Droid.Base.Services
                 .PutLong(nameof(LastAppTokenRefresh), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()).Apply();
         }
 
-        /// <summary>Forgets the login; the locale, cloud stage and push token stay.</summary>
+        /// <summary>Forgets the login, then the modules drop what they hold for the user (every sign-out ends here); the locale, cloud stage and push token stay.</summary>
         public void DeleteSession()
         {
             _preferences.Edit().Remove(nameof(Email)).Remove(nameof(AppToken)).Remove(nameof(AppTokenValidity)).Remove(nameof(LastAppTokenRefresh)).Apply();
+            ModuleRegistry.Instance.ClearUserRelatedData();
         }
 
         public bool SessionExists => !string.IsNullOrEmpty(AppToken);
