@@ -337,12 +337,25 @@ namespace Torrito.Tests
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
-            // The dryer's extras row shows the extras its program select object holds.
+            // The dryer's extras row shows the extras its program select object holds; a tap opens its popup, and Eco switched on there goes out in that object.
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             Eventually(() => dryer.ViewModel.Extras.Count == 2);
             Assert.Equal(new[] { "Eco", "Gentle" }, dryer.ViewModel.Extras.Select(e => e.Title));
-            Eventually(() => dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility == ViewStates.Visible);
-            Assert.Equal(ViewStates.Visible, dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility);
+            var dryerExtras = dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options);
+            // Once the screen has read the dryer's selection, which the extra changes.
+            Eventually(() => dryerExtras.Visibility == ViewStates.Visible && dryerExtras.GetChildAt(0).Enabled && dryer.ViewModel.TumbleDryerProgramSelection != null);
+            Assert.True(dryerExtras.GetChildAt(0).Tap());
+            var dryerPopup = Assert.IsType<T2OptionsSelectionPopUp>(ActivityHost.RunNext());
+            var dryerList = dryerPopup.SupportFragmentManager.FindFragmentByTag("T2OptionsFragmentTag").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist);
+            Assert.Equal(2, dryerList.Adapter.Count);
+            dryerList.PerformItemClick(null, 0, 0);
+            Eventually(() => _cloud.Actions.Any());
+            Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 ", _cloud.Actions.First());
+            var dryerSelect = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.TD.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.First().Split(' ')[2])["Payload"])).Instances[0].Object;
+            Assert.True(dryerSelect.SelectionParaTDField.ExtrasField.EcoField);
+            dryerPopup.Finish();
+            ActivityHost.RunNext();
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             // The autostart dishwasher's extras row shows the extra its program select object holds; switched on from its popup, it goes out in that object.

@@ -237,7 +237,8 @@ namespace Torrito.Appliances.ViewModels
             {
                 editableFields.AddRange(new List<Field>()
                 {
-                    Field.DryLevel
+                    Field.DryLevel,
+                    TUMBLEDRYER_EXTRAS
                 });
                 // Only programs 6, 7, 60 and 70 allow the start time to be edited.
                 if (DeviceDetails.ProgramId.Value == 6L ||
