@@ -464,8 +464,8 @@ namespace Torrito.Tests
             Assert.Equal(("40%", 10000), (value.Text, dishwasher.ViewModel.DetergentViewModel.Capacity.Value));
         }
 
-        /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
-        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false)
+        /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen (its End read there, if given), then saved; back on the tab once it lists the plans.</summary>
+        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false, string end = null)
         {
             var plans = autostart.ViewModel.RinsePlans.Count;
             autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Tap();
@@ -509,6 +509,12 @@ namespace Torrito.Tests
                 Eventually(() => row.ValueTextView.Text == program);
             }
             Assert.Equal(program, row.ValueTextView.Text);
+            if (end != null)
+            {
+                var shownEnd = plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time2value);
+                Eventually(() => shownEnd.Text == end);
+                Assert.Equal(end, shownEnd.Text);
+            }
             if (shortOn)
             {
                 // The extras popup's Short switched on: the appliance takes it, and the plan with it.
@@ -536,8 +542,9 @@ namespace Torrito.Tests
             Assert.Equal(ViewStates.Visible, add.Visibility);
 
             // Each plan is saved with the device's plans, with the start time and the program picked for it; the list names its program.
-            AddRinsePlan(activity, autostart, 7, 30, "Normal 55");
-            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75");
+            // Its screen's End follows the program picked after the time: the start plus that program's duration.
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", end: "09:10");
+            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75", end: "21:30");
             var saved = _cloud.Actions.Where(a => a.StartsWith("PUT Autostart/000700000007 ")).ToList();
             Assert.Equal(2, saved.Count);
             var plans = Newtonsoft.Json.Linq.JArray.Parse(saved[1].Substring("PUT Autostart/000700000007 ".Length));

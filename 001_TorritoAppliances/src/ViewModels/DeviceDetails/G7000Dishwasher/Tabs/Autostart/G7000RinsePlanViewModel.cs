@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Torrito.Appliances.Extensions;
@@ -163,6 +164,18 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.G7000Dishwasher.Tabs.Autos
             AbsoluteStartTime = ToTimeOfDay(absoluteStartTime);
             AbsoluteEndTime = ToTimeOfDay(absoluteStartTime.Add(PlanDuration));
             OnPropertyChanged(nameof(StartTime));
+        }
+
+        /// <summary>
+        /// A programme chosen after the start time brings its duration: the plan's end follows it, before the screen reads it.
+        /// </summary>
+        protected override void _appliance_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(Duration))
+            {
+                AbsoluteEndTime = ToTimeOfDay(AbsoluteStartTime.Add(PlanDuration));
+            }
+            base._appliance_PropertyChanged(sender, e);
         }
 
         public override void SelectEndTime(TimeSpan absoluteEndTime)
