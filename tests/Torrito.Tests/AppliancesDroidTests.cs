@@ -337,12 +337,25 @@ namespace Torrito.Tests
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
-            // The dryer's extras row shows the extras its program select object holds.
+            // The dryer's extras row shows the extras its program select object holds; a tap opens its popup, and Eco switched on there goes out in that object.
             var dryer = Open<T2TumbleDryerFragment>(activity, "Tumble dryer");
             Eventually(() => dryer.ViewModel.Extras.Count == 2);
             Assert.Equal(new[] { "Eco", "Gentle" }, dryer.ViewModel.Extras.Select(e => e.Title));
-            Eventually(() => dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility == ViewStates.Visible);
-            Assert.Equal(ViewStates.Visible, dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options).Visibility);
+            var dryerExtras = dryer.View.FindViewById<LinearLayout>(Resource.Id.dryer_options);
+            // Once the screen has read the dryer's selection, which the extra changes.
+            Eventually(() => dryerExtras.Visibility == ViewStates.Visible && dryerExtras.GetChildAt(0).Enabled && dryer.ViewModel.TumbleDryerProgramSelection != null);
+            Assert.True(dryerExtras.GetChildAt(0).Tap());
+            var dryerPopup = Assert.IsType<T2OptionsSelectionPopUp>(ActivityHost.RunNext());
+            var dryerList = dryerPopup.SupportFragmentManager.FindFragmentByTag("T2OptionsFragmentTag").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist);
+            Assert.Equal(2, dryerList.Adapter.Count);
+            dryerList.PerformItemClick(null, 0, 0);
+            Eventually(() => _cloud.Actions.Any());
+            Assert.StartsWith("PUT Devices/000300000003/DOP2/2/1577 ", _cloud.Actions.First());
+            var dryerSelect = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.TD.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.First().Split(' ')[2])["Payload"])).Instances[0].Object;
+            Assert.True(dryerSelect.SelectionParaTDField.ExtrasField.EcoField);
+            dryerPopup.Finish();
+            ActivityHost.RunNext();
+            _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
             // The autostart dishwasher's extras row shows the extra its program select object holds; switched on from its popup, it goes out in that object.
@@ -451,8 +464,8 @@ namespace Torrito.Tests
             Assert.Equal(("40%", 10000), (value.Text, dishwasher.ViewModel.DetergentViewModel.Capacity.Value));
         }
 
-        /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen, then saved; back on the tab once it lists the plans.</summary>
-        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false)
+        /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen (its End read there, if given), then saved; back on the tab once it lists the plans.</summary>
+        private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false, string end = null)
         {
             var plans = autostart.ViewModel.RinsePlans.Count;
             autostart.View.FindViewById<Button>(Resource.Id.dishwasher_start_button).Tap();
@@ -496,6 +509,12 @@ namespace Torrito.Tests
                 Eventually(() => row.ValueTextView.Text == program);
             }
             Assert.Equal(program, row.ValueTextView.Text);
+            if (end != null)
+            {
+                var shownEnd = plan.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection).FindViewById<TextView>(Resource.Id.baseview_time_time2value);
+                Eventually(() => shownEnd.Text == end);
+                Assert.Equal(end, shownEnd.Text);
+            }
             if (shortOn)
             {
                 // The extras popup's Short switched on: the appliance takes it, and the plan with it.
@@ -523,8 +542,9 @@ namespace Torrito.Tests
             Assert.Equal(ViewStates.Visible, add.Visibility);
 
             // Each plan is saved with the device's plans, with the start time and the program picked for it; the list names its program.
-            AddRinsePlan(activity, autostart, 7, 30, "Normal 55");
-            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75");
+            // Its screen's End follows the program picked after the time: the start plus that program's duration.
+            AddRinsePlan(activity, autostart, 7, 30, "Normal 55", end: "09:10");
+            AddRinsePlan(activity, autostart, 19, 0, "Intensive 75", end: "21:30");
             var saved = _cloud.Actions.Where(a => a.StartsWith("PUT Autostart/000700000007 ")).ToList();
             Assert.Equal(2, saved.Count);
             var plans = Newtonsoft.Json.Linq.JArray.Parse(saved[1].Substring("PUT Autostart/000700000007 ".Length));
