@@ -241,7 +241,13 @@ namespace Torrito.Tests
         {
             var activity = await StartAsync();
             var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
-            var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
+            var row = dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
+            // Chosen, before its start, the programme's duration (Normal 55: 1:40) is the Duration row's value.
+            Choose<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, row, "Normal 55");
+            var duration = dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_detail_durationview).ValueTextView;
+            Eventually(() => duration.Text == "01:40");
+            Assert.Equal("01:40", duration.Text);
+            var actions = ChooseAndStart<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, row, "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
             Assert.Equal(new[] { "Intensive 75", "Eco", "Normal 55" }, dishwasher.ViewModel.PossibleProgramms.Select(p => p.ProgramText));
             Assert.Equal("Normal 55 programme", dishwasher.ViewModel.PossibleProgramms.Single(p => p.ProgramText == "Normal 55").ProgramInfoText);
             // The DOP program choice (version 1, program 5, no extras), then the start.
@@ -308,25 +314,36 @@ namespace Torrito.Tests
             _cloud.Actions.Clear();
             options.Tap();
             var popup = Assert.IsType<WMOptionsPopup>(ActivityHost.RunNext());
-            var list = popup.SupportFragmentManager.FindFragmentByTag(nameof(WMOptionsSelectionFragment)).View.FindViewById<ListView>(Resource.Id.devicelist_default_list_view);
-            Assert.Equal(2, list.Adapter.Count);
+            ListView Extras() => popup.SupportFragmentManager.FindFragmentByTag(nameof(WMOptionsSelectionFragment)).View.FindViewById<ListView>(Resource.Id.devicelist_default_list_view);
+            Assert.Equal(2, Extras().Adapter.Count);
             // Switched on again if a refresh of the screen's selection overtook the switch before its write, as for the program.
-            Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select select = null;
-            for (var attempt = 0; attempt < 3 && select?.SelectionParaWMField.ExtrasField.PreWashField != true; attempt++)
+            Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select SwitchOn(int position, Func<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_ExtrasWM, bool> extra)
             {
-                var sent = _cloud.Actions.Count;
-                list.PerformItemClick(null, 1, 1);
-                Eventually(() => _cloud.Actions.Count > sent);
-                select = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.Last().Split(' ')[2])["Payload"])).Instances[0].Object;
+                Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select select = null;
+                for (var attempt = 0; attempt < 3 && (select == null || !extra(select.SelectionParaWMField.ExtrasField)); attempt++)
+                {
+                    var sent = _cloud.Actions.Count;
+                    Extras().PerformItemClick(null, position, position);
+                    Eventually(() => _cloud.Actions.Count > sent);
+                    select = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select>(Convert.FromHexString((string)Newtonsoft.Json.Linq.JObject.Parse(_cloud.Actions.Last().Split(' ')[2])["Payload"])).Instances[0].Object;
+                }
+                return select;
             }
+            var select = SwitchOn(1, extras => extras.PreWashField);
             Assert.Equal((4, true), ((int)select.ProgIdField, select.SelectionParaWMField.ExtrasField.PreWashField));
             Assert.All(_cloud.Actions, action => Assert.StartsWith("PUT Devices/000100000001/DOP2/2/1577 ", action));
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);
-            // A second extra, short, switched on too: both go out and read back.
-            var before = _cloud.Actions.Count;
-            list.PerformItemClick(null, 0, 0);
-            Eventually(() => _cloud.Actions.Count > before);
+            // Closed, the screen reads its selection back from the appliance; opened again, a second extra, short, switched on keeps pre-wash in its request, and both read back.
+            var written = washer.ViewModel.WashingMachineProgrammSelection;
+            popup.Finish();
+            ActivityHost.RunNext();
+            Eventually(() => washer.ViewModel.WashingMachineProgrammSelection != written);
+            Assert.NotSame(written, washer.ViewModel.WashingMachineProgrammSelection);
+            options.Tap();
+            popup = Assert.IsType<WMOptionsPopup>(ActivityHost.RunNext());
+            select = SwitchOn(0, extras => extras.QuickField);
+            Assert.Equal((true, true), (select.SelectionParaWMField.ExtrasField.QuickField, select.SelectionParaWMField.ExtrasField.PreWashField));
             Eventually(() => ((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraQuick.Value);
             Assert.True(((Torrito.Core.Model.Devices.WashingMachine)washer.ViewModel.DeviceDetails).ExtraPreWash.Value);

@@ -308,13 +308,23 @@ namespace Cloud
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
                 // As on the appliance, the chosen program is the program (1) of the program attributes in its device context 2/1585 (5) and its program
-                // selection context 2/1574 (6), and its duration (the device's ProgramDurations, in minutes) the remaining duration (3) there.
+                // selection context 2/1574 (6), and its duration (the device's ProgramDurations, in minutes) the remaining duration (3) there and the state's remaining time.
                 if (chosen != null)
                 {
                     SetDop2(path[1], 1585, chosen.Value, 5, 1);
                     SetDop2(path[1], 1574, chosen.Value, 6, 1);
-                    if (device["ProgramDurations"]?[chosen.ToString()] is JToken minutes) SetDop2(path[1], 1574, (int)minutes, 6, 3);
+                    if (device["ProgramDurations"]?[chosen.ToString()] is JToken minutes)
+                    {
+                        SetDop2(path[1], 1574, (int)minutes, 6, 3);
+                        device["DeviceState"]["RemainingTime"] = TimeSpan.FromMinutes((int)minutes).ToString(@"hh\:mm\:ss");
+                    }
                 }
+                // The extras of a program select (its selection parameters' extras: dishwasher 4/3, dryer 5/6, washer 6/14) are the current values (2) of
+                // the extras of its program selection context (its context parameters' extras: 1/3, 2/6, 3/16), where the context holds them.
+                if (key.EndsWith("/DOP2/2/1577"))
+                    foreach (var (select, selection) in new[] { (new[] { 4, 3 }, new[] { 1, 3 }), (new[] { 5, 6 }, new[] { 2, 6 }), (new[] { 6, 14 }, new[] { 3, 16 }) })
+                        for (var extra = 1; Dop2Value(_dop[key], 20, select.Append(extra).ToArray(), 0) is int at; extra++)
+                            SetDop2(path[1], 1574, Convert.ToInt32(_dop[key].Substring(at, 2), 16), selection.Concat(new[] { extra, 2 }).ToArray());
                 if (chosen != null && key.EndsWith("/DOP2/2/1589") && (int?)device["DeviceIdentification"]["DeviceType"] == 17) Pour((JObject)device["DeviceState"], chosen.Value);
                 // A TwinDos fill-level request (user request 2/1583: request 12140, container, level) sets that container's filling level in the
                 // device context 2/1585 (its device attributes' container list: from its 23rd byte, one struct of 6 bytes a container, the level last).
