@@ -52,6 +52,8 @@ namespace Torrito.Tests
 
             public StartedApp()
             {
+                // The last test's app ends first: its activities leave the shell's callbacks before the fresh ones take their place.
+                ActivityHost.EndProcess();
                 var context = GlobalAppContext.Instance;
                 _services = typeof(GlobalAppContext).GetProperties().Where(p => p.SetMethod?.IsPublic == true && !p.PropertyType.IsValueType).ToDictionary(p => p, p => p.GetValue(context));
                 var fresh = new GlobalAppContext();

@@ -295,6 +295,7 @@ namespace Torrito.Tests
         public void SignOut_TheAppliancesAreDroppedAndNoLongerAskedFor_SigningInAgainListsThem()
         {
             // The app's requests pass through the relay on their way to the cloud stand-in; those for the appliances without a session are counted.
+            ActivityHost.EndProcess();
             using (new StartupDroidTests())
             using (var relay = new TcpListener(IPAddress.Loopback, 0))
             {
