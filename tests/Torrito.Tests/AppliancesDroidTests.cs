@@ -481,6 +481,55 @@ namespace Torrito.Tests
             Assert.Equal(("40%", 10000), (value.Text, dishwasher.ViewModel.DetergentViewModel.Capacity.Value));
         }
 
+        [Fact]
+        public async Task SemiProfessionalDishwasherScreen_AChosenProgrammesDurationReads_AnExtraSwitchedOnWithItReachesTheCloudAndReadsBack_AndItsRemainingTimeAfterTheStart()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T8DishWasherFragment>(activity, "Semi-professional dishwasher");
+            var program = dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection);
+            // Chosen, before its start, the programme's duration (Normal 55: 1:40) is the Duration row's value.
+            Choose<T8ProgrammSelectionPopUp>(dishwasher.ViewModel, program, "Normal 55");
+            var duration = dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_detail_durationview).ValueTextView;
+            Eventually(() => duration.Text == "01:40");
+            Assert.Equal("01:40", duration.Text);
+            // The Extras row shows once the screen has read the choice back; a tap opens its popup with the extras the appliance offers.
+            var options = dishwasher.View.FindViewById<LinearLayout>(Resource.Id.dishwasher_options_selection);
+            Eventually(() => options.Visibility == ViewStates.Visible && dishwasher.ViewModel.DishWasherProgrammSelection?.Programm.Value == 5 && dishwasher.ViewModel.EditableFields.Contains(Torrito.Core.Model.Devices.Field.Options));
+            // Switched on or off in the popup (again if a refresh of the screen's selection overtook the switch before its write), the choice (version 1, Normal 55, the extras'
+            // bit field) reaches the cloud; closed, the row reads the extras back from the appliance's programme selection.
+            string Switch(string payload, string shown)
+            {
+                for (var attempt = 0; attempt < 3 && _cloud.Actions.LastOrDefault()?.Contains(payload) != true; attempt++)
+                {
+                    Assert.True(options.GetChildAt(0).Tap());
+                    var popup = Assert.IsType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T8Dishwasher.T8OptionsSelectionPopUp>(ActivityHost.RunNext());
+                    var list = popup.SupportFragmentManager.FindFragmentByTag("T8OptionsFragmentTag").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist);
+                    Assert.Equal(new[] { "Short", "Extra dry" }, dishwasher.ViewModel.Extras.Select(e => e.Title));
+                    Assert.Equal(2, list.Adapter.Count);
+                    var sent = _cloud.Actions.Count;
+                    list.PerformItemClick(null, 0, 0);
+                    Eventually(() => _cloud.Actions.Count > sent);
+                    popup.Finish();
+                    ActivityHost.RunNext();
+                }
+                var written = dishwasher.ViewModel.DishWasherProgrammSelection;
+                Eventually(() => dishwasher.ViewModel.DishWasherProgrammSelection != written && ((TitleValueView)options.GetChildAt(0)).ValueTextView.Text == shown);
+                Assert.NotSame(written, dishwasher.ViewModel.DishWasherProgrammSelection);
+                Assert.Equal(shown, ((TitleValueView)options.GetChildAt(0)).ValueTextView.Text);
+                return _cloud.Actions.Last();
+            }
+            Assert.Equal("PUT Devices/0044A0000008/DOP/8906 {\"Payload\":\"01050100\",\"WaitForResponse\":true}", Switch("01050100", "Short"));
+            Assert.Equal("PUT Devices/0044A0000008/DOP/8906 {\"Payload\":\"01050000\",\"WaitForResponse\":true}", Switch("01050000", "Please select"));
+            Assert.Equal("Normal 55", program.ValueTextView.Text);
+            // Started, it runs for the programme's duration: the remaining time counts from 1:40.
+            var actions = ChooseAndStart<T8ProgrammSelectionPopUp>(dishwasher.ViewModel, program, "Normal 55", dishwasher.View.FindViewById<Button>(Resource.Id.dishwasher_split_startbutton));
+            Assert.Equal(new[] { "start", "PUT Devices/0044A0000008/State {\"ProcessAction\":1}" }, actions.Skip(actions.Count - 2));
+            var times = dishwasher.View.FindViewById<TimesView>(Resource.Id.dishwasher_time_selection);
+            var time = new[] { Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1header, Torrito.Application.Droid.Base.Resource.Id.baseview_time_time1value }.Select(times.FindViewById<TextView>).ToArray();
+            Eventually(() => time[0].Text == "Remaining" && time[1].Text == "01:40");
+            Assert.Equal(new[] { "Remaining", "01:40" }, time.Select(text => text.Text));
+        }
+
         /// <summary>Adds a rinse plan from the autostart tab: its start time and program picked on the new plan's screen (its End read there, if given), then saved; back on the tab once it lists the plans.</summary>
         private static void AddRinsePlan(AppliancesMainActivity activity, G7000AutoStartFragment autostart, int hour, int minute, string program, DayOfWeek[] days = null, int notification = 0, bool shortOn = false, string end = null)
         {

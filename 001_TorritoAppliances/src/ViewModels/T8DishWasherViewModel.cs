@@ -316,15 +316,16 @@ namespace Torrito.Appliances.ViewModels
             // was.
             if (Device == null) return;
             StatusEnum? status = Device?.DeviceState?.Status;
-            // Only with mobile control on can start, device state and programme be edited. Every
-            // other status, including an unknown one, leaves nothing editable.
+            // Only with mobile control on can start, device state, programme and extras be edited.
+            // Every other status, including an unknown one, leaves nothing editable.
             if (DeviceExtension.IsMobileControlOn(Device))
             {
                 EditableFields = new List<Field>
                 {
                     Field.StartButton,
                     Field.DeviceState,
-                    Field.Program
+                    Field.Program,
+                    Field.Options
                 };
                 return;
             }
