@@ -435,6 +435,40 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task Extras_OneSwitchedOnThePlainDishwasherReachesTheCloudWithTheChosenProgramme_TheRowReadsItBack_AndSwitchedOffItClears()
+        {
+            var activity = await StartAsync();
+            var dishwasher = Open<T7DishWasherFragment>(activity, "Dishwasher");
+            Choose<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7ProgrammSelectionPopUp>(dishwasher.ViewModel, dishwasher.View.FindViewById<HorizontalTitleValueView>(Resource.Id.dishwasher_prog_selection), "Normal 55");
+            // With a programme chosen the Extras row shows and takes a tap, once the screen has read the choice back into its programme selection.
+            var options = dishwasher.View.FindViewById<LinearLayout>(Resource.Id.dishwasher_options_selection);
+            TitleValueView Extras() => (TitleValueView)options.GetChildAt(0);
+            Eventually(() => options.Visibility == ViewStates.Visible && options.ChildCount == 1 && Extras().Enabled && dishwasher.ViewModel.DishWasherProgramSelection?.Programm.Value == 5);
+            // Its popup lists the extra the appliance offers; switched there, the extra goes out in the DOP programme choice with the programme, the row reads it
+            // back after the next poll and the screen's programme selection holds it for the next switch.
+            Dop.Dto.DW.SmartControl_GSD_Programmwahl_Setzen.AktiveParameter Switch(bool on)
+            {
+                _cloud.Actions.Clear();
+                Assert.True(Extras().Tap());
+                var popup = Assert.IsType<Torrito.Appliances.Droid.Fragments.DeviceDetails.T7Dishwasher.T7OptionsSelectionPopUp>(ActivityHost.RunNext());
+                var list = popup.SupportFragmentManager.FindFragmentByTag("T7OptionsFragmentTag").View.FindViewById<ListView>(Resource.Id.optionselection_extraslist);
+                Assert.Equal((1, "Short"), (list.Adapter.Count, dishwasher.ViewModel.Extras.Single().Title));
+                list.PerformItemClick(null, 0, 0);
+                Eventually(() => _cloud.Actions.Any());
+                popup.Finish();
+                ActivityHost.RunNext();
+                Eventually(() => Extras().ValueTextView.Text == (on ? "Short" : "Please select") && dishwasher.ViewModel.DishWasherProgramSelection.ExtraQuick.Value == on);
+                Assert.Equal(on ? "Short" : "Please select", Extras().ValueTextView.Text);
+                var payload = (string)Newtonsoft.Json.Linq.JObject.Parse(Assert.Single(_cloud.Actions).Substring("PUT Devices/000200000002/DOP/8906 ".Length))["Payload"];
+                return new Dop.Dto.DW.SmartControl_GSD_Programmwahl_Setzen.AktiveParameter(Convert.FromHexString(payload));
+            }
+            var on = Switch(true);
+            Assert.Equal(((Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum)5, Dop.Dto.DW.Enumerations.EinAusEnum.Ein), (on.Programm_IDField, on.Extras_BitFieldInstance.ExtraKurz));
+            var off = Switch(false);
+            Assert.Equal(((Dop.Dto.DW.Enumerations.SmartControl_GSD_ProgrammIdEnum)5, Dop.Dto.DW.Enumerations.EinAusEnum.Aus), (off.Programm_IDField, off.Extras_BitFieldInstance.ExtraKurz));
+        }
+
+        [Fact]
         public async Task OvenScreen_TheDop2MbusOneGetsItsTabs_AndAProgramSetOnItsTabReachesTheCloudAndReadsBack()
         {
             var activity = await StartAsync();

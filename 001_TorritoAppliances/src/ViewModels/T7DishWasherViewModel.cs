@@ -523,6 +523,7 @@ namespace Torrito.Appliances.ViewModels
 
             if (Device.IsMobileControlOn())
             {
+                editableFields.Add(Field.Options);
                 // With a delayed start, the start time becomes editable in place of the remaining
                 // run time.
                 if ((DishWasherProgramSelection.StartOption == DishWasherStartOptions.SmartStart)
