@@ -145,6 +145,10 @@ namespace Torrito.Tests
             var program = washerDryer.View.FindViewById<HorizontalTitleValueView>(Resource.Id.washerdryer_prog_selection);
             Eventually(() => program.ValueTextView.Text == "Cottons");
             Assert.Equal("Cottons", program.ValueTextView.Text);
+            // Running with pre-wash on in its program select 2/1577 (washing parameters' extras, 6 -> 14 -> 5), the extras row shows it by name.
+            var extras = washerDryer.View.FindViewById<VerticalTitleValueView>(Resource.Id.washerdryer_options);
+            Eventually(() => extras.IsShown && extras.ValueTextView.Text == "Pre-wash");
+            Assert.Equal((true, "Pre-wash"), (extras.IsShown, extras.ValueTextView.Text));
             var cartridge1 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel1).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
             var cartridge2 = washerDryer.View.FindViewById<FillLevelView>(Resource.Id.washerdryer_details_filllevel2).FindViewById<TextView>(Resource.Id.baseview_fill_level_value);
             Eventually(() => cartridge1.Clickable && cartridge1.IsShown);
@@ -157,6 +161,14 @@ namespace Torrito.Tests
             Assert.Equal(("80%", "60%"), (cartridge1.Text, cartridge2.Text));
             // The TwinDos fill-level request (12140 = 0x2F6C) per container: 80 % and 30 %, then 80 % and 60 %.
             Assert.Equal(new[] { "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305001e", "00190002062f0001000100030001052f6c00020500000003050050", "00190002062f0001000100030001052f6c0002050001000305003c" }.Select(payload => "PUT Devices/002400000024/DOP2/2/1583 {\"Payload\":\"" + payload + "\"}"), _cloud.Actions);
+            // Pre-wash switched off on the appliance: once the app reads its devices again, the row goes.
+            var dop2 = new Torrito.Core.Cloud.Dop2.Dop2Client(_context.RestClient);
+            var select = new Torrito.Core.Protocols.Utils.Dop2Message<Torrito.Core.Protocols.Dop2.Dto.WM.GLOBAL_PS_Select>((await dop2.GetInstanceAsync(washerDryer.ViewModel.Device, "2", "1577", "1", "1")).RawBody);
+            select.Instances[0].Object.SelectionParaWMField.ExtrasField.PreWashField = false;
+            await dop2.WriteMessageAsync(washerDryer.ViewModel.Device, "2", "1577", select.GetAsByte());
+            await _context.DeviceRepository.ForceDeviceUpdateAsync();
+            Eventually(() => !extras.IsShown);
+            Assert.False(extras.IsShown);
             _cloud.Actions.Clear();
             activity.SupportFragmentManager.PopBackStackImmediate();
 
