@@ -307,14 +307,17 @@ namespace Cloud
                 var chosen = key.EndsWith("/DOP/8906") ? Convert.ToInt32(_dop[key].Substring(2, 2), 16) : key.EndsWith("/DOP2/2/1577") && _dop[key].Substring(24, 4) == "0001" ? Convert.ToInt32(_dop[key].Substring(30, 4), 16)
                     : key.EndsWith("/DOP2/2/1589") ? Convert.ToInt32(_dop[key].Substring(4, 4), 16) : (int?)null;
                 if (chosen != null) device["DeviceState"]["ProgramId"] = chosen;
-                // A DOP program choice's first 4 bytes (version, program, extras bit field) are the active parameters of the program selection the app reads (89070100).
-                if (key.EndsWith("/DOP/8906") && _dop.TryGetValue($"{path[1]}/DOP/89070100", out var active))
-                    _dop[$"{path[1]}/DOP/89070100"] = _dop[key].Substring(0, 8) + active.Substring(8);
-                // Its extras are those of the appliance's program select 2/1577 too (selection parameters' extras 4/3: short, intensive lower basket, energy save,
-                // dry, soak, pre-wash; in the choice's bit field bits 0, 3, 1, 2, 4, 5), where the object holds them.
                 if (key.EndsWith("/DOP/8906"))
+                {
+                    // A DOP program choice's first 4 bytes (version, program, extras bit field) are the active parameters of the program selection the app reads (89070100).
+                    if (_dop.TryGetValue($"{path[1]}/DOP/89070100", out var active))
+                        _dop[$"{path[1]}/DOP/89070100"] = _dop[key].Substring(0, 8) + active.Substring(8);
+                    // Its extras are those of the appliance's program select 2/1577 too (selection parameters' extras 4/3: short, intensive lower basket, energy save,
+                    // dry, soak, pre-wash; in the choice's bit field bits 0, 3, 1, 2, 4, 5), where the object holds them.
+                    var extras = Convert.ToInt32(_dop[key].Substring(4, 2), 16);
                     for (var extra = 1; extra <= 6; extra++)
-                        SetDop2(path[1], 1577, (Convert.ToInt32(_dop[key].Substring(4, 2), 16) >> ("031245"[extra - 1] - '0')) & 1, 4, 3, extra);
+                        SetDop2(path[1], 1577, (extras >> ("031245"[extra - 1] - '0')) & 1, 4, 3, extra);
+                }
                 // As on the appliance, the chosen program is the program (1) of the program attributes in its device context 2/1585 (5) and its program
                 // selection context 2/1574 (6), and its duration (the device's ProgramDurations, in minutes) the remaining duration (3) there and the state's remaining time.
                 if (chosen != null)
