@@ -73,7 +73,7 @@ namespace Torrito.Appliances.Models.Pairing
         /// <param name="progress">The progress.</param>
         public UpdateInProgressState(bool progress)
         {
-            // The state can only be set here; after construction it cannot be changed from outside
+            // The state is set here or during deserialization; after construction it cannot be changed from outside
             // the class.
             UpdateInProgress = progress;
         }
@@ -82,6 +82,7 @@ namespace Torrito.Appliances.Models.Pairing
         /// Gets a value indicating whether the [update in progress].
         /// </summary>
         /// <value><c>true</c> if [update in progress]; otherwise, <c>false</c>.</value>
+        [JsonProperty]
         public bool UpdateInProgress { get; private set; }
     }
 }
