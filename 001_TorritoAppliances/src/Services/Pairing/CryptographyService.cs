@@ -94,11 +94,13 @@ namespace Torrito.Appliances.Services.Pairing
 
         /// <summary>
         /// AesCbc in PCLCrypto adds no padding, so the length is raised to a multiple of 16. The
-        /// length is counted in characters.
+        /// length is counted in UTF-8 bytes.
         /// </summary>
         public string AddPaddingIfNeccessary(string jsonString)
         {
-            if(jsonString.Length == 0 || jsonString.Length % 16 == 0)
+            var utf8ByteCount = Encoding.UTF8.GetByteCount(jsonString);
+
+            if(jsonString.Length == 0 || utf8ByteCount % 16 == 0)
             {
                 return jsonString;
             }
@@ -111,7 +113,7 @@ namespace Torrito.Appliances.Services.Pairing
             }
 
             // A length of 20 gets 12 spaces, giving 32.
-            var stringOfPaddingSpaces = new string(' ', 16 - jsonString.Length % 16);
+            var stringOfPaddingSpaces = new string(' ', 16 - utf8ByteCount % 16);
 
             // The spaces go just before the closing brace or bracket, where JSON allows
             // whitespace, so the document still parses.
