@@ -176,7 +176,11 @@ namespace Torrito.Appliances.Services.Pairing
       var applianceModelConfigs =
         _configuration.AppliancesConfigurations.Find( a => a.ApplianceTypeEnums.SetEquals( appliance.TypeEnums ) &&
                                                            a.ApplianceSubTypeEnum == appliance.SubTypeEnum &&
-                                                           a.Models != null ).Models;
+                                                           a.Models != null )?.Models;
+      if ( applianceModelConfigs == null )
+      {
+        return false;
+      }
       var applianceModelConfigsWithViews = applianceModelConfigs.FindAll( m => m.Views != null );
       foreach ( var applianceModelConfig in applianceModelConfigsWithViews )
       {
