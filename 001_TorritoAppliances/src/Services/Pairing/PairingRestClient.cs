@@ -149,6 +149,10 @@ namespace Torrito.Appliances.Services.Pairing
                     responseStatus = true;
                 }
             }
+            catch (HttpRequestException ex)// Network failure during send
+            {
+                LogError(ex.Message);
+            }
             catch (WebException ex)// Webexception happened 
             {
                 LogError(ex.Message);
