@@ -206,10 +206,12 @@ namespace Torrito.Appliances.ViewModels
             // DeviceStatusChanged, even when the status equals the old device's.
             _deviceStatus = null;
 
-            // Detaching runs before the new device is fetched, so a stale handler never stays
-            // attached for this identifier. The call passes the new identifier, not the old
-            // device's.
-            DeviceRepository.RemoveObserver(identifier, _managedDevice_PropertyChanged);
+            // Detaching runs before the new device is fetched, so the previous device's handler
+            // does not stay attached. The call passes the old device's identifier.
+            if (_managedDevice != null)
+            {
+                DeviceRepository.RemoveObserver(_managedDevice.Identifier, _managedDevice_PropertyChanged);
+            }
 
             ResetDevice();
 
@@ -249,7 +251,7 @@ namespace Torrito.Appliances.ViewModels
                 // Mocked devices have no real specification, so this failure is only reported for
                 // real appliances. The exception is swallowed and loading continues to the
                 // connection step.
-                if (_managedDevice.Device is not MockedDevice)
+                if (_managedDevice?.Device != null && _managedDevice.Device is not MockedDevice)
                 {
                     var identification = _managedDevice.Device.DeviceIdentification;
                     GlobalAppContext.Instance.TelemetryService.SendEvent($"Failed to read appliance specification. " +
@@ -257,9 +259,12 @@ namespace Torrito.Appliances.ViewModels
                 }
             }
 
-            // The connection is created on every path that reaches here, including after the
-            // specification failure above. UpdateProductListAsync relies on it.
-            Connection = CloudDeviceConnectionFactory.GetNewConnection(RestClient, _managedDevice.Device);
+            // The connection is created on every path that reaches here with a device, including
+            // after the specification failure above. UpdateProductListAsync relies on it.
+            if (_managedDevice?.Device != null)
+            {
+                Connection = CloudDeviceConnectionFactory.GetNewConnection(RestClient, _managedDevice.Device);
+            }
         }
 
         /// <summary>
@@ -330,13 +335,18 @@ namespace Torrito.Appliances.ViewModels
         {
             // The device is looked up again on every change because the repository may replace the
             // instance, and the cached reference would then go stale.
-            _managedDevice = DeviceRepository.GetManagedDevice(_managedDevice.Identifier);
+            _managedDevice = DeviceRepository.GetManagedDevice(_managedDevice?.Identifier ?? _deviceIdentifier);
 
-            // DeviceDeleted is raised, but the method does not return. The rest of the handler
-            // still runs with a null device.
+            // DeviceDeleted is raised. The method returns only when the managed device itself is
+            // gone; otherwise the rest of the handler still runs with a null device.
             if (_managedDevice?.Device is null)
             {
                 DeviceDeleted();
+
+                if (_managedDevice is null)
+                {
+                    return;
+                }
             }
 
             switch (e.PropertyName)
