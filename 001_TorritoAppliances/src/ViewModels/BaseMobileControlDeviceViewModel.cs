@@ -533,8 +533,8 @@ namespace Torrito.Appliances.ViewModels
             else
             {
                 // The hint is added only once; the check keeps repeated property changes from
-                // adding it twice. Messages must not be null here.
-                if (!Messages.Any(item => item.Type == BaseMessageViewModel.MessageType.RemoteControl))
+                // adding it twice. Nothing is added while Messages is null.
+                if (Messages != null && !Messages.Any(item => item.Type == BaseMessageViewModel.MessageType.RemoteControl))
                 {
                     _oldRemoteControlOnValue = false;
                     Messages.Add(new BaseMessageViewModel(BaseMessageViewModel.MessageType.RemoteControl, RemoteControlNotificationMessageTitle, RemoteControlNotificationMessageDescription, RemoteControlMoreInfo));
