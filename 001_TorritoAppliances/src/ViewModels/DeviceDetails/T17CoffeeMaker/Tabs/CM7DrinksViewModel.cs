@@ -34,6 +34,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
         private CancellationTokenSource _waitingForStateTokenSource;
         private bool _isWaitingForOnStateChanged;
         private bool _isWaitingForSafetyStartupChanged;
+        private int _waitGeneration;
+        private int _onStateWaitGeneration;
+        private int _safetyStartupWaitGeneration;
         private bool _safetyStartupLock = false;
 
         private bool _isTabSelected;
@@ -130,6 +133,16 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
             if (Drinks?.Count != newDrinks?.Count)
             {
                 Drinks.ReplaceRange(newDrinks);
+            }
+            else
+            {
+                for (int i = 0; i < newDrinks.Count; i++)
+                {
+                    if (Drinks[i].ProgramId != newDrinks[i].ProgramId || Drinks[i].ProgramText != newDrinks[i].ProgramText)
+                    {
+                        Drinks[i] = newDrinks[i];
+                    }
+                }
             }
 
             UpdateDrinksState();
@@ -237,11 +250,15 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
         private void StartWaitForOnStateChange(bool initial = false)
         {
             _isWaitingForOnStateChanged = !initial;
-            // The continuation runs after either the timeout or a cancel, so the flag is always
-            // cleared.
+            var generation = _onStateWaitGeneration = _waitGeneration + 1;
+            // The continuation runs after either the timeout or a cancel, so the flag is cleared
+            // unless a newer wait of this kind has started.
             WaitForStateChangeAsync().ContinueWith(task =>
             {
-                _isWaitingForOnStateChanged = false;
+                if (generation == _onStateWaitGeneration)
+                {
+                    _isWaitingForOnStateChanged = false;
+                }
                 return;
             });
         }
@@ -249,9 +266,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
         private void StartWaitForSafetyStartupChange()
         {
             _isWaitingForSafetyStartupChanged = true;
+            var generation = _safetyStartupWaitGeneration = _waitGeneration + 1;
             WaitForStateChangeAsync().ContinueWith(task =>
             {
-                _isWaitingForSafetyStartupChanged = false;
+                if (generation == _safetyStartupWaitGeneration)
+                {
+                    _isWaitingForSafetyStartupChanged = false;
+                }
                 // The lock is re-read here so the view catches up even if no SafetyStartupLock
                 // change arrived before the timeout.
                 SafetyStartupLock = CM7ApplianceModel.SafetyStartupLock?.Value ?? false;
@@ -275,10 +296,11 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
 
         /// <summary>
         /// IsDataLoading stays true for up to 20 seconds, or until CancelWaitForStateChange is
-        /// called again. A cancel is swallowed so the flag is always reset.
+        /// called again. A cancel is swallowed so the flag is reset unless a newer wait has started.
         /// </summary>
         private async Task WaitForStateChangeAsync()
         {
+            var generation = ++_waitGeneration;
             IsDataLoading = true;
             var cancellationToken = CancelWaitForStateChange();
             try
@@ -286,7 +308,10 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Tabs
                 await Task.Delay((int)WaitingForStateChangeTimeout.TotalMilliseconds, cancellationToken);
             }
             catch (TaskCanceledException) { }
-            IsDataLoading = false;
+            if (generation == _waitGeneration)
+            {
+                IsDataLoading = false;
+            }
         }
 
         #region Wake up and unlock commands
