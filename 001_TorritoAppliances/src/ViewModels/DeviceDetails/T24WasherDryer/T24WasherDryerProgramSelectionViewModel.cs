@@ -19,11 +19,15 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
         }
 
         /// <summary>
-        /// Unlike the name lookup, the info key is built from the unmapped position even on DOP2
+        /// Like the name lookup, the info key is built from the protocol id on DOP2
         /// devices.
         /// </summary>
         public override string GetProgrammIdInfoTranslation(int posProgramm)
         {
+            if (CurrentDevice.DeviceIdentification.ProtocolVersion.IsDOP2())
+            {
+                posProgramm = WashingMachineDop2Mapper.GetProtocolIdByDomainModelId(posProgramm);
+            }
             return ("WA__WA_PROGRAMMIDENUM__" + posProgramm.ToString() + "__INFO").Localize();
         }
 
