@@ -330,17 +330,17 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
                 if (WasherDryerDetails == null)
                     return string.Empty;
 
-                // This member access has no null check after the ?. chain. The early return above
+                // The ?. chain guards each container object. The early return above
                 // only guards WasherDryerDetails itself.
-                var canister1Detergent = WasherDryerDetails?.TwindosContainer1Detergent.Value;
+                var canister1Detergent = WasherDryerDetails?.TwindosContainer1Detergent?.Value;
                 var detergent1String = WasherDryerDetails?.TwindosContainer1DetergentActive?.PossibleValuesLocalizationKeys
                     ?.FirstOrDefault(x => x.Key == canister1Detergent).Value?.Localize();
-                var canIDoCanister1 = WasherDryerDetails?.TwindosContainer1DetergentActive.Value == canister1Detergent;
+                var canIDoCanister1 = WasherDryerDetails?.TwindosContainer1DetergentActive?.Value == canister1Detergent;
 
-                var canister2Detergent = WasherDryerDetails?.TwindosContainer2Detergent.Value;
+                var canister2Detergent = WasherDryerDetails?.TwindosContainer2Detergent?.Value;
                 var detergent2String = WasherDryerDetails?.TwindosContainer2DetergentActive?.PossibleValuesLocalizationKeys
                     ?.FirstOrDefault(x => x.Key == canister2Detergent).Value?.Localize();
-                var canIDoCanister2 = WasherDryerDetails?.TwindosContainer2DetergentActive.Value == canister2Detergent;
+                var canIDoCanister2 = WasherDryerDetails?.TwindosContainer2DetergentActive?.Value == canister2Detergent;
 
                 // none of the canisters are currently active
                 if (!canIDoCanister1 && !canIDoCanister2)
@@ -791,9 +791,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T24WasherDryer
 
             var capacityOne = Cartridge1FillingLevel;
             var capacityTwo = Cartridge2FillingLevel;
-            // Unlike the getters, these read IsInserted.Value without null checks.
-            bool cartridgeOnePresent = WasherDryerDetails.ContainerOne.IsInserted.Value;
-            bool cartridgeTwoPresent = WasherDryerDetails.ContainerTwo.IsInserted.Value;
+            // Like the getters, a missing inserted state counts as not present.
+            bool cartridgeOnePresent = Cartridge1Plugged.GetValueOrDefault();
+            bool cartridgeTwoPresent = Cartridge2Plugged.GetValueOrDefault();
 
             var stringOne = Cartridge1Text;
             var stringTwo = Cartridge2Text;
