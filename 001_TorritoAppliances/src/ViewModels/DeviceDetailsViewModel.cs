@@ -103,9 +103,9 @@ namespace Torrito.Appliances.ViewModels
             if (string.IsNullOrEmpty(identifier) || identifier == _managedDevice?.Identifier) return;
 
             _deviceStatus = null;
-            // This unregisters using the new identifier, not the identifier of the device shown
-            // before.
-            DeviceRepository.RemoveObserver(identifier, _managedDevice_PropertyChanged);
+            // This unregisters using the identifier of the device shown before.
+            if (_managedDevice != null)
+                DeviceRepository.RemoveObserver(_managedDevice.Identifier, _managedDevice_PropertyChanged);
             ResetDevice();
 
             try
@@ -137,9 +137,8 @@ namespace Torrito.Appliances.ViewModels
                 }
 
 
-                // Device is dereferenced here without a null check. A managed device whose Device
-                // is null throws at this point.
-                if (Device.ProductList == null || !Device.ProductList.Any())
+                // A managed device whose Device is null is skipped here.
+                if (Device != null && (Device.ProductList == null || !Device.ProductList.Any()))
                 {
                     Enqueue(WorkItem.UpdateProductList, UpdateProductListAsync);
                 }
