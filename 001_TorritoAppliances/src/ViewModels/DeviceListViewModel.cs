@@ -232,8 +232,8 @@ namespace Torrito.Appliances.ViewModels
                         Items.MoveAll(e.FromIndexToIndexMapping);
                         break;
                     case NotifyObservableCollectionChangedAction.Replace:
-                        // The replacement is appended at the end of Items rather than at the old
-                        // index. The old item is disposed so its observers are detached.
+                        // The replacement is appended and then moved to the old index. The old
+                        // item is disposed so its observers are detached.
                         var oldItem = Items.ElementAt(e.Index);
                         Items.Remove(oldItem);
                         oldItem.Dispose();
@@ -241,6 +241,7 @@ namespace Torrito.Appliances.ViewModels
                             _deviceRepository, e.NewItem);
                         newItem.AddObserver();
                         Items.Add(newItem);
+                        Items.Move(Items.Count - 1, e.Index);
                         break;
                 }
             });
@@ -512,13 +513,13 @@ namespace Torrito.Appliances.ViewModels
                     var remainingTime = Device.DeviceState.RemainingTime.TotalSeconds;
 
                     // For a dialog oven the ratio is taken from gourmet units rather than time.
-                    // With a target of 100 and 40 absorbed, the parts are 60 and 40, which gives
-                    // 0.6.
+                    // With a target of 100 and 40 absorbed, the parts are 40 and 60, which gives
+                    // 0.4.
                     if (this.DialogOvenHasProgress())
                     {
                         var model = ApplianceModel as T12DialogOvenModel;
-                        elapsedTime = model.DialogOvenGourmentUnitsTarget.Value - model.DialogOvenGourmentUnitsAbsorbed.Value;
-                        remainingTime = model.DialogOvenGourmentUnitsAbsorbed.Value;
+                        elapsedTime = model.DialogOvenGourmentUnitsAbsorbed.Value;
+                        remainingTime = model.DialogOvenGourmentUnitsTarget.Value - model.DialogOvenGourmentUnitsAbsorbed.Value;
                     }
 
                     // Keeps the division finite when both parts are zero. For example, 600 s
