@@ -72,7 +72,7 @@ namespace Torrito.Appliances.ViewModels
 		{
 			// This blocks until an item is added, so items run strictly in the order they were
 			// added.
-			foreach (var item in _pipeline.GetConsumingEnumerable())
+			foreach (var item in ConsumingItems())
 			{
 				try
 				{
@@ -115,6 +115,26 @@ namespace Torrito.Appliances.ViewModels
 			}
 		}
 
+		private IEnumerable<TorritoDeviceTask> ConsumingItems()
+		{
+			while (true)
+			{
+				TorritoDeviceTask item;
+				try
+				{
+					if (!_pipeline.TryTake(out item, Timeout.Infinite))
+					{
+						yield break;
+					}
+				}
+				catch (ObjectDisposedException)
+				{
+					yield break;
+				}
+				yield return item;
+			}
+		}
+
 		private void ReleaseSemaphore()
 		{
 			try
@@ -130,6 +150,10 @@ namespace Torrito.Appliances.ViewModels
 			catch (AggregateException a)
 			{
 				LogService.Instance.Error(nameof(DeviceScheduler), $"Failed to release semaphore {a}");
+			}
+			catch (SemaphoreFullException f)
+			{
+				LogService.Instance.Error(nameof(DeviceScheduler), $"Failed to release semaphore {f}");
 			}
 		}
 
@@ -213,6 +237,8 @@ namespace Torrito.Appliances.ViewModels
 
 		public void Dispose()
 		{
+			_cancellationTokenSource?.Cancel();
+			_pipeline?.CompleteAdding();
 			_semaphore?.Dispose();
 			_pipeline?.Dispose();
 			_cancellationTokenSource?.Dispose();
