@@ -11,9 +11,9 @@ namespace Torrito.Appliances.ViewModels.Pairing
         public override string NavigationTitleAndroid => StringLocalizationExtensions.Localize("APP__STANDARD_ERROR_BEHAVIOUR_NO_CONNECTION_TITLE__INFO");
 
         /// <summary>
-        /// Returns this literal text unlocalized.
+        /// Returns the base class title.
         /// </summary>
-        public override string Title => "base.Title";
+        public override string Title => base.Title;
 
         public override string Description => StringLocalizationExtensions.Localize("APP__NETWORK_FAILURE_SERVER_ERROR_RETRY_MESSAGE__INFO");
 
