@@ -22,11 +22,15 @@ namespace Torrito.Appliances.ViewModels
     }
 
         /// <summary>
-        /// The info text uses the unmapped number, unlike the name lookup below, even on the newer
+        /// The info text uses the same number as the name lookup below, mapped on the newer
         /// protocol.
         /// </summary>
         public override string GetProgrammIdInfoTranslation(int posProgramm)
     {
+        if (CurrentDevice.DeviceIdentification.ProtocolVersion.IsDOP2())
+        {
+          posProgramm = WashingMachineDop2Mapper.GetProtocolIdByDomainModelId(posProgramm);
+        }
         var translationString = string.Format("WA__WA_PROGRAMMIDENUM__{0}__INFO", posProgramm).Localize();
       return translationString;
     }
