@@ -210,16 +210,16 @@ namespace Torrito.Appliances.ViewModels
                 // Break if TwinDos was set
                 if (slot == 0)
                 {
-                    // A null programme selection or container makes the comparison false, so the
+                    // Null details or a null container make the comparison false, so the
                     // loop keeps polling until the deadline.
-                    if (WashingMachineProgrammSelection?.ContainerOne?.IsDetergentSelected.Value == selected)
+                    if (WashingMachineDetails?.ContainerOne?.IsDetergentSelected?.Value == selected)
                     {
                         break;
                     }
                 }
                 else
                 {
-                    if (WashingMachineProgrammSelection?.ContainerTwo?.IsDetergentSelected.Value == selected)
+                    if (WashingMachineDetails?.ContainerTwo?.IsDetergentSelected?.Value == selected)
                     {
                         break;
                     }
