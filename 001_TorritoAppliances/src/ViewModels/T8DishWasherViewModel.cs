@@ -493,6 +493,10 @@ namespace Torrito.Appliances.ViewModels
 
         public void SelectExtra(T8DishWasherExtrasType selectedType)
         {
+            if (DishWasherProgrammSelection == null)
+            {
+                return;
+            }
             // Flips the local value first, so the queued write sends the toggled state. An unknown
             // type changes nothing, but the write and the update are still queued.
             switch (selectedType)
