@@ -19,6 +19,7 @@ namespace Torrito.Appliances.ViewModels.TempControl
         private bool _isActionButtonVisible;
         private bool _isListEmpty;
         private IList<PropertyChangedBase> _unfilteredTempControlItems;
+        private readonly object _itemsLock = new object();
         private ICommand<string> _requestSearchCommand;
         private string _searchTerm;
         protected abstract bool CanShowActionButton { get; }
@@ -58,6 +59,8 @@ namespace Torrito.Appliances.ViewModels.TempControl
 
         private void ClearLists()
         {
+             lock (_itemsLock)
+             {
              // The unfiltered list is the same instance as the loaded result, so clearing it also
              // empties what the previous load returned.
              _unfilteredTempControlItems?.Clear();
@@ -66,6 +69,7 @@ namespace Torrito.Appliances.ViewModels.TempControl
              if (TempControlItems?.ContainsKey(1) == true)
              {
                 TempControlItems[1] = new List<PropertyChangedBase>();
+             }
              }
         }
 
@@ -89,16 +93,19 @@ namespace Torrito.Appliances.ViewModels.TempControl
                     IsDataLoaded = false;
                 } else if (task.Result?.Any() == true)
                 {
-                    // The header is only added when there are items to show.
-                    TempControlItems[0] = new List<PropertyChangedBase>
+                    lock (_itemsLock)
                     {
-                        new TempControlTextItemViewModel(TempControlInfoText)
-                    };
+                        // The header is only added when there are items to show.
+                        TempControlItems[0] = new List<PropertyChangedBase>
+                        {
+                            new TempControlTextItemViewModel(TempControlInfoText)
+                        };
 
-                    // Items are shared with the subclass result; later deletions work on this
-                    // list.
-                    _unfilteredTempControlItems = task.Result;
-                    TempControlItems[1] = _unfilteredTempControlItems;
+                        // Items are shared with the subclass result; later deletions work on this
+                        // list.
+                        _unfilteredTempControlItems = task.Result;
+                        TempControlItems[1] = _unfilteredTempControlItems;
+                    }
 
                     IsDataLoaded = true;
                     IsListEmpty = false;
@@ -112,7 +119,10 @@ namespace Torrito.Appliances.ViewModels.TempControl
 
                     // Drops both sections, so GetItemAt throws KeyNotFoundException until a
                     // successful reload.
-                    TempControlItems.Clear();   
+                    lock (_itemsLock)
+                    {
+                        TempControlItems.Clear();
+                    }
                 }
 
                 IsDataLoading = false;
@@ -122,7 +132,10 @@ namespace Torrito.Appliances.ViewModels.TempControl
         public PropertyChangedBase GetItemAt(int section, int row)
         {
             // Throws if the section is missing or the row is out of range.
-            return TempControlItems[section].ElementAt(row);
+            lock (_itemsLock)
+            {
+                return TempControlItems[section].ElementAt(row);
+            }
         }
 
         protected void DeleteItem(TempControlRecommendationItemViewModel item, bool shouldTriggerReload)
@@ -148,7 +161,10 @@ namespace Torrito.Appliances.ViewModels.TempControl
             // Lowercased with the current culture; dish text is lowercased the same way before
             // matching.
             _searchTerm = searchTerm?.ToLower();
-            TempControlItems[1] = this.GetFilteredItems(_searchTerm);
+            lock (_itemsLock)
+            {
+                TempControlItems[1] = this.GetFilteredItems(_searchTerm);
+            }
             OnPropertyChanged(nameof(TempControlItems));
         }
 
