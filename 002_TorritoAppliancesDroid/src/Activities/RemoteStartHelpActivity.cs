@@ -80,9 +80,9 @@ namespace Torrito.Appliances.Droid.Activities
 
 		public override void OnBackPressed()
 		{
-			// Pops only when some non-null fragment is attached, and runs the pop at once so the
-			// back stack count below is current.
-			if (SupportFragmentManager.Fragments?.Any(f => f != null) == true)
+			// Pops only when some non-null fragment is attached and a back stack entry exists, and
+			// runs the pop at once.
+			if (SupportFragmentManager.Fragments?.Any(f => f != null) == true && SupportFragmentManager.BackStackEntryCount > 0)
 			{
 				SupportFragmentManager.PopBackStack();
 				SupportFragmentManager.ExecutePendingTransactions();
@@ -90,7 +90,7 @@ namespace Torrito.Appliances.Droid.Activities
 
 			// The activity closes only once no back stack entries remain, so a pushed fragment is
 			// dismissed first.
-			if (SupportFragmentManager.BackStackEntryCount == 0)
+			else
 			{
 				base.OnBackPressed();
 			}
