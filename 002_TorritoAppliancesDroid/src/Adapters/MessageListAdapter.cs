@@ -54,6 +54,10 @@ namespace Torrito.Appliances.Droid.Adapters
         /// </summary>
         private void ViewHolder_DismissButtonClicked(int position)
         {
+            if (position == RecyclerView.NoPosition)
+            {
+                return;
+            }
             var message = _viewModel.Messages[position];
             _viewModel.DismissMessage(message);
         }
