@@ -43,7 +43,7 @@ namespace Torrito.Appliances.Droid
         {
         }
 
-        protected BaseTabbedDeviceDetailsFragment() : base(default)
+        protected BaseTabbedDeviceDetailsFragment() : base(default(TViewModel))
         {
         }
 
