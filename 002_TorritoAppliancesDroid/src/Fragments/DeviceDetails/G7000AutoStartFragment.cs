@@ -355,7 +355,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         private void _update_AutodosIsEditable()
         {
-            _autoDosHorizontalTitleSwitch.SetIsEditable(ViewModel.IsPowerOn);
+            _autoDosHorizontalTitleSwitch.SetIsEditable(ViewModel.IsPowerOn && ViewModel.IsAutoDosEnabled);
         }
 
         private void _update_AllRinsePlansActivated()
@@ -383,7 +383,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
 
         private void _update_AutoDos()
         {
-            _autodosSwitch.SetIsEditable(ViewModel.IsAutoDosEnabled);
+            _autodosSwitch.SetIsEditable(ViewModel.IsPowerOn && ViewModel.IsAutoDosEnabled);
         }
     }
 }
