@@ -59,10 +59,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
         private Button _deleteRinsePlanButton;
 
         /// <summary>
-        /// Static, so it is shared by every instance; CreateInstance sets it, and each instance
-        /// reads whatever layout the most recent CreateInstance call passed.
+        /// Per instance; CreateInstance stores it in the arguments, and OnCreate reads it back from
+        /// there.
         /// </summary>
-        private static RinsePlanViewOptions _layoutOption;
+        private RinsePlanViewOptions _layoutOption;
 
         public static G7000RinsePlanFragment CreateInstance(string fabricationNumber, RinsePlanViewOptions layoutOption = RinsePlanViewOptions.Create, int? selectedPlanIndex = null)
         {
@@ -83,7 +83,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
             bundle.PutInt(DeviceTypeParameter, (int)device?.Device.DeviceIdentification.DeviceType);
             bundle.PutInt(DeviceProtocolTypeParameter, (int)device?.Device.DeviceIdentification.ProtocolVersion);
 
-            _layoutOption = layoutOption;
+            bundle.PutInt("AutostartRinsePlanLayoutOptionParameter", (int)layoutOption);
 
             // RetainInstance keeps this fragment, and its parsed fields, across configuration
             // changes such as rotation, so OnCreate does not run again for the retained instance.
@@ -117,6 +117,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
             // Arguments take priority. Saved state is used only when the arguments carry no
             // fabrication number or plan index.
             _fabricationNumber = Arguments?.GetString(FabricationNumberParameter);
+            _layoutOption = (RinsePlanViewOptions)(Arguments?.GetInt("AutostartRinsePlanLayoutOptionParameter", (int)RinsePlanViewOptions.Create) ?? (int)RinsePlanViewOptions.Create);
             if (Int32.TryParse(Arguments?.GetString("AutostartSelectedRinsePlanIndexParameter"), out var selectedPlanIndex))
             {
                 _selectedPlanIndex = selectedPlanIndex;
@@ -306,7 +307,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.G7000Dishwasher.TabFr
         protected override void UnSubscribeCallbacks()
         {
             base.UnSubscribeCallbacks();
-            // This must mirror SubscribeCallbacks branch for branch. It keys on the same static
+            // This must mirror SubscribeCallbacks branch for branch. It keys on the same
             // layout option, which therefore must not change between the two calls.
             if (_layoutOption == RinsePlanViewOptions.Create || _layoutOption == RinsePlanViewOptions.Edit)
             {
