@@ -854,9 +854,11 @@ namespace Torrito.Tests
                 Eventually(() => ActivityHost.PendingCount > 0);
                 return Assert.IsType<TempControlPopup>(ActivityHost.RunNext());
             }
+            // The pages are the tab screen's own children.
+            TTab Page<TTab>(TempControlPopup screens) where TTab : Android.Support.V4.App.Fragment => screens.SupportFragmentManager.Fragments.OfType<TempControlTabFragment>().Single().ChildFragmentManager.Fragments.OfType<TTab>().Single();
             string[] Dishes<TTab>(TempControlPopup screens) where TTab : Android.Support.V4.App.Fragment
             {
-                var list = screens.SupportFragmentManager.Fragments.OfType<TTab>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+                var list = Page<TTab>(screens).View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
                 string[] titles = null;
                 Eventually(() => { list.RequestLayout(); titles = Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i)?.FindViewById<TextView>(Resource.Id.temp_control_item_title)?.Text).ToArray(); return titles.Length > 0 && titles.All(t => t != null); });
                 return titles;
@@ -870,7 +872,7 @@ namespace Torrito.Tests
             // The recommendations come first, with no overflow menu; the custom tab is empty until a dish is added on it.
             var popup = OpenScreens();
             Assert.Equal(30, Dishes<TempControlRecommendationsFragment>(popup).Length);
-            var recommendations = popup.SupportFragmentManager.Fragments.OfType<TempControlRecommendationsFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+            var recommendations = Page<TempControlRecommendationsFragment>(popup).View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
             Assert.All(Enumerable.Range(0, recommendations.ChildCount), i => Assert.Equal(ViewStates.Gone, recommendations.GetChildAt(i).FindViewById<View>(Resource.Id.temp_control_item_overflow).Visibility));
             // Each dish is written in the add (or edit) dialog and saved with its positive button; an edit without a name keeps the one filled in and picks a level.
             void Save(string dish, string[] listed, int level = 0)
@@ -886,7 +888,7 @@ namespace Torrito.Tests
             // Picks an entry of a listed dish's overflow menu (edit, then delete); one tap opens one menu.
             void Overflow(int row, int entry)
             {
-                var customList = popup.SupportFragmentManager.Fragments.OfType<TempControlCustomFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
+                var customList = Page<TempControlCustomFragment>(popup).View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view);
                 var shown = Android.Widget.PopupMenu.ShownCount;
                 customList.GetChildAt(row).FindViewById<View>(Resource.Id.temp_control_item_overflow).Tap();
                 Assert.Equal(shown + 1, Android.Widget.PopupMenu.ShownCount);
@@ -915,7 +917,7 @@ namespace Torrito.Tests
             popup = OpenScreens();
             CustomTab(popup);
             Assert.Equal(new[] { "Crepes" }, Dishes<TempControlCustomFragment>(popup));
-            Assert.Equal(Resource.Drawable.ic_tempcontrol_level_3, popup.SupportFragmentManager.Fragments.OfType<TempControlCustomFragment>().Single().View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view).GetChildAt(0).FindViewById<ImageView>(Resource.Id.temp_control_item_level_icon).ImageResource);
+            Assert.Equal(Resource.Drawable.ic_tempcontrol_level_3, Page<TempControlCustomFragment>(popup).View.FindViewById<RecyclerView>(Resource.Id.temp_control_recycler_view).GetChildAt(0).FindViewById<ImageView>(Resource.Id.temp_control_item_level_icon).ImageResource);
             // The app's process ends; started again on the phone's data, signed in, its screens list the dish still.
             StartTests.EndProcess();
             ActivityHost.StartApplication<Torrito.Application.Pro.Droid.ProApplication>();

@@ -147,7 +147,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
             _viewPager = view.FindViewById<ViewPager>(Resource.Id.temp_control_pager);
             
             // The pager gets one page per tab, so both tabs must be added before this line.
-            var adapter = new TempControlPagerAdapter(Activity.SupportFragmentManager, tabLayout.TabCount);
+            var adapter = new TempControlPagerAdapter(ChildFragmentManager, tabLayout.TabCount);
 
             _viewPager.Adapter = adapter;
             // Keeps the tab indicator in step with swipes; TabSelected below handles the opposite
@@ -275,7 +275,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.Hobs.Extras
 
             // Headers are left alone on the smallest size factor; on others they are hidden while
             // a query is entered and shown again when it is cleared.
-            if(recommendationsView != null && LayoutHelper.DeviceSizeFactor != SizeFactorEnum.SizeFactor0)
+            if(recommendationsView != null && customView != null && LayoutHelper.DeviceSizeFactor != SizeFactorEnum.SizeFactor0)
             {
                 FrameLayout header = recommendationsView.FindViewById<FrameLayout>(Resource.Id.temp_control_header_layout);
                 FrameLayout headerCustom = customView.FindViewById<FrameLayout>(Resource.Id.temp_control_header_layout);
