@@ -204,7 +204,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
 
             var messageContainer = root.FindViewById<LinearLayout>(Resource.Id.devicedetails_cm7_status_message_container);
             // The helper needs the inflated container, so it can only be built after inflation;
-            // property changes for Messages that arrive before this would reach a null helper.
+            // property changes for Messages that arrive before this are skipped.
             _messageHelper = new CM7MessageHelper(ViewModel, Context, messageContainer);
         }
 
@@ -264,7 +264,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
                     UpdateContentVisibility();
                     break;
                 case nameof(ViewModel.Messages):
-                    _messageHelper.UpdateMessageContainer();
+                    _messageHelper?.UpdateMessageContainer();
                     break;
                 default:
                     break;
@@ -317,6 +317,11 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
         /// </summary>
         private void UpdateContentVisibility()
         {
+            if (_contentView == null || _loadingView == null)
+            {
+                return;
+            }
+
             // Content is set invisible rather than gone, so its layout is kept while the overlay
             // shows.
             _contentView.Visibility = ViewModel.IsDataLoading ? ViewStates.Invisible : ViewStates.Visible;
