@@ -470,7 +470,6 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker
 			else
 			{
 				child = GetOrCreateView(position, recycler, detachedViews);
-				AddView(child);
 			}
 
 			return child;
