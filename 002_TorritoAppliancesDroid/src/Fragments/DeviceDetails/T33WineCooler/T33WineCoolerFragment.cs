@@ -170,8 +170,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 		private async void _lightOffButton_Click(object sender, System.EventArgs e) => await ViewModel.TurnLightOff();
 
 		/// <summary>
-		/// If zone 0 is null, no new dialog is built and the previous _temperaturePicker, if any,
-		/// is reused; if none was ever built this throws.
+		/// If zone 0 is null, no dialog is built or shown.
 		/// </summary>
 		private void _upperZoneTemperatureView_Click(object sender, System.EventArgs e)
 		{
@@ -184,6 +183,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 				// Localized labels and raw range must have the same length and order, since the
 				// picked index is used to read the raw range back.
 				_temperaturePicker = new PickerDialog(Context, upperZoneModel.GetTemperatureRangeLocalized().ToArray(), currentTemperatureIndex);
+			}
+			else
+			{
+				return;
 			}
 
 			// The handler is attached on every open and detached only after a successful cloud
@@ -223,6 +226,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 
 				_temperaturePicker = new PickerDialog(Context, middleZoneModel.GetTemperatureRangeLocalized().ToArray(), currentTemperatureIndex);
 			}
+			else
+			{
+				return;
+			}
 
 			_temperaturePicker.PickerSelected += HandleMiddleZoneTemperaturePickerOk;
 			_temperaturePicker.Show();
@@ -235,6 +242,10 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 			{
 				var currentTemperatureIndex = lowerZoneModel.GetTemperatureRange().IndexOf(lowerZoneModel.TargetTemperature);
 				_temperaturePicker = new PickerDialog(Context, lowerZoneModel.GetTemperatureRangeLocalized().ToArray(), currentTemperatureIndex);
+			}
+			else
+			{
+				return;
 			}
 
 			_temperaturePicker.PickerSelected += HandleLowerZoneTemperaturePickerOk;
