@@ -41,9 +41,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
 
             _networkNameEditText = view.FindViewById<TextInputEditText>(Resource.Id.appliance_other_wifi_networkname_edittext);
             _networkNameEditText.Hint = ViewModel.Placeholder;
-            // TextChanged is attached here but removed in OnPause and not attached again on
-            // resume, so after a pause typing no longer reaches the view model until the view is
-            // recreated.
+            // TextChanged is attached here, removed in OnPause and attached again in OnResume.
             _networkNameEditText.TextChanged += _networkEditText_TextChanged;
 
             _passwordInputLayout = view.FindViewById<TextInputLayout>(Resource.Id.appliance_other_wifi_password_inputlayout);
@@ -62,6 +60,17 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
             view.ClearFocus();
 
             return view;
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            _networkNameEditText.TextChanged -= _networkEditText_TextChanged;
+            _networkNameEditText.TextChanged += _networkEditText_TextChanged;
+            _passwordEditText.TextChanged -= _passwordEditText_TextChanged;
+            _passwordEditText.TextChanged += _passwordEditText_TextChanged;
+            _securityRadioGroup.CheckedChange -= _securityRadioGroup_CheckedChange;
+            _securityRadioGroup.CheckedChange += _securityRadioGroup_CheckedChange;
         }
 
         public override void OnPause()
