@@ -78,10 +78,13 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
                 // fragment again, and the next step is then picked.
                 if (!IsAccessCoarseLocationGranted)
                 {
-                    _locationPermissionSheet.Show(CurrentActivityHelper.CurrentActivity.SupportFragmentManager, nameof(_locationPermissionSheet));
+                    if (!_locationPermissionSheet.IsAdded)
+                    {
+                        _locationPermissionSheet.Show(CurrentActivityHelper.CurrentActivity.SupportFragmentManager, nameof(_locationPermissionSheet));
+                    }
                 }
 
-                if (IsAccessCoarseLocationGranted && !IsLocationEnabled(Context))
+                if (IsAccessCoarseLocationGranted && !IsLocationEnabled(Context) && !_openSettingsPermissionSheet.IsAdded)
                 {
                     _openSettingsPermissionSheet.Show(CurrentActivityHelper.CurrentActivity.SupportFragmentManager, nameof(_openSettingsPermissionSheet));
                 }
