@@ -22,17 +22,29 @@ namespace Torrito.Appliances.Droid
         private Button _saveButton;
 
         /// <summary>
-        /// The view model comes in through the constructor, so Android cannot recreate this dialog
-        /// from saved state by itself.
+        /// The view model comes in through the constructor; a dialog that Android recreates from
+        /// saved state has none and closes itself.
         /// </summary>
         public TabsCountDialogFragment(ITabCountSelectable viewModel)
         {
             _viewModel = viewModel;
         }
 
+        /// <summary>
+        /// Used by Android when it recreates the fragment; without a view model the dialog closes itself.
+        /// </summary>
+        public TabsCountDialogFragment()
+        {
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             //setup layout elements
+            if (_viewModel == null)
+            {
+                DismissAllowingStateLoss();
+                return null;
+            }
 
             var view = Activity.LayoutInflater.Inflate(Resource.Layout.tabs_set_count, (ViewGroup)null);
             _headerText = view.FindViewById<TextView>(Resource.Id.tabs_set_header);
@@ -101,6 +113,8 @@ namespace Torrito.Appliances.Droid
         public override void OnResume()
         {
             base.OnResume();
+            if (_viewModel == null)
+                return;
             _differenceSub10.Click += _differenceSub10_Click;
             _differenceSub1.Click += _differenceSub1_Click;
             _differenceAdd1.Click += _differenceAdd1_Click;
@@ -111,6 +125,8 @@ namespace Torrito.Appliances.Droid
         public override void OnPause()
         {
             base.OnPause();
+            if (_viewModel == null)
+                return;
             _differenceSub10.Click -= _differenceSub10_Click;
             _differenceSub1.Click -= _differenceSub1_Click;
             _differenceAdd1.Click -= _differenceAdd1_Click;
