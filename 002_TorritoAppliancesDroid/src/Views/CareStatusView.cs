@@ -158,6 +158,9 @@ namespace Torrito.Appliances.Droid.Views
                     view.Dispose();
                 }
             }
+
+            // A Gone view is never measured, so it must be visible again before a width can arrive.
+            Visibility = ViewStates.Visible;
         }
 
         private void UpdateWidgets()
