@@ -45,6 +45,17 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders.G7000DishwasherViewHolders
             base.OnViewModelSet();
 
             ItemView.SetBackgroundColor(ViewModel.IsToday ? new Color(ContextCompat.GetColor(Context, Resource.Color.g7000_weekplan_highlighted_color)) : Color.Transparent);
+
+            var rowViewGroup = ItemView as ViewGroup;
+            for (var i = rowViewGroup.ChildCount - 1; i >= 0; i--)
+            {
+                if (rowViewGroup.GetChildAt(i) is WeekplanZoomedEntry)
+                {
+                    rowViewGroup.RemoveViewAt(i);
+                }
+            }
+
+            _isLayouSet = false;
         }
 
         /// <summary>
@@ -83,8 +94,8 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders.G7000DishwasherViewHolders
 
             if (!_isLayouSet)
             {
-                // The flag is never reset on rebind, so a recycled holder keeps its first entries
-                // and never shows the new view model's plans.
+                // The flag is reset on rebind, so a recycled holder rebuilds its entries for the
+                // new view model's plans.
                 UpdateRowEntries();
                 _isLayouSet = true;
             }
