@@ -279,16 +279,16 @@ namespace Torrito.Core.BlockingObservableCollection
     /// <returns>An enumerator that can be used to iterate through the collection.</returns>
     public IEnumerator<T> GetEnumerator()
     {
-      // The lock covers only creating the enumerator. Iteration itself happens after the lock has
+      // The lock covers only taking a snapshot. Iteration runs over the copy after the lock has
       // been released.
       lock (_items)
-        return _items.GetEnumerator();
+        return _items.ToList().GetEnumerator();
     }
 
     IEnumerator IEnumerable.GetEnumerator()
     {
       lock (_items)
-        return _items.GetEnumerator();
+        return _items.ToList().GetEnumerator();
     }
 
     /// <summary>
@@ -315,12 +315,28 @@ namespace Torrito.Core.BlockingObservableCollection
     }
 
     /// <summary>
-    /// This explicit interface path removes the item without raising CollectionChanged.
+    /// This explicit interface path removes the item and raises CollectionChanged.
     /// </summary>
     bool ICollection<T>.Remove(T item)
     {
       lock (_items)
-        return _items.Remove(item);
+      {
+        int index = _items.IndexOf(item);
+        if (index == -1)
+        {
+          return false;
+        }
+
+        _items.RemoveAt(index);
+
+        var handler = this.CollectionChanged;
+        if (handler != null)
+        {
+          handler(this, new NotifyObservableCollectionChangedEventArgs<T>(NotifyObservableCollectionChangedAction.Remove, item, index));
+        }
+
+        return true;
+      }
     }
   }
 }
