@@ -41,9 +41,9 @@ namespace Torrito.Core.Extensions
         /// <returns></returns>
         public static int RoundUpToDecimal(this float number)
         {
-            // The value is truncated to int before rounding up, so 20.5 becomes 20 and stays 20,
-            // not 30.
-            return ((int)number).RoundUpToDecimal();
+            // The value is rounded up to the next whole number before rounding up to a multiple
+            // of ten, so 20.5 becomes 21 and then 30.
+            return ((int)Math.Ceiling(number)).RoundUpToDecimal();
         }
     }
 }
