@@ -118,8 +118,7 @@ namespace Torrito.Core.Extensions
                         try
                         {
                             // The hex code becomes a single char. A value above 0xFFFF makes
-                            // Convert.ToChar throw OverflowException, which the FormatException
-                            // handler does not catch.
+                            // Convert.ToChar throw OverflowException, which skips only this tag.
                             string unicodeString = Convert.ToChar(Convert.ToUInt32(hexCodeString, 16)).ToString();
 
                             // Index and length are those of the whole tag in the source string, so
@@ -151,6 +150,10 @@ namespace Torrito.Core.Extensions
                             // A malformed HexCode skips only this tag. The rest of the string is
                             // still scanned.
                             LogService.Instance.Error("StringExtension", "Font setup failed: " + fex.Message);
+                        }
+                        catch (OverflowException oex)
+                        {
+                            LogService.Instance.Error("StringExtension", "Font setup failed: " + oex.Message);
                         }
                     }
                 }
