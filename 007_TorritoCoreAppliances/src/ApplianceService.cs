@@ -100,14 +100,13 @@ namespace Torrito.Core.Appliances
             if (actionNames == null && propertyNames == null)
             {
 
-                // With no spec or no actions, these selectors yield null and the helpers throw
-                // ArgumentNullException, so an appliance whose spec lacks a section cannot be
-                // observed without a filter.
-                appliance = AddToObservedActionNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Key));
-                appliance = AddToObservedActions(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Value));
+                // With no spec or no section, these selectors yield null and an empty sequence is
+                // passed instead, so nothing is added for the missing section.
+                appliance = AddToObservedActionNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Key) ?? Enumerable.Empty<ActionName>());
+                appliance = AddToObservedActions(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Value) ?? Enumerable.Empty<DeviceAction>());
 
-                appliance = AddToObservedPropertyNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Key));
-                appliance = AddToObservedProperties(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Value));
+                appliance = AddToObservedPropertyNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Key) ?? Enumerable.Empty<PropertyName>());
+                appliance = AddToObservedProperties(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Value) ?? Enumerable.Empty<Property>());
 
             }
             else
@@ -567,6 +566,7 @@ namespace Torrito.Core.Appliances
                     }
                 }
 
+                appliance.AllEvaluatedWriteProperties.Remove(property.Name);
                 foreach (var write in property.Write)
                 {
                     try
@@ -720,8 +720,8 @@ namespace Torrito.Core.Appliances
                     }
                 }
 
-                // Collects every evaluated write per property. Entries are appended on every
-                // evaluation run and are never cleared here.
+                // Collects every evaluated write per property. Entries are appended during an
+                // evaluation run, and EvaluateProperties clears them before each run.
                 if (appliance.AllEvaluatedWriteProperties.ContainsKey(propertyName))
                 {
                     appliance.AllEvaluatedWriteProperties[propertyName].Add(new WriteValueContainer() { write = write, domainProperty = domainProperty });
