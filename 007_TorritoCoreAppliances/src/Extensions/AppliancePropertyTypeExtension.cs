@@ -212,7 +212,7 @@ namespace Torrito.Core.Appliances.Extensions
 
         public static AppliancePropertyType? ToAppliancePropertyType(this PropertyName propertyName)
         {
-            return new AppliancePropertyType?(_mapping.FirstOrDefault<KeyValuePair<AppliancePropertyType, PropertyName>>((KeyValuePair<AppliancePropertyType, PropertyName> x) => x.Value == propertyName).Key);
+            return _mapping.Where((KeyValuePair<AppliancePropertyType, PropertyName> x) => x.Value == propertyName).Select((KeyValuePair<AppliancePropertyType, PropertyName> x) => new AppliancePropertyType?(x.Key)).FirstOrDefault();
         }
 
         public static PropertyName? ToPropertyName(this AppliancePropertyType appliancePropertyType)
