@@ -56,11 +56,10 @@ namespace Torrito.Core.Appliances.Model.Appliances
         /// </summary>
         public Boolean IsMobileControllable()
         {
-            // A null State or MobileControlActive means not controllable. Only the visibility of
-            // MobileControlActive is checked, not its value: Idle with a visible but false
-            // MobileControlActive still returns true.
+            // A null State or MobileControlActive means not controllable. MobileControlActive
+            // must be both visible and true.
             return State != null && MobileControlActive != null && (
-                       MobileControlActive.IsVisible &&
+                       MobileControlActive.IsVisible && MobileControlActive.Value &&
                        (State.Value == StatusEnum.PROGRAMMED_WAITING_TO_START || State.Value == StatusEnum.IDLE)
                    );
         }
