@@ -77,7 +77,7 @@ namespace Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000
             else if (State?.Value == StatusEnum.PROGRAMMED_WAITING_TO_START)
             {
                 fields.Add(Field.ActualPhase);
-                fields.Add(Field.ActualPhase);
+                fields.Add(Field.RemainingTime);
                 if (IsExtrasSet)
                 {
                     fields.Add(Field.Extras);
