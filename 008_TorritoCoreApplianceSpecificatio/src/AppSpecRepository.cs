@@ -66,8 +66,8 @@ namespace Torrito.Core.ApplianceSpecification
             }
 
             // Reached when another caller stored a spec for this serial first; this caller then
-            // gets null, not the stored one.
-            return null;
+            // gets the stored one.
+            return this.AllAppSpecs[device.FabricationNumber];
         }
 
         private AppSpecDto LoadAndDeserializeAppSpec(Device device)
