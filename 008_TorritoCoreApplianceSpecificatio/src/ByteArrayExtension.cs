@@ -27,30 +27,30 @@ namespace Torrito.Core.ApplianceSpecification
                     return (float?)data.GetU16(offset) * factor.Value;
 
                 case DataType.u32_type:
-                    // Without a factor this reads 16 bits, while the scaled path reads 32; the two
-                    // paths differ in width.
+                    // Both the unscaled and the scaled path read 32 bits.
                     if (factor == null)
-                        return (float?)data.GetU16(offset);
+                        return (float?)data.GetU32(offset);
                     return (float?)data.GetU32(offset) * factor.Value;
 
                 case DataType.s8_type:  // found in DGC990
-                    System.Diagnostics.Debugger.Break();
+                    if (System.Diagnostics.Debugger.IsAttached)
+                        System.Diagnostics.Debugger.Break();
                     if (factor == null)
-                        return (float?)data.GetU16(offset);
+                        return (float?)unchecked((sbyte?)data.GetU8(offset));
                     return (float?)data.GetU8(offset) * factor.Value;
 
-                // Without a factor the value is read unsigned, so 0xFFFF gives 65535; with a
-                // factor it is signed, giving -1 times the factor.
+                // The value is read signed, so 0xFFFF gives -1; with a factor it gives -1 times
+                // the factor.
                 case DataType.s16_type: // found in RS236
-                    // fetch as U16
+                    // fetch as S16
                     if (factor == null)
-                        return (float?)data.GetU16(offset);
+                        return (float?)data.GetS16(offset);
                     // fetch as S16
                     return (float?)data.GetS16(offset) * factor.Value;
 
                 case DataType.s32_type:
                     if (factor == null)
-                        return (float?)data.GetU16(offset);
+                        return (float?)data.GetS32(offset);
                     return (float?)data.GetS32(offset) * factor.Value;
 
                 case DataType.au8_type:
@@ -107,15 +107,15 @@ namespace Torrito.Core.ApplianceSpecification
 
                     return new DomainProperty<uint>(writable, visible) { Value = factor != null ? (uint)value : data.GetU32(offset, swap).Value };
 
-                // Read as unsigned 8 bit, so a raw 0xFF gives 255, not -1.
+                // Read as signed 8 bit, so a raw 0xFF gives -1.
                 case DataType.s8_type:  // found in DGC990
-                    value = data.GetU8(offset).Value;
+                    value = unchecked((sbyte)data.GetU8(offset).Value);
                     if (factor != null)
                     {
                         value *= factor.Value;
                     }
 
-                    return new DomainProperty<short>(writable, visible) { Value = factor != null ? (short)value : data.GetU8(offset).Value };
+                    return new DomainProperty<short>(writable, visible) { Value = factor != null ? (short)value : unchecked((sbyte)data.GetU8(offset).Value) };
 
                 case DataType.s16_type: // found in RS236
                     value = data.GetS16(offset, swap).Value;
