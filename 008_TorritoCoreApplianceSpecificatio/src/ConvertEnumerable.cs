@@ -8,9 +8,9 @@ namespace Torrito.Core.ApplianceSpecification
         {
             if (obj != null && obj.GetType().IsArray)
             {
-                // Casting to object[] succeeds only for reference-element arrays; an int[] here
-                // throws InvalidCastException.
-                var values = (Object[])obj;
+                // Casting to Array accepts both reference-element and value-type arrays, such as
+                // an int[].
+                var values = (Array)obj;
 
                 var result = new ushort[values.Length];
                 for (int i = 0; i < values.Length; i++)
@@ -18,7 +18,7 @@ namespace Torrito.Core.ApplianceSpecification
                     // Values that cannot be converted or overflow, such as -1 or 70000, become 0
                     // instead of failing the whole array.
                     try { 
-                        result[i] = Convert.ToUInt16(values[i]);
+                        result[i] = Convert.ToUInt16(values.GetValue(i));
                      }
                      catch { 
                          result[i] = 0;
@@ -37,7 +37,7 @@ namespace Torrito.Core.ApplianceSpecification
         {
             if (obj != null && obj.GetType().IsArray)
             {
-                var values = (Object[])obj;
+                var values = (Array)obj;
 
                 var result = new uint[values.Length];
                 for (int i = 0; i < values.Length; i++)
@@ -46,7 +46,7 @@ namespace Torrito.Core.ApplianceSpecification
                     {
                         // Like the ushort version, failures become 0, so a real 0 and a bad value
                         // look the same.
-                        result[i] = Convert.ToUInt32(values[i]);
+                        result[i] = Convert.ToUInt32(values.GetValue(i));
                     }
                     catch
                     {
