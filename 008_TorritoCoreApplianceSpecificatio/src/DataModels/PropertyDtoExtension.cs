@@ -6,13 +6,13 @@ namespace Torrito.Core.ApplianceSpecification.DataModels
     {
         /// <summary>
         /// A missing label gives an empty localization key instead of null. A label with a null
-        /// ReferenceText still throws, because only Label is null-checked.
+        /// ReferenceText also gives an empty localization key.
         /// </summary>
         public static Property ToModel(this PropertyDto dto)
         {
             var property = new Property
                        {
-                           LabelLocalizationKey = dto.Label?.ReferenceText.LocalizationKey ?? string.Empty,
+                           LabelLocalizationKey = dto.Label?.ReferenceText?.LocalizationKey ?? string.Empty,
                            Name = dto.PropertyName
                        };
             // Read and Write are always non-null lists, and they are empty when the DTO has none.
