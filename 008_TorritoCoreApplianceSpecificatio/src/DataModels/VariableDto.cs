@@ -271,8 +271,7 @@ namespace Torrito.Core.ApplianceSpecification.DataModels
         [JsonProperty("localizationKey")]
         public string LocalizationKey { get; set; }
 
-        [JsonProperty("localizationParam")]
-        [JsonConverter(typeof(StringEnumConverter))]
+        [JsonProperty("localizationParam", ItemConverterType = typeof(StringEnumConverter))]
         public List<VariableName> LocalizationParam { get; set; } = new List<VariableName>();
     }
 
@@ -351,8 +350,7 @@ namespace Torrito.Core.ApplianceSpecification.DataModels
         /// Not initialized, unlike ReferenceTextDto.LocalizationParam, so it is null when the key
         /// is absent.
         /// </summary>
-        [JsonProperty("localizationParam")]
-        [JsonConverter(typeof(StringEnumConverter))]
+        [JsonProperty("localizationParam", ItemConverterType = typeof(StringEnumConverter))]
         public List<VariableName> LocalizationParam { get; set; }
 
         [JsonProperty("ref")]
