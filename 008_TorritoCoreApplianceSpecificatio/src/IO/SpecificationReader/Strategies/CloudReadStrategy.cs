@@ -125,6 +125,12 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                                 Log.WriteLog(GetType().Name + $"Cloudresource could not get {variable.Name} .");
                             }
                         }
+                        else if (secondRecentObject == null)
+                        {
+                            LogService.Instance.Error(GetType().Name, $"Cloudresource could not get {variable.Name} .");
+                            Log.WriteLog(GetType().Name + $"Cloudresource could not get {variable.Name} .");
+                            break;
+                        }
                         else
                         {
                             recentObject = secondRecentObject;
@@ -251,9 +257,8 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                 {
                     // if hexstring: convert to binary
                     var bitIndex = Convert.ToInt32(variable.Response.BitIndex.Value);
-                    // Convert.ToInt32 throws OverflowException for 8-digit hex values of
-                    // 0x80000000 and above, because the 64-bit value does not fit into an int.
-                    sourceBits = Convert.ToString(Convert.ToInt32(filteredObject), 2);
+                    // The 8-digit hex value is read as a 64-bit value, so all 32 bits fit.
+                    sourceBits = Convert.ToString(Convert.ToInt64(filteredObject), 2);
                     sourceBits = sourceBits.PadLeft(32, '0');
                     sourceBits = sourceBits.Reverse();
 
@@ -278,13 +283,17 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                     case DataType.u16_type:
                         try
                         {
-                            // u8, s8 and u16 values are read as ushort. A negative value or a
-                            // product too large for ushort retries as uint, which still throws for
-                            // negative values.
+                            // u8, s8 and u16 values are read as ushort. A negative s8 value is read
+                            // as short. Any other negative value or a product too large for ushort
+                            // retries as uint, which still throws for negative values.
                             return new DomainProperty<ushort>(false, false) { Value = Convert.ToUInt16(Convert.ToDecimal(Convert.ToUInt16(filteredObject)) * factor) };
                         }
                         catch (OverflowException)
                         {
+                            if (returntype == DataType.s8_type && Convert.ToDecimal(filteredObject) < 0)
+                            {
+                                return new DomainProperty<short>(false, false) { Value = Convert.ToInt16(Convert.ToDecimal(Convert.ToInt16(filteredObject)) * factor) };
+                            }
                             return new DomainProperty<uint>(false, false) { Value = Convert.ToUInt32(Convert.ToDecimal(Convert.ToUInt32(filteredObject)) * factor) };
                         }
                     case DataType.e8_type:
@@ -302,7 +311,14 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                     case DataType.e32_type:
                     case DataType.u32_type:
                     case DataType.s32_type:
-                        return new DomainProperty<int>(false, false) { Value = Convert.ToInt32(Convert.ToDecimal(Convert.ToInt32(filteredObject)) * factor) };
+                        try
+                        {
+                            return new DomainProperty<int>(false, false) { Value = Convert.ToInt32(Convert.ToDecimal(Convert.ToInt32(filteredObject)) * factor) };
+                        }
+                        catch (OverflowException)
+                        {
+                            return new DomainProperty<uint>(false, false) { Value = Convert.ToUInt32(Convert.ToDecimal(Convert.ToUInt32(filteredObject)) * factor) };
+                        }
                     case DataType.bool_type:
                         // A bit filter has already produced a bool at this point, so non-bool
                         // return types also receive the result of the bit test.
@@ -332,10 +348,9 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                         {
                             throw new InvalidCastException("Only int[] can be mapped tu au16");
                         }
-                        // Any IEnumerable passes the check, but only a List<int> survives the as
-                        // cast. Anything else becomes null, and ToList then throws
-                        // ArgumentNullException, which the catch below does not handle.
-                        var au16Object = filteredObject as List<int>;
+                        // Any IEnumerable passes the check. Its elements are cast to int, and an
+                        // element that is not an int throws InvalidCastException.
+                        var au16Object = ((System.Collections.IEnumerable) filteredObject).Cast<int>();
                         return new DomainProperty<List<int>>(false, false) { Value = au16Object.ToList() };
                 }
             }
