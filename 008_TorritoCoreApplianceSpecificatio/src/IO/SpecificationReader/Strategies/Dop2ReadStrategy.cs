@@ -316,8 +316,10 @@ namespace Torrito.Core.ApplianceSpecification.IO.SpecificationReader.Strategies
                     }
                 }
             }
-            catch(Exception)
+            catch(Exception e)
             {
+                LogService.Instance.Log(nameof(Dop2ReadStrategy), $"Dop2 read failed for resource: {resourceReference.ReqResource} {e.Message}");
+                Log.WriteLog(nameof(Dop2ReadStrategy) + $" Dop2 read failed for resource: {resourceReference.ReqResource} {e.Message}");
             }
             return data;
         }
