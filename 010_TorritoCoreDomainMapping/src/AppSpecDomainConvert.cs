@@ -165,9 +165,9 @@ namespace Torrito.Core.DomainMapping
                     if (type.GetTypeInfo().IsEnum)
                     {
                         var longVal = Convert.ChangeType(val, typeof (long), CultureInfo.InvariantCulture);
-                        // Enum.ToObject receives firstArgument, so a nullable enum target is
+                        // Enum.ToObject receives the non-nullable type, so a nullable enum target is
                         // rebuilt from its non-nullable type.
-                        typeof (T).GetRuntimeProperty("Value").SetValue(item, Enum.ToObject(firstArgument, longVal));
+                        typeof (T).GetRuntimeProperty("Value").SetValue(item, Enum.ToObject(type, longVal));
                     }
                     else
                     {
