@@ -93,7 +93,7 @@ namespace Torrito.Core.DomainMapping
 
             LogService.Instance.Debug(nameof(CloudDeviceConnection), $"Executing Rest Actions");
             // Any failure, including the unsupported-method exception below, is logged and
-            // swallowed, so callers never see an error and actions after the failing one are not
+            // passed on to the caller, and actions after the failing one are not
             // sent.
             try
             {
@@ -124,6 +124,7 @@ namespace Torrito.Core.DomainMapping
             catch (Exception e)
             {
                 LogService.Instance.Error(nameof(CloudDeviceConnection), $"Could not send AppSpec REST call {e}");
+                throw;
             }
         }
 
