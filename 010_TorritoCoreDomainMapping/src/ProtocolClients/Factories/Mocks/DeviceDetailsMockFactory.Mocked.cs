@@ -20,9 +20,8 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
 
         public Task<List<ProductListItem>> GetProductList()
         {
-            // The task is created but never started, so awaiting it does not complete unless the
-            // caller calls Start.
-            return new Task<List<ProductListItem>>(() =>
+            // The task is started on the thread pool, so awaiting it completes once the list is built.
+            return Task.Run(() =>
             {
                 List<ProductListItem> result = new List<ProductListItem>();
                 return result;
