@@ -17,8 +17,8 @@ namespace Torrito.Core.DomainMapping.ProtocolClients.Factories.Mocks
 
         public Task<List<ProductListItem>> GetProductList()
         {
-            // Unstarted task; awaiting it hangs unless the caller starts it.
-            return new Task<List<ProductListItem>>(() =>
+            // Started task; callers can await it directly.
+            return Task.Run(() =>
             {
                 List<ProductListItem> result = new List<ProductListItem>();
                 return result;
