@@ -607,10 +607,10 @@ namespace Torrito.Core.DomainMapping
                                                             Temperature activeTemperature, List<Temperature> possibleValues)
         {
             // Unlike the digit-based helpers, temperature support compares the mask against exact
-            // enum members: the first flag is true only for Gelesen and the second only for
-            // Geschrieben, so a mask equal to neither leaves both false.
-            var result = new DomainPropertyEnum<Temperature>(temperatur_DrehzahlInstance.Temperatur == WA_MaskeUnterstuetztEnum.Gelesen,
-                                                        temperatur_DrehzahlInstance.Temperatur == WA_MaskeUnterstuetztEnum.Geschrieben,
+            // enum members: writable only for Geschrieben, supported for Gelesen or Geschrieben,
+            // so a mask equal to neither leaves both false.
+            var result = new DomainPropertyEnum<Temperature>(temperatur_DrehzahlInstance.Temperatur == WA_MaskeUnterstuetztEnum.Geschrieben,
+                                                        temperatur_DrehzahlInstance.Temperatur == WA_MaskeUnterstuetztEnum.Gelesen || temperatur_DrehzahlInstance.Temperatur == WA_MaskeUnterstuetztEnum.Geschrieben,
                                                         0, "");
             result.Value = activeTemperature;
             result.PossibleValues = possibleValues;
@@ -623,8 +623,8 @@ namespace Torrito.Core.DomainMapping
         {
             // Spinning speed support uses the same exact-member comparison as temperature, not the
             // digit parsing used for stains and extras.
-            var result = new DomainPropertyEnum<SpinningSpeed>(temperatur_DrehzahlInstance.Drehzahl == WA_MaskeUnterstuetztEnum.Gelesen,
-                                                                temperatur_DrehzahlInstance.Drehzahl == WA_MaskeUnterstuetztEnum.Geschrieben,
+            var result = new DomainPropertyEnum<SpinningSpeed>(temperatur_DrehzahlInstance.Drehzahl == WA_MaskeUnterstuetztEnum.Geschrieben,
+                                                                temperatur_DrehzahlInstance.Drehzahl == WA_MaskeUnterstuetztEnum.Gelesen || temperatur_DrehzahlInstance.Drehzahl == WA_MaskeUnterstuetztEnum.Geschrieben,
                                                                 0, "");
             result.Value = activeSpeed;
             result.PossibleValues = possibleValues;
