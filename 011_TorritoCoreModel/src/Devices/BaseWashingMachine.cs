@@ -277,6 +277,7 @@ namespace Torrito.Core.Model.Devices
             EcoFeedbackEnergyForeCast = new DomainProperty<int>();
             MaxLoad = new DomainProperty<int>();
 
+            Programm = new DomainPropertyEnum<int>();
             SpinningSpeed = new DomainProperty<int>();
             Temperature = new DomainProperty<int>();
 
