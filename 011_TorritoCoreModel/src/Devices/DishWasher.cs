@@ -228,14 +228,13 @@ namespace Torrito.Core.Model.Devices
             }
             else if (StatusEnum.RUNNING == State.Value) // RUNNING
             {
-                // StartEndTime is added again after Options, so it appears twice in the list for
-                // this state.
+                // StartEndTime is added before Options and Duration after it for this state.
                 list.Add(Field.StartEndTime);
                 if (IsExtrasSet)
                 {
                     list.Add(Field.Options);
                 }
-                list.Add(Field.StartEndTime);
+                list.Add(Field.Duration);
                 
                 // While running, current and last-program consumption are shown instead of
                 // forecasts.
