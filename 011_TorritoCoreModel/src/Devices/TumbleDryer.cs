@@ -72,7 +72,7 @@ namespace Torrito.Core.Model.Devices
         public DomainProperty<int> MaxLoad { get; set; }
 
         /// <summary>
-        /// Returns the fields to show. Options and StartEndTime can be added twice, once from the
+        /// Returns the fields to show. Options, StartEndTime and EnergyWaterEstimated can be added twice, once from the
         /// unconditional checks and again in a state branch.
         /// </summary>
         public override List<Field> GetVisibleFields()
@@ -115,13 +115,12 @@ namespace Torrito.Core.Model.Devices
             {
                 result.Add(Field.Duration);
             }
-            // When the energy forecast is visible, this branch wins and none of the state-specific
-            // branches below run.
+            // The energy forecast is added independently of the state-specific branches below.
             if (EcoFeedBackEnegeryForeCast.IsVisible)
             {
                 result.Add(Field.EnergyWaterEstimated);
             }
-            else if (StatusEnum.PROGRAMMED_WAITING_TO_START == State.Value)
+            if (StatusEnum.PROGRAMMED_WAITING_TO_START == State.Value)
             {
                 if (IsExtrasSet)
                 {
@@ -129,8 +128,7 @@ namespace Torrito.Core.Model.Devices
                 }
                 result.Add(Field.StartEndTime);
                 result.Add(Field.Duration);
-                // Inside this branch the forecast is already known to be invisible, because the
-                // outer if caught it.
+                // The forecast is checked again for this state.
                 if (EcoFeedBackEnegeryForeCast.IsVisible)
                 {
                     result.Add(Field.EnergyWaterEstimated);
