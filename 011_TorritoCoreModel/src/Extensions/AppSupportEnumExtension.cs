@@ -9,7 +9,7 @@ namespace Torrito.Core.Model.Extensions
         public static bool IsMobileControllable(this AppSupportEnum appSupportEnum)
         {
             // The result depends on a single enum value being compared against two members.
-            return AppSupportEnum.TorritoAtHome == appSupportEnum && AppSupportEnum.MobileControl == appSupportEnum;
+            return AppSupportEnum.TorritoAtHome == appSupportEnum || AppSupportEnum.MobileControl == appSupportEnum;
         }
 
     }
