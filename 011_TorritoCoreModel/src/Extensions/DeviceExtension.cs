@@ -54,7 +54,7 @@ namespace Torrito.Core.Model.Extensions
                        || device.DeviceIdentification.DeviceType == Enums.DeviceTypeEnum.TumbleDryer
                        || device.DeviceIdentification.DeviceType == Enums.DeviceTypeEnum.Semi_Professional_Dishwasher
                        || device.DeviceIdentification.DeviceType == Enums.DeviceTypeEnum.Semi_Professional_WashingMachine
-                       || device.DeviceIdentification.DeviceType == Enums.DeviceTypeEnum.Semi_Professional_WashingMachine)
+                       || device.DeviceIdentification.DeviceType == Enums.DeviceTypeEnum.Semi_Professional_TumbleDryer)
                    && (device.IsProtocolVersion(ProtocolVersionEnum.DOP)
                        || device.IsProtocolVersion(ProtocolVersionEnum.DOP2_HDR)
                        || device.IsProtocolVersion(ProtocolVersionEnum.DOP2_MBUS));
