@@ -52,7 +52,7 @@ namespace Torrito.Core.Model.Model.RecipesModels
         /// <summary>
         /// the category image of this tag
         /// </summary>
-        [DataMember(Name = "mobileIcon")]
+        [DataMember(Name = "categoryImage")]
         public Uri CategoryImage { get; }
 
         /// <summary>
