@@ -58,12 +58,16 @@ namespace Torrito.Core.Model.ProtocolDemo
         }
 
         /// <summary>
-        /// Leaves the five added properties null, because only the base copy constructor runs.
+        /// Creates the five added properties without flags set after the base copy constructor runs.
         /// </summary>
         public ProtocolDemoWashingMachineProgrammSelection(WashingMachineProgrammSelection washingMachineProgrammSelection)
             : base(washingMachineProgrammSelection)
         {
-
+            PreparationSpinLevel = new DomainProperty<int>(false, false);
+            MasterCare = new DomainProperty<int>(false, false);
+            Spinduration = new DomainProperty<int>(false, false);
+            ProgrammAssistant = new DomainProperty<int>(false, false);
+            DelayedStartMode = new DomainProperty<int>(false, false);
         }
     }
 }
