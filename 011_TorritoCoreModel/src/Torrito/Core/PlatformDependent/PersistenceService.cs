@@ -45,16 +45,12 @@ namespace Torrito.Core.PlatformDependent
             if (this._lastPersistencyKeyUsed != persistencyKey)
             {
                 this._persistedValues = this._persistantStorage.DictionaryForKey<string, string>(persistencyKey);
+                this._lastPersistencyKeyUsed = persistencyKey;
             }
 
-            // Dictionary.Add throws ArgumentException when the key is already in the dictionary,
-            // so a second save of one key under one persistency key fails before anything is
-            // written.
-            this._persistedValues.Add(key, value);
+            // The indexer adds a new entry or replaces the value of an existing one.
+            this._persistedValues[key] = value;
             this._persistantStorage.SetDictionary<string, string>(this._persistedValues, persistencyKey);
-            // Recorded only after the write, so a failed add or write leaves the previous key
-            // marked as cached.
-            this._lastPersistencyKeyUsed = persistencyKey;
         }        
 
         public Dictionary<string, string> LoadFromPersistentStorage(string persistencyKey)
