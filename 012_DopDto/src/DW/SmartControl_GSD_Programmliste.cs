@@ -22,7 +22,7 @@ namespace Dop.Dto.DW
 			// Changing the number of programmes means changing this length and both Read
 			// constructors together.
 			ReadInstance = new Read(_rawData, 0, 51);
-			HasErrors = HasErrors && ReadInstance.HasErrors;
+			HasErrors = HasErrors || ReadInstance.HasErrors;
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace Dop.Dto.DW
 			// Keep this length equal to the one in the other constructor. Both describe the same
 			// 51-byte layout.
 			ReadInstance = new Read(_rawData, 0, 51);
-			HasErrors = HasErrors && ReadInstance.HasErrors;
+			HasErrors = HasErrors || ReadInstance.HasErrors;
 		}
 
 		#region Properties
@@ -81,57 +81,57 @@ namespace Dop.Dto.DW
 				// its byte at index 0. The even offsets 2, 4, ... 50 must stay aligned with the
 				// odd id offsets in the properties below.
 				Programm01OptionenInstance = new Programm01OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 2, 1));
-				HasErrors = HasErrors && Programm01OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm01OptionenInstance.HasErrors;
 				Programm02OptionenInstance = new Programm02OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 4, 1));
-				HasErrors = HasErrors && Programm02OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm02OptionenInstance.HasErrors;
 				Programm03OptionenInstance = new Programm03OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 6, 1));
-				HasErrors = HasErrors && Programm03OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm03OptionenInstance.HasErrors;
 				Programm04OptionenInstance = new Programm04OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 8, 1));
-				HasErrors = HasErrors && Programm04OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm04OptionenInstance.HasErrors;
 				Programm05OptionenInstance = new Programm05OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 10, 1));
-				HasErrors = HasErrors && Programm05OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm05OptionenInstance.HasErrors;
 				Programm06OptionenInstance = new Programm06OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 12, 1));
-				HasErrors = HasErrors && Programm06OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm06OptionenInstance.HasErrors;
 				Programm07OptionenInstance = new Programm07OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 14, 1));
-				HasErrors = HasErrors && Programm07OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm07OptionenInstance.HasErrors;
 				Programm08OptionenInstance = new Programm08OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 16, 1));
-				HasErrors = HasErrors && Programm08OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm08OptionenInstance.HasErrors;
 				Programm09OptionenInstance = new Programm09OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 18, 1));
-				HasErrors = HasErrors && Programm09OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm09OptionenInstance.HasErrors;
 				Programm10OptionenInstance = new Programm10OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 20, 1));
-				HasErrors = HasErrors && Programm10OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm10OptionenInstance.HasErrors;
 				Programm11OptionenInstance = new Programm11OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 22, 1));
-				HasErrors = HasErrors && Programm11OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm11OptionenInstance.HasErrors;
 				Programm12OptionenInstance = new Programm12OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 24, 1));
-				HasErrors = HasErrors && Programm12OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm12OptionenInstance.HasErrors;
 				Programm13OptionenInstance = new Programm13OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 26, 1));
-				HasErrors = HasErrors && Programm13OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm13OptionenInstance.HasErrors;
 				Programm14OptionenInstance = new Programm14OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 28, 1));
-				HasErrors = HasErrors && Programm14OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm14OptionenInstance.HasErrors;
 				Programm15OptionenInstance = new Programm15OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 30, 1));
-				HasErrors = HasErrors && Programm15OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm15OptionenInstance.HasErrors;
 				Programm16OptionenInstance = new Programm16OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 32, 1));
-				HasErrors = HasErrors && Programm16OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm16OptionenInstance.HasErrors;
 				Programm17OptionenInstance = new Programm17OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 34, 1));
-				HasErrors = HasErrors && Programm17OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm17OptionenInstance.HasErrors;
 				Programm18OptionenInstance = new Programm18OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 36, 1));
-				HasErrors = HasErrors && Programm18OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm18OptionenInstance.HasErrors;
 				Programm19OptionenInstance = new Programm19OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 38, 1));
-				HasErrors = HasErrors && Programm19OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm19OptionenInstance.HasErrors;
 				Programm20OptionenInstance = new Programm20OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 40, 1));
-				HasErrors = HasErrors && Programm20OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm20OptionenInstance.HasErrors;
 				Programm21OptionenInstance = new Programm21OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 42, 1));
-				HasErrors = HasErrors && Programm21OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm21OptionenInstance.HasErrors;
 				Programm22OptionenInstance = new Programm22OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 44, 1));
-				HasErrors = HasErrors && Programm22OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm22OptionenInstance.HasErrors;
 				Programm23OptionenInstance = new Programm23OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 46, 1));
-				HasErrors = HasErrors && Programm23OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm23OptionenInstance.HasErrors;
 				Programm24OptionenInstance = new Programm24OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 48, 1));
-				HasErrors = HasErrors && Programm24OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm24OptionenInstance.HasErrors;
 				// Index 50 is the last byte of the 51-byte layout. A shorter array leaves no byte
 				// here for programme 25.
 				Programm25OptionenInstance = new Programm25OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 50, 1));
-				HasErrors = HasErrors && Programm25OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm25OptionenInstance.HasErrors;
 			}
 
 			/// <summary>
@@ -144,55 +144,55 @@ namespace Dop.Dto.DW
 			{
 				// Same one-byte cuts at the even indices 2 to 50 as in the constructor above.
 				Programm01OptionenInstance = new Programm01OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 2, 1));
-				HasErrors = HasErrors && Programm01OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm01OptionenInstance.HasErrors;
 				Programm02OptionenInstance = new Programm02OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 4, 1));
-				HasErrors = HasErrors && Programm02OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm02OptionenInstance.HasErrors;
 				Programm03OptionenInstance = new Programm03OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 6, 1));
-				HasErrors = HasErrors && Programm03OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm03OptionenInstance.HasErrors;
 				Programm04OptionenInstance = new Programm04OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 8, 1));
-				HasErrors = HasErrors && Programm04OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm04OptionenInstance.HasErrors;
 				Programm05OptionenInstance = new Programm05OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 10, 1));
-				HasErrors = HasErrors && Programm05OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm05OptionenInstance.HasErrors;
 				Programm06OptionenInstance = new Programm06OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 12, 1));
-				HasErrors = HasErrors && Programm06OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm06OptionenInstance.HasErrors;
 				Programm07OptionenInstance = new Programm07OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 14, 1));
-				HasErrors = HasErrors && Programm07OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm07OptionenInstance.HasErrors;
 				Programm08OptionenInstance = new Programm08OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 16, 1));
-				HasErrors = HasErrors && Programm08OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm08OptionenInstance.HasErrors;
 				Programm09OptionenInstance = new Programm09OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 18, 1));
-				HasErrors = HasErrors && Programm09OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm09OptionenInstance.HasErrors;
 				Programm10OptionenInstance = new Programm10OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 20, 1));
-				HasErrors = HasErrors && Programm10OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm10OptionenInstance.HasErrors;
 				Programm11OptionenInstance = new Programm11OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 22, 1));
-				HasErrors = HasErrors && Programm11OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm11OptionenInstance.HasErrors;
 				Programm12OptionenInstance = new Programm12OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 24, 1));
-				HasErrors = HasErrors && Programm12OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm12OptionenInstance.HasErrors;
 				Programm13OptionenInstance = new Programm13OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 26, 1));
-				HasErrors = HasErrors && Programm13OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm13OptionenInstance.HasErrors;
 				Programm14OptionenInstance = new Programm14OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 28, 1));
-				HasErrors = HasErrors && Programm14OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm14OptionenInstance.HasErrors;
 				Programm15OptionenInstance = new Programm15OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 30, 1));
-				HasErrors = HasErrors && Programm15OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm15OptionenInstance.HasErrors;
 				Programm16OptionenInstance = new Programm16OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 32, 1));
-				HasErrors = HasErrors && Programm16OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm16OptionenInstance.HasErrors;
 				Programm17OptionenInstance = new Programm17OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 34, 1));
-				HasErrors = HasErrors && Programm17OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm17OptionenInstance.HasErrors;
 				Programm18OptionenInstance = new Programm18OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 36, 1));
-				HasErrors = HasErrors && Programm18OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm18OptionenInstance.HasErrors;
 				Programm19OptionenInstance = new Programm19OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 38, 1));
-				HasErrors = HasErrors && Programm19OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm19OptionenInstance.HasErrors;
 				Programm20OptionenInstance = new Programm20OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 40, 1));
-				HasErrors = HasErrors && Programm20OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm20OptionenInstance.HasErrors;
 				Programm21OptionenInstance = new Programm21OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 42, 1));
-				HasErrors = HasErrors && Programm21OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm21OptionenInstance.HasErrors;
 				Programm22OptionenInstance = new Programm22OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 44, 1));
-				HasErrors = HasErrors && Programm22OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm22OptionenInstance.HasErrors;
 				Programm23OptionenInstance = new Programm23OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 46, 1));
-				HasErrors = HasErrors && Programm23OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm23OptionenInstance.HasErrors;
 				Programm24OptionenInstance = new Programm24OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 48, 1));
-				HasErrors = HasErrors && Programm24OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm24OptionenInstance.HasErrors;
 				Programm25OptionenInstance = new Programm25OptionenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 50, 1));
-				HasErrors = HasErrors && Programm25OptionenInstance.HasErrors;
+				HasErrors = HasErrors || Programm25OptionenInstance.HasErrors;
 			}
 
 			#region Properties
