@@ -20,19 +20,19 @@ namespace Dop.Dto.DW
       // Each part is built in layout order and folds its HasErrors into this object's flag right
       // after construction.
       AktiveParameterInstance = new AktiveParameter(_rawData, 0, 4);
-      HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+      HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
       
       MoeglicheExtrasInstance = new MoeglicheExtras(_rawData, 4, 2);
-      HasErrors = HasErrors && MoeglicheExtrasInstance.HasErrors;
+      HasErrors = HasErrors || MoeglicheExtrasInstance.HasErrors;
       
       MoeglicheSTVWTypenInstance = new MoeglicheSTVWTypen(_rawData, 6, 1);
-      HasErrors = HasErrors && MoeglicheSTVWTypenInstance.HasErrors;
+      HasErrors = HasErrors || MoeglicheSTVWTypenInstance.HasErrors;
       
       PrognoseInstance = new Prognose(_rawData, 7, 6);
-      HasErrors = HasErrors && PrognoseInstance.HasErrors;
+      HasErrors = HasErrors || PrognoseInstance.HasErrors;
       
       ExtrasunterstuetztInstance = new Extrasunterstuetzt(_rawData, 13, 2);
-      HasErrors = HasErrors && ExtrasunterstuetztInstance.HasErrors;
+      HasErrors = HasErrors || ExtrasunterstuetztInstance.HasErrors;
     }
     
     /// <summary>
@@ -42,19 +42,19 @@ namespace Dop.Dto.DW
     public SmartControl_GSD_Programmwahl_Lesen(byte[] databytes) : base(databytes, false) {
       
       AktiveParameterInstance = new AktiveParameter(_rawData, 0, 4);
-      HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+      HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
       
       MoeglicheExtrasInstance = new MoeglicheExtras(_rawData, 4, 2);
-      HasErrors = HasErrors && MoeglicheExtrasInstance.HasErrors;
+      HasErrors = HasErrors || MoeglicheExtrasInstance.HasErrors;
       
       MoeglicheSTVWTypenInstance = new MoeglicheSTVWTypen(_rawData, 6, 1);
-      HasErrors = HasErrors && MoeglicheSTVWTypenInstance.HasErrors;
+      HasErrors = HasErrors || MoeglicheSTVWTypenInstance.HasErrors;
       
       PrognoseInstance = new Prognose(_rawData, 7, 6);
-      HasErrors = HasErrors && PrognoseInstance.HasErrors;
+      HasErrors = HasErrors || PrognoseInstance.HasErrors;
       
       ExtrasunterstuetztInstance = new Extrasunterstuetzt(_rawData, 13, 2);
-      HasErrors = HasErrors && ExtrasunterstuetztInstance.HasErrors;
+      HasErrors = HasErrors || ExtrasunterstuetztInstance.HasErrors;
     }
     
     /// <summary>
@@ -85,13 +85,13 @@ namespace Dop.Dto.DW
         // Bytes 2..3 hold the extras bit field. Version and programme id are read directly from
         // bytes 0 and 1.
         Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(2, 2));
-        HasErrors = HasErrors && Extras_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extras_BitFieldInstance.HasErrors;
       }
       
       public AktiveParameter(byte[] databytes) : base(databytes, false) {
         
         Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(2, 2));
-        HasErrors = HasErrors && Extras_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extras_BitFieldInstance.HasErrors;
       }
 
       public Extras_BitFieldBitField Extras_BitFieldInstance { get; set; }
@@ -165,13 +165,13 @@ namespace Dop.Dto.DW
         // This part is exactly two bytes, so the bit field starts at 0 rather than at 2 as in
         // AktiveParameter.
         Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(0, 2));
-        HasErrors = HasErrors && Extras_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extras_BitFieldInstance.HasErrors;
       }
       
       public MoeglicheExtras(byte[] databytes) : base(databytes, false) {
         
         Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(0, 2));
-        HasErrors = HasErrors && Extras_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extras_BitFieldInstance.HasErrors;
       }
 
       public Extras_BitFieldBitField Extras_BitFieldInstance { get; set; }
@@ -225,13 +225,13 @@ namespace Dop.Dto.DW
       public MoeglicheSTVWTypen(byte[] databytes, int offset, int length) : base(databytes, false, offset, length) {
         
         STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(0, 1));
-        HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
       }
       
       public MoeglicheSTVWTypen(byte[] databytes) : base(databytes, false) {
         
         STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(0, 1));
-        HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
       }
 
       public STVW_BitFieldBitField STVW_BitFieldInstance { get; set; }
@@ -323,13 +323,13 @@ namespace Dop.Dto.DW
       public Extrasunterstuetzt(byte[] databytes, int offset, int length) : base(databytes, false, offset, length) {
         
         Extrasunterstuetzt_BitFieldInstance = new Extrasunterstuetzt_BitFieldBitField(_rawData.SubArray(0, 2));
-        HasErrors = HasErrors && Extrasunterstuetzt_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extrasunterstuetzt_BitFieldInstance.HasErrors;
       }
       
       public Extrasunterstuetzt(byte[] databytes) : base(databytes, false) {
         
         Extrasunterstuetzt_BitFieldInstance = new Extrasunterstuetzt_BitFieldBitField(_rawData.SubArray(0, 2));
-        HasErrors = HasErrors && Extrasunterstuetzt_BitFieldInstance.HasErrors;
+        HasErrors = HasErrors || Extrasunterstuetzt_BitFieldInstance.HasErrors;
       }
 
       public Extrasunterstuetzt_BitFieldBitField Extrasunterstuetzt_BitFieldInstance { get; set; }
