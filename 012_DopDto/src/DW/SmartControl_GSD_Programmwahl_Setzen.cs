@@ -19,23 +19,22 @@ namespace Dop.Dto.DW
             // contiguous and non-overlapping. Changing one length means shifting every later
             // offset.
             AktiveParameterInstance = new AktiveParameter(_rawData, 0, 4);
-            // HasErrors is combined with &&, so the parent stays flagged only while every part
-            // built so far is flagged. A single part that reports no error clears the flag for the
-            // whole message.
+            // HasErrors is combined with ||, so the parent is flagged as soon as any part built
+            // so far reports an error.
             HasErrors = HasErrors
-                        && AktiveParameterInstance.HasErrors;
+                        || AktiveParameterInstance.HasErrors;
             MoeglicheExtrasInstance = new MoeglicheExtras(_rawData, 4, 2);
             HasErrors = HasErrors
-                        && MoeglicheExtrasInstance.HasErrors;
+                        || MoeglicheExtrasInstance.HasErrors;
             MoeglicheSTVWTypenInstance = new MoeglicheSTVWTypen(_rawData, 6, 1);
             HasErrors = HasErrors
-                        && MoeglicheSTVWTypenInstance.HasErrors;
+                        || MoeglicheSTVWTypenInstance.HasErrors;
             PrognoseInstance = new Prognose(_rawData, 7, 6);
             HasErrors = HasErrors
-                        && PrognoseInstance.HasErrors;
+                        || PrognoseInstance.HasErrors;
             ExtrasunterstuetztInstance = new Extrasunterstuetzt(_rawData, 13, 2);
             HasErrors = HasErrors
-                        && ExtrasunterstuetztInstance.HasErrors;
+                        || ExtrasunterstuetztInstance.HasErrors;
         }
 
         public SmartControl_GSD_Programmwahl_Setzen(byte[] databytes) : base(databytes, false)
@@ -44,19 +43,19 @@ namespace Dop.Dto.DW
             // in step when offsets change.
             AktiveParameterInstance = new AktiveParameter(_rawData, 0, 4);
             HasErrors = HasErrors
-                        && AktiveParameterInstance.HasErrors;
+                        || AktiveParameterInstance.HasErrors;
             MoeglicheExtrasInstance = new MoeglicheExtras(_rawData, 4, 2);
             HasErrors = HasErrors
-                        && MoeglicheExtrasInstance.HasErrors;
+                        || MoeglicheExtrasInstance.HasErrors;
             MoeglicheSTVWTypenInstance = new MoeglicheSTVWTypen(_rawData, 6, 1);
             HasErrors = HasErrors
-                        && MoeglicheSTVWTypenInstance.HasErrors;
+                        || MoeglicheSTVWTypenInstance.HasErrors;
             PrognoseInstance = new Prognose(_rawData, 7, 6);
             HasErrors = HasErrors
-                        && PrognoseInstance.HasErrors;
+                        || PrognoseInstance.HasErrors;
             ExtrasunterstuetztInstance = new Extrasunterstuetzt(_rawData, 13, 2);
             HasErrors = HasErrors
-                        && ExtrasunterstuetztInstance.HasErrors;
+                        || ExtrasunterstuetztInstance.HasErrors;
         }
 
 		#region static access methods
@@ -99,14 +98,14 @@ namespace Dop.Dto.DW
                 // message. So here it selects message bytes 2-3.
                 Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(2, 2));
 				HasErrors = HasErrors
-							&& Extras_BitFieldInstance.HasErrors;
+							|| Extras_BitFieldInstance.HasErrors;
             }
 
             public AktiveParameter(byte[] databytes): base(databytes, false)
             {
                 Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(2, 2));
 				HasErrors = HasErrors
-							&& Extras_BitFieldInstance.HasErrors;
+							|| Extras_BitFieldInstance.HasErrors;
             }
 
 			public Extras_BitFieldBitField Extras_BitFieldInstance { get; set; }
@@ -158,14 +157,14 @@ namespace Dop.Dto.DW
                 // start at byte 0 of this 2-byte slice, which is message bytes 4-5.
                 Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(0, 2));
 				HasErrors = HasErrors
-							&& Extras_BitFieldInstance.HasErrors;
+							|| Extras_BitFieldInstance.HasErrors;
             }
 
             public MoeglicheExtras(byte[] databytes): base(databytes, false)
             {
                 Extras_BitFieldInstance = new Extras_BitFieldBitField(_rawData.SubArray(0, 2));
 				HasErrors = HasErrors
-							&& Extras_BitFieldInstance.HasErrors;
+							|| Extras_BitFieldInstance.HasErrors;
             }
 
 			public Extras_BitFieldBitField Extras_BitFieldInstance { get; set; }
@@ -204,14 +203,14 @@ namespace Dop.Dto.DW
                 // A single byte: bits 0-3 are the start-delay types and bits 4-7 are reserve.
                 STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(0, 1));
 				HasErrors = HasErrors
-							&& STVW_BitFieldInstance.HasErrors;
+							|| STVW_BitFieldInstance.HasErrors;
             }
 
             public MoeglicheSTVWTypen(byte[] databytes): base(databytes, false)
             {
                 STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(0, 1));
 				HasErrors = HasErrors
-							&& STVW_BitFieldInstance.HasErrors;
+							|| STVW_BitFieldInstance.HasErrors;
             }
 
 			public STVW_BitFieldBitField STVW_BitFieldInstance { get; set; }
@@ -284,14 +283,14 @@ namespace Dop.Dto.DW
                 // flags instead of on/off state.
                 Extrasunterstuetzt_BitFieldInstance = new Extrasunterstuetzt_BitFieldBitField(_rawData.SubArray(0, 2));
 				HasErrors = HasErrors
-							&& Extrasunterstuetzt_BitFieldInstance.HasErrors;
+							|| Extrasunterstuetzt_BitFieldInstance.HasErrors;
             }
 
             public Extrasunterstuetzt(byte[] databytes): base(databytes, false)
             {
                 Extrasunterstuetzt_BitFieldInstance = new Extrasunterstuetzt_BitFieldBitField(_rawData.SubArray(0, 2));
 				HasErrors = HasErrors
-							&& Extrasunterstuetzt_BitFieldInstance.HasErrors;
+							|| Extrasunterstuetzt_BitFieldInstance.HasErrors;
             }
 
 			public Extrasunterstuetzt_BitFieldBitField Extrasunterstuetzt_BitFieldInstance { get; set; }
