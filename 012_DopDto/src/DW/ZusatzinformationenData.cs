@@ -109,8 +109,8 @@ namespace Dop.Dto.DW
             public ushort Programmzaehler_GSDField
             {
                   get {
-                        // Program counter, read as 16 bits starting at relative 17.
-                        return GetU16(17);
+                        // Program counter, a single unsigned byte at relative 17.
+                        return (ushort)GetU8(17);
                   }
             }
 
