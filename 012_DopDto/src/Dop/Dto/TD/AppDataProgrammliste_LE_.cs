@@ -7,14 +7,14 @@ namespace Dop.Dto.Dop.Dto.TD
     public AppDataProgrammliste_LE_( byte[] databytes, int offset, int length) : base(databytes, false, offset, length) 
     {
       StatusInstance = new Status(_rawData, 0, 81);
-      // The whole object is flagged only when both the base parse and the Status parse report
+      // The whole object is flagged when either the base parse or the Status parse reports
       // errors.
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     public AppDataProgrammliste_LE_( byte[] databytes) : base(databytes, false) 
     {
       StatusInstance = new Status(_rawData, 0, 81);
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     public static string GenerateRequestHeaderBytes()
      { return "8600"; }
