@@ -7,14 +7,14 @@ namespace Dop.Dto.Dop.Dto.TD
     public AppDataProgrammwahlLesen_LE_( byte[] databytes, int offset, int length) : base(databytes, false, offset, length) 
     {
       StatusInstance = new Status(_rawData, 0, 56);
-      // The object is flagged as having errors only if both the base parse and the Status parse
-      // report them.
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      // The object is flagged as having errors if either the base parse or the Status parse
+      // reports them.
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     public AppDataProgrammwahlLesen_LE_( byte[] databytes) : base(databytes, false) 
     {
       StatusInstance = new Status(_rawData, 0, 56);
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     public static string GenerateRequestHeaderBytes()
      { return "8601"; }
