@@ -7,13 +7,13 @@ namespace Dop.Dto.Dop.Dto.TD
     public AppDataProgrammwahlSetzen_LE_( byte[] databytes, int offset, int length) : base(databytes, false, offset, length) 
     {
       StatusInstance = new Status(_rawData, 0, 56);
-      // The object is flagged only when both the base parse and the Status parse report errors.
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      // The object is flagged when either the base parse or the Status parse reports errors.
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     public AppDataProgrammwahlSetzen_LE_( byte[] databytes) : base(databytes, false) 
     {
       StatusInstance = new Status(_rawData, 0, 56);
-      HasErrors = HasErrors && StatusInstance.HasErrors;
+      HasErrors = HasErrors || StatusInstance.HasErrors;
     }
     /// <summary>
     /// A request is this header followed by the hex string from
