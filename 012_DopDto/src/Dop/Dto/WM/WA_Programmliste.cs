@@ -13,15 +13,15 @@ namespace Dop.Dto.Dop.Dto.WM
             // The read view spans 101 bytes: one version byte plus fifty two-byte program IDs.
             ReadInstance = new Read(_rawData, 0, 101);
 
-            // HasErrors stays true only if both the base parse and the read view report errors.
-            HasErrors = HasErrors && ReadInstance.HasErrors;
+            // HasErrors is true if either the base parse or the read view reports errors.
+            HasErrors = HasErrors || ReadInstance.HasErrors;
         }
 
         public WA_Programmliste(byte[] databytes) : base(databytes, false)
         {
             ReadInstance = new Read(_rawData, 0, 101);
 
-            HasErrors = HasErrors && ReadInstance.HasErrors;
+            HasErrors = HasErrors || ReadInstance.HasErrors;
         }
 
         public static string GenerateRequestHeaderBytes()
