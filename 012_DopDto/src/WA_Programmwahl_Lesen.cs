@@ -239,7 +239,7 @@ namespace Dop.Dto
                     public EinAusEnum ExtraFleckenSchweiss { get { return (EinAusEnum)GetBits(2, 1); } }
                     public EinAusEnum ExtraFleckenTee { get { return (EinAusEnum)GetBits(3, 1); } }
                     public EinAusEnum ExtraFleckenUrin { get { return (EinAusEnum)GetBits(4, 1); } }
-                    public EinAusEnum Reserve { get { return (EinAusEnum)GetBits(5, 28); } }
+                    public EinAusEnum Reserve { get { return (EinAusEnum)GetBits(5, 27); } }
                 };
             };
 
@@ -987,7 +987,7 @@ namespace Dop.Dto
                     public int F69UmflutungPumpereinigen { get { return GetBits(22, 1); } }
                     public int AutoDosunterdosiertWaschergebnisKontrollieren { get { return GetBits(23, 1); } }
                     public int KapselEntnehmen { get { return GetBits(24, 1); } }
-                    public int Reserve { get { return GetBits(26, 7); } }
+                    public int Reserve { get { return GetBits(25, 7); } }
                 };
                 public class BitField1BitField : BaseDopObject
                 {
