@@ -76,10 +76,12 @@ namespace Torrito.Core.Protocols.Utils
         {
             try
             {
-                Size = toParse.ReadTwoBytes();
+                var messageSize = toParse.ReadTwoBytes();
                 // The length field does not count itself, so 2 is added to match the Size
                 // convention.
-                Size += 2;
+                messageSize += 2;
+                // Later messages add only their instance bytes; the header is counted once.
+                Size = Instances.Count == 0 ? messageSize : Size + messageSize - 6;
                 
                 Unit = toParse.ReadTwoBytes(2);
                 Id = toParse.ReadTwoBytes(4);
@@ -115,9 +117,8 @@ namespace Torrito.Core.Protocols.Utils
         /// <returns>Dop as bytes</returns>
         public byte[] GetAsByte()
         {
-            // The buffer is sized from Size, which is not recomputed. Instances added after
-            // construction, or through AddDop2Message, are not counted in it, and copying them can
-            // overflow the buffer.
+            // The buffer is sized from Size, which is not recomputed. Instances added to the list
+            // after construction are not counted in it, and copying them can overflow the buffer.
             var returnArray = new byte[Size];
             // Every 16-bit header field is written big-endian by taking bytes 1 and 0 of the
             // little-endian int. This assumes a little-endian host.
