@@ -260,8 +260,8 @@ namespace Torrito.Core.Protocols.Utils
 					var newAttribute = Dop2AttributeFactory.Create(id, dataType, value, AttributeToObjectIdMapping);
                     if (newAttribute != null)
                     {
-                        // A repeated id throws DopParseException, but the general catch below
-                        // swallows it, so parsing just stops.
+                        // A repeated id throws DopParseException. The general catch below
+                        // records it as an error, and parsing stops.
                         if (Attributes.ContainsKey(id))
                         {
                             throw new DopParseException(
@@ -309,7 +309,8 @@ namespace Torrito.Core.Protocols.Utils
             }
             catch (Exception)
             {
-
+                HasErrors = true;
+                ErrorMessage = String.Format("Error parsing attributes of Dop2 Object with Id {0}", ID);
             }
 
         }
