@@ -14,7 +14,7 @@ namespace Torrito.Core.Protocols.Utils
 		/// <param name="id">Id of the attribute</param>
 		/// <param name="data">Data associated with the attribute</param>
 		public Dop2_Double(UInt16 id, double data)
-			: base(id, 0xf, BitConverter.GetBytes(data))
+			: base(id, 0xf, Reversed(BitConverter.GetBytes(data)))
 		{
 		}
 
@@ -29,12 +29,18 @@ namespace Torrito.Core.Protocols.Utils
         }
 
         /// <summary>
-        /// Decodes the 8 bytes in the machine's native order, with no reversal. The byte[]
+        /// Decodes the 8 bytes after reversing a copy, matching the order SetData stores. The byte[]
         /// constructor stores the wire bytes unchanged.
         /// </summary>
         public override double GetData()
         {
-            return BitConverter.ToDouble(Data, 0);
+            return BitConverter.ToDouble(Reversed((byte[])Data.Clone()), 0);
+        }
+
+        private static byte[] Reversed(byte[] bytes)
+        {
+            Array.Reverse(bytes);
+            return bytes;
         }
 
 		/// <summary>
