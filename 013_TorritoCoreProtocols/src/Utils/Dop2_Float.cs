@@ -16,6 +16,7 @@ namespace Torrito.Core.Protocols.Utils
         public Dop2_Float(UInt16 id, float data)
 			: base(id, 0xe, BitConverter.GetBytes(data))
 		{
+			Array.Reverse(Data);
 		}
 
         /// <summary>
@@ -29,12 +30,14 @@ namespace Torrito.Core.Protocols.Utils
         }
 
         /// <summary>
-        /// Decodes the 4 bytes in the machine's native order, with no reversal. The byte[]
+        /// Decodes the 4 bytes in the reverse of native order, matching SetData. The byte[]
         /// constructor stores the wire bytes unchanged.
         /// </summary>
         public override float GetData()
         {
-            return BitConverter.ToSingle(Data, 0);
+            byte[] bytes = (byte[])Data.Clone();
+            Array.Reverse(bytes);
+            return BitConverter.ToSingle(bytes, 0);
         }
 
 		/// <summary>
