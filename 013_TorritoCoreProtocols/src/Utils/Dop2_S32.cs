@@ -14,7 +14,7 @@ namespace Torrito.Core.Protocols.Utils
 		/// <param name="id">Id of the attribute</param>
 		/// <param name="data">Data associated with the attribute</param>
 		public Dop2_S32(UInt16 id, Int32 data)
-			: base(id, 0x9, BitConverter.GetBytes(data))
+			: base(id, 0x9, new byte[] { (byte)(data >> 24), (byte)(data >> 16), (byte)(data >> 8), (byte)data })
 		{
 		}
 
