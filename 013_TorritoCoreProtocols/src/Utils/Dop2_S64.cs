@@ -16,6 +16,7 @@ namespace Torrito.Core.Protocols.Utils
 		public Dop2_S64(UInt16 id, Int64 data)
 			: base(id, 0xc, BitConverter.GetBytes(data))
 		{
+			Array.Reverse(Data);
 		}
 
         /// <summary>
