@@ -14,7 +14,7 @@ namespace Torrito.Core.Protocols.Utils
 		/// <param name="id">Id of the attribute</param>
 		/// <param name="data">Data associated with the attribute</param>
 		public Dop2_U32(UInt16 id, UInt32 data)
-			: base(id, 0x8, BitConverter.GetBytes(data))
+			: base(id, 0x8, new byte[] { (byte)(data >> 24), (byte)(data >> 16), (byte)(data >> 8), (byte)data })
 		{
 		}
 
