@@ -99,17 +99,17 @@ namespace Torrito.Core.Recipes.Common
                 {
                     uriBuilder.Append(InitialQuerySeparator);
                 }
-                // Key and value are appended raw and escaped together at the end, so '&' or '='
-                // inside a value are not escaped and will split the parameter.
-                uriBuilder.Append(pair.Key);
+                // Key and value are escaped separately, so '&' or '=' inside a value are
+                // encoded and do not split the parameter.
+                uriBuilder.Append(Uri.EscapeDataString(pair.Key));
                 uriBuilder.Append(QueryAssignmentChar);
-                uriBuilder.Append(pair.Value);
+                uriBuilder.Append(Uri.EscapeDataString(pair.Value));
                 initial = false;
             }
             uri = uriBuilder.ToString();
             // Output order follows Dictionary enumeration, which is not guaranteed to match
             // insertion order. Example: a=1, b=x y gives "?a=1&b=x%20y".
-            return String.IsNullOrEmpty(uri) ? uri : System.Uri.EscapeUriString(uri);
+            return uri;
         }
 
 
