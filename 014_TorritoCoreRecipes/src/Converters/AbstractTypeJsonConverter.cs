@@ -38,6 +38,10 @@ namespace Torrito.Core.Recipes.Converters
                 throw new InvalidOperationException("Mappings hasn't been initialized yet");
             }
 
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
             // The object is buffered whole so "type" can be read before the target is created,
             // whatever the key order.
             var jobject = JObject.Load(reader);
