@@ -15,8 +15,8 @@ namespace Torrito.Core.Recipes.Converters
         {
             // Only the two known creator strings go to the base enum parsing; anything else,
             // including suffixed variants, yields Unknown instead of throwing.
-            if (reader.Value.ToString() == CreatorType.KitchenStories.GetEnumMemberValue() ||
-                reader.Value.ToString() == CreatorType.Torrito.GetEnumMemberValue())
+            if (reader.Value?.ToString() == CreatorType.KitchenStories.GetEnumMemberValue() ||
+                reader.Value?.ToString() == CreatorType.Torrito.GetEnumMemberValue())
             {
                 return base.ReadJson(reader, objectType, existingValue, serializer);
             }
