@@ -38,7 +38,7 @@ namespace Torrito.Core.Serialization.Repository
             JsonSerializerSettings serializerSettings =
                  new JsonSerializerSettings
                  {
-                     ReferenceLoopHandling = ReferenceLoopHandling.Serialize
+                     ReferenceLoopHandling = ReferenceLoopHandling.Ignore
                  };
             // Registered with Splat so the cache serializer uses these settings; this registration
             // happens again every time a repository is constructed.
@@ -60,9 +60,10 @@ namespace Torrito.Core.Serialization.Repository
             }
             catch (Exception)
             {
-                // A failed insert is swallowed; without a debugger attached the caller sees
-                // success.
+                // A failed insert breaks into an attached debugger and is then passed on to the
+                // caller.
                 System.Diagnostics.Debugger.Break();
+                throw;
             }
 
         }
