@@ -33,6 +33,7 @@ namespace Torrito.Order.Droid.Adapter
         private ForeignOrderContactViewModel _viewModel;
         private Activity _activity;
         private ForeignOrderViewHolder_Button _userAccountViewHolder_Button;
+        private readonly Dictionary<RecyclerView.ViewHolder, string> _boundFieldNames = new Dictionary<RecyclerView.ViewHolder, string>();
         #endregion
 
         public ForeignOrderContactAdapter(Activity activity, ForeignOrderContactViewModel viewModel,
@@ -58,6 +59,8 @@ namespace Torrito.Order.Droid.Adapter
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var fieldName = Items[position].ModelName;
+            var isNewHolder = !_boundFieldNames.ContainsKey(holder);
+            _boundFieldNames[holder] = fieldName;
             // With a placeholder, the hint is "Label (Placeholder)", for example "Phone
             // (optional)". Without one, it is the label alone, or empty when the label is null.
             var placeholder = String.IsNullOrEmpty(Items[position].Placeholder) ? (Items[position].Label ?? "") : Items[position].Label + " (" + Items[position].Placeholder + ")";
@@ -89,12 +92,12 @@ namespace Torrito.Order.Droid.Adapter
                     var editText = stringViewHolder.ItemView.FindViewById<EditText>(Resource.Id.foreign_order_holder_string_edittext);
                     editText.SetSingleLine(true);
 
-                    // A recycled holder gets one more handler each time it is bound, and none is
-                    // removed here, so one keystroke can write through every field name that
-                    // holder has shown.
+                    // Each holder gets its handler once, on its first bind, and the handler writes
+                    // to the field name the holder is currently bound to.
+                    if (isNewHolder)
                     stringViewHolder.TextChanged += (sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData<string>(fieldName, e.Text.ToString());
+                        _viewModel.SetUserPropertyData<string>(_boundFieldNames[stringViewHolder], e.Text.ToString());
 
                         if (_userAccountViewHolder_Button != null)
                         {
@@ -131,8 +134,8 @@ namespace Torrito.Order.Droid.Adapter
                     // Every Boolean row takes the invoice-address title, whatever its field name.
                     booleanViewHolder.Text = _viewModel.DifferentInvoiceAddressTitle;
 
-                    // This is attached again on each bind, just like the text handler.
-                    booleanViewHolder.CheckedChanged += (sender, e) => _viewModel.SetUserPropertyData<bool>(fieldName, e.IsChecked);
+                    // This is attached once per holder, just like the text handler.
+                    if (isNewHolder) booleanViewHolder.CheckedChanged += (sender, e) => _viewModel.SetUserPropertyData<bool>(_boundFieldNames[booleanViewHolder], e.IsChecked);
 
                     break;
                 case (int) ViewHolderUserFormFieldTypeEnum.Salutations:
@@ -152,13 +155,14 @@ namespace Torrito.Order.Droid.Adapter
                     dropDownListViewHolder.Placeholder = placeholder;
                     dropDownListViewHolder.IsTextFieldEnabled = true;
 
+                    if (isNewHolder)
                     dropDownListViewHolder.ValueChanged += (sender, e) =>
                     {
                         // The selected text is mapped back to its key by display value. A value
                         // with no match stores an empty key.
                         var key = _viewModel.CustomerTitles?.FirstOrDefault(x => x.Value == e.Text.ToString())?.Key ??
                                   string.Empty;
-                        _viewModel.SetUserPropertyDataWithTitleChange<string>(fieldName, key);
+                        _viewModel.SetUserPropertyDataWithTitleChange<string>(_boundFieldNames[dropDownListViewHolder], key);
                     };
 
                     dropDownListViewHolder.DropDownList.Adapter = new ArrayAdapter<CustomerTitleItem>(_activity,
@@ -200,24 +204,23 @@ namespace Torrito.Order.Droid.Adapter
                         }
                     }
 
-                    // Rebinding the button adds another click handler, so one tap can start the
-                    // request more than once.
-                    _userAccountViewHolder_Button.ButtonClick += (sender, e) => action();
+                    // The click handler is added only on the holder's first bind, so one tap starts
+                    // the request once.
+                    if (isNewHolder) _userAccountViewHolder_Button.ButtonClick += (sender, e) => action();
 
                     break;
             }
         }
 
         /// <summary>
-        /// Numeric, Date, ExclusiveList, Password and Title fall through to the default case and
-        /// return null. OnBindViewHolder handles Numeric, but no holder is ever created for it
-        /// here.
+        /// Date, ExclusiveList and Password fall through to the default case and return null.
         /// </summary>
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             switch (viewType)
             {
                 case (int)ViewHolderUserFormFieldTypeEnum.Section:
+                case (int)ViewHolderUserFormFieldTypeEnum.Title:
                     {
                         var view = LayoutInflater.From(parent.Context)
                             .Inflate(Resource.Layout.foreign_order_holder_section, parent, false);
@@ -225,6 +228,7 @@ namespace Torrito.Order.Droid.Adapter
                         return vh;
                     }
                 case (int)ViewHolderUserFormFieldTypeEnum.Text:
+                case (int)ViewHolderUserFormFieldTypeEnum.Numeric:
                     {
                         var view = LayoutInflater.From(parent.Context)
                             .Inflate(Resource.Layout.foreign_order_holder_string, parent, false);
@@ -296,6 +300,7 @@ namespace Torrito.Order.Droid.Adapter
 
             if (Items != null)
             {
+                Items.CollectionChanged -= Items_CollectionChanged;
                 Items.CollectionChanged += Items_CollectionChanged;
             }
         }
