@@ -91,22 +91,25 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void Order_InACountryOfTheOverview_TheConsumablesLoadAndTheShopButtonOpensTheWebShop()
+        public void Order_InACountryOfTheOverview_TheConsumablesLoadAndTheOrderOpensTheWebShop()
         {
             OnOrderOpened("Sint Maarten", (cloud, order) =>
             {
                 var overview = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<ConsumablesOverviewFragment>().Single();
-                var shop = overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview);
-                StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true && shop.Visibility == ViewStates.Visible);
+                var add = overview.View.FindViewById<Button>(Resource.Id.consumables_basket_button);
+                StartupDroidTests.Eventually(() => overview.ViewModel.Content?.Any() == true && add.Visibility == ViewStates.Visible);
                 // The overview loads with a row per consumable, laid out with its selection frame.
                 Assert.True(overview.ViewModel.LoadState.HasRegularContent);
                 Assert.Equal(overview.ViewModel.Content.OfType<Torrito.Order.ViewModels.Consumables.ConsumableViewModel>().Count(), Rows(overview.ContentView).OfType<ConsumableItemViewHolder>().Count());
-                Assert.Equal(ViewStates.Visible, shop.Visibility);
-                Assert.Equal(overview.ViewModel.AppShopHeaderTitleInfo, shop.HeadlineLabel.Text);
+                Assert.Equal(ViewStates.Visible, overview.ContentView.Visibility);
+                Assert.Equal(ViewStates.Gone, overview.View.FindViewById<ConsumableEmptyView>(Resource.Id.consumableemptyview).Visibility);
 
-                // The shop offer's button opens the web shop.
-                shop.ShopButton.Tap();
-                Assert.Equal(overview.ViewModel.WebShopURl, ActivityHost.LastImplicitIntent.Data.ToString());
+                // The order button finishes the order in the web shop.
+                Assert.True(add.Enabled);
+                add.Tap();
+                var finish = Assert.IsType<ConsumablesOverviewActivity>(order).SupportFragmentManager.Fragments.OfType<FinishOrderFragment>().Single();
+                finish.View.FindViewById<Button>(AppliancesResource.Id.finishOrderButton).Tap();
+                Assert.StartsWith(overview.ViewModel.WebShopURl + "?products=", ActivityHost.LastImplicitIntent.Data.ToString());
             });
         }
 

@@ -116,11 +116,19 @@ namespace Torrito.Order.Droid.Fragments
         }
 
         /// <summary>
-        /// Ignores listVisible and always switches to the web-shop empty view with the add button
-        /// hidden. The list is never shown from here.
+        /// Shows the list with the add button when listVisible is true. Otherwise switches to the
+        /// web-shop empty view with the add button hidden.
         /// </summary>
         private void ToggleConsumablesListVisibility(bool listVisible)
         {
+            if (listVisible)
+            {
+                ContentView.Visibility = ViewStates.Visible;
+                _consumableEmptyView.Visibility = ViewStates.Gone;
+                _addButton.Enabled = ViewModel.ActionButtonEnabled;
+                _addButton.Visibility = ViewStates.Visible;
+                return;
+            }
 
             ContentView.Visibility = ViewStates.Gone;
             _consumableEmptyView.Visibility = ViewStates.Visible;
