@@ -172,6 +172,10 @@ namespace Torrito.Order.Droid.Fragments
             _navigationService?.SetDefaultTitle();
             _navigationService = null;
 
+            _progress?.Dismiss();
+            _progress?.Dispose();
+            _progress = null;
+
             ViewModel.RefreshTableData -= RefreshTableData;
         }
 
@@ -248,11 +252,14 @@ namespace Torrito.Order.Droid.Fragments
                     switch (keyType)
                     {
                         case UserFormFieldTypeEnum.Boolean:
-                            // A missing key reads as false, so a Switch with no saved entry turns
-                            // the separate invoice address off.
-                            ViewModel.InvoiceAddressDifferent = savedInstanceState.GetBoolean(key);
+                            // A Switch with no saved entry leaves the separate invoice address
+                            // flag untouched.
+                            if (savedInstanceState.ContainsKey(key))
+                            {
+                                ViewModel.InvoiceAddressDifferent = savedInstanceState.GetBoolean(key);
 
-                            ViewModel.SetUserPropertyData<bool>(key, ViewModel.InvoiceAddressDifferent);
+                                ViewModel.SetUserPropertyData<bool>(key, ViewModel.InvoiceAddressDifferent);
+                            }
                             break;
                         default:
                             // Missing text keys are skipped rather than cleared, so existing view
