@@ -62,7 +62,7 @@ namespace Torrito.Settings.Droid.Fragments.Consumables.Adapters
                 _title.Text = ViewModel?.Title;
                 _fillLevel.Text = ViewModel?.LevelText;
                 // Only dosing products get the cleanings-left note; for all other types the
-                // visibility of this view is not touched here.
+                // view is hidden.
                 if (ViewModel?.Type.Equals(ShopProductAccessTypeEnum.DishWasherPowerDisc) == true)
                 {
                     _additionalLevelText.Visibility = ViewStates.Visible;
@@ -70,6 +70,10 @@ namespace Torrito.Settings.Droid.Fragments.Consumables.Adapters
                     // plural wording.
                     int.TryParse(ViewModel.LevelText, out int levelAsInt);
                     _additionalLevelText.Text = levelAsInt == 1 ? "APP_STOCK_COUNTER_CLEANINGS_LEFT_TEXT_SINGULAR_INFO".Localize() : "APP_STOCK_COUNTER_CLEANING_LEFT_TEXT_PLURAL_INFO".Localize();
+                }
+                else
+                {
+                    _additionalLevelText.Visibility = ViewStates.Gone;
                 }
             });
         }
