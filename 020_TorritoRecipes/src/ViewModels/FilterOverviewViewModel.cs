@@ -260,7 +260,7 @@ namespace Torrito.Recipes.ViewModels
         {
             // Tapping the header that is already open does nothing, so the open group can only
             // close when another group is opened.
-            if (id == SelectedFilterGroup)
+            if (id == SelectedFilterGroup && _filterHeaders.Any(f => f.Id.Equals(id) && f.IsExpanded))
             {
                 return;
             }
