@@ -141,12 +141,12 @@ namespace Torrito.Recipes.ViewModels
 
 			IsLoading = true;
 
-			// The continuation runs on both outcomes. Result is read only when no exception is
-			// set, because reading it on a faulted task would rethrow. On failure or false, the
+			// The continuation runs on all outcomes. Result is read only when the task ran to
+			// completion, because reading it on a faulted or cancelled task would rethrow. On failure or false, the
 			// switch goes back off. IsLoading is cleared either way.
 			SwitchDeviceState(vm.On, device, vm.Type).ContinueWith(task =>
 			{
-				if (task.Exception != null || !task.Result)
+				if (task.Status != TaskStatus.RanToCompletion || !task.Result)
 				{
 					Debugger.Break();
 					vm.On = false;
@@ -165,12 +165,16 @@ namespace Torrito.Recipes.ViewModels
 			switch (type)
 			{
 				case StatusEnum.SUPERFREEZING:
-					await cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperFreezingActive.RestActions, start)
-						.ContinueWith(UpdateRepository);
+					var freezeWrite = cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperFreezingActive.RestActions, start);
+					await freezeWrite.ContinueWith(UpdateRepository);
+					if (freezeWrite.Status != TaskStatus.RanToCompletion)
+						return false;
 					break;
 				case StatusEnum.SUPERCOOLING:
-					await cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperCoolingActive.RestActions, start)
-						.ContinueWith(UpdateRepository);
+					var coolWrite = cloudConnection.WriteAppSpecRequestAsync(extendedDetails.IsSuperCoolingActive.RestActions, start);
+					await coolWrite.ContinueWith(UpdateRepository);
+					if (coolWrite.Status != TaskStatus.RanToCompletion)
+						return false;
 					break;
 			}
 			return true;
