@@ -14,8 +14,8 @@ using Torrito.Telemetry;
 namespace Torrito.Recipes.ViewModels
 {
     /// <summary>
-    /// Pages through how-to videos in steps of PageSize, keeping its own page cursor instead of
-    /// using the page argument.
+    /// Pages through how-to videos in steps of PageSize, loading the page given by the page
+    /// argument.
     /// </summary>
     public class HowToVideosOverviewViewModel : BaseLoadingIndicatingPagedContentLoadingViewModel
     {
@@ -38,9 +38,8 @@ namespace Torrito.Recipes.ViewModels
         {
             var cancellationToken = Cancel();
 
-            // The first call starts at the first page of PageSize; every later call advances one
-            // page, so the cursor only moves forward.
-            _currentPage = _currentPage == null ? Pagination.First(PageSize) : _currentPage.Next();
+            // Each call loads the page the base asks for, so a refresh starts again at page one.
+            _currentPage = page;
 
             var videos = await _recipeService.GetVideosAsync(null, VideoType.How_dash_To, _currentPage, cancellationToken);
 
