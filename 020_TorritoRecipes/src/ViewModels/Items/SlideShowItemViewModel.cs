@@ -65,7 +65,7 @@ namespace Torrito.Recipes.ViewModels.Items
             {
                 // This breaks only when a debugger is attached, which flags a target that cannot
                 // be used. Release runs fall through and return Unknown.
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return SlideShowNavigationType.Unknown;
             }
 
@@ -87,7 +87,7 @@ namespace Torrito.Recipes.ViewModels.Items
                 return SlideShowNavigationType.Recipe;
             }
 
-            System.Diagnostics.Debugger.Break();
+            if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
             return SlideShowNavigationType.Unknown;
         }
 
