@@ -130,6 +130,8 @@ namespace Torrito.Recipes.ViewModels
 
         private CancellationToken _searchCancellationToken;
 
+        private CancellationTokenSource _searchDelayCancellationSource;
+
         private RelayCommand<FilterViewModel> _removeFilterCommand;
         public ICommand<FilterViewModel> RemoveFilterCommand
         {
@@ -300,13 +302,15 @@ namespace Torrito.Recipes.ViewModels
         private void StartSearch(string term)
         {
             // Runs detached; exceptions are handled inside RequestSearchAsync.
-            RequestSearchAsync(term, _searchCancellationToken).FireAndForget();
+            _searchDelayCancellationSource?.Cancel();
+            _searchDelayCancellationSource = CancellationTokenSource.CreateLinkedTokenSource(_searchCancellationToken);
+            RequestSearchAsync(term, _searchDelayCancellationSource.Token).FireAndForget();
         }
 
         /// <summary>
         /// Debounces typing: waits SearchTimeoutMilliseconds, then clears the list and reloads. A
-        /// cancelled delay keeps IsSearching set, because the load that cancelled it is still
-        /// running.
+        /// cancelled delay keeps IsSearching set, because the load or newer search that cancelled
+        /// it is still running.
         /// </summary>
         private async Task RequestSearchAsync(string term, CancellationToken token)
         {
