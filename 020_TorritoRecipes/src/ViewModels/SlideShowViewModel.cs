@@ -91,9 +91,6 @@ namespace Torrito.Recipes.ViewModels
 
                 var slidesResult = await _recipesService.GetSlideshowAsync(ct: _contentLoadingCancellationTokenSource.Token).ConfigureAwait(false);
 
-                // Clears the existing collection in place before building the new one.
-                Items.Clear();
-
                 if (slidesResult.Data != null && slidesResult.Data.Count > 0)
                 {
                     foreach (var slide in slidesResult.Data)
