@@ -56,8 +56,8 @@ namespace Torrito.Settings.ViewModels.ChangePassword
       get { return _oldPassword; }
       set
       {
-        // PasswordValidationResult is null until NewPassword has been set once, so setting
-        // OldPassword first would throw here.
+        // PasswordValidationResult is the default (not valid) result until NewPassword has been
+        // set once.
         if(SetProperty(ref _oldPassword, value))
         {
           // Saving is allowed only when both fields are non-empty and the new password passes
