@@ -15,6 +15,7 @@ using Torrito.Settings.ViewModels.ToolCommItems;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Torrito.Application.Base.ViewModels.Interfaces;
@@ -180,8 +181,8 @@ namespace Torrito.Settings.ViewModels.Gateways
             // The synchronous Init must run first because it creates _connectionElement and
             // _openInBrowserElement, which InitAsync then updates.
             Init();
-            // ConfigureAwait(false) means the status updates in InitAsync can run off the calling
-            // context.
+            // ConfigureAwait(false) only affects what runs after InitAsync completes; the status
+            // updates in InitAsync resume on the calling context.
             await InitAsync().ConfigureAwait(false);
         }
         #endregion
@@ -202,8 +203,8 @@ namespace Torrito.Settings.ViewModels.Gateways
         private async Task InitAsync()
         {
             // Status and reachability are awaited one after the other, not in parallel.
-            var cloudStatus = await _gatewayService.GetCloudStatus(_gateway.HostName).ConfigureAwait(false);
-            var isReachable = await _gatewayService.IsGatewayReachable(_gateway.HostName).ConfigureAwait(false);
+            var cloudStatus = await _gatewayService.GetCloudStatus(_gateway.HostName);
+            var isReachable = await _gatewayService.IsGatewayReachable(_gateway.HostName);
 
             // Any status not listed keeps the placeholder text set in AddInformationSection.
             switch (cloudStatus)
@@ -309,12 +310,14 @@ namespace Torrito.Settings.ViewModels.Gateways
         #region Remove Gateway
         public void RemoveGateway()
         {
-            // Runs without awaiting; the outcome is handled in the continuation, which runs on no
-            // particular context.
+            // Runs without awaiting; the outcome is handled in the continuation, which runs on the
+            // calling context when there is one.
             IsActionButtonEnabled = false;
 
             DoRemoveGatewayAsync()
-                .ContinueWith(HandleGatewayRemovedResult);
+                .ContinueWith(HandleGatewayRemovedResult, SynchronizationContext.Current != null
+                    ? TaskScheduler.FromCurrentSynchronizationContext()
+                    : TaskScheduler.Current);
         }
 
         private async Task<bool> DoRemoveGatewayAsync()
