@@ -67,8 +67,8 @@ namespace Torrito.Settings.ViewModels.MyAppliancesNetworkSettings
             get { return _ipAddress; }
             set
             {
-                // IsFormValid reflects only the field set last; a valid entry here clears an error
-                // left by another field.
+                // IsFormValid reflects all five address fields together; one the appliance did not
+                // report (null) is left out.
                 if (SetProperty(ref _ipAddress, value))
                 {
                     ValidateIPv4(value);
@@ -301,22 +301,25 @@ namespace Torrito.Settings.ViewModels.MyAppliancesNetworkSettings
 
         private void ValidateIPv4(string ipString)
         {
+            IsFormValid = new[] { _ipAddress, _subnetMask, _router, _dns1, _dns2 }.Where(address => address != null).All(IsValidIPv4);
+        }
+
+        private bool IsValidIPv4(string ipString)
+        {
             byte tempForParsing;
 
             if (string.IsNullOrEmpty(ipString))
             {
-                IsFormValid = false;
-                return;
+                return false;
             }
 
             string[] splitValues = ipString.Split('.');
             if (splitValues.Length != 4)
             {
-                IsFormValid = false;
-                return;
+                return false;
             }
 
-            IsFormValid = splitValues.All(r => byte.TryParse(r, out tempForParsing));
+            return splitValues.All(r => byte.TryParse(r, out tempForParsing));
         }
 
         /// <summary>
