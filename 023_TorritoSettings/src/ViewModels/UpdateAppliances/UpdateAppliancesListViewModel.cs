@@ -179,8 +179,7 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
         {
             try
             {
-                // IsDataLoaded ends false in finally as well, so a successful load never sets it
-                // to true.
+                // IsDataLoaded is reset here and set to true only once the load succeeds.
                 IsDataLoaded = false;
                 IsDataLoading = true;
                 // The button stays disabled until the gateways and the badge count have both been
@@ -192,10 +191,10 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
 
                 await _settingsBadgeCountViewModel.UpdateAsync();
                 UpdateButtonEnabled = true;
+                IsDataLoaded = true;
             }
             finally
             {
-                IsDataLoaded = false;
                 IsDataLoading = false;
             }
         }
