@@ -137,9 +137,9 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails
             base.OnResume();
 
             // This is async void, so its result arrives after resume. The button's enabled state
-            // is recalculated only on the next IsApplianceNameValid or full update, not when this
-            // value lands.
+            // is recalculated when this value lands.
             _isApplianceConnected = await ViewModel.IsDeviceConnected(_fabricationNumber);
+            _update_canChangeApplianceName();
         }
 
         public override void OnPause()
