@@ -23,6 +23,10 @@ namespace Torrito.UserAccount.Droid.Fragments
         /// </summary>
         public static readonly string Tag = typeof(DatePickerFragment).Name.ToUpper();
 
+        public DatePickerFragment() : base()
+        {
+        }
+
         public DatePickerFragment(DateTime selectedTime) : base()
         {
             _selectedTime = selectedTime;
