@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Collections.Generic;
 using Torrito.UserAccount.Enums;
 using Torrito.UserAccount.ViewModels;
 using System.Linq;
@@ -31,6 +32,7 @@ namespace Torrito.UserAccount.Droid.Fragments
         private UserAccountViewModel _viewModel;
         private Activity _activity;
         private UserAccountViewHolder_Button _userAccountViewHolder_Button;
+        private readonly Dictionary<RecyclerView.ViewHolder, string> _holderFieldNames = new Dictionary<RecyclerView.ViewHolder, string>();
         public UserFormLayoutModeEnum LayoutMode { get; set; }
         public ObservableCollection<UserAccountLayoutFieldViewModel> Items { get; set; } = new ObservableCollection<UserAccountLayoutFieldViewModel>();
 
@@ -44,6 +46,7 @@ namespace Torrito.UserAccount.Droid.Fragments
         {
             var item = Items[position];
             var fieldName = item.ModelName;
+            var isNewHolder = !_holderFieldNames.ContainsKey(holder);
             // Fields are editable only in CREATE_NEW and MY_DATA. Any other layout mode, including
             // READ_ONLY, shows them disabled.
             var isEditable = (LayoutMode == UserFormLayoutModeEnum.CREATE_NEW || LayoutMode == UserFormLayoutModeEnum.MY_DATA);
@@ -60,6 +63,7 @@ namespace Torrito.UserAccount.Droid.Fragments
                 case (int)FieldViewTypeEnum.EMAIL:
                     var viewHolder_String = holder as UserAccountViewHolder_Text;
                     viewHolder_String.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
+                    _holderFieldNames[holder] = null;
                     viewHolder_String.TextFieldValue = _viewModel.GetUserPropertyData<string>(fieldName);
                     viewHolder_String.Placeholder = label;
                     // Email is editable only when creating a new account. In MY_DATA it is locked
@@ -69,9 +73,11 @@ namespace Torrito.UserAccount.Droid.Fragments
                     }else{
                         viewHolder_String.IsTextFieldEnabled = isEditable;
                     }
-                    viewHolder_String.TextChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_String.TextChanged += ((sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData(fieldName, e.Text.ToString());
+                        if (_holderFieldNames[holder] == null) return;
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], e.Text.ToString());
                         if (_userAccountViewHolder_Button != null)
                         {
                             _userAccountViewHolder_Button.IsButtonEnabled = _viewModel.IsUserDataValidated;
@@ -114,12 +120,15 @@ namespace Torrito.UserAccount.Droid.Fragments
                 case (int)FieldViewTypeEnum.INT:
                     var viewHolder_Int = holder as UserAccountViewHolder_Text;
                     viewHolder_Int.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
+                    _holderFieldNames[holder] = null;
                     viewHolder_Int.TextFieldValue = _viewModel.GetUserPropertyData<string>(fieldName);
                     viewHolder_Int.Placeholder = label;
                     viewHolder_Int.IsTextFieldEnabled = isEditable;
-                    viewHolder_Int.TextChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_Int.TextChanged += ((sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData(fieldName, e.Text.ToString());
+                        if (_holderFieldNames[holder] == null) return;
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], e.Text.ToString());
                         // A mandatory text field decides the button's state as well.
                         if (_userAccountViewHolder_Button != null)
                         {
@@ -130,12 +139,15 @@ namespace Torrito.UserAccount.Droid.Fragments
                 case (int)FieldViewTypeEnum.PHONE:
                     var viewHolder_Phone = holder as UserAccountViewHolder_Text;
                     viewHolder_Phone.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
+                    _holderFieldNames[holder] = null;
                     viewHolder_Phone.TextFieldValue = _viewModel.GetUserPropertyData<string>(fieldName);
                     viewHolder_Phone.Placeholder = label;
                     viewHolder_Phone.IsTextFieldEnabled = isEditable;
-                    viewHolder_Phone.TextChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_Phone.TextChanged += ((sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData(fieldName, e.Text.ToString());
+                        if (_holderFieldNames[holder] == null) return;
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], e.Text.ToString());
                     });
                     break;
                 case (int)FieldViewTypeEnum.BOOLEAN:
@@ -219,7 +231,8 @@ namespace Torrito.UserAccount.Droid.Fragments
                     _userAccountViewHolder_Button.IsButtonEnabled = _viewModel.IsUserDataValidated;
                     // Registration runs only after the address check returns true. When it returns
                     // false, nothing further happens here.
-                    _userAccountViewHolder_Button.ButtonClick += (async (sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) _userAccountViewHolder_Button.ButtonClick += (async (sender, e) =>
                     {
                         var result = await _viewModel.ValidateUserAddressAsync();
 
@@ -332,6 +345,7 @@ namespace Torrito.UserAccount.Droid.Fragments
             base.OnAttachedToRecyclerView(recyclerView);
             if (Items != null)
             {
+                Items.CollectionChanged -= Items_CollectionChanged;
                 Items.CollectionChanged += Items_CollectionChanged;
             }
         }
