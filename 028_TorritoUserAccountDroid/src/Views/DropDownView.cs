@@ -59,6 +59,7 @@ namespace Torrito.UserAccount.Droid.Views
         public override bool PerformClick()
         {
             // Returns true so the click counts as handled even when no list was shown.
+            base.PerformClick();
             ShowDropDownIfFocused();
             return true;
         }
