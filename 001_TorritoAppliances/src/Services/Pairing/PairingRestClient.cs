@@ -195,6 +195,10 @@ namespace Torrito.Appliances.Services.Pairing
                 responseValue = response;
                 responseStatus = true;
             }
+            catch (HttpRequestException ex)// Network failure during send
+            {
+                LogError(ex.Message);
+            }
             catch (WebException ex)// Webexception happened 
             {
                 LogError(ex.Message);
