@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Net.Wifi;
 using Android.Support.V7.Widget;
@@ -12,6 +15,10 @@ using Torrito.Appliances.Droid;
 using Torrito.Appliances.Droid.Activities;
 using Torrito.Appliances.Droid.Fragments.Pairing;
 using Torrito.Appliances.Droid.Fragments.Pairing.Base;
+using Torrito.Appliances.Models;
+using Torrito.Appliances.Models.Pairing;
+using Torrito.Appliances.Services.Pairing;
+using Torrito.Appliances.Services.Pairing.Cryptography;
 using Torrito.Appliances.ViewModels.Pairing;
 using Torrito.Settings.Droid.Views.ViewHolders;
 using Torrito.Settings.ViewModels.SettingsOverview;
@@ -206,6 +213,23 @@ namespace Torrito.Tests
                 Assert.True(appliance.UpdatePending);
                 Assert.False(appliance.ConnectedToCloud);
             });
+        }
+
+        [Fact]
+        public async Task Pairing_AnApplianceThatCannotBeReachedGivesTheFailureResult()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            var address = "127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            var crypto = new CryptographyService(new CryptoProvider());
+            var service = new PairingRestService(null, new PairingJsonService(), crypto, null);
+
+            // Nothing answers there: sending the home network's credentials and the signed update calls fail, with no exception.
+            Assert.False(await service.SendWifiCredentials(address, new WifiNetwork { SSID = "HomeNetwork", Password = "home1234" }));
+            var group = new ApplianceGroup("0011223344556677", string.Concat(Enumerable.Repeat("0123456789ABCDEF", 8)));
+            Assert.False((await service.GetUpdateInformation(address, group)).success);
+            Assert.False(await service.StartApplianceUpdate(address, group));
         }
     }
 }
