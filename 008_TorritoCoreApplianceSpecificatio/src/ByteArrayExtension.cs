@@ -37,7 +37,7 @@ namespace Torrito.Core.ApplianceSpecification
                         System.Diagnostics.Debugger.Break();
                     if (factor == null)
                         return (float?)unchecked((sbyte?)data.GetU8(offset));
-                    return (float?)data.GetU8(offset) * factor.Value;
+                    return (float?)unchecked((sbyte?)data.GetU8(offset)) * factor.Value;
 
                 // The value is read signed, so 0xFFFF gives -1; with a factor it gives -1 times
                 // the factor.
