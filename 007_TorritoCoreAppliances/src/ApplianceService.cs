@@ -118,14 +118,14 @@ namespace Torrito.Core.Appliances
                     // the matching spec entries become observed actions, so the name list can be
                     // larger than the list of actions that get evaluated.
                     appliance = AddToObservedActionNames(appliance, observerIdentifier, actionNames);
-                    var actions = appSpec?.DeviceFunctions?.Actions?.Where((a) => actionNames.Contains(a.Key))?.Select((kv) => kv.Value).ToList();
+                    var actions = appSpec?.DeviceFunctions?.Actions?.Where((a) => actionNames.Contains(a.Key))?.Select((kv) => kv.Value).ToList() ?? new List<DeviceAction>();
                     appliance = AddToObservedActions(appliance, observerIdentifier, actions);
                 }
 
                 if (propertyNames?.Any() == true)
                 {
                     appliance = AddToObservedPropertyNames(appliance, observerIdentifier, propertyNames);
-                    var properties = appSpec?.DeviceFunctions?.Properties?.Where((p) => propertyNames.Contains(p.Key))?.Select((kv) => kv.Value).ToList();
+                    var properties = appSpec?.DeviceFunctions?.Properties?.Where((p) => propertyNames.Contains(p.Key))?.Select((kv) => kv.Value).ToList() ?? new List<Property>();
                     appliance = AddToObservedProperties(appliance, observerIdentifier, properties);
                 }
             }
