@@ -56,8 +56,8 @@ namespace Torrito.Core.Appliances
                 if (domainProperty.IsVisible)
                     appliance.EvaluatedProperties[propertyName] = domainProperty;
 
-                // History keeps every read evaluated for the name, duplicates included, in arrival
-                // order.
+                // History keeps every read of the current evaluation run for the name, duplicates
+                // included, in arrival order.
                 if (appliance.AllEvaluatedReadProperties.ContainsKey(propertyName))
                     appliance.AllEvaluatedReadProperties[propertyName].Add(new ReadValueContainer { read = read, domainProperty = domainProperty });
                 else

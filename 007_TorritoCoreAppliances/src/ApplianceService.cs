@@ -503,6 +503,7 @@ namespace Torrito.Core.Appliances
                 }
 
                 var actionName = action.Name;
+                appliance.AllEvaluatedActions.Remove(actionName);
                 foreach (var write in action.Write)
                 {
                     // Unlike property writes, where an empty condition means writable, an action
@@ -554,6 +555,7 @@ namespace Torrito.Core.Appliances
 
             foreach (var property in observed)
             {
+                appliance.AllEvaluatedReadProperties.Remove(property.Name);
                 foreach (var read in property.Read)
                 {
                     try
