@@ -64,6 +64,12 @@ namespace Torrito.Tests
             Assert.Equal((0, 2), (events[1].NewStartingIndex, events[1].OldStartingIndex));
             Assert.Equal(("a", 1), (events[2].ChangedItem, events[2].Index));
             Assert.Empty(collection);
+
+            // A change while the items are walked (as from another thread) leaves the walk intact.
+            var walked = new BlockingObservableCollection<string>(new[] { "a", "b" });
+            foreach (var item in walked)
+                walked.Remove(item);
+            Assert.Empty(walked);
         }
 
         [Fact]
@@ -89,6 +95,8 @@ namespace Torrito.Tests
             Assert.Equal(("\uE119", "start", 6), (placeholders[0].UnicodeString, placeholders[0].Name, placeholders[0].Index));
             Assert.Equal("<object HexCode=\"E119\" Name='start' />".Length, placeholders[0].Length);
             Assert.Equal(("A", "icon"), (placeholders[1].UnicodeString, placeholders[1].Type));
+            // A code beyond one character skips only its own tag.
+            Assert.Equal("A", Assert.Single("<object HexCode=\"1F600\" /> <object HexCode='41' />".GetObjectPlaceholdersFromLocalizedString()).UnicodeString);
         }
 
         [Fact]
