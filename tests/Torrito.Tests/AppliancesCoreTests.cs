@@ -7,11 +7,14 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Torrito.Core.Appliances;
 using Torrito.Core.Appliances.Actions;
+using Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000;
 using Torrito.Core.Appliances.Model.T7DishWasher.G7000;
 using Torrito.Core.Cloud.Repositories;
 using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
 using Torrito.Core.CloudConnection.Services;
+using Torrito.Core.Model.Devices;
+using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.Model.Devices.AppSpec.Enums;
 using Torrito.Core.PlatformDependent.Interfaces;
 using Torrito.Core.Protocols.Utils;
@@ -100,6 +103,19 @@ namespace Torrito.Tests
             Assert.Equal(ApplianceActionType.Stop, stop.ApplianceActionType);
             await connections.ExecuteActionAsync(Dishwasher, stop, new Dictionary<ParameterName, object>());
             Assert.Equal("PUT Devices/" + Dishwasher + "/State {\"ProcessAction\":2}", _cloud.Actions.Single());
+        }
+
+        [Fact]
+        public void RinsePlanModel_WithMobileControlOff_ShowsTheRemainingTimeOfTheDelayedStart()
+        {
+            var model = new G7000AutostartNewRinsePlanModel
+            {
+                State = new ApplianceProperty<StatusEnum> { Value = StatusEnum.PROGRAMMED_WAITING_TO_START },
+                MobileControlActive = new ApplianceProperty<bool> { IsVisible = true, Value = false }
+            };
+
+            Assert.False(model.IsMobileControllable());
+            Assert.Equal(new[] { Field.ActualPhase, Field.RemainingTime }, model.GetVisibleFields());
         }
     }
 }
