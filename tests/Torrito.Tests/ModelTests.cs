@@ -36,6 +36,21 @@ namespace Torrito.Tests
             Assert.True(details.IsMobileControllable());
             details.State.Value = StatusEnum.RUNNING;
             Assert.False(details.IsMobileControllable());
+
+            var dryer = Dishwasher(StatusEnum.ON);
+            dryer.DeviceIdentification.DeviceType = DeviceTypeEnum.Semi_Professional_TumbleDryer;
+            dryer.DeviceIdentification.ProtocolVersion = ProtocolVersionEnum.DOP2_HDR;
+            Assert.True(dryer.HasMobileControl());
+        }
+
+        [Fact]
+        public void VisibleFields_ARunningDryerWithItsForecastAndARunningDishwasherShowTheirTimes()
+        {
+            var dryer = new TumbleDryer { State = { Value = StatusEnum.RUNNING }, EcoFeedBackEnegeryForeCast = { IsVisible = true } };
+            Assert.Contains(Field.StartEndTime, dryer.GetVisibleFields());
+
+            var dishwasher = new DishWasher { State = { Value = StatusEnum.RUNNING } };
+            Assert.Contains(Field.Duration, dishwasher.GetVisibleFields());
         }
 
         [Fact]
