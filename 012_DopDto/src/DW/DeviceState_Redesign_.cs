@@ -46,11 +46,11 @@ namespace Dop.Dto.DW {
                 // The bit field sees only the first byte of this one-byte slice. Its bit positions
                 // 0 to 7 therefore all refer to that single byte.
                 FernbedienungInstance = new FernbedienungBitField(_rawData.SubArray(0, 1));
-                HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             }
             public Fernbedienung(Byte[] databytes) : base(databytes, useLittleEndian: true) {
                 FernbedienungInstance = new FernbedienungBitField(_rawData.SubArray(0, 1));
-                HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             }
             public FernbedienungBitField FernbedienungInstance { get; set; }
 
@@ -256,11 +256,11 @@ namespace Dop.Dto.DW {
             public Meldungen(Byte[] databytes, int offset, int length) : base(databytes, useLittleEndian: true, offset: offset, length: length) {
                 // The flags occupy one byte. Only bit positions 0, 1 and 2 are mapped here.
                 MeldungenInstance = new MeldungenBitField(_rawData.SubArray(0, 1));
-                HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                HasErrors = HasErrors || MeldungenInstance.HasErrors;
             }
             public Meldungen(Byte[] databytes) : base(databytes, useLittleEndian: true) {
                 MeldungenInstance = new MeldungenBitField(_rawData.SubArray(0, 1));
-                HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                HasErrors = HasErrors || MeldungenInstance.HasErrors;
             }
             public MeldungenBitField MeldungenInstance { get; set; }
 
@@ -320,36 +320,36 @@ namespace Dop.Dto.DW {
                 // the start-time options and 17-18 hold the program counter. These offsets must
                 // agree with the getters further down, which read the same _rawData directly.
                 Fehlerbitfeld01Instance = new Fehlerbitfeld01BitField(_rawData.SubArray(2, 2));
-                HasErrors = HasErrors && Fehlerbitfeld01Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld01Instance.HasErrors;
                 Fehlerbitfeld02Instance = new Fehlerbitfeld02BitField(_rawData.SubArray(4, 2));
-                HasErrors = HasErrors && Fehlerbitfeld02Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld02Instance.HasErrors;
                 Fehlerbitfeld03Instance = new Fehlerbitfeld03BitField(_rawData.SubArray(6, 2));
-                HasErrors = HasErrors && Fehlerbitfeld03Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld03Instance.HasErrors;
                 Hinweisbitfeld01Instance = new Hinweisbitfeld01BitField(_rawData.SubArray(8, 2));
-                HasErrors = HasErrors && Hinweisbitfeld01Instance.HasErrors;
+                HasErrors = HasErrors || Hinweisbitfeld01Instance.HasErrors;
                 Hinweisbitfeld02Instance = new Hinweisbitfeld02BitField(_rawData.SubArray(10, 2));
-                HasErrors = HasErrors && Hinweisbitfeld02Instance.HasErrors;
+                HasErrors = HasErrors || Hinweisbitfeld02Instance.HasErrors;
                 // This field is a single byte, unlike the 2-byte error and hint fields before it.
                 // The counter that follows therefore starts at the odd offset 17.
                 STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(16, 1));
-                HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+                HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
             }
             public ZusatzinformationenData(Byte[] databytes) : base(databytes, useLittleEndian: true) {
                 // This uses the same sub-slice layout as the other constructor. The two must stay
                 // identical so that a block parsed in place and one parsed from its own array
                 // decode alike.
                 Fehlerbitfeld01Instance = new Fehlerbitfeld01BitField(_rawData.SubArray(2, 2));
-                HasErrors = HasErrors && Fehlerbitfeld01Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld01Instance.HasErrors;
                 Fehlerbitfeld02Instance = new Fehlerbitfeld02BitField(_rawData.SubArray(4, 2));
-                HasErrors = HasErrors && Fehlerbitfeld02Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld02Instance.HasErrors;
                 Fehlerbitfeld03Instance = new Fehlerbitfeld03BitField(_rawData.SubArray(6, 2));
-                HasErrors = HasErrors && Fehlerbitfeld03Instance.HasErrors;
+                HasErrors = HasErrors || Fehlerbitfeld03Instance.HasErrors;
                 Hinweisbitfeld01Instance = new Hinweisbitfeld01BitField(_rawData.SubArray(8, 2));
-                HasErrors = HasErrors && Hinweisbitfeld01Instance.HasErrors;
+                HasErrors = HasErrors || Hinweisbitfeld01Instance.HasErrors;
                 Hinweisbitfeld02Instance = new Hinweisbitfeld02BitField(_rawData.SubArray(10, 2));
-                HasErrors = HasErrors && Hinweisbitfeld02Instance.HasErrors;
+                HasErrors = HasErrors || Hinweisbitfeld02Instance.HasErrors;
                 STVW_BitFieldInstance = new STVW_BitFieldBitField(_rawData.SubArray(16, 1));
-                HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+                HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
             }
             public Fehlerbitfeld01BitField Fehlerbitfeld01Instance { get; set; }
             public Fehlerbitfeld02BitField Fehlerbitfeld02Instance { get; set; }
@@ -721,41 +721,41 @@ namespace Dop.Dto.DW {
             // relative to _rawData, which is the slice selected by offset and length, not the
             // caller's whole array.
             StrukturVersionInstance = new StrukturVersion(_rawData, 0, 1);
-            HasErrors = HasErrors && StrukturVersionInstance.HasErrors;
+            HasErrors = HasErrors || StrukturVersionInstance.HasErrors;
             HauptzustanddesGeraetes_extern_Instance = new HauptzustanddesGeraetes_extern_(_rawData, 1, 1);
-            HasErrors = HasErrors && HauptzustanddesGeraetes_extern_Instance.HasErrors;
+            HasErrors = HasErrors || HauptzustanddesGeraetes_extern_Instance.HasErrors;
             FernbedienungInstance = new Fernbedienung(_rawData, 2, 1);
-            HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+            HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new HauptzustanddesGeraetes_intern_geraetetypspez_(_rawData, 3, 1);
-            HasErrors = HasErrors && HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
+            HasErrors = HasErrors || HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
             ProgrammtypInstance = new Programmtyp(_rawData, 4, 1);
-            HasErrors = HasErrors && ProgrammtypInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammtypInstance.HasErrors;
             ProgrammIdInstance = new ProgrammId(_rawData, 5, 2);
-            HasErrors = HasErrors && ProgrammIdInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammIdInstance.HasErrors;
             ProgrammphaseInstance = new Programmphase(_rawData, 7, 2);
-            HasErrors = HasErrors && ProgrammphaseInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammphaseInstance.HasErrors;
             StartzeitMinutenInstance = new StartzeitMinuten(_rawData, 9, 1);
-            HasErrors = HasErrors && StartzeitMinutenInstance.HasErrors;
+            HasErrors = HasErrors || StartzeitMinutenInstance.HasErrors;
             StartzeitStundenInstance = new StartzeitStunden(_rawData, 10, 1);
-            HasErrors = HasErrors && StartzeitStundenInstance.HasErrors;
+            HasErrors = HasErrors || StartzeitStundenInstance.HasErrors;
             RestzeitMinutenInstance = new RestzeitMinuten(_rawData, 11, 1);
-            HasErrors = HasErrors && RestzeitMinutenInstance.HasErrors;
+            HasErrors = HasErrors || RestzeitMinutenInstance.HasErrors;
             RestzeitStundenInstance = new RestzeitStunden(_rawData, 12, 1);
-            HasErrors = HasErrors && RestzeitStundenInstance.HasErrors;
+            HasErrors = HasErrors || RestzeitStundenInstance.HasErrors;
             Soll_TemperaturInstance = new Soll_Temperatur(_rawData, 13, 2);
-            HasErrors = HasErrors && Soll_TemperaturInstance.HasErrors;
+            HasErrors = HasErrors || Soll_TemperaturInstance.HasErrors;
             Temperatur1Instance = new Temperatur1(_rawData, 15, 2);
-            HasErrors = HasErrors && Temperatur1Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur1Instance.HasErrors;
             Temperatur2Instance = new Temperatur2(_rawData, 17, 2);
-            HasErrors = HasErrors && Temperatur2Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur2Instance.HasErrors;
             Temperatur3Instance = new Temperatur3(_rawData, 19, 2);
-            HasErrors = HasErrors && Temperatur3Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur3Instance.HasErrors;
             MeldungenInstance = new Meldungen(_rawData, 21, 1);
-            HasErrors = HasErrors && MeldungenInstance.HasErrors;
+            HasErrors = HasErrors || MeldungenInstance.HasErrors;
             ZusatzinformationenHeaderInstance = new ZusatzinformationenHeader(_rawData, 22, 3);
-            HasErrors = HasErrors && ZusatzinformationenHeaderInstance.HasErrors;
+            HasErrors = HasErrors || ZusatzinformationenHeaderInstance.HasErrors;
             ZusatzinformationenDataInstance = new ZusatzinformationenData(_rawData, 25, 21);
-            HasErrors = HasErrors && ZusatzinformationenDataInstance.HasErrors;
+            HasErrors = HasErrors || ZusatzinformationenDataInstance.HasErrors;
         }
 
         public DeviceState_Redesign_(Byte[] databytes) : base(databytes, useLittleEndian: true) {
@@ -765,41 +765,41 @@ namespace Dop.Dto.DW {
             // is therefore 46 bytes. Moving or resizing one field shifts the meaning of every
             // field after it, so both constructors must be changed together.
             StrukturVersionInstance = new StrukturVersion(_rawData, 0, 1);
-            HasErrors = HasErrors && StrukturVersionInstance.HasErrors;
+            HasErrors = HasErrors || StrukturVersionInstance.HasErrors;
             HauptzustanddesGeraetes_extern_Instance = new HauptzustanddesGeraetes_extern_(_rawData, 1, 1);
-            HasErrors = HasErrors && HauptzustanddesGeraetes_extern_Instance.HasErrors;
+            HasErrors = HasErrors || HauptzustanddesGeraetes_extern_Instance.HasErrors;
             FernbedienungInstance = new Fernbedienung(_rawData, 2, 1);
-            HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+            HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new HauptzustanddesGeraetes_intern_geraetetypspez_(_rawData, 3, 1);
-            HasErrors = HasErrors && HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
+            HasErrors = HasErrors || HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
             ProgrammtypInstance = new Programmtyp(_rawData, 4, 1);
-            HasErrors = HasErrors && ProgrammtypInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammtypInstance.HasErrors;
             ProgrammIdInstance = new ProgrammId(_rawData, 5, 2);
-            HasErrors = HasErrors && ProgrammIdInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammIdInstance.HasErrors;
             ProgrammphaseInstance = new Programmphase(_rawData, 7, 2);
-            HasErrors = HasErrors && ProgrammphaseInstance.HasErrors;
+            HasErrors = HasErrors || ProgrammphaseInstance.HasErrors;
             StartzeitMinutenInstance = new StartzeitMinuten(_rawData, 9, 1);
-            HasErrors = HasErrors && StartzeitMinutenInstance.HasErrors;
+            HasErrors = HasErrors || StartzeitMinutenInstance.HasErrors;
             StartzeitStundenInstance = new StartzeitStunden(_rawData, 10, 1);
-            HasErrors = HasErrors && StartzeitStundenInstance.HasErrors;
+            HasErrors = HasErrors || StartzeitStundenInstance.HasErrors;
             RestzeitMinutenInstance = new RestzeitMinuten(_rawData, 11, 1);
-            HasErrors = HasErrors && RestzeitMinutenInstance.HasErrors;
+            HasErrors = HasErrors || RestzeitMinutenInstance.HasErrors;
             RestzeitStundenInstance = new RestzeitStunden(_rawData, 12, 1);
-            HasErrors = HasErrors && RestzeitStundenInstance.HasErrors;
+            HasErrors = HasErrors || RestzeitStundenInstance.HasErrors;
             Soll_TemperaturInstance = new Soll_Temperatur(_rawData, 13, 2);
-            HasErrors = HasErrors && Soll_TemperaturInstance.HasErrors;
+            HasErrors = HasErrors || Soll_TemperaturInstance.HasErrors;
             Temperatur1Instance = new Temperatur1(_rawData, 15, 2);
-            HasErrors = HasErrors && Temperatur1Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur1Instance.HasErrors;
             Temperatur2Instance = new Temperatur2(_rawData, 17, 2);
-            HasErrors = HasErrors && Temperatur2Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur2Instance.HasErrors;
             Temperatur3Instance = new Temperatur3(_rawData, 19, 2);
-            HasErrors = HasErrors && Temperatur3Instance.HasErrors;
+            HasErrors = HasErrors || Temperatur3Instance.HasErrors;
             MeldungenInstance = new Meldungen(_rawData, 21, 1);
-            HasErrors = HasErrors && MeldungenInstance.HasErrors;
+            HasErrors = HasErrors || MeldungenInstance.HasErrors;
             ZusatzinformationenHeaderInstance = new ZusatzinformationenHeader(_rawData, 22, 3);
-            HasErrors = HasErrors && ZusatzinformationenHeaderInstance.HasErrors;
+            HasErrors = HasErrors || ZusatzinformationenHeaderInstance.HasErrors;
             ZusatzinformationenDataInstance = new ZusatzinformationenData(_rawData, 25, 21);
-            HasErrors = HasErrors && ZusatzinformationenDataInstance.HasErrors;
+            HasErrors = HasErrors || ZusatzinformationenDataInstance.HasErrors;
         }
 
         public static String GenerateRequestHeaderBytes() {
