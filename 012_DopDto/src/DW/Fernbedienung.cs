@@ -14,12 +14,12 @@ namespace Dop.Dto.DW
             // SubArray copies byte 0 of this child's slice, so the bit indices in
             // FernbedienungBitField count from the start of that byte.
             FernbedienungInstance = new FernbedienungBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 0, 1));
-            HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+            HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             }
 
             public Fernbedienung(byte[] databytes): base(databytes, true) {
             FernbedienungInstance = new FernbedienungBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 0, 1));
-            HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+            HasErrors = HasErrors || FernbedienungInstance.HasErrors;
             }
 
             #region Properties
