@@ -14,12 +14,12 @@ namespace Dop.Dto.DW
             public Meldungen(byte[] databytes, int offset, int length): base(databytes, true, offset, length) {
             // Copies byte 0 of the slice so that bit 0 below is the first bit of the alert byte.
             MeldungenInstance = new MeldungenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 0, 1));
-            HasErrors = HasErrors && MeldungenInstance.HasErrors;
+            HasErrors = HasErrors || MeldungenInstance.HasErrors;
             }
 
             public Meldungen(byte[] databytes): base(databytes, true) {
             MeldungenInstance = new MeldungenBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 0, 1));
-            HasErrors = HasErrors && MeldungenInstance.HasErrors;
+            HasErrors = HasErrors || MeldungenInstance.HasErrors;
             }
 
             #region Properties
