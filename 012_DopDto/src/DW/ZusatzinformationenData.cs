@@ -16,24 +16,24 @@ namespace Dop.Dto.DW
             // Each bit field receives its own copied slice, so every field's bit 0 refers to the
             // first bit of that slice, not of the block.
             Fehlerbitfeld01Instance = new Fehlerbitfeld01BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 2, 2));
-            HasErrors = HasErrors && Fehlerbitfeld01Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld01Instance.HasErrors;
             Fehlerbitfeld02Instance = new Fehlerbitfeld02BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 4, 2));
-            HasErrors = HasErrors && Fehlerbitfeld02Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld02Instance.HasErrors;
             Fehlerbitfeld03Instance = new Fehlerbitfeld03BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 6, 2));
-            HasErrors = HasErrors && Fehlerbitfeld03Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld03Instance.HasErrors;
             // The hint fields follow the three error fields directly. Hinweisbitfeld01 is at 8-9
             // and Hinweisbitfeld02 at 10-11.
             Hinweisbitfeld01Instance = new Hinweisbitfeld01BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 8, 2));
-            HasErrors = HasErrors && Hinweisbitfeld01Instance.HasErrors;
+            HasErrors = HasErrors || Hinweisbitfeld01Instance.HasErrors;
             Hinweisbitfeld02Instance = new Hinweisbitfeld02BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 10, 2));
-            HasErrors = HasErrors && Hinweisbitfeld02Instance.HasErrors;
+            HasErrors = HasErrors || Hinweisbitfeld02Instance.HasErrors;
             // The timer option flags are one byte at relative 16, between the water use and the
             // program counter.
             STVW_BitFieldInstance = new STVW_BitFieldBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 16, 1));
-            HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+            HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
             // The active-features byte is at relative 21.
             Features_aktiv_GSDInstance = new Features_aktiv_GSDBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 21, 1));
-            HasErrors = HasErrors && Features_aktiv_GSDInstance.HasErrors;
+            HasErrors = HasErrors || Features_aktiv_GSDInstance.HasErrors;
             }
 
             /// <summary>
@@ -42,19 +42,19 @@ namespace Dop.Dto.DW
             /// </summary>
             public ZusatzinformationenData(byte[] databytes): base(databytes, true) {
             Fehlerbitfeld01Instance = new Fehlerbitfeld01BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 2, 2));
-            HasErrors = HasErrors && Fehlerbitfeld01Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld01Instance.HasErrors;
             Fehlerbitfeld02Instance = new Fehlerbitfeld02BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 4, 2));
-            HasErrors = HasErrors && Fehlerbitfeld02Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld02Instance.HasErrors;
             Fehlerbitfeld03Instance = new Fehlerbitfeld03BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 6, 2));
-            HasErrors = HasErrors && Fehlerbitfeld03Instance.HasErrors;
+            HasErrors = HasErrors || Fehlerbitfeld03Instance.HasErrors;
             Hinweisbitfeld01Instance = new Hinweisbitfeld01BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 8, 2));
-            HasErrors = HasErrors && Hinweisbitfeld01Instance.HasErrors;
+            HasErrors = HasErrors || Hinweisbitfeld01Instance.HasErrors;
             Hinweisbitfeld02Instance = new Hinweisbitfeld02BitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 10, 2));
-            HasErrors = HasErrors && Hinweisbitfeld02Instance.HasErrors;
+            HasErrors = HasErrors || Hinweisbitfeld02Instance.HasErrors;
             STVW_BitFieldInstance = new STVW_BitFieldBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 16, 1));
-            HasErrors = HasErrors && STVW_BitFieldInstance.HasErrors;
+            HasErrors = HasErrors || STVW_BitFieldInstance.HasErrors;
             Features_aktiv_GSDInstance = new Features_aktiv_GSDBitField(ByteReader.ByteReaderExtensions.SubArray(_rawData, 21, 1));
-            HasErrors = HasErrors && Features_aktiv_GSDInstance.HasErrors;
+            HasErrors = HasErrors || Features_aktiv_GSDInstance.HasErrors;
             }
 
             #region Properties
