@@ -69,7 +69,7 @@ namespace Dop.Dto
                          FernbedienungInstance = new DeviceState.Fernbedienung.FernbedienungBitField(_rawData.SubArray(0, 1));
                          // The combined flag stays true only when this object's own flag and the
                          // bit field's flag are both true.
-                         HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                         HasErrors = HasErrors || FernbedienungInstance.HasErrors;
                     }
 
                     /// <summary>
@@ -79,7 +79,7 @@ namespace Dop.Dto
                     public Fernbedienung (byte[] databytes) : base(databytes, true) 
                     {
                          FernbedienungInstance = new DeviceState.Fernbedienung.FernbedienungBitField(_rawData.SubArray(0, 1));
-                         HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                         HasErrors = HasErrors || FernbedienungInstance.HasErrors;
                     }
                     
                     public FernbedienungBitField FernbedienungInstance { get; set; }
@@ -414,7 +414,7 @@ namespace Dop.Dto
                          // Only the first byte of this slice feeds the bit field, matching the
                          // one-byte length given by the caller.
                          MeldungenInstance = new DeviceState.Meldungen.MeldungenBitField(_rawData.SubArray(0, 1));
-                         HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                         HasErrors = HasErrors || MeldungenInstance.HasErrors;
                     }
 
                     /// <summary>
@@ -424,7 +424,7 @@ namespace Dop.Dto
                     public Meldungen (byte[] databytes) : base(databytes, true) 
                     {
                          MeldungenInstance = new DeviceState.Meldungen.MeldungenBitField(_rawData.SubArray(0, 1));
-                         HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                         HasErrors = HasErrors || MeldungenInstance.HasErrors;
                     }
                     
                     public MeldungenBitField MeldungenInstance { get; set; }
@@ -510,7 +510,7 @@ namespace Dop.Dto
                          // The hint flags span two bytes, local 2 and 3 (message 27 and 28), so
                          // their bit positions can run beyond 7.
                          HinweiseInstance = new DeviceState.ZusatzinformationenTrockner.HinweiseBitField(_rawData.SubArray(2, 2));
-                         HasErrors = HasErrors && HinweiseInstance.HasErrors;
+                         HasErrors = HasErrors || HinweiseInstance.HasErrors;
                     }
 
                     /// <summary>
@@ -519,7 +519,7 @@ namespace Dop.Dto
                     public ZusatzinformationenTrockner (byte[] databytes) : base(databytes, true) 
                     {
                          HinweiseInstance = new DeviceState.ZusatzinformationenTrockner.HinweiseBitField(_rawData.SubArray(2, 2));
-                         HasErrors = HasErrors && HinweiseInstance.HasErrors;
+                         HasErrors = HasErrors || HinweiseInstance.HasErrors;
                     }
                     
                     public HinweiseBitField HinweiseInstance { get; set; }
@@ -661,44 +661,44 @@ namespace Dop.Dto
                public DeviceState(byte[] databytes, int offset, int length) : base(databytes, true, offset, length)
                {
                     StrukturVersionInstance = new DeviceState.StrukturVersion(_rawData, 0, 1);
-                    // After every child is built, the combined flag is ANDed with that child's
-                    // flag, so it ends true only if all eighteen children and this object report
-                    // true.
-                    HasErrors = HasErrors && StrukturVersionInstance.HasErrors;
+                    // After every child is built, the combined flag is ORed with that child's
+                    // flag, so it ends true if this object or any of the eighteen children
+                    // reports an error.
+                    HasErrors = HasErrors || StrukturVersionInstance.HasErrors;
                     HauptzustanddesGeraetes_extern_Instance = new DeviceState.HauptzustanddesGeraetes_extern_(_rawData, 1, 1);
-                    HasErrors = HasErrors && HauptzustanddesGeraetes_extern_Instance.HasErrors;
+                    HasErrors = HasErrors || HauptzustanddesGeraetes_extern_Instance.HasErrors;
                     FernbedienungInstance = new DeviceState.Fernbedienung(_rawData, 2, 1);
-                    HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                    HasErrors = HasErrors || FernbedienungInstance.HasErrors;
                     HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new DeviceState.HauptzustanddesGeraetes_intern_geraetetypspez_(_rawData, 3, 1);
-                    HasErrors = HasErrors && HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
+                    HasErrors = HasErrors || HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
                     ProgrammtypInstance = new DeviceState.Programmtyp(_rawData, 4, 1);
-                    HasErrors = HasErrors && ProgrammtypInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammtypInstance.HasErrors;
                     ProgrammIdInstance = new DeviceState.ProgrammId(_rawData, 5, 2);
-                    HasErrors = HasErrors && ProgrammIdInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammIdInstance.HasErrors;
                     ProgrammphaseInstance = new DeviceState.Programmphase(_rawData, 7, 2);
-                    HasErrors = HasErrors && ProgrammphaseInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammphaseInstance.HasErrors;
                     StartzeitMinutenInstance = new DeviceState.StartzeitMinuten(_rawData, 9, 1);
-                    HasErrors = HasErrors && StartzeitMinutenInstance.HasErrors;
+                    HasErrors = HasErrors || StartzeitMinutenInstance.HasErrors;
                     StartzeitStundenInstance = new DeviceState.StartzeitStunden(_rawData, 10, 1);
-                    HasErrors = HasErrors && StartzeitStundenInstance.HasErrors;
+                    HasErrors = HasErrors || StartzeitStundenInstance.HasErrors;
                     RestzeitMinutenInstance = new DeviceState.RestzeitMinuten(_rawData, 11, 1);
-                    HasErrors = HasErrors && RestzeitMinutenInstance.HasErrors;
+                    HasErrors = HasErrors || RestzeitMinutenInstance.HasErrors;
                     RestzeitStundenInstance = new DeviceState.RestzeitStunden(_rawData, 12, 1);
-                    HasErrors = HasErrors && RestzeitStundenInstance.HasErrors;
+                    HasErrors = HasErrors || RestzeitStundenInstance.HasErrors;
                     Soll_TemperaturInstance = new DeviceState.Soll_Temperatur(_rawData, 13, 2);
-                    HasErrors = HasErrors && Soll_TemperaturInstance.HasErrors;
+                    HasErrors = HasErrors || Soll_TemperaturInstance.HasErrors;
                     Temperatur1Instance = new DeviceState.Temperatur1(_rawData, 15, 2);
-                    HasErrors = HasErrors && Temperatur1Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur1Instance.HasErrors;
                     Temperatur2Instance = new DeviceState.Temperatur2(_rawData, 17, 2);
-                    HasErrors = HasErrors && Temperatur2Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur2Instance.HasErrors;
                     Temperatur3Instance = new DeviceState.Temperatur3(_rawData, 19, 2);
-                    HasErrors = HasErrors && Temperatur3Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur3Instance.HasErrors;
                     MeldungenInstance = new DeviceState.Meldungen(_rawData, 21, 1);
-                    HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                    HasErrors = HasErrors || MeldungenInstance.HasErrors;
                     ZusatzinformationenHeaderInstance = new DeviceState.ZusatzinformationenHeader(_rawData, 22, 3);
-                    HasErrors = HasErrors && ZusatzinformationenHeaderInstance.HasErrors;
+                    HasErrors = HasErrors || ZusatzinformationenHeaderInstance.HasErrors;
                     ZusatzinformationenTrocknerInstance = new DeviceState.ZusatzinformationenTrockner(_rawData, 25, 13);
-                    HasErrors = HasErrors && ZusatzinformationenTrocknerInstance.HasErrors;
+                    HasErrors = HasErrors || ZusatzinformationenTrocknerInstance.HasErrors;
                }
 
                /// <summary>
@@ -708,41 +708,41 @@ namespace Dop.Dto
                public DeviceState(byte[] databytes) : base(databytes, true) 
                {
                     StrukturVersionInstance = new DeviceState.StrukturVersion(_rawData, 0, 1);
-                    HasErrors = HasErrors && StrukturVersionInstance.HasErrors;
+                    HasErrors = HasErrors || StrukturVersionInstance.HasErrors;
                     HauptzustanddesGeraetes_extern_Instance = new DeviceState.HauptzustanddesGeraetes_extern_(_rawData, 1, 1);
-                    HasErrors = HasErrors && HauptzustanddesGeraetes_extern_Instance.HasErrors;
+                    HasErrors = HasErrors || HauptzustanddesGeraetes_extern_Instance.HasErrors;
                     FernbedienungInstance = new DeviceState.Fernbedienung(_rawData, 2, 1);
-                    HasErrors = HasErrors && FernbedienungInstance.HasErrors;
+                    HasErrors = HasErrors || FernbedienungInstance.HasErrors;
                     HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new DeviceState.HauptzustanddesGeraetes_intern_geraetetypspez_(_rawData, 3, 1);
-                    HasErrors = HasErrors && HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
+                    HasErrors = HasErrors || HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors;
                     ProgrammtypInstance = new DeviceState.Programmtyp(_rawData, 4, 1);
-                    HasErrors = HasErrors && ProgrammtypInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammtypInstance.HasErrors;
                     ProgrammIdInstance = new DeviceState.ProgrammId(_rawData, 5, 2);
-                    HasErrors = HasErrors && ProgrammIdInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammIdInstance.HasErrors;
                     ProgrammphaseInstance = new DeviceState.Programmphase(_rawData, 7, 2);
-                    HasErrors = HasErrors && ProgrammphaseInstance.HasErrors;
+                    HasErrors = HasErrors || ProgrammphaseInstance.HasErrors;
                     StartzeitMinutenInstance = new DeviceState.StartzeitMinuten(_rawData, 9, 1);
-                    HasErrors = HasErrors && StartzeitMinutenInstance.HasErrors;
+                    HasErrors = HasErrors || StartzeitMinutenInstance.HasErrors;
                     StartzeitStundenInstance = new DeviceState.StartzeitStunden(_rawData, 10, 1);
-                    HasErrors = HasErrors && StartzeitStundenInstance.HasErrors;
+                    HasErrors = HasErrors || StartzeitStundenInstance.HasErrors;
                     RestzeitMinutenInstance = new DeviceState.RestzeitMinuten(_rawData, 11, 1);
-                    HasErrors = HasErrors && RestzeitMinutenInstance.HasErrors;
+                    HasErrors = HasErrors || RestzeitMinutenInstance.HasErrors;
                     RestzeitStundenInstance = new DeviceState.RestzeitStunden(_rawData, 12, 1);
-                    HasErrors = HasErrors && RestzeitStundenInstance.HasErrors;
+                    HasErrors = HasErrors || RestzeitStundenInstance.HasErrors;
                     Soll_TemperaturInstance = new DeviceState.Soll_Temperatur(_rawData, 13, 2);
-                    HasErrors = HasErrors && Soll_TemperaturInstance.HasErrors;
+                    HasErrors = HasErrors || Soll_TemperaturInstance.HasErrors;
                     Temperatur1Instance = new DeviceState.Temperatur1(_rawData, 15, 2);
-                    HasErrors = HasErrors && Temperatur1Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur1Instance.HasErrors;
                     Temperatur2Instance = new DeviceState.Temperatur2(_rawData, 17, 2);
-                    HasErrors = HasErrors && Temperatur2Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur2Instance.HasErrors;
                     Temperatur3Instance = new DeviceState.Temperatur3(_rawData, 19, 2);
-                    HasErrors = HasErrors && Temperatur3Instance.HasErrors;
+                    HasErrors = HasErrors || Temperatur3Instance.HasErrors;
                     MeldungenInstance = new DeviceState.Meldungen(_rawData, 21, 1);
-                    HasErrors = HasErrors && MeldungenInstance.HasErrors;
+                    HasErrors = HasErrors || MeldungenInstance.HasErrors;
                     ZusatzinformationenHeaderInstance = new DeviceState.ZusatzinformationenHeader(_rawData, 22, 3);
-                    HasErrors = HasErrors && ZusatzinformationenHeaderInstance.HasErrors;
+                    HasErrors = HasErrors || ZusatzinformationenHeaderInstance.HasErrors;
                     ZusatzinformationenTrocknerInstance = new DeviceState.ZusatzinformationenTrockner(_rawData, 25, 13);
-                    HasErrors = HasErrors && ZusatzinformationenTrocknerInstance.HasErrors;
+                    HasErrors = HasErrors || ZusatzinformationenTrocknerInstance.HasErrors;
                }
                
                public StrukturVersion StrukturVersionInstance { get; set; }
