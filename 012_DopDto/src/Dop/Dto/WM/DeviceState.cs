@@ -27,46 +27,46 @@ namespace Dop.Dto.Dop.Dto.WM
             this.StrukturVersionInstance = new DeviceState.StrukturVersion(this._rawData, 0, 1);
             // Each part's HasErrors is folded into this object's flag right after that part is
             // built. Keep this pairing whenever a part is added.
-            this.HasErrors = this.HasErrors && (this.StrukturVersionInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StrukturVersionInstance.HasErrors);
             this.HauptzustanddesGeraetes_extern_Instance = new DeviceState.HauptzustanddesGeraetes_extern_(this._rawData, 1, 1);
-            this.HasErrors = this.HasErrors && (this.HauptzustanddesGeraetes_extern_Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.HauptzustanddesGeraetes_extern_Instance.HasErrors);
             this.FernbedienungInstance = new DeviceState.Fernbedienung(this._rawData, 2, 1);
-            this.HasErrors = this.HasErrors && (this.FernbedienungInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.FernbedienungInstance.HasErrors);
             this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new DeviceState.HauptzustanddesGeraetes_intern_geraetetypspez_(this._rawData, 3, 1);
-            this.HasErrors = this.HasErrors && (this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors);
             this.ProgrammtypInstance = new DeviceState.Programmtyp(this._rawData, 4, 1);
-            this.HasErrors = this.HasErrors && (this.ProgrammtypInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammtypInstance.HasErrors);
             this.ProgrammIdInstance = new DeviceState.ProgrammId(this._rawData, 5, 2);
-            this.HasErrors = this.HasErrors && (this.ProgrammIdInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammIdInstance.HasErrors);
             this.ProgrammphaseInstance = new DeviceState.Programmphase(this._rawData, 7, 2);
-            this.HasErrors = this.HasErrors && (this.ProgrammphaseInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammphaseInstance.HasErrors);
             this.StartzeitMinutenInstance = new DeviceState.StartzeitMinuten(this._rawData, 9, 1);
-            this.HasErrors = this.HasErrors && (this.StartzeitMinutenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StartzeitMinutenInstance.HasErrors);
             this.StartzeitStundenInstance = new DeviceState.StartzeitStunden(this._rawData, 10, 1);
-            this.HasErrors = this.HasErrors && (this.StartzeitStundenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StartzeitStundenInstance.HasErrors);
             this.RestzeitMinutenInstance = new DeviceState.RestzeitMinuten(this._rawData, 11, 1);
-            this.HasErrors = this.HasErrors && (this.RestzeitMinutenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.RestzeitMinutenInstance.HasErrors);
             this.RestzeitStundenInstance = new DeviceState.RestzeitStunden(this._rawData, 12, 1);
-            this.HasErrors = this.HasErrors && (this.RestzeitStundenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.RestzeitStundenInstance.HasErrors);
             this.Soll_TemperaturInstance = new DeviceState.Soll_Temperatur(this._rawData, 13, 2);
-            this.HasErrors = this.HasErrors && (this.Soll_TemperaturInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Soll_TemperaturInstance.HasErrors);
             this.Ist_Temperatur1Instance = new DeviceState.Ist_Temperatur1(this._rawData, 15, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur1Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur1Instance.HasErrors);
             this.Ist_Temperatur2Instance = new DeviceState.Ist_Temperatur2(this._rawData, 17, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur2Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur2Instance.HasErrors);
             this.Ist_Temperatur3Instance = new DeviceState.Ist_Temperatur3(this._rawData, 19, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur3Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur3Instance.HasErrors);
             // The message flags take exactly one byte (21). The additional-information header
             // starts right after it, at 22.
             this.MeldungenInstance = new DeviceState.Meldungen(this._rawData, 21, 1);
-            this.HasErrors = this.HasErrors && (this.MeldungenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.MeldungenInstance.HasErrors);
             // The 3-byte header holds a 2-byte device type followed by a 1-byte extension version.
             this.ZusatzinformationenHeaderInstance = new DeviceState.ZusatzinformationenHeader(this._rawData, 22, 3);
-            this.HasErrors = this.HasErrors && (this.ZusatzinformationenHeaderInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ZusatzinformationenHeaderInstance.HasErrors);
             // The 64-byte data block ends the message. Its own field offsets, from 0 to 63, are
             // relative to byte 25. For example, its field at 63 sits at message byte 88.
             this.ZusatzinformationenDataInstance = new DeviceState.ZusatzinformationenData(this._rawData, 25, 64);
-            this.HasErrors = this.HasErrors && (this.ZusatzinformationenDataInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ZusatzinformationenDataInstance.HasErrors);
         }
 
         /// <summary>
@@ -77,41 +77,41 @@ namespace Dop.Dto.Dop.Dto.WM
             : base(databytes, true)
         {
             this.StrukturVersionInstance = new DeviceState.StrukturVersion(this._rawData, 0, 1);
-            this.HasErrors = this.HasErrors && (this.StrukturVersionInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StrukturVersionInstance.HasErrors);
             this.HauptzustanddesGeraetes_extern_Instance = new DeviceState.HauptzustanddesGeraetes_extern_(this._rawData, 1, 1);
-            this.HasErrors = this.HasErrors && (this.HauptzustanddesGeraetes_extern_Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.HauptzustanddesGeraetes_extern_Instance.HasErrors);
             this.FernbedienungInstance = new DeviceState.Fernbedienung(this._rawData, 2, 1);
-            this.HasErrors = this.HasErrors && (this.FernbedienungInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.FernbedienungInstance.HasErrors);
             this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance = new DeviceState.HauptzustanddesGeraetes_intern_geraetetypspez_(this._rawData, 3, 1);
-            this.HasErrors = this.HasErrors && (this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.HauptzustanddesGeraetes_intern_geraetetypspez_Instance.HasErrors);
             this.ProgrammtypInstance = new DeviceState.Programmtyp(this._rawData, 4, 1);
-            this.HasErrors = this.HasErrors && (this.ProgrammtypInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammtypInstance.HasErrors);
             this.ProgrammIdInstance = new DeviceState.ProgrammId(this._rawData, 5, 2);
-            this.HasErrors = this.HasErrors && (this.ProgrammIdInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammIdInstance.HasErrors);
             this.ProgrammphaseInstance = new DeviceState.Programmphase(this._rawData, 7, 2);
-            this.HasErrors = this.HasErrors && (this.ProgrammphaseInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ProgrammphaseInstance.HasErrors);
             this.StartzeitMinutenInstance = new DeviceState.StartzeitMinuten(this._rawData, 9, 1);
-            this.HasErrors = this.HasErrors && (this.StartzeitMinutenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StartzeitMinutenInstance.HasErrors);
             this.StartzeitStundenInstance = new DeviceState.StartzeitStunden(this._rawData, 10, 1);
-            this.HasErrors = this.HasErrors && (this.StartzeitStundenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.StartzeitStundenInstance.HasErrors);
             this.RestzeitMinutenInstance = new DeviceState.RestzeitMinuten(this._rawData, 11, 1);
-            this.HasErrors = this.HasErrors && (this.RestzeitMinutenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.RestzeitMinutenInstance.HasErrors);
             this.RestzeitStundenInstance = new DeviceState.RestzeitStunden(this._rawData, 12, 1);
-            this.HasErrors = this.HasErrors && (this.RestzeitStundenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.RestzeitStundenInstance.HasErrors);
             this.Soll_TemperaturInstance = new DeviceState.Soll_Temperatur(this._rawData, 13, 2);
-            this.HasErrors = this.HasErrors && (this.Soll_TemperaturInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Soll_TemperaturInstance.HasErrors);
             this.Ist_Temperatur1Instance = new DeviceState.Ist_Temperatur1(this._rawData, 15, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur1Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur1Instance.HasErrors);
             this.Ist_Temperatur2Instance = new DeviceState.Ist_Temperatur2(this._rawData, 17, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur2Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur2Instance.HasErrors);
             this.Ist_Temperatur3Instance = new DeviceState.Ist_Temperatur3(this._rawData, 19, 2);
-            this.HasErrors = this.HasErrors && (this.Ist_Temperatur3Instance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.Ist_Temperatur3Instance.HasErrors);
             this.MeldungenInstance = new DeviceState.Meldungen(this._rawData, 21, 1);
-            this.HasErrors = this.HasErrors && (this.MeldungenInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.MeldungenInstance.HasErrors);
             this.ZusatzinformationenHeaderInstance = new DeviceState.ZusatzinformationenHeader(this._rawData, 22, 3);
-            this.HasErrors = this.HasErrors && (this.ZusatzinformationenHeaderInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ZusatzinformationenHeaderInstance.HasErrors);
             this.ZusatzinformationenDataInstance = new DeviceState.ZusatzinformationenData(this._rawData, 25, 64);
-            this.HasErrors = this.HasErrors && (this.ZusatzinformationenDataInstance.HasErrors);
+            this.HasErrors = this.HasErrors || (this.ZusatzinformationenDataInstance.HasErrors);
         }
 
         /// <summary>
@@ -193,13 +193,13 @@ namespace Dop.Dto.Dop.Dto.WM
                 // Only the first byte of this part's slice is handed to the bit decoder, because
                 // the part is exactly one byte long.
                 this.FernbedienungInstance = new DeviceState.Fernbedienung.FernbedienungBitField(this._rawData.SubArray(0, 1));
-                this.HasErrors = this.HasErrors && (this.FernbedienungInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.FernbedienungInstance.HasErrors);
             }
             public Fernbedienung(byte[] databytes)
                 : base(databytes, true)
             {
                 this.FernbedienungInstance = new DeviceState.Fernbedienung.FernbedienungBitField(this._rawData.SubArray(0, 1));
-                this.HasErrors = this.HasErrors && (this.FernbedienungInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.FernbedienungInstance.HasErrors);
             }
 
             #region Bitfield FernbedienungBitField
@@ -582,13 +582,13 @@ namespace Dop.Dto.Dop.Dto.WM
             {
                 // The slice is one byte long, matching this part's length.
                 this.MeldungenInstance = new DeviceState.Meldungen.MeldungenBitField(this._rawData.SubArray(0, 1));
-                this.HasErrors = this.HasErrors && (this.MeldungenInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.MeldungenInstance.HasErrors);
             }
             public Meldungen(byte[] databytes)
                 : base(databytes, true)
             {
                 this.MeldungenInstance = new DeviceState.Meldungen.MeldungenBitField(this._rawData.SubArray(0, 1));
-                this.HasErrors = this.HasErrors && (this.MeldungenInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.MeldungenInstance.HasErrors);
             }
 
             #region Bitfield MeldungenBitField
@@ -674,21 +674,21 @@ namespace Dop.Dto.Dop.Dto.WM
                 // Kapseldosierung is at 25 and Mastercare at 34, on either side of the two 4-byte
                 // extras sets.
                 this.ExtrasBitset1Instance = new DeviceState.ZusatzinformationenData.ExtrasBitset1BitField(this._rawData.SubArray(26, 4));
-                this.HasErrors = this.HasErrors && (this.ExtrasBitset1Instance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.ExtrasBitset1Instance.HasErrors);
                 this.ExtrasBitset2Instance = new DeviceState.ZusatzinformationenData.ExtrasBitset2BitField(this._rawData.SubArray(30, 4));
-                this.HasErrors = this.HasErrors && (this.ExtrasBitset2Instance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.ExtrasBitset2Instance.HasErrors);
                 // The hints bit set takes local bytes 43 to 46. It sits between the 4-byte load
                 // amount (39 to 42) and energy consumption (47 to 48).
                 this.HinweiseInstance = new DeviceState.ZusatzinformationenData.HinweiseBitField(this._rawData.SubArray(43, 4));
-                this.HasErrors = this.HasErrors && (this.HinweiseInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.HinweiseInstance.HasErrors);
                 // The one-byte operating-mode bit set is at 59. The ventilation hours (60) and
                 // minutes (61) follow it.
                 this.WT_BetriebsmodusInstance = new DeviceState.ZusatzinformationenData.WT_BetriebsmodusBitField(this._rawData.SubArray(59, 1));
-                this.HasErrors = this.HasErrors && (this.WT_BetriebsmodusInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.WT_BetriebsmodusInstance.HasErrors);
                 // The one-byte temperature info is at 62. The soiling level (63) is the last byte
                 // of the block.
                 this.Temperatur_InfoInstance = new DeviceState.ZusatzinformationenData.Temperatur_InfoBitField(this._rawData.SubArray(62, 1));
-                this.HasErrors = this.HasErrors && (this.Temperatur_InfoInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.Temperatur_InfoInstance.HasErrors);
             }
             /// <summary>
             /// Same slicing as the offset/length constructor. The two constructors must be kept in
@@ -698,15 +698,15 @@ namespace Dop.Dto.Dop.Dto.WM
                 : base(databytes, true)
             {
                 this.ExtrasBitset1Instance = new DeviceState.ZusatzinformationenData.ExtrasBitset1BitField(this._rawData.SubArray(26, 4));
-                this.HasErrors = this.HasErrors && (this.ExtrasBitset1Instance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.ExtrasBitset1Instance.HasErrors);
                 this.ExtrasBitset2Instance = new DeviceState.ZusatzinformationenData.ExtrasBitset2BitField(this._rawData.SubArray(30, 4));
-                this.HasErrors = this.HasErrors && (this.ExtrasBitset2Instance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.ExtrasBitset2Instance.HasErrors);
                 this.HinweiseInstance = new DeviceState.ZusatzinformationenData.HinweiseBitField(this._rawData.SubArray(43, 4));
-                this.HasErrors = this.HasErrors && (this.HinweiseInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.HinweiseInstance.HasErrors);
                 this.WT_BetriebsmodusInstance = new DeviceState.ZusatzinformationenData.WT_BetriebsmodusBitField(this._rawData.SubArray(59, 1));
-                this.HasErrors = this.HasErrors && (this.WT_BetriebsmodusInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.WT_BetriebsmodusInstance.HasErrors);
                 this.Temperatur_InfoInstance = new DeviceState.ZusatzinformationenData.Temperatur_InfoBitField(this._rawData.SubArray(62, 1));
-                this.HasErrors = this.HasErrors && (this.Temperatur_InfoInstance.HasErrors);
+                this.HasErrors = this.HasErrors || (this.Temperatur_InfoInstance.HasErrors);
             }
 
             #region Field Beladungsstufe
