@@ -21,42 +21,42 @@ namespace Dop.Dto
                 // Bytes 0..24 hold the active program settings. The next block starts at 0 + 25 =
                 // 25.
                 AktiveParameterInstance = new AktiveParameter(_rawData, 0, 25);
-                HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+                HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
 
                 // Bytes 25..50 hold one mask byte per parameter pair. 25 + 26 = 51 is where the
                 // possible-values block begins.
                 UnterstuetzteParameterInstance = new UnterstuetzteParameter(_rawData, 25, 26);
-                HasErrors = HasErrors && UnterstuetzteParameterInstance.HasErrors;
+                HasErrors = HasErrors || UnterstuetzteParameterInstance.HasErrors;
 
                 // Bytes 51..81 hold the counts, bit masks and value lists of selectable settings.
                 // 51 + 31 = 82.
                 MoeglicheParameterInstance = new MoeglicheParameter(_rawData, 51, 31);
-                HasErrors = HasErrors && MoeglicheParameterInstance.HasErrors;
+                HasErrors = HasErrors || MoeglicheParameterInstance.HasErrors;
 
                 // Bytes 82..109 hold the times, load, consumption and validity flags. 82 + 28 =
                 // 110.
                 AttributeInstance = new Attribute(_rawData, 82, 28);
-                HasErrors = HasErrors && AttributeInstance.HasErrors;
+                HasErrors = HasErrors || AttributeInstance.HasErrors;
 
                 // Bytes 110..113 hold one 32-bit word of operator action flags.
                 BedienanforderungenInstance = new Bedienanforderungen(_rawData, 110, 4);
-                HasErrors = HasErrors && BedienanforderungenInstance.HasErrors;
+                HasErrors = HasErrors || BedienanforderungenInstance.HasErrors;
 
                 // Bytes 114..121 hold two 32-bit notice words. 114 + 8 = 122 is where the second
                 // notice block starts.
                 HinweiseSLTInstance = new HinweiseSLT(_rawData, 114, 8);
-                HasErrors = HasErrors && HinweiseSLTInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseSLTInstance.HasErrors;
 
                 HinweiseBAEInstance = new HinweiseBAE(_rawData, 122, 8);
-                HasErrors = HasErrors && HinweiseBAEInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseBAEInstance.HasErrors;
 
                 // Bytes 130..131 hold one recommendation byte per container.
                 WaschmittelempfehlungenInstance = new Waschmittelempfehlungen(_rawData, 130, 2);
-                HasErrors = HasErrors && WaschmittelempfehlungenInstance.HasErrors;
+                HasErrors = HasErrors || WaschmittelempfehlungenInstance.HasErrors;
 
                 // The last four bytes, 132..135, hold the 32-bit result code.
                 ParamResultInstance = new ParamResult(_rawData, 132, 4);
-                HasErrors = HasErrors && ParamResultInstance.HasErrors;
+                HasErrors = HasErrors || ParamResultInstance.HasErrors;
             }
 
             /// <summary>
@@ -68,31 +68,31 @@ namespace Dop.Dto
             {
 
                 AktiveParameterInstance = new AktiveParameter(_rawData, 0, 25);
-                HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+                HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
 
                 UnterstuetzteParameterInstance = new UnterstuetzteParameter(_rawData, 25, 26);
-                HasErrors = HasErrors && UnterstuetzteParameterInstance.HasErrors;
+                HasErrors = HasErrors || UnterstuetzteParameterInstance.HasErrors;
 
                 MoeglicheParameterInstance = new MoeglicheParameter(_rawData, 51, 31);
-                HasErrors = HasErrors && MoeglicheParameterInstance.HasErrors;
+                HasErrors = HasErrors || MoeglicheParameterInstance.HasErrors;
 
                 AttributeInstance = new Attribute(_rawData, 82, 28);
-                HasErrors = HasErrors && AttributeInstance.HasErrors;
+                HasErrors = HasErrors || AttributeInstance.HasErrors;
 
                 BedienanforderungenInstance = new Bedienanforderungen(_rawData, 110, 4);
-                HasErrors = HasErrors && BedienanforderungenInstance.HasErrors;
+                HasErrors = HasErrors || BedienanforderungenInstance.HasErrors;
 
                 HinweiseSLTInstance = new HinweiseSLT(_rawData, 114, 8);
-                HasErrors = HasErrors && HinweiseSLTInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseSLTInstance.HasErrors;
 
                 HinweiseBAEInstance = new HinweiseBAE(_rawData, 122, 8);
-                HasErrors = HasErrors && HinweiseBAEInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseBAEInstance.HasErrors;
 
                 WaschmittelempfehlungenInstance = new Waschmittelempfehlungen(_rawData, 130, 2);
-                HasErrors = HasErrors && WaschmittelempfehlungenInstance.HasErrors;
+                HasErrors = HasErrors || WaschmittelempfehlungenInstance.HasErrors;
 
                 ParamResultInstance = new ParamResult(_rawData, 132, 4);
-                HasErrors = HasErrors && ParamResultInstance.HasErrors;
+                HasErrors = HasErrors || ParamResultInstance.HasErrors;
             }
 
             /// <summary>
@@ -128,12 +128,12 @@ namespace Dop.Dto
                     // Bytes 17..20 form the first extras mask. Its offset follows the 4-byte
                     // Multiartikel value that starts at 13 (13 + 4 = 17).
                     Extras_BitField0Instance = new Extras_BitField0BitField(_rawData.SubArray(17, 4));
-                    HasErrors = HasErrors && Extras_BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField0Instance.HasErrors;
 
                     // Bytes 21..24 form the second extras mask. They end exactly at the block
                     // length of 25.
                     Extras_BitField1Instance = new Extras_BitField1BitField(_rawData.SubArray(21, 4));
-                    HasErrors = HasErrors && Extras_BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField1Instance.HasErrors;
                 }
 
                 /// <summary>
@@ -142,10 +142,10 @@ namespace Dop.Dto
                 public AktiveParameter(byte[] databytes) : base(databytes, false)
                 {
                     Extras_BitField0Instance = new Extras_BitField0BitField(_rawData.SubArray(17, 4));
-                    HasErrors = HasErrors && Extras_BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField0Instance.HasErrors;
 
                     Extras_BitField1Instance = new Extras_BitField1BitField(_rawData.SubArray(21, 4));
-                    HasErrors = HasErrors && Extras_BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField1Instance.HasErrors;
                 }
 
                 public Extras_BitField0BitField Extras_BitField0Instance { get; set; }
@@ -254,83 +254,83 @@ namespace Dop.Dto
                     // Each SubArray(n, 1) takes a single mask byte. The indices run 0..25 without
                     // gaps, matching the block length of 26.
                     Typ_ProgrammIDInstance = new Typ_ProgrammIDBitField(_rawData.SubArray(0, 1));
-                    HasErrors = HasErrors && Typ_ProgrammIDInstance.HasErrors;
+                    HasErrors = HasErrors || Typ_ProgrammIDInstance.HasErrors;
 
                     Temperatur_DrehzahlInstance = new Temperatur_DrehzahlBitField(_rawData.SubArray(1, 1));
-                    HasErrors = HasErrors && Temperatur_DrehzahlInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_DrehzahlInstance.HasErrors;
 
                     Verschmutzungsgrad_KapseldosierungInstance = new Verschmutzungsgrad_KapseldosierungBitField(_rawData.SubArray(2, 1));
-                    HasErrors = HasErrors && Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
+                    HasErrors = HasErrors || Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
 
                     AutoDosBehaelter1_AutoDosBehaelter2Instance = new AutoDosBehaelter1_AutoDosBehaelter2BitField(_rawData.SubArray(3, 1));
-                    HasErrors = HasErrors && AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
+                    HasErrors = HasErrors || AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
 
                     Mastercare_FavoritenNrInstance = new Mastercare_FavoritenNrBitField(_rawData.SubArray(4, 1));
-                    HasErrors = HasErrors && Mastercare_FavoritenNrInstance.HasErrors;
+                    HasErrors = HasErrors || Mastercare_FavoritenNrInstance.HasErrors;
 
                     ExtraEinweichen_ExtraVorwaescheInstance = new ExtraEinweichen_ExtraVorwaescheBitField(_rawData.SubArray(5, 1));
-                    HasErrors = HasErrors && ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
 
                     ExtraKurz_ExtraWasserPlusInstance = new ExtraKurz_ExtraWasserPlusBitField(_rawData.SubArray(6, 1));
-                    HasErrors = HasErrors && ExtraKurz_ExtraWasserPlusInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKurz_ExtraWasserPlusInstance.HasErrors;
 
                     ExtraSpuelStop_ExtraIntensivInstance = new ExtraSpuelStop_ExtraIntensivBitField(_rawData.SubArray(7, 1));
-                    HasErrors = HasErrors && ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
 
                     ExtraSpuelenPlus_ExtraStaerkeStopInstance = new ExtraSpuelenPlus_ExtraStaerkeStopBitField(_rawData.SubArray(8, 1));
-                    HasErrors = HasErrors && ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
 
                     ExtraKeineSeife_ExtraExtraLeiseInstance = new ExtraKeineSeife_ExtraExtraLeiseBitField(_rawData.SubArray(9, 1));
-                    HasErrors = HasErrors && ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
 
                     ExtraSchonen_ExtraDampfglaettenInstance = new ExtraSchonen_ExtraDampfglaettenBitField(_rawData.SubArray(10, 1));
-                    HasErrors = HasErrors && ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
 
                     ExtraEco_Extra13Instance = new ExtraEco_Extra13BitField(_rawData.SubArray(11, 1));
-                    HasErrors = HasErrors && ExtraEco_Extra13Instance.HasErrors;
+                    HasErrors = HasErrors || ExtraEco_Extra13Instance.HasErrors;
 
                     FleckBlut_FleckColaInstance = new FleckBlut_FleckColaBitField(_rawData.SubArray(12, 1));
-                    HasErrors = HasErrors && FleckBlut_FleckColaInstance.HasErrors;
+                    HasErrors = HasErrors || FleckBlut_FleckColaInstance.HasErrors;
 
                     FleckEi_FleckFettInstance = new FleckEi_FleckFettBitField(_rawData.SubArray(13, 1));
-                    HasErrors = HasErrors && FleckEi_FleckFettInstance.HasErrors;
+                    HasErrors = HasErrors || FleckEi_FleckFettInstance.HasErrors;
 
                     FleckFleckenUniversal_FleckFruchtGemueseSaftInstance = new FleckFleckenUniversal_FleckFruchtGemueseSaftBitField(_rawData.SubArray(14, 1));
-                    HasErrors = HasErrors && FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
+                    HasErrors = HasErrors || FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
 
                     FleckGemuese_FleckGrasInstance = new FleckGemuese_FleckGrasBitField(_rawData.SubArray(15, 1));
-                    HasErrors = HasErrors && FleckGemuese_FleckGrasInstance.HasErrors;
+                    HasErrors = HasErrors || FleckGemuese_FleckGrasInstance.HasErrors;
 
                     FleckKaffee_FleckKakaoInstance = new FleckKaffee_FleckKakaoBitField(_rawData.SubArray(16, 1));
-                    HasErrors = HasErrors && FleckKaffee_FleckKakaoInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKaffee_FleckKakaoInstance.HasErrors;
 
                     FleckKetchup_FleckKragenschmutzInstance = new FleckKetchup_FleckKragenschmutzBitField(_rawData.SubArray(17, 1));
-                    HasErrors = HasErrors && FleckKetchup_FleckKragenschmutzInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKetchup_FleckKragenschmutzInstance.HasErrors;
 
                     FleckLippenstift_FleckMakeupInstance = new FleckLippenstift_FleckMakeupBitField(_rawData.SubArray(18, 1));
-                    HasErrors = HasErrors && FleckLippenstift_FleckMakeupInstance.HasErrors;
+                    HasErrors = HasErrors || FleckLippenstift_FleckMakeupInstance.HasErrors;
 
                     FleckMayonnaise_FleckObstInstance = new FleckMayonnaise_FleckObstBitField(_rawData.SubArray(19, 1));
-                    HasErrors = HasErrors && FleckMayonnaise_FleckObstInstance.HasErrors;
+                    HasErrors = HasErrors || FleckMayonnaise_FleckObstInstance.HasErrors;
 
                     FleckOelSchmiere_FleckRotweinInstance = new FleckOelSchmiere_FleckRotweinBitField(_rawData.SubArray(20, 1));
-                    HasErrors = HasErrors && FleckOelSchmiere_FleckRotweinInstance.HasErrors;
+                    HasErrors = HasErrors || FleckOelSchmiere_FleckRotweinInstance.HasErrors;
 
                     FleckSandErde_FleckSchokoladeInstance = new FleckSandErde_FleckSchokoladeBitField(_rawData.SubArray(21, 1));
-                    HasErrors = HasErrors && FleckSandErde_FleckSchokoladeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSandErde_FleckSchokoladeInstance.HasErrors;
 
                     FleckSchweiss_FleckTeeInstance = new FleckSchweiss_FleckTeeBitField(_rawData.SubArray(22, 1));
-                    HasErrors = HasErrors && FleckSchweiss_FleckTeeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSchweiss_FleckTeeInstance.HasErrors;
 
                     FleckUrin_Fleck23Instance = new FleckUrin_Fleck23BitField(_rawData.SubArray(23, 1));
-                    HasErrors = HasErrors && FleckUrin_Fleck23Instance.HasErrors;
+                    HasErrors = HasErrors || FleckUrin_Fleck23Instance.HasErrors;
 
                     Fleck24_StartvorwahlInstance = new Fleck24_StartvorwahlBitField(_rawData.SubArray(24, 1));
-                    HasErrors = HasErrors && Fleck24_StartvorwahlInstance.HasErrors;
+                    HasErrors = HasErrors || Fleck24_StartvorwahlInstance.HasErrors;
 
                     // Index 25 is the last byte of the 26-byte block.
                     MultiArtikel_ReserveInstance = new MultiArtikel_ReserveBitField(_rawData.SubArray(25, 1));
-                    HasErrors = HasErrors && MultiArtikel_ReserveInstance.HasErrors;
+                    HasErrors = HasErrors || MultiArtikel_ReserveInstance.HasErrors;
                 }
 
                 /// <summary>
@@ -339,82 +339,82 @@ namespace Dop.Dto
                 public UnterstuetzteParameter(byte[] databytes) : base(databytes, false)
                 {
                     Typ_ProgrammIDInstance = new Typ_ProgrammIDBitField(_rawData.SubArray(0, 1));
-                    HasErrors = HasErrors && Typ_ProgrammIDInstance.HasErrors;
+                    HasErrors = HasErrors || Typ_ProgrammIDInstance.HasErrors;
 
                     Temperatur_DrehzahlInstance = new Temperatur_DrehzahlBitField(_rawData.SubArray(1, 1));
-                    HasErrors = HasErrors && Temperatur_DrehzahlInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_DrehzahlInstance.HasErrors;
 
                     Verschmutzungsgrad_KapseldosierungInstance = new Verschmutzungsgrad_KapseldosierungBitField(_rawData.SubArray(2, 1));
-                    HasErrors = HasErrors && Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
+                    HasErrors = HasErrors || Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
 
                     AutoDosBehaelter1_AutoDosBehaelter2Instance = new AutoDosBehaelter1_AutoDosBehaelter2BitField(_rawData.SubArray(3, 1));
-                    HasErrors = HasErrors && AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
+                    HasErrors = HasErrors || AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
 
                     Mastercare_FavoritenNrInstance = new Mastercare_FavoritenNrBitField(_rawData.SubArray(4, 1));
-                    HasErrors = HasErrors && Mastercare_FavoritenNrInstance.HasErrors;
+                    HasErrors = HasErrors || Mastercare_FavoritenNrInstance.HasErrors;
 
                     ExtraEinweichen_ExtraVorwaescheInstance = new ExtraEinweichen_ExtraVorwaescheBitField(_rawData.SubArray(5, 1));
-                    HasErrors = HasErrors && ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
 
                     ExtraKurz_ExtraWasserPlusInstance = new ExtraKurz_ExtraWasserPlusBitField(_rawData.SubArray(6, 1));
-                    HasErrors = HasErrors && ExtraKurz_ExtraWasserPlusInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKurz_ExtraWasserPlusInstance.HasErrors;
 
                     ExtraSpuelStop_ExtraIntensivInstance = new ExtraSpuelStop_ExtraIntensivBitField(_rawData.SubArray(7, 1));
-                    HasErrors = HasErrors && ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
 
                     ExtraSpuelenPlus_ExtraStaerkeStopInstance = new ExtraSpuelenPlus_ExtraStaerkeStopBitField(_rawData.SubArray(8, 1));
-                    HasErrors = HasErrors && ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
 
                     ExtraKeineSeife_ExtraExtraLeiseInstance = new ExtraKeineSeife_ExtraExtraLeiseBitField(_rawData.SubArray(9, 1));
-                    HasErrors = HasErrors && ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
 
                     ExtraSchonen_ExtraDampfglaettenInstance = new ExtraSchonen_ExtraDampfglaettenBitField(_rawData.SubArray(10, 1));
-                    HasErrors = HasErrors && ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
 
                     ExtraEco_Extra13Instance = new ExtraEco_Extra13BitField(_rawData.SubArray(11, 1));
-                    HasErrors = HasErrors && ExtraEco_Extra13Instance.HasErrors;
+                    HasErrors = HasErrors || ExtraEco_Extra13Instance.HasErrors;
 
                     FleckBlut_FleckColaInstance = new FleckBlut_FleckColaBitField(_rawData.SubArray(12, 1));
-                    HasErrors = HasErrors && FleckBlut_FleckColaInstance.HasErrors;
+                    HasErrors = HasErrors || FleckBlut_FleckColaInstance.HasErrors;
 
                     FleckEi_FleckFettInstance = new FleckEi_FleckFettBitField(_rawData.SubArray(13, 1));
-                    HasErrors = HasErrors && FleckEi_FleckFettInstance.HasErrors;
+                    HasErrors = HasErrors || FleckEi_FleckFettInstance.HasErrors;
 
                     FleckFleckenUniversal_FleckFruchtGemueseSaftInstance = new FleckFleckenUniversal_FleckFruchtGemueseSaftBitField(_rawData.SubArray(14, 1));
-                    HasErrors = HasErrors && FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
+                    HasErrors = HasErrors || FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
 
                     FleckGemuese_FleckGrasInstance = new FleckGemuese_FleckGrasBitField(_rawData.SubArray(15, 1));
-                    HasErrors = HasErrors && FleckGemuese_FleckGrasInstance.HasErrors;
+                    HasErrors = HasErrors || FleckGemuese_FleckGrasInstance.HasErrors;
 
                     FleckKaffee_FleckKakaoInstance = new FleckKaffee_FleckKakaoBitField(_rawData.SubArray(16, 1));
-                    HasErrors = HasErrors && FleckKaffee_FleckKakaoInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKaffee_FleckKakaoInstance.HasErrors;
 
                     FleckKetchup_FleckKragenschmutzInstance = new FleckKetchup_FleckKragenschmutzBitField(_rawData.SubArray(17, 1));
-                    HasErrors = HasErrors && FleckKetchup_FleckKragenschmutzInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKetchup_FleckKragenschmutzInstance.HasErrors;
 
                     FleckLippenstift_FleckMakeupInstance = new FleckLippenstift_FleckMakeupBitField(_rawData.SubArray(18, 1));
-                    HasErrors = HasErrors && FleckLippenstift_FleckMakeupInstance.HasErrors;
+                    HasErrors = HasErrors || FleckLippenstift_FleckMakeupInstance.HasErrors;
 
                     FleckMayonnaise_FleckObstInstance = new FleckMayonnaise_FleckObstBitField(_rawData.SubArray(19, 1));
-                    HasErrors = HasErrors && FleckMayonnaise_FleckObstInstance.HasErrors;
+                    HasErrors = HasErrors || FleckMayonnaise_FleckObstInstance.HasErrors;
 
                     FleckOelSchmiere_FleckRotweinInstance = new FleckOelSchmiere_FleckRotweinBitField(_rawData.SubArray(20, 1));
-                    HasErrors = HasErrors && FleckOelSchmiere_FleckRotweinInstance.HasErrors;
+                    HasErrors = HasErrors || FleckOelSchmiere_FleckRotweinInstance.HasErrors;
 
                     FleckSandErde_FleckSchokoladeInstance = new FleckSandErde_FleckSchokoladeBitField(_rawData.SubArray(21, 1));
-                    HasErrors = HasErrors && FleckSandErde_FleckSchokoladeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSandErde_FleckSchokoladeInstance.HasErrors;
 
                     FleckSchweiss_FleckTeeInstance = new FleckSchweiss_FleckTeeBitField(_rawData.SubArray(22, 1));
-                    HasErrors = HasErrors && FleckSchweiss_FleckTeeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSchweiss_FleckTeeInstance.HasErrors;
 
                     FleckUrin_Fleck23Instance = new FleckUrin_Fleck23BitField(_rawData.SubArray(23, 1));
-                    HasErrors = HasErrors && FleckUrin_Fleck23Instance.HasErrors;
+                    HasErrors = HasErrors || FleckUrin_Fleck23Instance.HasErrors;
 
                     Fleck24_StartvorwahlInstance = new Fleck24_StartvorwahlBitField(_rawData.SubArray(24, 1));
-                    HasErrors = HasErrors && Fleck24_StartvorwahlInstance.HasErrors;
+                    HasErrors = HasErrors || Fleck24_StartvorwahlInstance.HasErrors;
 
                     MultiArtikel_ReserveInstance = new MultiArtikel_ReserveBitField(_rawData.SubArray(25, 1));
-                    HasErrors = HasErrors && MultiArtikel_ReserveInstance.HasErrors;
+                    HasErrors = HasErrors || MultiArtikel_ReserveInstance.HasErrors;
                 }
 
                 public Typ_ProgrammIDBitField Typ_ProgrammIDInstance { get; set; }
@@ -697,11 +697,11 @@ namespace Dop.Dto
                 {
                     // Bytes 5..8 follow directly after the five one-byte counts at 0..4.
                     Temperatur_BitFieldInstance = new Temperatur_BitFieldBitField(_rawData.SubArray(5, 4));
-                    HasErrors = HasErrors && Temperatur_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_BitFieldInstance.HasErrors;
 
                     // Bytes 9..12 end where the soil-level list begins at 13.
                     Drehzahl_BitFieldInstance = new Drehzahl_BitFieldBitField(_rawData.SubArray(9, 4));
-                    HasErrors = HasErrors && Drehzahl_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Drehzahl_BitFieldInstance.HasErrors;
                 }
 
                 /// <summary>
@@ -710,10 +710,10 @@ namespace Dop.Dto
                 public MoeglicheParameter(byte[] databytes) : base(databytes, false)
                 {
                     Temperatur_BitFieldInstance = new Temperatur_BitFieldBitField(_rawData.SubArray(5, 4));
-                    HasErrors = HasErrors && Temperatur_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_BitFieldInstance.HasErrors;
 
                     Drehzahl_BitFieldInstance = new Drehzahl_BitFieldBitField(_rawData.SubArray(9, 4));
-                    HasErrors = HasErrors && Drehzahl_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Drehzahl_BitFieldInstance.HasErrors;
                 }
 
                 public Temperatur_BitFieldBitField Temperatur_BitFieldInstance { get; set; }
@@ -816,7 +816,7 @@ namespace Dop.Dto
                     // Bytes 24..27 come right after the one-byte value at 23. Their flags state
                     // which of the values above are valid.
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(24, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 /// <summary>
@@ -825,7 +825,7 @@ namespace Dop.Dto
                 public Attribute(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(24, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public BitField0BitField BitField0Instance { get; set; }
@@ -879,13 +879,13 @@ namespace Dop.Dto
                 public Bedienanforderungen(byte[] databytes, int offset, int length) : base(databytes, false, offset, length)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public Bedienanforderungen(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public BitField0BitField BitField0Instance { get; set; }
@@ -938,20 +938,20 @@ namespace Dop.Dto
                     // The first word sits at bytes 0..3 of this block, which is absolute bytes
                     // 114..117.
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
 
                     // The second word sits at bytes 4..7, which is absolute bytes 118..121.
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public HinweiseSLT(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
 
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public BitField0BitField BitField0Instance { get; set; }
@@ -1007,19 +1007,19 @@ namespace Dop.Dto
                 public HinweiseBAE(byte[] databytes, int offset, int length) : base(databytes, false, offset, length)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
 
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public HinweiseBAE(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
 
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public BitField0BitField BitField0Instance { get; set; }
