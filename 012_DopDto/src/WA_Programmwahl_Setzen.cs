@@ -26,19 +26,19 @@ namespace Dop.Dto
                     // The first extras mask covers bytes 17 to 20, directly after the 4-byte
                     // Multiartikel field at 13 to 16.
                     Extras_BitField0Instance = new Extras_BitField0BitField(_rawData.SubArray(17, 4));
-                    HasErrors = HasErrors && Extras_BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField0Instance.HasErrors;
                     // The second extras mask covers bytes 21 to 24, which end the 25-byte block.
                     Extras_BitField1Instance = new Extras_BitField1BitField(_rawData.SubArray(21, 4));
-                    HasErrors = HasErrors && Extras_BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField1Instance.HasErrors;
                 }
 
                 public AktiveParameter(byte[] databytes) : base(databytes, false)
                 {
                     // Same slices as the offset-based constructor; both must change together.
                     Extras_BitField0Instance = new Extras_BitField0BitField(_rawData.SubArray(17, 4));
-                    HasErrors = HasErrors && Extras_BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField0Instance.HasErrors;
                     Extras_BitField1Instance = new Extras_BitField1BitField(_rawData.SubArray(21, 4));
-                    HasErrors = HasErrors && Extras_BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || Extras_BitField1Instance.HasErrors;
                 }
 
                 public Extras_BitField0BitField Extras_BitField0Instance { get; set; }
@@ -210,67 +210,67 @@ namespace Dop.Dto
                     // Each byte gets its own one-byte bitfield object in wire order. Byte 0 pairs
                     // Typ with ProgrammID, and byte 25 pairs MultiArtikel with Reserve.
                     Typ_ProgrammIDInstance = new Typ_ProgrammIDBitField(_rawData.SubArray(0, 1));
-                    HasErrors = HasErrors && Typ_ProgrammIDInstance.HasErrors;
+                    HasErrors = HasErrors || Typ_ProgrammIDInstance.HasErrors;
                     Temperatur_DrehzahlInstance = new Temperatur_DrehzahlBitField(_rawData.SubArray(1, 1));
-                    HasErrors = HasErrors && Temperatur_DrehzahlInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_DrehzahlInstance.HasErrors;
                     Verschmutzungsgrad_KapseldosierungInstance =
                         new Verschmutzungsgrad_KapseldosierungBitField(_rawData.SubArray(2, 1));
-                    HasErrors = HasErrors && Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
+                    HasErrors = HasErrors || Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
                     AutoDosBehaelter1_AutoDosBehaelter2Instance =
                         new AutoDosBehaelter1_AutoDosBehaelter2BitField(_rawData.SubArray(3, 1));
-                    HasErrors = HasErrors && AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
+                    HasErrors = HasErrors || AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
                     Mastercare_FavoritenNrInstance = new Mastercare_FavoritenNrBitField(_rawData.SubArray(4, 1));
-                    HasErrors = HasErrors && Mastercare_FavoritenNrInstance.HasErrors;
+                    HasErrors = HasErrors || Mastercare_FavoritenNrInstance.HasErrors;
                     ExtraEinweichen_ExtraVorwaescheInstance =
                         new ExtraEinweichen_ExtraVorwaescheBitField(_rawData.SubArray(5, 1));
-                    HasErrors = HasErrors && ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
                     ExtraKurz_ExtraWasserPlusInstance = new ExtraKurz_ExtraWasserPlusBitField(_rawData.SubArray(6, 1));
-                    HasErrors = HasErrors && ExtraKurz_ExtraWasserPlusInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKurz_ExtraWasserPlusInstance.HasErrors;
                     ExtraSpuelStop_ExtraIntensivInstance =
                         new ExtraSpuelStop_ExtraIntensivBitField(_rawData.SubArray(7, 1));
-                    HasErrors = HasErrors && ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
                     ExtraSpuelenPlus_ExtraStaerkeStopInstance =
                         new ExtraSpuelenPlus_ExtraStaerkeStopBitField(_rawData.SubArray(8, 1));
-                    HasErrors = HasErrors && ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
                     ExtraKeineSeife_ExtraExtraLeiseInstance =
                         new ExtraKeineSeife_ExtraExtraLeiseBitField(_rawData.SubArray(9, 1));
-                    HasErrors = HasErrors && ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
                     ExtraSchonen_ExtraDampfglaettenInstance =
                         new ExtraSchonen_ExtraDampfglaettenBitField(_rawData.SubArray(10, 1));
-                    HasErrors = HasErrors && ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
                     ExtraEco_Extra13Instance = new ExtraEco_Extra13BitField(_rawData.SubArray(11, 1));
-                    HasErrors = HasErrors && ExtraEco_Extra13Instance.HasErrors;
+                    HasErrors = HasErrors || ExtraEco_Extra13Instance.HasErrors;
                     FleckBlut_FleckColaInstance = new FleckBlut_FleckColaBitField(_rawData.SubArray(12, 1));
-                    HasErrors = HasErrors && FleckBlut_FleckColaInstance.HasErrors;
+                    HasErrors = HasErrors || FleckBlut_FleckColaInstance.HasErrors;
                     FleckEi_FleckFettInstance = new FleckEi_FleckFettBitField(_rawData.SubArray(13, 1));
-                    HasErrors = HasErrors && FleckEi_FleckFettInstance.HasErrors;
+                    HasErrors = HasErrors || FleckEi_FleckFettInstance.HasErrors;
                     FleckFleckenUniversal_FleckFruchtGemueseSaftInstance =
                         new FleckFleckenUniversal_FleckFruchtGemueseSaftBitField(_rawData.SubArray(14, 1));
-                    HasErrors = HasErrors && FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
+                    HasErrors = HasErrors || FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
                     FleckGemuese_FleckGrasInstance = new FleckGemuese_FleckGrasBitField(_rawData.SubArray(15, 1));
-                    HasErrors = HasErrors && FleckGemuese_FleckGrasInstance.HasErrors;
+                    HasErrors = HasErrors || FleckGemuese_FleckGrasInstance.HasErrors;
                     FleckKaffee_FleckKakaoInstance = new FleckKaffee_FleckKakaoBitField(_rawData.SubArray(16, 1));
-                    HasErrors = HasErrors && FleckKaffee_FleckKakaoInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKaffee_FleckKakaoInstance.HasErrors;
                     FleckKetchup_FleckKragenschmutzInstance =
                         new FleckKetchup_FleckKragenschmutzBitField(_rawData.SubArray(17, 1));
-                    HasErrors = HasErrors && FleckKetchup_FleckKragenschmutzInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKetchup_FleckKragenschmutzInstance.HasErrors;
                     FleckLippenstift_FleckMakeupInstance = new FleckLippenstift_FleckMakeupBitField(_rawData.SubArray(18, 1));
-                    HasErrors = HasErrors && FleckLippenstift_FleckMakeupInstance.HasErrors;
+                    HasErrors = HasErrors || FleckLippenstift_FleckMakeupInstance.HasErrors;
                     FleckMayonnaise_FleckObstInstance = new FleckMayonnaise_FleckObstBitField(_rawData.SubArray(19, 1));
-                    HasErrors = HasErrors && FleckMayonnaise_FleckObstInstance.HasErrors;
+                    HasErrors = HasErrors || FleckMayonnaise_FleckObstInstance.HasErrors;
                     FleckOelSchmiere_FleckRotweinInstance =
                         new FleckOelSchmiere_FleckRotweinBitField(_rawData.SubArray(20, 1));
-                    HasErrors = HasErrors && FleckOelSchmiere_FleckRotweinInstance.HasErrors;
+                    HasErrors = HasErrors || FleckOelSchmiere_FleckRotweinInstance.HasErrors;
                     FleckSandErde_FleckSchokoladeInstance = new FleckSandErde_FleckSchokoladeBitField(_rawData.SubArray(21, 1));
-                    HasErrors = HasErrors && FleckSandErde_FleckSchokoladeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSandErde_FleckSchokoladeInstance.HasErrors;
                     FleckSchweiss_FleckTeeInstance = new FleckSchweiss_FleckTeeBitField(_rawData.SubArray(22, 1));
-                    HasErrors = HasErrors && FleckSchweiss_FleckTeeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSchweiss_FleckTeeInstance.HasErrors;
                     FleckUrin_Fleck23Instance = new FleckUrin_Fleck23BitField(_rawData.SubArray(23, 1));
-                    HasErrors = HasErrors && FleckUrin_Fleck23Instance.HasErrors;
+                    HasErrors = HasErrors || FleckUrin_Fleck23Instance.HasErrors;
                     Fleck24_StartvorwahlInstance = new Fleck24_StartvorwahlBitField(_rawData.SubArray(24, 1));
-                    HasErrors = HasErrors && Fleck24_StartvorwahlInstance.HasErrors;
+                    HasErrors = HasErrors || Fleck24_StartvorwahlInstance.HasErrors;
                     MultiArtikel_ReserveInstance = new MultiArtikel_ReserveBitField(_rawData.SubArray(25, 1));
-                    HasErrors = HasErrors && MultiArtikel_ReserveInstance.HasErrors;
+                    HasErrors = HasErrors || MultiArtikel_ReserveInstance.HasErrors;
                 }
 
                 public UnterstuetzteParameter(byte[] databytes) : base(databytes, false)
@@ -278,67 +278,67 @@ namespace Dop.Dto
                     // Same 26 one-byte slices as the offset-based constructor; both lists must
                     // stay aligned.
                     Typ_ProgrammIDInstance = new Typ_ProgrammIDBitField(_rawData.SubArray(0, 1));
-                    HasErrors = HasErrors && Typ_ProgrammIDInstance.HasErrors;
+                    HasErrors = HasErrors || Typ_ProgrammIDInstance.HasErrors;
                     Temperatur_DrehzahlInstance = new Temperatur_DrehzahlBitField(_rawData.SubArray(1, 1));
-                    HasErrors = HasErrors && Temperatur_DrehzahlInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_DrehzahlInstance.HasErrors;
                     Verschmutzungsgrad_KapseldosierungInstance =
                         new Verschmutzungsgrad_KapseldosierungBitField(_rawData.SubArray(2, 1));
-                    HasErrors = HasErrors && Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
+                    HasErrors = HasErrors || Verschmutzungsgrad_KapseldosierungInstance.HasErrors;
                     AutoDosBehaelter1_AutoDosBehaelter2Instance =
                         new AutoDosBehaelter1_AutoDosBehaelter2BitField(_rawData.SubArray(3, 1));
-                    HasErrors = HasErrors && AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
+                    HasErrors = HasErrors || AutoDosBehaelter1_AutoDosBehaelter2Instance.HasErrors;
                     Mastercare_FavoritenNrInstance = new Mastercare_FavoritenNrBitField(_rawData.SubArray(4, 1));
-                    HasErrors = HasErrors && Mastercare_FavoritenNrInstance.HasErrors;
+                    HasErrors = HasErrors || Mastercare_FavoritenNrInstance.HasErrors;
                     ExtraEinweichen_ExtraVorwaescheInstance =
                         new ExtraEinweichen_ExtraVorwaescheBitField(_rawData.SubArray(5, 1));
-                    HasErrors = HasErrors && ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraEinweichen_ExtraVorwaescheInstance.HasErrors;
                     ExtraKurz_ExtraWasserPlusInstance = new ExtraKurz_ExtraWasserPlusBitField(_rawData.SubArray(6, 1));
-                    HasErrors = HasErrors && ExtraKurz_ExtraWasserPlusInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKurz_ExtraWasserPlusInstance.HasErrors;
                     ExtraSpuelStop_ExtraIntensivInstance =
                         new ExtraSpuelStop_ExtraIntensivBitField(_rawData.SubArray(7, 1));
-                    HasErrors = HasErrors && ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelStop_ExtraIntensivInstance.HasErrors;
                     ExtraSpuelenPlus_ExtraStaerkeStopInstance =
                         new ExtraSpuelenPlus_ExtraStaerkeStopBitField(_rawData.SubArray(8, 1));
-                    HasErrors = HasErrors && ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSpuelenPlus_ExtraStaerkeStopInstance.HasErrors;
                     ExtraKeineSeife_ExtraExtraLeiseInstance =
                         new ExtraKeineSeife_ExtraExtraLeiseBitField(_rawData.SubArray(9, 1));
-                    HasErrors = HasErrors && ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraKeineSeife_ExtraExtraLeiseInstance.HasErrors;
                     ExtraSchonen_ExtraDampfglaettenInstance =
                         new ExtraSchonen_ExtraDampfglaettenBitField(_rawData.SubArray(10, 1));
-                    HasErrors = HasErrors && ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
+                    HasErrors = HasErrors || ExtraSchonen_ExtraDampfglaettenInstance.HasErrors;
                     ExtraEco_Extra13Instance = new ExtraEco_Extra13BitField(_rawData.SubArray(11, 1));
-                    HasErrors = HasErrors && ExtraEco_Extra13Instance.HasErrors;
+                    HasErrors = HasErrors || ExtraEco_Extra13Instance.HasErrors;
                     FleckBlut_FleckColaInstance = new FleckBlut_FleckColaBitField(_rawData.SubArray(12, 1));
-                    HasErrors = HasErrors && FleckBlut_FleckColaInstance.HasErrors;
+                    HasErrors = HasErrors || FleckBlut_FleckColaInstance.HasErrors;
                     FleckEi_FleckFettInstance = new FleckEi_FleckFettBitField(_rawData.SubArray(13, 1));
-                    HasErrors = HasErrors && FleckEi_FleckFettInstance.HasErrors;
+                    HasErrors = HasErrors || FleckEi_FleckFettInstance.HasErrors;
                     FleckFleckenUniversal_FleckFruchtGemueseSaftInstance =
                         new FleckFleckenUniversal_FleckFruchtGemueseSaftBitField(_rawData.SubArray(14, 1));
-                    HasErrors = HasErrors && FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
+                    HasErrors = HasErrors || FleckFleckenUniversal_FleckFruchtGemueseSaftInstance.HasErrors;
                     FleckGemuese_FleckGrasInstance = new FleckGemuese_FleckGrasBitField(_rawData.SubArray(15, 1));
-                    HasErrors = HasErrors && FleckGemuese_FleckGrasInstance.HasErrors;
+                    HasErrors = HasErrors || FleckGemuese_FleckGrasInstance.HasErrors;
                     FleckKaffee_FleckKakaoInstance = new FleckKaffee_FleckKakaoBitField(_rawData.SubArray(16, 1));
-                    HasErrors = HasErrors && FleckKaffee_FleckKakaoInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKaffee_FleckKakaoInstance.HasErrors;
                     FleckKetchup_FleckKragenschmutzInstance =
                         new FleckKetchup_FleckKragenschmutzBitField(_rawData.SubArray(17, 1));
-                    HasErrors = HasErrors && FleckKetchup_FleckKragenschmutzInstance.HasErrors;
+                    HasErrors = HasErrors || FleckKetchup_FleckKragenschmutzInstance.HasErrors;
                     FleckLippenstift_FleckMakeupInstance = new FleckLippenstift_FleckMakeupBitField(_rawData.SubArray(18, 1));
-                    HasErrors = HasErrors && FleckLippenstift_FleckMakeupInstance.HasErrors;
+                    HasErrors = HasErrors || FleckLippenstift_FleckMakeupInstance.HasErrors;
                     FleckMayonnaise_FleckObstInstance = new FleckMayonnaise_FleckObstBitField(_rawData.SubArray(19, 1));
-                    HasErrors = HasErrors && FleckMayonnaise_FleckObstInstance.HasErrors;
+                    HasErrors = HasErrors || FleckMayonnaise_FleckObstInstance.HasErrors;
                     FleckOelSchmiere_FleckRotweinInstance =
                         new FleckOelSchmiere_FleckRotweinBitField(_rawData.SubArray(20, 1));
-                    HasErrors = HasErrors && FleckOelSchmiere_FleckRotweinInstance.HasErrors;
+                    HasErrors = HasErrors || FleckOelSchmiere_FleckRotweinInstance.HasErrors;
                     FleckSandErde_FleckSchokoladeInstance = new FleckSandErde_FleckSchokoladeBitField(_rawData.SubArray(21, 1));
-                    HasErrors = HasErrors && FleckSandErde_FleckSchokoladeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSandErde_FleckSchokoladeInstance.HasErrors;
                     FleckSchweiss_FleckTeeInstance = new FleckSchweiss_FleckTeeBitField(_rawData.SubArray(22, 1));
-                    HasErrors = HasErrors && FleckSchweiss_FleckTeeInstance.HasErrors;
+                    HasErrors = HasErrors || FleckSchweiss_FleckTeeInstance.HasErrors;
                     FleckUrin_Fleck23Instance = new FleckUrin_Fleck23BitField(_rawData.SubArray(23, 1));
-                    HasErrors = HasErrors && FleckUrin_Fleck23Instance.HasErrors;
+                    HasErrors = HasErrors || FleckUrin_Fleck23Instance.HasErrors;
                     Fleck24_StartvorwahlInstance = new Fleck24_StartvorwahlBitField(_rawData.SubArray(24, 1));
-                    HasErrors = HasErrors && Fleck24_StartvorwahlInstance.HasErrors;
+                    HasErrors = HasErrors || Fleck24_StartvorwahlInstance.HasErrors;
                     MultiArtikel_ReserveInstance = new MultiArtikel_ReserveBitField(_rawData.SubArray(25, 1));
-                    HasErrors = HasErrors && MultiArtikel_ReserveInstance.HasErrors;
+                    HasErrors = HasErrors || MultiArtikel_ReserveInstance.HasErrors;
                 }
 
                 public Typ_ProgrammIDBitField Typ_ProgrammIDInstance { get; set; }
@@ -788,19 +788,19 @@ namespace Dop.Dto
                 {
                     // The temperature mask follows the five count bytes at 0–4.
                     Temperatur_BitFieldInstance = new Temperatur_BitFieldBitField(_rawData.SubArray(5, 4));
-                    HasErrors = HasErrors && Temperatur_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_BitFieldInstance.HasErrors;
                     // The spin mask follows directly at 9–12. The lists start at 13.
                     Drehzahl_BitFieldInstance = new Drehzahl_BitFieldBitField(_rawData.SubArray(9, 4));
-                    HasErrors = HasErrors && Drehzahl_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Drehzahl_BitFieldInstance.HasErrors;
                 }
 
                 public MoeglicheParameter(byte[] databytes) : base(databytes, false)
                 {
                     // Same slices as the offset-based constructor.
                     Temperatur_BitFieldInstance = new Temperatur_BitFieldBitField(_rawData.SubArray(5, 4));
-                    HasErrors = HasErrors && Temperatur_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Temperatur_BitFieldInstance.HasErrors;
                     Drehzahl_BitFieldInstance = new Drehzahl_BitFieldBitField(_rawData.SubArray(9, 4));
-                    HasErrors = HasErrors && Drehzahl_BitFieldInstance.HasErrors;
+                    HasErrors = HasErrors || Drehzahl_BitFieldInstance.HasErrors;
                 }
 
                 public Temperatur_BitFieldBitField Temperatur_BitFieldInstance { get; set; }
@@ -964,14 +964,14 @@ namespace Dop.Dto
                     // The validity mask sits after the last value byte at 23, at the end of the
                     // block.
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(24, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public Attribute(byte[] databytes) : base(databytes, false)
                 {
                     // Same slice as the offset-based constructor.
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(24, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public class BitField0BitField : BaseDopObject
@@ -1050,13 +1050,13 @@ namespace Dop.Dto
                     length)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public Bedienanforderungen(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                 }
 
                 public class BitField0BitField : BaseDopObject
@@ -1126,17 +1126,17 @@ namespace Dop.Dto
                 public HinweiseSLT(byte[] databytes, int offset, int length) : base(databytes, false, offset, length)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public HinweiseSLT(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public class BitField0BitField : BaseDopObject
@@ -1241,17 +1241,17 @@ namespace Dop.Dto
                 public HinweiseBAE(byte[] databytes, int offset, int length) : base(databytes, false, offset, length)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public HinweiseBAE(byte[] databytes) : base(databytes, false)
                 {
                     BitField0Instance = new BitField0BitField(_rawData.SubArray(0, 4));
-                    HasErrors = HasErrors && BitField0Instance.HasErrors;
+                    HasErrors = HasErrors || BitField0Instance.HasErrors;
                     BitField1Instance = new BitField1BitField(_rawData.SubArray(4, 4));
-                    HasErrors = HasErrors && BitField1Instance.HasErrors;
+                    HasErrors = HasErrors || BitField1Instance.HasErrors;
                 }
 
                 public class BitField0BitField : BaseDopObject
@@ -1889,23 +1889,23 @@ namespace Dop.Dto
                 // 82+28=110, 110+4=114, 114+8=122, 122+8=130, 130+2=132, 132+4=136. The whole
                 // payload is therefore 136 bytes.
                 AktiveParameterInstance = new AktiveParameter(_rawData, 0, 25);
-                HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+                HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
                 UnterstuetzteParameterInstance = new UnterstuetzteParameter(_rawData, 25, 26);
-                HasErrors = HasErrors && UnterstuetzteParameterInstance.HasErrors;
+                HasErrors = HasErrors || UnterstuetzteParameterInstance.HasErrors;
                 MoeglicheParameterInstance = new MoeglicheParameter(_rawData, 51, 31);
-                HasErrors = HasErrors && MoeglicheParameterInstance.HasErrors;
+                HasErrors = HasErrors || MoeglicheParameterInstance.HasErrors;
                 AttributeInstance = new Attribute(_rawData, 82, 28);
-                HasErrors = HasErrors && AttributeInstance.HasErrors;
+                HasErrors = HasErrors || AttributeInstance.HasErrors;
                 BedienanforderungenInstance = new Bedienanforderungen(_rawData, 110, 4);
-                HasErrors = HasErrors && BedienanforderungenInstance.HasErrors;
+                HasErrors = HasErrors || BedienanforderungenInstance.HasErrors;
                 HinweiseSLTInstance = new HinweiseSLT(_rawData, 114, 8);
-                HasErrors = HasErrors && HinweiseSLTInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseSLTInstance.HasErrors;
                 HinweiseBAEInstance = new HinweiseBAE(_rawData, 122, 8);
-                HasErrors = HasErrors && HinweiseBAEInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseBAEInstance.HasErrors;
                 WaschmittelempfehlungenInstance = new Waschmittelempfehlungen(_rawData, 130, 2);
-                HasErrors = HasErrors && WaschmittelempfehlungenInstance.HasErrors;
+                HasErrors = HasErrors || WaschmittelempfehlungenInstance.HasErrors;
                 ParamResultInstance = new ParamResult(_rawData, 132, 4);
-                HasErrors = HasErrors && ParamResultInstance.HasErrors;
+                HasErrors = HasErrors || ParamResultInstance.HasErrors;
             }
 
             public WA_Programmwahl_Setzen(byte[] databytes) : base(databytes, false)
@@ -1913,23 +1913,23 @@ namespace Dop.Dto
                 // Same block layout as the offset-based constructor. Keep the two in step, since
                 // each block's offsets are relative to its own start.
                 AktiveParameterInstance = new AktiveParameter(_rawData, 0, 25);
-                HasErrors = HasErrors && AktiveParameterInstance.HasErrors;
+                HasErrors = HasErrors || AktiveParameterInstance.HasErrors;
                 UnterstuetzteParameterInstance = new UnterstuetzteParameter(_rawData, 25, 26);
-                HasErrors = HasErrors && UnterstuetzteParameterInstance.HasErrors;
+                HasErrors = HasErrors || UnterstuetzteParameterInstance.HasErrors;
                 MoeglicheParameterInstance = new MoeglicheParameter(_rawData, 51, 31);
-                HasErrors = HasErrors && MoeglicheParameterInstance.HasErrors;
+                HasErrors = HasErrors || MoeglicheParameterInstance.HasErrors;
                 AttributeInstance = new Attribute(_rawData, 82, 28);
-                HasErrors = HasErrors && AttributeInstance.HasErrors;
+                HasErrors = HasErrors || AttributeInstance.HasErrors;
                 BedienanforderungenInstance = new Bedienanforderungen(_rawData, 110, 4);
-                HasErrors = HasErrors && BedienanforderungenInstance.HasErrors;
+                HasErrors = HasErrors || BedienanforderungenInstance.HasErrors;
                 HinweiseSLTInstance = new HinweiseSLT(_rawData, 114, 8);
-                HasErrors = HasErrors && HinweiseSLTInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseSLTInstance.HasErrors;
                 HinweiseBAEInstance = new HinweiseBAE(_rawData, 122, 8);
-                HasErrors = HasErrors && HinweiseBAEInstance.HasErrors;
+                HasErrors = HasErrors || HinweiseBAEInstance.HasErrors;
                 WaschmittelempfehlungenInstance = new Waschmittelempfehlungen(_rawData, 130, 2);
-                HasErrors = HasErrors && WaschmittelempfehlungenInstance.HasErrors;
+                HasErrors = HasErrors || WaschmittelempfehlungenInstance.HasErrors;
                 ParamResultInstance = new ParamResult(_rawData, 132, 4);
-                HasErrors = HasErrors && ParamResultInstance.HasErrors;
+                HasErrors = HasErrors || ParamResultInstance.HasErrors;
             }
         }
     }
