@@ -151,7 +151,7 @@ namespace Dop.Dto
                     /// The reserve span starts after the five stain flags and is not meant as an
                     /// on/off value, despite the enum type.
                     /// </summary>
-                    public Enumerations.EinAusEnum Reserve => (Enumerations.EinAusEnum)GetBits(5, 28);
+                    public Enumerations.EinAusEnum Reserve => (Enumerations.EinAusEnum)GetBits(5, 27);
                 }
 
                 /// <summary>
@@ -1214,7 +1214,7 @@ namespace Dop.Dto
 
                     public Enumerations.AktivInaktivEnum Beladungpruefen => (Enumerations.AktivInaktivEnum)GetBits(26, 1);
 
-                    public Enumerations.AktivInaktivEnum reserviert => (Enumerations.AktivInaktivEnum)GetBits(27, 6);
+                    public Enumerations.AktivInaktivEnum reserviert => (Enumerations.AktivInaktivEnum)GetBits(27, 5);
                 }
 
                 public class BitField1BitField : BaseDopObject
@@ -1651,8 +1651,8 @@ namespace Dop.Dto
                     /// </summary>
                     public int Reserve
                     {
-                        get => GetBits(5, 28);
-                        set { _rawData = SetBits(5, 28, value); }
+                        get => GetBits(5, 27);
+                        set { _rawData = SetBits(5, 27, value); }
                     }
 
                     public override string ToString()
