@@ -1264,8 +1264,8 @@ namespace Dop.Dto.Dop.Dto.WM
                 #region Bits 26 to 27 Beladung_pruefen
                 public Enumerations.AktivInaktivEnum Beladungpruefen { get { return (Enumerations.AktivInaktivEnum)this.GetBits(26, 1); } }
                 #endregion
-                #region Bits 27 to 33 reserviert
-                public Enumerations.AktivInaktivEnum reserviert { get { return (Enumerations.AktivInaktivEnum)this.GetBits(27, 6); } }
+                #region Bits 27 to 32 reserviert
+                public Enumerations.AktivInaktivEnum reserviert { get { return (Enumerations.AktivInaktivEnum)this.GetBits(27, 5); } }
                 #endregion
             }
             #endregion
