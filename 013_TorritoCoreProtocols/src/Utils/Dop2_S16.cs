@@ -16,6 +16,7 @@ namespace Torrito.Core.Protocols.Utils
 		public Dop2_S16(UInt16 id, Int16 data)
 			: base(id, 0x6, BitConverter.GetBytes(data))
 		{
+			Array.Reverse(Data);
 		}
 
         /// <summary>
