@@ -16,6 +16,7 @@ namespace Torrito.Core.Protocols.Utils
 		public Dop2_E32(UInt16 id, UInt32 data)
 			: base(id, 0xa, BitConverter.GetBytes(data))
 		{
+			Array.Reverse(Data);
 		}
 
         /// <summary>
