@@ -16,6 +16,7 @@ namespace Torrito.Core.Protocols.Utils
 		public Dop2_E64(UInt16 id, UInt64 data)
 			: base(id, 0xd, BitConverter.GetBytes(data))
 		{
+			Array.Reverse(Data);
 		}
 
         /// <summary>
