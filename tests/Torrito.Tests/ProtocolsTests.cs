@@ -111,6 +111,18 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public void DelayedStartValueArray_IsReadBigEndianAndWrittenBack()
+        {
+            var bytes = Obj(Attr(1, 0x02, 0), Attr(2, 0x0B, new byte[8]), Attr(3, 0x0B, 0, 0, 0, 0, 0, 0, 0x05, 0xA0),
+                Attr(4, 0x0B, new byte[8]), Attr(5, 0x02, 2), Attr(6, 0x1B, 0, 2, 0, 0, 0, 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0, 0, 120),
+                Attr(7, 0x12, 0, 0), Attr(8, 0x04, 3));
+            var delayedStart = new WM.GLOBAL_GenericParameterValueArrayU64Ext(bytes);
+
+            Assert.Equal(new List<ulong> { 60, 120 }, delayedStart.ParameterArrayField.GetData());
+            Assert.Equal(bytes, delayedStart.GetAsByte());
+        }
+
+        [Fact]
         public void UnknownAttributeType_MarksTheObjectAsFaulty()
         {
             var parsed = new Dop2Object(Obj(Attr(1, 0x02, 7), Attr(2, 0x30, 0)));
