@@ -34,6 +34,7 @@ namespace Torrito.Order.Droid.Adapter
         private Activity _activity;
         private ForeignOrderViewHolder_Button _userAccountViewHolder_Button;
         private readonly Dictionary<RecyclerView.ViewHolder, string> _boundFieldNames = new Dictionary<RecyclerView.ViewHolder, string>();
+        private readonly HashSet<RecyclerView.ViewHolder> _messageHolders = new HashSet<RecyclerView.ViewHolder>();
         #endregion
 
         public ForeignOrderContactAdapter(Activity activity, ForeignOrderContactViewModel viewModel,
@@ -112,9 +113,15 @@ namespace Torrito.Order.Droid.Adapter
                         editText.SetSingleLine(false);
 
                         // The hint for Message is shown only while the field is empty and
-                        // unfocused. Gaining focus or holding text clears it.
+                        // unfocused. Gaining focus or holding text clears it. A holder gets this
+                        // handler once, and it acts only while the holder shows Message.
+                        if (_messageHolders.Add(stringViewHolder))
                         stringViewHolder.FocusChange += (sender, e) =>
                         {
+                            if (_boundFieldNames[stringViewHolder] != "Message")
+                            {
+                                return;
+                            }
                             if (!e.HasFocus && string.IsNullOrEmpty(stringViewHolder.TextFieldValue))
                             {
                                 stringViewHolder.Placeholder = placeholder;
