@@ -178,6 +178,8 @@ namespace Torrito.Tests
         {
             var videos = _app.Create<HowToVideosOverviewViewModel>();
             videos.LoadContentAsync().Wait();
+            // A refresh loads the first page again.
+            videos.LoadContentAsync().Wait();
             var video = Assert.IsType<VideoItemViewModel>(Assert.Single(videos.Content));
 
             video.StartPlaybackCommand.Execute(null);
