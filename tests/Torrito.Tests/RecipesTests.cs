@@ -92,6 +92,19 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public void Filter_AfterAReloadTheOpenGroupOpensAgain()
+        {
+            var filter = _app.Create<FilterOverviewViewModel>();
+            filter.LoadContentAsync().Wait();
+            filter.LoadContentAsync().Wait();
+            var diet = filter.FilterHeaders[0];
+            diet.ExpandCommand.Execute(diet.Id);
+
+            Assert.True(diet.IsExpanded);
+            Assert.Contains(filter.FilterContent[0], filter.Content);
+        }
+
+        [Fact]
         public void Filter_CountAfterAClearedSearchLeavesTheOldTermOut()
         {
             var search = _app.Create<RecipesSearchViewModel>();
