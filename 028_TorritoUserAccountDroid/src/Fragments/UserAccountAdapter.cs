@@ -87,14 +87,17 @@ namespace Torrito.UserAccount.Droid.Fragments
                 case (int)FieldViewTypeEnum.PASSWORD:
                     var viewHolder_Password = holder as UserAccountViewHolder_Text;
                     viewHolder_Password.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
+                    _holderFieldNames[holder] = null;
                     viewHolder_Password.TextFieldValue = _viewModel.GetUserPropertyData<string>(fieldName);
                     // The password field shows the bare label without the placeholder suffix used
                     // by the other fields.
                     viewHolder_Password.Placeholder = item.Label;
                     viewHolder_Password.IsTextFieldEnabled = isEditable;
-                    viewHolder_Password.TextChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_Password.TextChanged += ((sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData(fieldName, e.Text.ToString());
+                        if (_holderFieldNames[holder] == null) return;
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], e.Text.ToString());
 
                         // The view model is written first, so PasswordValidationResult reflects
                         // the text just entered. The error is cleared with null once the password
@@ -153,12 +156,15 @@ namespace Torrito.UserAccount.Droid.Fragments
                 case (int)FieldViewTypeEnum.BOOLEAN:
                     var viewHolder_Boolean = holder as UserAccountViewHolder_Boolean;
                     viewHolder_Boolean.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
+                    _holderFieldNames[holder] = null;
                     viewHolder_Boolean.IsSwitchChecked = _viewModel.GetUserPropertyData<bool>(fieldName);
                     viewHolder_Boolean.IsSwitchEnabled = isEditable;
                     viewHolder_Boolean.Text = label;
-                    viewHolder_Boolean.CheckedChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_Boolean.CheckedChanged += ((sender, e) =>
                     {
-                        _viewModel.SetUserPropertyData(fieldName, e.IsChecked);
+                        if (_holderFieldNames[holder] == null) return;
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], e.IsChecked);
                     });
                     break;
                 case (int)FieldViewTypeEnum.DATE:
@@ -170,11 +176,12 @@ namespace Torrito.UserAccount.Droid.Fragments
                     viewHolder_Date.TextFieldValue = date.HasValue ? date.Value.ToString("MM/dd/yy") : string.Empty;
                     viewHolder_Date.Placeholder = label;
                     viewHolder_Date.IsTextFieldEnabled = isEditable;
-                    viewHolder_Date.DateValueChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_Date.DateValueChanged += ((sender, e) =>
                     {
                         // The event argument is cast to a nullable DateTime, so the model property
                         // is set as DateTime?.
-                        _viewModel.SetUserPropertyData(fieldName, (DateTime?)e);
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], (DateTime?)e);
                     });
                     break;
                 case (int)FieldViewTypeEnum.DROP_DOWN_LIST_TITLE:
@@ -182,15 +189,18 @@ namespace Torrito.UserAccount.Droid.Fragments
                     viewHolder_DropDownList_Title.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
                     // The model stores the title key, while the field shows its display value.
                     // When the key has no match, or CustomerTitles is null, the field is empty.
+                    _holderFieldNames[holder] = null;
                     viewHolder_DropDownList_Title.TextFieldValue = _viewModel.CustomerTitles?.FirstOrDefault(x => x.Key == _viewModel.GetUserPropertyData<string>(fieldName))?.Value ?? string.Empty;
                     viewHolder_DropDownList_Title.Placeholder = label;
                     viewHolder_DropDownList_Title.IsTextFieldEnabled = isEditable;
-                    viewHolder_DropDownList_Title.ValueChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_DropDownList_Title.ValueChanged += ((sender, e) =>
                     {
+                        if (_holderFieldNames[holder] == null) return;
                         // The chosen display text is mapped back to its key. Text with no matching
                         // entry stores an empty string.
                         string value = _viewModel.CustomerTitles?.FirstOrDefault(x => x.Value == e.Text.ToString())?.Key ?? string.Empty;
-                        _viewModel.SetUserPropertyDataWithTitleChange(fieldName, value);
+                        _viewModel.SetUserPropertyDataWithTitleChange(_holderFieldNames[holder], value);
                     });
 
                     // The adapter is rebuilt from CustomerTitles on every bind, so it always
@@ -203,16 +213,19 @@ namespace Torrito.UserAccount.Droid.Fragments
                     viewHolder_DropDownList.ContentDescription = Torrito.Client.TestIds.TestIds.UserAccountCellPrefix + fieldName + Torrito.Client.TestIds.TestIds.UserAccountCellSuffix;
                     // The shown value is read from the fixed property "ExclusiveListSelectedValue"
                     // with the extra true flag, not from this item's ModelName.
+                    _holderFieldNames[holder] = null;
                     viewHolder_DropDownList.TextFieldValue = _viewModel.ExclusiveListValues?.FirstOrDefault(x => x.Key == _viewModel.GetUserPropertyData<string>("ExclusiveListSelectedValue", true))?.Value ?? string.Empty;
                     viewHolder_DropDownList.Placeholder = label;
                     viewHolder_DropDownList.IsTextFieldEnabled = isEditable;
-                    viewHolder_DropDownList.ValueChanged += ((sender, e) =>
+                    _holderFieldNames[holder] = fieldName;
+                    if (isNewHolder) viewHolder_DropDownList.ValueChanged += ((sender, e) =>
                     {
+                        if (_holderFieldNames[holder] == null) return;
                         // The selected display text is mapped back to its ExclusiveListValues
                         // entry, and that entry's key is stored with the true flag.
                         var item_DropDownList = _viewModel.ExclusiveListValues?.FirstOrDefault(x => x.Value == e.Text.ToString());
 
-                        _viewModel.SetUserPropertyData(fieldName, item_DropDownList.Key, true);
+                        _viewModel.SetUserPropertyData(_holderFieldNames[holder], item_DropDownList.Key, true);
                     });
 
                     viewHolder_DropDownList.DropDownList.Adapter = new ArrayAdapter<ExclusiveListItem>(_activity, Resource.Layout.accountholder_drop_down_list_holder, Resource.Id.accountholder_drop_down_list_holder_textview, _viewModel.ExclusiveListValues);
