@@ -22,6 +22,7 @@ using Torrito.Settings.ViewModels.Gateways;
 using Torrito.Settings.ViewModels.Gateways.Items;
 using Torrito.Settings.ViewModels.MyAppliancesDetails;
 using Torrito.Settings.ViewModels.MyAppliancesInformations;
+using Torrito.Settings.ViewModels.MyAppliancesNetworkSettings;
 using Torrito.Settings.ViewModels.RegisterAppliances;
 using Torrito.Settings.ViewModels.SettingsOverview;
 using Torrito.Settings.ViewModels.UpdateAppliances;
@@ -104,6 +105,19 @@ namespace Torrito.Tests
             informations.Init(device.ToModel(), "gateway-0001");
             var remoteAccess = (Torrito.Application.Base.ViewModels.ListItems.KeyValueItemViewModel)informations.Content[1];
             await Eventually(() => remoteAccess.Value == "APP__APPLIANCES_DEVICENAME_LIST4_ENTRY1_VALUE1__INFO".Localize());
+        }
+
+        [Fact]
+        public async Task NetworkSettings_TheLoadedOnesAreValid_AnInvalidAddressKeepsTheFormInvalidWhileAnotherIsEdited()
+        {
+            // The gateway's settings in the cloud stand-in have no second DNS server.
+            var settings = new MyAppliancesNetworkSettingsViewModel(new HostNetworkSettingsService(_client), _online);
+            await settings.LoadDataAsync("gateway-0001");
+            Assert.Equal("127.0.0.1", settings.IpAddress);
+            Assert.True(settings.IsFormValid);
+            settings.IpAddress = "127.0.0";
+            settings.Router = "192.168.0.1";
+            Assert.False(settings.IsFormValid);
         }
 
         [Fact]
