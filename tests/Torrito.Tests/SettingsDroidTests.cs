@@ -21,6 +21,7 @@ using Torrito.Settings.Droid.Activities;
 using Torrito.Application.Droid.Base.Views;
 using Torrito.Settings.Droid.Controls;
 using Torrito.Settings.Droid.Fragments;
+using Torrito.Settings.Droid.Fragments.MyAppliancesDetails;
 using Torrito.Settings.Droid.Fragments.MyAppliancesList;
 using Torrito.Settings.Droid.Fragments.RegisterAppliances;
 using Torrito.Settings.Droid.Views.ViewHolders;
@@ -216,6 +217,21 @@ namespace Torrito.Tests
             details = Assert.IsType<DeviceSettingsOverlayActivity>(ActivityHost.RunNext());
             StartupDroidTests.Eventually(() => details.Title == next);
             Assert.Equal(next, details.Title);
+        }
+
+        [Fact]
+        public async Task ChangeName_ForAConnectedApplianceSaveIsEnabled_AndTheNewNameReachesTheCloud()
+        {
+            var activity = await OpenSettings();
+            activity.ShowFragment(MyAppliancesChangeNameFragment.CreateInstance("001700000017", "Coffee maker"), "change_name");
+            var screen = activity.SupportFragmentManager.FindFragmentByTag("change_name").View;
+            screen.FindViewById<EditText>(Resource.Id.myappliancesedit_appliancename_edit).Text = "Kitchen";
+            var save = screen.FindViewById<Button>(Resource.Id.myappliancesedit_changename_button);
+            StartupDroidTests.Eventually(() => save.Enabled);
+            Assert.True(save.Tap());
+            string Name() => GlobalAppContext.Instance.DeviceCloudService.GetDeviceAsync("001700000017").Result.DeviceIdentification.DeviceName;
+            StartupDroidTests.Eventually(() => Name() == "Kitchen");
+            Assert.Equal("Kitchen", Name());
         }
 
         [Fact]
