@@ -44,7 +44,7 @@ namespace Torrito.Tests
             var fragment = activity.SupportFragmentManager.Fragments.OfType<UserAccountFragment>().Single();
             StartupDroidTests.Eventually(() => fragment.ViewModel.IsDataLoaded && !fragment.ViewModel.IsDataLoading);
             var list = fragment.View.FindViewById<RecyclerView>(Resource.Id.viewaccount_accountfields_recyclerview);
-            // A layout pass binds every row again (and the adapter adds its handlers again): only when rows are missing.
+            // A layout pass binds every row again: only when rows are missing.
             bool Laid() => list.GetAdapter() is UserAccountAdapter adapter && list.FindViewHolderForAdapterPosition(adapter.ItemCount - 1) != null;
             StartupDroidTests.Eventually(() =>
             {
@@ -81,6 +81,8 @@ namespace Torrito.Tests
             await Assert.ThrowsAsync<RestResponseException>(() => GlobalAppContext.Instance.LoginService.LoginAsync("kim@example.com", "ab12cdef"));
 
             Row<UserAccountViewHolder_Text>(list, "LastName").TextFieldValue = "Example";
+            // The title row leaves, so the rows are bound again, each to the field one row up: each keeps its own value (the first name read back below).
+            ((UserAccountAdapter)list.GetAdapter()).Items.RemoveAt(0);
             Assert.True(register.Tap());
             StartupDroidTests.Eventually(() => form.IsFinishing);
             Assert.Same(startup, ActivityHost.Current);
