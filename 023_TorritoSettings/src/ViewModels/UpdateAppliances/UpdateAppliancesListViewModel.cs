@@ -155,7 +155,7 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
                 try 
                 {
                     UpdateButtonEnabled = false;
-                    await _gatewayService.UpdateGateways(true).ConfigureAwait(false);
+                    await _gatewayService.UpdateGateways(true);
                     // The timer starts only when the update request completes. If the request
                     // throws, no polling happens.
                     _timer.StartTime(TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10));
@@ -186,7 +186,7 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
                 // refreshed. If either step throws, the button stays disabled.
                 UpdateButtonEnabled = false;
 
-                IList<Gateway> gateways = await _gatewayService.GetGatewaysAsync(true).ConfigureAwait(false); ;
+                IList<Gateway> gateways = await _gatewayService.GetGatewaysAsync(true); ;
                 UpdateGateWays(gateways);
 
                 await _settingsBadgeCountViewModel.UpdateAsync();
