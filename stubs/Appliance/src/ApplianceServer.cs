@@ -234,6 +234,6 @@ namespace Appliance
         }
 
         /// <summary>Spaces before the closing brace up to a multiple of 16, as the app pads.</summary>
-        static string Pad(string json) => json.Length % 16 == 0 ? json : json.Insert(json.Length - 1, new string(' ', 16 - json.Length % 16));
+        static string Pad(string json) => Encoding.UTF8.GetByteCount(json) % 16 == 0 ? json : json.Insert(json.Length - 1, new string(' ', 16 - Encoding.UTF8.GetByteCount(json) % 16));
     }
 }
