@@ -104,12 +104,12 @@ namespace Torrito.Appliances.ViewModels
         protected override async Task UpdateAppSpecAsync()
         {
             WashingMachineDetails = await Connection.GetExtendedDetailsAsync<WashingMachine>();
-            // Fill levels and insert flags are read through BaseWashingMachine; the containers and
-            // their values must be present or this throws.
+            // Fill levels are read through BaseWashingMachine; the containers and their levels must
+            // be present or this throws. Like the getters, a missing inserted state counts as not present.
             var containerOneFillLevel = ((BaseWashingMachine)WashingMachineDetails).ContainerOne.FillLevel.Value.RoundUpToDecimal();
             var containerTwoFillLevel = ((BaseWashingMachine)WashingMachineDetails).ContainerTwo.FillLevel.Value.RoundUpToDecimal();
-            var containerOneIsInserted = ((BaseWashingMachine) WashingMachineDetails).ContainerOne.IsInserted.Value;
-            var containerTwoIsInserted = ((BaseWashingMachine) WashingMachineDetails).ContainerTwo.IsInserted.Value;
+            var containerOneIsInserted = Cartridge1Plugged.GetValueOrDefault();
+            var containerTwoIsInserted = Cartridge2Plugged.GetValueOrDefault();
 
             // The cartridge texts come from the details loaded just above, so they match the fill
             // levels passed on.
