@@ -177,6 +177,16 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task DishwasherExtra_TappedBeforeTheProgrammeSelectionIsRead_SendsNothing()
+        {
+            await StartAsync();
+            var dishwasher = new T8DishWasherViewModel(_dispatcher, _repository, _client, new TelemetryService());
+            // The options popup's tap on an extra while the screen holds no programme selection yet.
+            dishwasher.OptionsSelectionViewModel.SelectExtra(T8DishWasherExtrasType.DryPlus);
+            Assert.Empty(_cloud.Actions);
+        }
+
+        [Fact]
         public async Task Pairing_UpdateInformation_IsDecryptedAndItsSignatureChecked()
         {
             var groupKey = string.Concat(Enumerable.Repeat("0123456789ABCDEF", 8));
