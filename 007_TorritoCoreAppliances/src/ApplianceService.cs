@@ -100,14 +100,13 @@ namespace Torrito.Core.Appliances
             if (actionNames == null && propertyNames == null)
             {
 
-                // With no spec or no actions, these selectors yield null and the helpers throw
-                // ArgumentNullException, so an appliance whose spec lacks a section cannot be
-                // observed without a filter.
-                appliance = AddToObservedActionNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Key));
-                appliance = AddToObservedActions(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Value));
+                // With no spec or no section, these selectors yield null and an empty sequence is
+                // passed instead, so nothing is added for the missing section.
+                appliance = AddToObservedActionNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Key) ?? Enumerable.Empty<ActionName>());
+                appliance = AddToObservedActions(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Actions?.Select((a) => a.Value) ?? Enumerable.Empty<DeviceAction>());
 
-                appliance = AddToObservedPropertyNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Key));
-                appliance = AddToObservedProperties(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Value));
+                appliance = AddToObservedPropertyNames(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Key) ?? Enumerable.Empty<PropertyName>());
+                appliance = AddToObservedProperties(appliance, observerIdentifier, appSpec?.DeviceFunctions?.Properties?.Select((p) => p.Value) ?? Enumerable.Empty<Property>());
 
             }
             else
@@ -119,14 +118,14 @@ namespace Torrito.Core.Appliances
                     // the matching spec entries become observed actions, so the name list can be
                     // larger than the list of actions that get evaluated.
                     appliance = AddToObservedActionNames(appliance, observerIdentifier, actionNames);
-                    var actions = appSpec?.DeviceFunctions?.Actions?.Where((a) => actionNames.Contains(a.Key))?.Select((kv) => kv.Value).ToList();
+                    var actions = appSpec?.DeviceFunctions?.Actions?.Where((a) => actionNames.Contains(a.Key))?.Select((kv) => kv.Value).ToList() ?? new List<DeviceAction>();
                     appliance = AddToObservedActions(appliance, observerIdentifier, actions);
                 }
 
                 if (propertyNames?.Any() == true)
                 {
                     appliance = AddToObservedPropertyNames(appliance, observerIdentifier, propertyNames);
-                    var properties = appSpec?.DeviceFunctions?.Properties?.Where((p) => propertyNames.Contains(p.Key))?.Select((kv) => kv.Value).ToList();
+                    var properties = appSpec?.DeviceFunctions?.Properties?.Where((p) => propertyNames.Contains(p.Key))?.Select((kv) => kv.Value).ToList() ?? new List<Property>();
                     appliance = AddToObservedProperties(appliance, observerIdentifier, properties);
                 }
             }
@@ -504,6 +503,7 @@ namespace Torrito.Core.Appliances
                 }
 
                 var actionName = action.Name;
+                appliance.AllEvaluatedActions.Remove(actionName);
                 foreach (var write in action.Write)
                 {
                     // Unlike property writes, where an empty condition means writable, an action
@@ -555,6 +555,7 @@ namespace Torrito.Core.Appliances
 
             foreach (var property in observed)
             {
+                appliance.AllEvaluatedReadProperties.Remove(property.Name);
                 foreach (var read in property.Read)
                 {
                     try
@@ -567,6 +568,7 @@ namespace Torrito.Core.Appliances
                     }
                 }
 
+                appliance.AllEvaluatedWriteProperties.Remove(property.Name);
                 foreach (var write in property.Write)
                 {
                     try
@@ -720,8 +722,8 @@ namespace Torrito.Core.Appliances
                     }
                 }
 
-                // Collects every evaluated write per property. Entries are appended on every
-                // evaluation run and are never cleared here.
+                // Collects every evaluated write per property. Entries are appended during an
+                // evaluation run, and EvaluateProperties clears them before each run.
                 if (appliance.AllEvaluatedWriteProperties.ContainsKey(propertyName))
                 {
                     appliance.AllEvaluatedWriteProperties[propertyName].Add(new WriteValueContainer() { write = write, domainProperty = domainProperty });

@@ -155,7 +155,7 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
                 try 
                 {
                     UpdateButtonEnabled = false;
-                    await _gatewayService.UpdateGateways(true).ConfigureAwait(false);
+                    await _gatewayService.UpdateGateways(true);
                     // The timer starts only when the update request completes. If the request
                     // throws, no polling happens.
                     _timer.StartTime(TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10));
@@ -179,23 +179,22 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
         {
             try
             {
-                // IsDataLoaded ends false in finally as well, so a successful load never sets it
-                // to true.
+                // IsDataLoaded is reset here and set to true only once the load succeeds.
                 IsDataLoaded = false;
                 IsDataLoading = true;
                 // The button stays disabled until the gateways and the badge count have both been
                 // refreshed. If either step throws, the button stays disabled.
                 UpdateButtonEnabled = false;
 
-                IList<Gateway> gateways = await _gatewayService.GetGatewaysAsync(true).ConfigureAwait(false); ;
+                IList<Gateway> gateways = await _gatewayService.GetGatewaysAsync(true); ;
                 UpdateGateWays(gateways);
 
                 await _settingsBadgeCountViewModel.UpdateAsync();
                 UpdateButtonEnabled = true;
+                IsDataLoaded = true;
             }
             finally
             {
-                IsDataLoaded = false;
                 IsDataLoading = false;
             }
         }
