@@ -34,8 +34,7 @@ namespace Torrito.Appliances.Services.Pairing
             var requestKeyBytes = StringOfHexValuesToByteArray(key);
             var requestInitializationVectorBytes = StringOfHexValuesToByteArray(initializationVector);
             var decryptedMessage = _cryptoProvider.CreateDecryptedMessage(requestKeyBytes, data, requestInitializationVectorBytes);
-            var json = ByteArrayToUTF8String(decryptedMessage);
-            return json;
+            return ByteArrayToUTF8String(decryptedMessage);
         }
 
         /// <summary>
@@ -80,7 +79,7 @@ namespace Torrito.Appliances.Services.Pairing
                 throw new ArgumentException("There should be two characters for each byte. Check string length or consider adding '0' as prefix");
             }
 
-            var hexValuesLength = (int)strHexValues.Length / 2;
+            var hexValuesLength = strHexValues.Length / 2;
             var hexValuesByteArray = new byte[hexValuesLength];
 
             for (int i = 0; i < hexValuesLength; i++)
