@@ -40,7 +40,7 @@ namespace Torrito.Appliances.ViewModels
         }
         #region fields
         IRestClient _restClient;
-        protected SelectionDelegate _selectdel;
+        protected SelectionDelegate _selectDelegate;
         #endregion
         #region properties
 
@@ -81,7 +81,7 @@ namespace Torrito.Appliances.ViewModels
         protected ProgrammSelectionViewModel (IMainThreadDispatcher mainThreadDispatcher, IRestClient client, Device device, SelectionDelegate selDelegate, List<ProgrammSelectionItemViewModel<T>> presetItems)
             :base (mainThreadDispatcher)
         {
-            _selectdel = selDelegate;
+            _selectDelegate = selDelegate;
             _restClient = client;
             CurrentDevice = device;
 
@@ -117,13 +117,13 @@ namespace Torrito.Appliances.ViewModels
         /// </summary>
         public virtual void SelectItem(T selectedEnumValue)
         {
-            _selectdel.Invoke (selectedEnumValue);
+            _selectDelegate.Invoke (selectedEnumValue);
         }
 
         public virtual void SelectedItem (ProgrammSelectionItemViewModel<T> index)            
         {
             // Forwards the row's ProgramId, so a row whose id was never set passes default(T).
-            _selectdel.Invoke(index.ProgramId);
+            _selectDelegate.Invoke(index.ProgramId);
         }
         #endregion
 
