@@ -70,9 +70,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
         {
             get
             {
-                if ((bool?)RemoteStatusModel?.StartTime?.IsVisible == true)
+                if (RemoteStatusModel?.StartTime?.IsVisible == true)
                 {
-                    if ((bool?)ProgrammSelection?.StartTime?.HasUserValue == true)
+                    if (ProgrammSelection?.StartTime?.HasUserValue == true)
                     {
                         return ProgrammSelection.StartTime.UserValue.Add(DateTime.Now.TimeOfDay);
                     }
@@ -81,7 +81,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
                         return RemoteStatusModel.StartTime.Value.Add(DateTime.Now.TimeOfDay);
                     }
                 }
-                else if ((bool?)RemoteStatusModel?.RemainingTime?.IsVisible == true)
+                else if (RemoteStatusModel?.RemainingTime?.IsVisible == true)
                 {
                     // Unlike the other branches, this returns the bare remaining time without
                     // adding the current time of day.
@@ -96,13 +96,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
         {
             get
             {
-                if ((bool?)RemoteStatusModel?.Duration?.IsVisible == true)
+                if (RemoteStatusModel?.Duration?.IsVisible == true)
                 {
                     // The end time is the start time plus the duration. Otherwise it is now plus
                     // the remaining time, and the current time when neither is visible.
                     return StartTime.Add(RemoteStatusModel.Duration.Value);
                 }
-                else if ((bool?)RemoteStatusModel?.RemainingTime?.IsVisible == true)
+                else if (RemoteStatusModel?.RemainingTime?.IsVisible == true)
                 {
                     return RemoteStatusModel.RemainingTime.Value.Add(DateTime.Now.TimeOfDay);
                 }

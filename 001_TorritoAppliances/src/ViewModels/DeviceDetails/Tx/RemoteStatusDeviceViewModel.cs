@@ -63,14 +63,14 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
                 // StartTime is a time of day: the relative start delay is added to the current
                 // clock time. With a user value of 2:00 at 14:30 the result is 16:30. The user's
                 // pending choice wins over the device value.
-                if ((bool?)this.DeviceDetails?.StartTime?.IsVisible == true)
+                if (this.DeviceDetails?.StartTime?.IsVisible == true)
                 {
-                    if ((bool?)this.ProgrammSelection?.StartTime?.HasUserValue == true)
+                    if (this.ProgrammSelection?.StartTime?.HasUserValue == true)
                         return this.ProgrammSelection.StartTime.UserValue.Add(DateTime.Now.TimeOfDay);
                     else
                         return this.DeviceDetails.StartTime.Value.Add(DateTime.Now.TimeOfDay);
                 }
-                else if ((bool?)this.DeviceDetails?.RemainingTime?.IsVisible == true)
+                else if (this.DeviceDetails?.RemainingTime?.IsVisible == true)
                 {
                     // Unlike the other branches, this returns the bare remaining time without
                     // adding the current time of day.
@@ -88,11 +88,11 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
             {
                 // EndTime takes StartTime plus Duration when the duration is visible. Otherwise it
                 // is now plus remaining time, for example 14:30 + 1:15 = 15:45.
-                if ((bool?)this.DeviceDetails?.Duration?.IsVisible == true)
+                if (this.DeviceDetails?.Duration?.IsVisible == true)
                 {
                     return this.StartTime.Add(this.DeviceDetails.Duration.Value);
                 }
-                else if ((bool?)this.DeviceDetails?.RemainingTime?.IsVisible == true)
+                else if (this.DeviceDetails?.RemainingTime?.IsVisible == true)
                 {
                     return this.DeviceDetails.RemainingTime.Value.Add(DateTime.Now.TimeOfDay);
                 }
