@@ -98,12 +98,12 @@ namespace Torrito.Core.ApplianceSpecification
             }
 
             // is the technologyAsString "Dog 2"? only "Dog" exists?
-            var dog = AllLettersFollowedByWhitespaceAndFirstNumber.Match(technologyAsString);
+            var reducedTechnologyMatch = AllLettersFollowedByWhitespaceAndFirstNumber.Match(technologyAsString);
 
-            if (dog.Success)
+            if (reducedTechnologyMatch.Success)
             {
                 // retry with Dog_T3_P4-1
-                var simpleTechnologyAsString = dog.Groups[0].Captures[0].Value;
+                var simpleTechnologyAsString = reducedTechnologyMatch.Groups[0].Captures[0].Value;
                 resourceName = $"{simpleTechnologyAsString}_T{(int)type}_P{(int)protocolVersion}";
 
                 if (this.AllResources.Contains(resourceName))
