@@ -292,7 +292,7 @@ namespace Torrito.Core.Appliances
                 {
                     // An explicit SetValue on the action wins; otherwise the default value for the
                     // action type is sent.
-                    object setValue = (object)applianceAction.SetValue ?? applianceActionType.ToSetValue();
+                    object setValue = applianceAction.SetValue ?? applianceActionType.ToSetValue();
 
                     await this._applianceService.ExecuteActionAsync(identifier, actionName.Value, setValue);
                 }
