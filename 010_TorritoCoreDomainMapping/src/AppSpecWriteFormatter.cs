@@ -28,29 +28,29 @@ namespace Torrito.Core.DomainMapping {
 				{
 					// Throws if currentObject cannot be converted to the parameter's type, or if
 					// the value is out of that type's range.
-					Object mySurelyCorrectDoableObject = Convert.ChangeType(currentObject, parameterOfPayload.DataType);
+					Object convertedValue = Convert.ChangeType(currentObject, parameterOfPayload.DataType);
 				switch (parameterOfPayload.DataType.Name)
 					{
 					case "UInt16":
 						{
-							paramAsBytes = BitConverter.GetBytes((UInt16)mySurelyCorrectDoableObject);
+							paramAsBytes = BitConverter.GetBytes((UInt16)convertedValue);
 						}
 						break;
 					case "Int16":
 						{
-							paramAsBytes = BitConverter.GetBytes((Int16)mySurelyCorrectDoableObject);
+							paramAsBytes = BitConverter.GetBytes((Int16)convertedValue);
 						}
 						break;
 					case "Byte":
 						{
 							// Byte and SByte go to the Int16 overload, so they render as two
 							// bytes, not one.
-							paramAsBytes = BitConverter.GetBytes((Byte)mySurelyCorrectDoableObject);
+							paramAsBytes = BitConverter.GetBytes((Byte)convertedValue);
 						}
 						break;
 					case "SByte":
 						{
-							paramAsBytes = BitConverter.GetBytes((SByte)mySurelyCorrectDoableObject);
+							paramAsBytes = BitConverter.GetBytes((SByte)convertedValue);
 						}
 						break;
 					default:
@@ -75,15 +75,15 @@ namespace Torrito.Core.DomainMapping {
 				{
 					if(parameterOfPayload.Format.NumeralSystem.ToLower() == "DECIMAL".ToLower())
 					{
-						long readedDecimalValue = 0;
+						long ordinal = 0;
 						// Decimal output is written only for Boolean inputs. For any other input,
 						// the placeholder is left in the text unchanged.
 						if(currentObject is Boolean)
 						{
 							bool curBool = Convert.ToBoolean(currentObject);
                             // First throws if no enum item has a matching BoolValue.
-                            readedDecimalValue = parameterOfPayload.Enums.Items.Where(x => x.BoolValue == curBool).Select(x => x.Ordinal).First();
-							string replaceString = (readedDecimalValue).ToString();
+                            ordinal = parameterOfPayload.Enums.Items.Where(x => x.BoolValue == curBool).Select(x => x.Ordinal).First();
+							string replaceString = (ordinal).ToString();
 							string placeHolder = "$" + paramID.ToString();
 							workingString = workingString.Replace(placeHolder, replaceString);
 						}

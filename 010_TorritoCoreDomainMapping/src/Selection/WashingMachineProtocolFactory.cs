@@ -52,9 +52,9 @@ namespace Torrito.Core.DomainMapping.Selection
             // Two separate reads are needed because the mapper combines the programme selection
             // with the device state into one model.
             var lesenResult = await this.Dop1Client.GetMessageAsync(device, WA_Programmwahl_Lesen.GenerateRequestHeaderBytes());
-            var dw = await this.Dop1Client.GetMessageAsync(device, DeviceState.GenerateRequestHeaderBytes());
+            var deviceStateResult = await this.Dop1Client.GetMessageAsync(device, DeviceState.GenerateRequestHeaderBytes());
             var programListResponse = JsonConvert.DeserializeObject<DopJsonResponse>(lesenResult.Body);
-            var deviceResponse = JsonConvert.DeserializeObject<DopJsonResponse>(dw.Body);
+            var deviceResponse = JsonConvert.DeserializeObject<DopJsonResponse>(deviceStateResult.Body);
             var appDataWAMSelect = new WA_Programmwahl_Lesen(programListResponse.GetDopBytes());
             var deviceState = new DeviceState(deviceResponse.GetDopBytes());
             WashingMachineDopMapper mapper = new WashingMachineDopMapper();
