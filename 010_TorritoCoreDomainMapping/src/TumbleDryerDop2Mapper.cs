@@ -178,10 +178,9 @@ namespace Torrito.Core.DomainMapping
             GLOBAL_PS_Select selectObject = writeResultmessage.Instances[0].Object;
             // The programme id is cast to int before it is stored as the long value of the
             // property.
-            var ddd = new DomainPropertyEnum<long>(true, true, ((int) selectObject.ProgIdField),"");
+            resultObj.Programm = new DomainPropertyEnum<long>(true, true, ((int) selectObject.ProgIdField),"");
             
            
-            resultObj.Programm = ddd;
             resultObj.DelayedStart.Value = selectObject.SelectionParaTDField.DelayedStartField;
             // This is a direct numeric cast, so the protocol value and the model enum must share
             // their numbering.
@@ -301,9 +300,9 @@ namespace Torrito.Core.DomainMapping
             // The bit string is reversed the same way as for residual moisture. Example: a mask of
             // 3 gives "11", which adds mode values 1 and 2.
             string binDelayedStartMode = Convert.ToString((int)message.ContextParaTDField.DelayedStartModeField.SupportedBitsField, 2);
-            var ddc = binDelayedStartMode.ToCharArray();
-            Array.Reverse(ddc);
-            binDelayedStartMode = new string(ddc);
+            var delayedStartModeChars = binDelayedStartMode.ToCharArray();
+            Array.Reverse(delayedStartModeChars);
+            binDelayedStartMode = new string(delayedStartModeChars);
             for (int i = 0; i < binDelayedStartMode.Length; i++)
             {
                 if ((binDelayedStartMode[i] == '1'))
