@@ -189,15 +189,15 @@ namespace Torrito.Core.Protocols.Utils
 		/// <returns></returns>
         public override byte[] GetAsByte()
         {
-            var reversedAttributeCount = new byte[Size];
+            var objectBytes = new byte[Size];
             // The count is written from the dictionary, not from NoAttributes, so it matches the
             // attributes actually written.
             var attributeCount = BitConverter.GetBytes(Attributes.Count);
-            reversedAttributeCount[0] = attributeCount[1];
-            reversedAttributeCount[1] = attributeCount[0];
+            objectBytes[0] = attributeCount[1];
+            objectBytes[1] = attributeCount[0];
 
-            CopyAttributesTo(reversedAttributeCount);
-            return reversedAttributeCount;
+            CopyAttributesTo(objectBytes);
+            return objectBytes;
         }
 
         private void CopyAttributesTo(byte[] dop)
@@ -284,9 +284,9 @@ namespace Torrito.Core.Protocols.Utils
                             // even if fewer than NoAttributes have been read.
                             if (loadData.Length - (newAttribute.Size - offSet) <= 0)
                                 return;
-                            var dop2Array = new byte[loadData.Length - (newAttribute.Size - offSet)];
-                            Array.Copy(loadData, newAttribute.Size - offSet, dop2Array, 0, dop2Array.Length);
-                            loadData = dop2Array;
+                            var remainingBytes = new byte[loadData.Length - (newAttribute.Size - offSet)];
+                            Array.Copy(loadData, newAttribute.Size - offSet, remainingBytes, 0, remainingBytes.Length);
+                            loadData = remainingBytes;
                         }
                     }
                     else
