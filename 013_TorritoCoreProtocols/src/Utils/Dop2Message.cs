@@ -103,10 +103,8 @@ namespace Torrito.Core.Protocols.Utils
 
         private void ParseInstances(byte[] instanceBytes)
         {
-            var clone = new byte[instanceBytes.Length];
-            Array.Copy(instanceBytes, clone, instanceBytes.Length);
             // Everything after the header is parsed as exactly one instance, even when more
-            // follow. The copy made just above is not passed on.
+            // follow.
             var instance = new Dop2Instance<T>(instanceBytes);
             Instances.Add(instance);
         }
