@@ -24,9 +24,9 @@ namespace Torrito.Recipes.ViewModels
         public const int PageSize = 25;
         private Pagination _currentPage;
 
-        public HowToVideosOverviewViewModel(IRecipesService recpeService, ITelemetryService telemetryService) : base(PageSize)
+        public HowToVideosOverviewViewModel(IRecipesService recipeService, ITelemetryService telemetryService) : base(PageSize)
         {
-            _recipeService = recpeService ?? throw new ArgumentNullException(nameof(recpeService));
+            _recipeService = recipeService ?? throw new ArgumentNullException(nameof(recipeService));
             _telemetryService = telemetryService ?? throw new ArgumentNullException(nameof(telemetryService));
 
             ModuleTitle = "APP__RECIPES_HOW_TO_VIDEOS_TITLE__INFO".Localize();
