@@ -22,7 +22,6 @@ namespace Torrito.Recipes.ViewModels
         private readonly IRecipesService _recipeService;
         private readonly ITelemetryService _telemetryService;
         public const int PageSize = 25;
-        private Pagination _currentPage;
 
         public HowToVideosOverviewViewModel(IRecipesService recipeService, ITelemetryService telemetryService) : base(PageSize)
         {
@@ -38,10 +37,7 @@ namespace Torrito.Recipes.ViewModels
         {
             var cancellationToken = Cancel();
 
-            // Each call loads the page the base asks for, so a refresh starts again at page one.
-            _currentPage = page;
-
-            var videos = await _recipeService.GetVideosAsync(null, VideoType.How_dash_To, _currentPage, cancellationToken);
+            var videos = await _recipeService.GetVideosAsync(null, VideoType.How_dash_To, page, cancellationToken);
 
             // A null response, null Data or an empty list all end paging with a null result.
             if (videos?.Data?.Any() != true)
