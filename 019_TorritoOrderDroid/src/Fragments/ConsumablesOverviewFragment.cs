@@ -80,8 +80,7 @@ namespace Torrito.Order.Droid.Fragments
 
         public static Fragment CreateInstance(ConsumablesOverviewViewModel viewmodel)
         {
-            var ccf = new ConsumablesOverviewFragment(viewmodel);
-            return ccf;
+            return new ConsumablesOverviewFragment(viewmodel);
         }
 
         public ConsumablesOverviewFragment()
