@@ -104,10 +104,10 @@ namespace Torrito.Appliances.ViewModels
         protected override async Task UpdateAppSpecAsync()
         {
             WashingMachineDetails = await Connection.GetExtendedDetailsAsync<WashingMachine>();
-            // Fill levels are read through BaseWashingMachine; the containers and their levels must
+            // Fill levels are read from the details; the containers and their levels must
             // be present or this throws. Like the getters, a missing inserted state counts as not present.
-            var containerOneFillLevel = ((BaseWashingMachine)WashingMachineDetails).ContainerOne.FillLevel.Value.RoundUpToDecimal();
-            var containerTwoFillLevel = ((BaseWashingMachine)WashingMachineDetails).ContainerTwo.FillLevel.Value.RoundUpToDecimal();
+            var containerOneFillLevel = WashingMachineDetails.ContainerOne.FillLevel.Value.RoundUpToDecimal();
+            var containerTwoFillLevel = WashingMachineDetails.ContainerTwo.FillLevel.Value.RoundUpToDecimal();
             var containerOneIsInserted = Cartridge1Plugged.GetValueOrDefault();
             var containerTwoIsInserted = Cartridge2Plugged.GetValueOrDefault();
 
@@ -264,8 +264,8 @@ namespace Torrito.Appliances.ViewModels
                 return result;
             }
 
-            result.Add(GenerateDetergentType(((BaseWashingMachine)WashingMachineDetails).ContainerOne));
-            result.Add(GenerateDetergentType(((BaseWashingMachine)WashingMachineDetails).ContainerTwo));
+            result.Add(GenerateDetergentType(WashingMachineDetails.ContainerOne));
+            result.Add(GenerateDetergentType(WashingMachineDetails.ContainerTwo));
 
             return result;
         }
