@@ -77,11 +77,11 @@ namespace Torrito.Order.ViewModels.Consumables
             var result = await CloudDeviceConnectionFactory.GetNewConnection(_restClient, device?.Device).GetTabCount();
 
 
-            // An unparsable or missing tab count leaves temp at 0, so the view shows 0 rather than
+            // An unparsable or missing tab count leaves tabCount at 0, so the view shows 0 rather than
             // failing; e.g. "12" gives 12, "abc" gives 0.
-            int temp = 0;
-            int.TryParse(result.tabCount, out temp);
-            TabCount = temp;
+            int tabCount = 0;
+            int.TryParse(result.tabCount, out tabCount);
+            TabCount = tabCount;
 
             // Loading flags are only reset on success; if the cloud call throws, IsDataLoading
             // stays true and IsDataLoaded is not set.
