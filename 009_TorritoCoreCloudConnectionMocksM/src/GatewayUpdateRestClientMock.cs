@@ -29,7 +29,7 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
             {
                 var hostName = extraHeaders["Host"];
 
-                var xmlString = string.Empty;
+                var jsonString = string.Empty;
                 // The resource name is built from the assembly name plus the host, so host "abc"
                 // needs an embedded file named Resources.abc.json in this assembly.
                 var embeddedResourceName =
@@ -44,10 +44,10 @@ namespace Torrito.Core.CloudConnection.Mocks.Mocks
                     }
                     using (var reader = new StreamReader(stream))
                     {
-                        xmlString = await reader.ReadToEndAsync();
+                        jsonString = await reader.ReadToEndAsync();
                     }
                 }
-                return new RestResponse(200, xmlString);
+                return new RestResponse(200, jsonString);
             }
 
             return await base.GetAsync(resourceURI, device, extraHeaders, callerHandlesUnauthorized, ct);
