@@ -155,13 +155,13 @@ namespace Torrito.Order.ViewModels
 		private ForeignOrderItemViewModel GetInventoryItem(ShopProduct product, bool isFavourite)
 		{
 			var count = _selectedProducts.ContainsKey(product.Id) ? _selectedProducts[product.Id] : 0;
-			var inventory = new ForeignOrderItemViewModel(product.Id, product.Title, product.Description, product.Image.Id, product.Packing, count, isFavourite);
+			var inventoryItem = new ForeignOrderItemViewModel(product.Id, product.Title, product.Description, product.Image.Id, product.Packing, count, isFavourite);
 			// Handlers are attached after construction, so setting Count and IsFavourite in the
 			// constructor raises no events here.
-			inventory.OnCountChanged += this.Item_OnCountChanged;
-			inventory.OnFavouriteChanged += this.Item_OnFavouriteChanged;
+			inventoryItem.OnCountChanged += this.Item_OnCountChanged;
+			inventoryItem.OnFavouriteChanged += this.Item_OnFavouriteChanged;
 
-			return inventory;
+			return inventoryItem;
 		}
 
 		/// <summary>
