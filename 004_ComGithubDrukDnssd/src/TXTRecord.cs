@@ -80,7 +80,7 @@ namespace Com.Github.Druk.Dnssd
             const string __id = "()V";
             // Passing the runtime type lets a managed subclass get an instance of its own Java
             // class rather than TXTRecord.
-            JniObjectReference native__this = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+            JniObjectReference native__this = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
             // The handle is attached before the Java constructor runs in FinishCreateInstance, so
             // any override that constructor calls can already find this peer.
             SetHandle (native__this.Handle, JniHandleOwnership.TransferLocalRef);
@@ -100,7 +100,7 @@ namespace Com.Github.Druk.Dnssd
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
                 __args [0] = new JniArgumentValue (native_initBytes);
                 const string __id = "([B)V";
-                JniObjectReference native__this = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+                JniObjectReference native__this = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
                 SetHandle (native__this.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance (__id, this, __args);
             } finally {
