@@ -124,7 +124,7 @@ namespace Torrito.Service.Droid
 
                 // API 21 and later only; on older versions actionable rows keep their default
                 // background.
-                if((int)Build.VERSION.SdkInt >= 21) {
+                if(Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
                     listView.Background = ContextCompat.GetDrawable(this, Resource.Drawable.base_ripple);
                 }
             }
