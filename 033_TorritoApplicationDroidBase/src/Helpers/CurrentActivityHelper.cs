@@ -12,6 +12,6 @@ namespace Torrito.Application.Droid.Base.Helpers
         public static AppCompatActivity CurrentActivity { get; set; }
 
         /// <summary>The foreground activity, else the application.</summary>
-        public static Context CurrentContext => (Context)CurrentActivity ?? Android.App.Application.Context;
+        public static Context CurrentContext => CurrentActivity ?? Android.App.Application.Context;
     }
 }
