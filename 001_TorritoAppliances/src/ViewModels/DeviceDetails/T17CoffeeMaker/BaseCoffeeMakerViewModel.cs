@@ -55,8 +55,7 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker
         protected override async Task UpdateAppSpecAsync()
         {
             // ConfigureAwait(false) means the rest of this method may run off the main thread.
-            var a = await this.Connection.GetExtendedDetailsAsync<CoffeeMaker>().ConfigureAwait(false);
-            this.CoffeeMakerDetails = a;
+            this.CoffeeMakerDetails = await this.Connection.GetExtendedDetailsAsync<CoffeeMaker>().ConfigureAwait(false);
             // Loading flags flip only after the details are assigned, so the view never shows
             // loaded with null details.
             UpdateDataLoadingOnDataChange();
