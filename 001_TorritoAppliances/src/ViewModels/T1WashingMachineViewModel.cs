@@ -317,11 +317,11 @@ namespace Torrito.Appliances.ViewModels
 
                 var isSelected = WashingMachineDetails.CapDosing.Value == item;
 
-                var isVailable = WashingMachineProgrammSelection?.CapType.IsWritable ?? false;
+                var isWritable = WashingMachineProgrammSelection?.CapType.IsWritable ?? false;
 
                 // capLocations is indexed by every non-zero value in selections, so each such
                 // value must have an entry there or the lookup fails.
-                result.Add(new CheckableItem<long>(capLocations[item].Localize(), string.Empty, isSelected, isVailable,
+                result.Add(new CheckableItem<long>(capLocations[item].Localize(), string.Empty, isSelected, isWritable,
                     item));
             }
             return result;

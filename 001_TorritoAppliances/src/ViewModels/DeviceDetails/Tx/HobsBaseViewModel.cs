@@ -102,13 +102,13 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.Tx
             return this.HobDetails?.GetVisibleCookPlates()
                     .Select(x =>
                     {
-                        var locTreaty = x.GetLocalizationKeyForValue().Localize();
+                        var localizedLabel = x.GetLocalizationKeyForValue().Localize();
                         var currentValue = x.GetCurrentValue();
                         if (currentValue.HasValue)
                         {
-                            return string.Format("{0} {1}", locTreaty, currentValue);
+                            return string.Format("{0} {1}", localizedLabel, currentValue);
                         }
-                        return locTreaty;
+                        return localizedLabel;
                     })
                     .ToList() ?? new List<string>();
         }
