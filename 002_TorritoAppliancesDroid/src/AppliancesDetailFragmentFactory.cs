@@ -58,7 +58,7 @@ namespace Torrito.Appliances.Droid
             // Throws if the repository holds no managed device for this identifier.
             var device = deviceRepository.GetManagedDevice(deviceIdentifier).Device;
             var isDemoDevice = device is DemoDevice;
-            var iseMockedDevice = device is MockedDevice;
+            var isMockedDevice = device is MockedDevice;
             switch (deviceType)
             {
                 case DeviceTypeEnum.WashingMachine:

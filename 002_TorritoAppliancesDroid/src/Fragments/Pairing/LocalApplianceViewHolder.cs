@@ -30,13 +30,13 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         private string GetApplianceName(MDNSRecordTorrito record)
         {
             var componentName = record.ApplianceModelName;
-            var appliancenName = string.Empty;
+            var applianceName = string.Empty;
             // Only records of the Appliance host type get the localized name in front, for
             // example "<appliance> <model>"; the others show the model name only.
             if (record.HostType == HostType.Appliance)
             {
-                appliancenName = ConfigurationService.GetApplianceLocalization(record).Localize();
-                return $"{appliancenName} {componentName}";
+                applianceName = ConfigurationService.GetApplianceLocalization(record).Localize();
+                return $"{applianceName} {componentName}";
             }
             else
             {

@@ -37,7 +37,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders
         /// use.
         /// </summary>
         private const int _baseFillLevelViewHeight = 96;
-        private const int _baseFillLevelViewWidht = 40;
+        private const int _baseFillLevelViewWidth = 40;
 
         private View _view;
         protected AppCompatImageView _image;
@@ -123,7 +123,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders
 
                 // Calculated by the levelPercentage and the components (height/width)
                 var heightTop = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, _baseFillLevelViewHeight, _contextHolder.Resources.DisplayMetrics);
-                var widthTop = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, _baseFillLevelViewWidht, _contextHolder.Resources.DisplayMetrics);
+                var widthTop = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, _baseFillLevelViewWidth, _contextHolder.Resources.DisplayMetrics);
                 var viewParams = (ViewGroup.MarginLayoutParams)_fillLevelView.LayoutParameters;
 
                 // The level was clamped to 0..100 above, so the height never exceeds the base

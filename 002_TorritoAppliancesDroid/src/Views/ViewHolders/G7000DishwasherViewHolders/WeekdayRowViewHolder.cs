@@ -87,7 +87,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders.G7000DishwasherViewHolders
             _weekDayTextView.Text = ViewModel.WeekdayText;
 
             // Separator visibility is set before the containers are filled.
-            UpdateVisibililty();
+            UpdateVisibility();
             UpdateContainer();
 
             ItemView.SetBackgroundColor(ViewModel.IsToday ? _highlightColor : _defaultColor);
@@ -102,7 +102,7 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders.G7000DishwasherViewHolders
             _eveningContainer?.UpdateContent(ViewModel.Entries, TimeOfDayType.Evening);
         }
 
-        private void UpdateVisibililty()
+        private void UpdateVisibility()
         {
             _separatorLeft.Visibility = ViewModel.IsEmptyView ? ViewStates.Invisible : ViewStates.Visible;
             _separatorRight.Visibility = ViewModel.IsEmptyView ? ViewStates.Invisible : ViewStates.Visible;

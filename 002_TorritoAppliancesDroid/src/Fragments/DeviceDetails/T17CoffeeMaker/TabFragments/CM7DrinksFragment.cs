@@ -128,7 +128,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
 
             // Both helper views must be found before these calls, because they write to and show
             // or hide those views.
-            SetAcionRequiredViewResouces();
+            SetActionRequiredViewResources();
             UpdateContentVisibility();
 
             return view;
@@ -254,7 +254,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
 
         }
 
-        private void SetAcionRequiredViewResouces()
+        private void SetActionRequiredViewResources()
         {
             // The off branch also runs when the view model is null, but it then reads ViewModel
             // members, so the null case does not reach a usable state here.
@@ -308,7 +308,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker.TabFra
                 case "IsDataLoading":
                 case "State":
                 case "ProgramId":                  
-                    SetAcionRequiredViewResouces();
+                    SetActionRequiredViewResources();
                     UpdateContentVisibility();
                     break;
 
