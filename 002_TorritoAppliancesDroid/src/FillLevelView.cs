@@ -156,7 +156,7 @@ namespace Torrito.Appliances.Droid
             _valueTextView.Visibility = ViewStates.Visible;
             _valueTextView.Text = $"{textValue}";
 
-            var roundedImageValue = imageValue = imageValue.RoundUpToDecimal();
+            var roundedImageValue = imageValue.RoundUpToDecimal();
 
             _fillLevelImage.SetImageDrawable(_consumablesResourceService.GetConsumableResource(roundedImageValue, _type));
             return this;

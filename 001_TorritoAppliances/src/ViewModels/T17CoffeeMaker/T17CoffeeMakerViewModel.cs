@@ -113,8 +113,7 @@ namespace Torrito.Appliances.ViewModels.T17CoffeeMaker
                     ));
             }
 
-            var visibleWidgets = careStatusWidgetViewModels;
-            return visibleWidgets;
+            return careStatusWidgetViewModels;
         }
 
         /// <summary>
