@@ -130,12 +130,12 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails
             // removing a handler that is not attached does nothing.
             UnsubscribeDeviceScheduler();
 
-            ((INotifyPropertyChanged)ViewModel.DeviceScheduler).PropertyChanged += DeviceScheduler_PropertyChanged;
+            ViewModel.DeviceScheduler.PropertyChanged += DeviceScheduler_PropertyChanged;
         }
 
         private void UnsubscribeDeviceScheduler()
         {
-            ((INotifyPropertyChanged)ViewModel.DeviceScheduler).PropertyChanged -= DeviceScheduler_PropertyChanged;
+            ViewModel.DeviceScheduler.PropertyChanged -= DeviceScheduler_PropertyChanged;
         }
 
         private void DeviceScheduler_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -352,7 +352,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker
 			var observedContent = FillColumn(fillColumnStart, currentWidth, scrollOffset, recycler, state, detachedViews);
 			// Columns are filled rightwards until FillColumn reports that nothing was placed,
 			// either past the last item or off screen.
-			for (var columnId = (int)fillColumnStart + 1; FillColumn(columnId, currentWidth, scrollOffset, recycler, state, detachedViews); columnId++) { }
+			for (var columnId = fillColumnStart + 1; FillColumn(columnId, currentWidth, scrollOffset, recycler, state, detachedViews); columnId++) { }
 
 			// Pages shift content left, so a negative X offset means later pages; 0 when at or
 			// right of the start.
@@ -364,7 +364,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T17CoffeeMaker
 			{
 				if (fillColumnStart > 0)
 				{
-					for (var columnId = (int)fillColumnStart - 1; columnId >= 0 && FillColumn(columnId, currentWidth, scrollOffset, recycler, state, detachedViews); columnId--) { }
+					for (var columnId = fillColumnStart - 1; columnId >= 0 && FillColumn(columnId, currentWidth, scrollOffset, recycler, state, detachedViews); columnId--) { }
 				}
 			}
 

@@ -157,8 +157,8 @@ namespace Torrito.Appliances.Droid.Views.ViewHolders.G7000DishwasherViewHolders
             // are kept when it is applied.
             var constraintSet = new ConstraintSet();
             constraintSet.Clone((ConstraintLayout)ItemView);
-            constraintSet.Connect(zoomedEntry.Id, (int)ConstraintSet.Top, ItemView.Id, (int)ConstraintSet.Top);
-            constraintSet.Connect(zoomedEntry.Id, (int)ConstraintSet.Bottom, ItemView.Id, (int)ConstraintSet.Bottom);
+            constraintSet.Connect(zoomedEntry.Id, ConstraintSet.Top, ItemView.Id, ConstraintSet.Top);
+            constraintSet.Connect(zoomedEntry.Id, ConstraintSet.Bottom, ItemView.Id, ConstraintSet.Bottom);
             constraintSet.ApplyTo((ConstraintLayout)ItemView);
         }
 
