@@ -44,7 +44,7 @@ namespace Torrito.Appliances.Droid
 
         private void _toolbar_NavigationClick(object sender, Toolbar.NavigationClickEventArgs e)
         {
-            ((FragmentActivity)CurrentActivityHelper.CurrentActivity).SupportFragmentManager.PopBackStack();
+            CurrentActivityHelper.CurrentActivity.SupportFragmentManager.PopBackStack();
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace Torrito.Appliances.Droid
             try
             {
                 await ViewModel.DetergentViewModel.SaveFillLevelAsync();
-                ((Activity)CurrentActivityHelper.CurrentActivity).Finish();
+                CurrentActivityHelper.CurrentActivity.Finish();
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace Torrito.Appliances.Droid
             var detergentCapacityListFragment = DetergentCapacitySelectionFragment.CreateInstance();
             detergentCapacityListFragment.ItemSelected += Fragment_ItemSelected;
             ViewModelCache.Instance.Put(detergentCapacitiesListViewModel, DetergentCapacitySelectionFragment.ViewModelID);
-            ((FragmentActivity)CurrentActivityHelper.CurrentActivity).SupportFragmentManager.BeginTransaction().Replace(Resource.Id.popupcontainer, detergentCapacityListFragment, "DetergentCapacityFragment").AddToBackStack(null).Commit();
+            CurrentActivityHelper.CurrentActivity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.popupcontainer, detergentCapacityListFragment, "DetergentCapacityFragment").AddToBackStack(null).Commit();
         }
 
         /// <summary>
@@ -145,12 +145,12 @@ namespace Torrito.Appliances.Droid
         {
             ViewModel.DetergentViewModel.Capacity = e;
             _seekBar.Progress = ConvertFillLevelPercentage();
-            ((FragmentActivity)CurrentActivityHelper.CurrentActivity).SupportFragmentManager.PopBackStack();
+            CurrentActivityHelper.CurrentActivity.SupportFragmentManager.PopBackStack();
         }
 
         private void _toolbar_NavigationClick(object sender, Toolbar.NavigationClickEventArgs e)
         {
-            ((Activity)Activity).Finish();
+            Activity.Finish();
         }
 
         protected override void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)

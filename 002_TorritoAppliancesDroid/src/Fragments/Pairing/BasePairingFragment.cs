@@ -43,7 +43,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         /// Resolves the fragment manager through the current activity, which must be a
         /// FragmentActivity or the cast throws.
         /// </summary>
-        private Android.Support.V4.App.FragmentManager CurrentFragmentManager => ((Android.Support.V4.App.FragmentActivity)CurrentActivityHelper.CurrentActivity).SupportFragmentManager;
+        private Android.Support.V4.App.FragmentManager CurrentFragmentManager => CurrentActivityHelper.CurrentActivity.SupportFragmentManager;
 
         protected virtual bool LargeToolbarHeight => true;
 

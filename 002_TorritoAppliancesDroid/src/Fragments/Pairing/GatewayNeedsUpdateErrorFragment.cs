@@ -24,7 +24,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         {
             var uri = Uri.Parse(ViewModel.GatewayWebInterfaceAddress);
             var intent = new Intent(Intent.ActionView, uri);
-            (CurrentActivityHelper.CurrentActivity as Context).StartActivity(intent);
+            CurrentActivityHelper.CurrentActivity.StartActivity(intent);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         public override void OnBackPressed()
         {
             /* Close this section of the app */
-            ((Activity)CurrentActivityHelper.CurrentActivity).Finish();
+            CurrentActivityHelper.CurrentActivity.Finish();
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Torrito.Appliances.Droid.Fragments.Pairing
         private void RequestAppliancesList()
         {
             GlobalAppContext.Instance.AppCallbackService.RequestAppliancesList();
-            ((Activity)Activity).Finish();
+            Activity.Finish();
         }
     }
 }
