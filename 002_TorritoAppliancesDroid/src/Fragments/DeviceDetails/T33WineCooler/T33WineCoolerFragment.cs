@@ -144,13 +144,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 		/// </summary>
 		private void _update_WineCoolerDetails()
 		{
-			var upperZoneModel = ViewModel.GetCoolingZone(0);
+			var upperZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.UpperZoneIndex);
 			_temperatureZoneService.UpdateTemperatureZoneView(upperZoneModel, _upperZoneHeaderView, _upperZoneView);
 
-			var middleZoneModel = ViewModel.GetCoolingZone(1);
+			var middleZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.MiddleZoneIndex);
 			_temperatureZoneService.UpdateTemperatureZoneView(middleZoneModel, _middleZoneHeaderView, _middleZoneView);
 
-			var lowerZoneModel = ViewModel.GetCoolingZone(2);
+			var lowerZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.LowerZoneIndex);
 			_temperatureZoneService.UpdateTemperatureZoneView(lowerZoneModel, _lowerZoneHeaderView, _lowerZoneView);
 		}
 
@@ -174,7 +174,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 		/// </summary>
 		private void _upperZoneTemperatureView_Click(object sender, System.EventArgs e)
 		{
-			var upperZoneModel = ViewModel.GetCoolingZone(0);
+			var upperZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.UpperZoneIndex);
 			if (upperZoneModel != null)
 			{
 				// The picker opens on the index of the current target in the raw range; a target
@@ -197,13 +197,13 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 
 		private async void HandleUpperZoneTemperaturePickerOk(object sender, PickerDialog.PickerSelectionEventArgs e)
 		{
-			var upperZoneModel = ViewModel.GetCoolingZone(0);
+			var upperZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.UpperZoneIndex);
 			// The local model is updated before the cloud call, so the UI shows the new value even
 			// if the update fails.
 			upperZoneModel.TargetTemperature = upperZoneModel.GetTemperatureRange()[e.Selection];
 			// The target is narrowed to short for the cloud call; values outside the short range
 			// would wrap.
-			await ViewModel.UpdateTargetTemperatureInCloud(0, (short)upperZoneModel.TargetTemperature);
+			await ViewModel.UpdateTargetTemperatureInCloud(T33WineTemperatureCabinetViewModel.UpperZoneIndex, (short)upperZoneModel.TargetTemperature);
 			// Detaching after the await means a second selection during the call reaches this
 			// handler again.
 			_temperaturePicker.PickerSelected -= HandleUpperZoneTemperaturePickerOk;
@@ -211,15 +211,15 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 
 		private async void HandleMiddleZoneTemperaturePickerOk(object sender, PickerDialog.PickerSelectionEventArgs e)
 		{
-			var middleZoneModel = ViewModel.GetCoolingZone(1);
+			var middleZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.MiddleZoneIndex);
 			middleZoneModel.TargetTemperature = middleZoneModel.GetTemperatureRange()[e.Selection];
-			await ViewModel.UpdateTargetTemperatureInCloud(1, (short)middleZoneModel.TargetTemperature);
+			await ViewModel.UpdateTargetTemperatureInCloud(T33WineTemperatureCabinetViewModel.MiddleZoneIndex, (short)middleZoneModel.TargetTemperature);
 			_temperaturePicker.PickerSelected -= HandleMiddleZoneTemperaturePickerOk;
 		}
 
 		private void _middleZoneTemperatureView_Click(object sender, System.EventArgs e)
 		{
-			var middleZoneModel = ViewModel.GetCoolingZone(1);
+			var middleZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.MiddleZoneIndex);
 			if (middleZoneModel != null)
 			{
 				var currentTemperatureIndex = middleZoneModel.GetTemperatureRange().IndexOf(middleZoneModel.TargetTemperature);
@@ -237,7 +237,7 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 
 		private void _lowerZoneTemperatureView_Click(object sender, System.EventArgs e)
 		{
-			var lowerZoneModel = ViewModel.GetCoolingZone(2);
+			var lowerZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.LowerZoneIndex);
 			if (lowerZoneModel != null)
 			{
 				var currentTemperatureIndex = lowerZoneModel.GetTemperatureRange().IndexOf(lowerZoneModel.TargetTemperature);
@@ -254,9 +254,9 @@ namespace Torrito.Appliances.Droid.Fragments.DeviceDetails.T33WineCooler
 
 		private async void HandleLowerZoneTemperaturePickerOk(object sender, PickerDialog.PickerSelectionEventArgs e)
 		{
-			var lowerZoneModel = ViewModel.GetCoolingZone(2);
+			var lowerZoneModel = ViewModel.GetCoolingZone(T33WineTemperatureCabinetViewModel.LowerZoneIndex);
 			lowerZoneModel.TargetTemperature = lowerZoneModel.GetTemperatureRange()[e.Selection];
-			await ViewModel.UpdateTargetTemperatureInCloud(2, (short)lowerZoneModel.TargetTemperature);
+			await ViewModel.UpdateTargetTemperatureInCloud(T33WineTemperatureCabinetViewModel.LowerZoneIndex, (short)lowerZoneModel.TargetTemperature);
 			_temperaturePicker.PickerSelected -= HandleLowerZoneTemperaturePickerOk;
 
 		}
