@@ -44,7 +44,6 @@ namespace Torrito.Appliances.Droid
             var telemetryService = GlobalAppContext.Instance.TelemetryService;
             var deviceAutoStartService = GlobalAppContext.Instance.DeviceAutostartService;
             var deviceConnectivity = GlobalAppContext.Instance.Connectivity;
-            var deviceAutoStartServiceTemp = GlobalAppContext.Instance.DeviceAutostartService;
             var appliancesConnections = GlobalAppContext.Instance.AppliancesConnections;
             var gPlatformHelper = GlobalAppContext.Instance.PlatformHelper;
 
