@@ -63,7 +63,7 @@ namespace Torrito.Core.Model.Devices
             TEMPERATURE1F_VALUE = 48,
             DRUM_SPEED10_RPM = 49,
             OPERATION_MODE = 50,
-            NAME = 50
+            NAME = 51
         }
     }
 }
