@@ -18,8 +18,7 @@ namespace Torrito.Core.Model.ProtocolDemo
         public DomainProperty<int> DelayedStartMode;
 
         /// <summary>
-        /// Most values are single bits. T_Shirt is 0x1D8F0, which sets several bits at once and
-        /// overlaps with Denim, Outerwear, Pullovers, Nightwear and Socks among others.
+        /// Each value other than NoAssist is a single bit.
         /// </summary>
         public enum Dop2Assistant
         {
@@ -41,7 +40,7 @@ namespace Torrito.Core.Model.ProtocolDemo
             Sportwear = 0x4000,
             Trousers = 0x8000,
             Table_Linen = 0x10000,
-            T_Shirt = 0x1D8F0,
+            T_Shirt = 0x20000,
             Underwear = 0x40000,
         }
 
