@@ -69,6 +69,12 @@ namespace Torrito.Tests
             Assert.True(search.LoadState.IsNoDataAvailable);
             Assert.Equal(2, Search("lasagne soup").Length);
             Assert.Equal(RecipeHeadlineType.SomeFittingSearchResults, search.Content.OfType<HeadlineViewModel>().Single().HeadlineType);
+
+            // A reload (retry) during the typing delay lists the new term, and the search ends.
+            search.RequestSearchCommand.Execute("soup");
+            search.RetryCommand.Execute(null);
+            WaitFor(() => !search.IsSearching && search.Content?.OfType<RecipeLightViewModel>().Count() == 1);
+            Assert.Equal("Vegetable soup", search.Content.OfType<RecipeLightViewModel>().Single().RecipeData.Title);
         }
 
         [Fact]

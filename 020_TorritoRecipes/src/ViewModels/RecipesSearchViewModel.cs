@@ -309,8 +309,8 @@ namespace Torrito.Recipes.ViewModels
 
         /// <summary>
         /// Debounces typing: waits SearchTimeoutMilliseconds, then clears the list and reloads. A
-        /// cancelled delay keeps IsSearching set, because the load or newer search that cancelled
-        /// it is still running.
+        /// delay cancelled by a newer search keeps IsSearching set, because that search is still
+        /// running; one cancelled by a page load (which searches the term set here) clears it.
         /// </summary>
         private async Task RequestSearchAsync(string term, CancellationToken token)
         {
@@ -349,7 +349,7 @@ namespace Torrito.Recipes.ViewModels
             }
             catch (TaskCanceledException)
             {
-                aborted = true;
+                aborted = token != _searchDelayCancellationSource.Token;
             }
             catch (NetworkCommunicationException e)
             {
