@@ -90,6 +90,11 @@ namespace Torrito.Tests
                 Assert.Equal(new Uri(other.BaseUrl + "recipes/"), await environment.GetRecipesResource(default));
                 await Assert.ThrowsAsync<ResponseProcessingFailedException>(() => service.GetAsync("r1"));
                 await Assert.ThrowsAsync<UnexpectedHttpStatusException>(() => service.GetAsync("unknown"));
+
+                // A rating address set for a recipe is where the app's rating of that recipe goes.
+                await environment.SetRatingOfRecipesResource("r2", new Uri(other.BaseUrl + "recipes/r2/rating/"));
+                Assert.True(await _service.UpdateUsersRatingForRecipeAsync("r2", 5));
+                Assert.Equal((byte?)5, (await service.GetAsync("r2")).RatingOfCurrentUser);
             }
         }
     }

@@ -14,7 +14,8 @@ namespace Torrito.Core.Recipes.Environment
 {
     /// <summary>
     /// Resource URIs and cache lifetimes set through the Set... members are persisted in the
-    /// key-value store, keyed by the calling member name, and override their built-in defaults.
+    /// key-value store, keyed by the calling member name (per-recipe resources by the recipe id),
+    /// and override their built-in defaults.
     /// </summary>
     public abstract class BaseApiEnvironment : IApiEnvironment
     {
@@ -131,9 +132,9 @@ namespace Torrito.Core.Recipes.Environment
             return await this.GetAsync(BuildUri(recipes, recipeId, "notes"), key: $"userNotes-{recipeId}", ct: ct);
         }
 
-        public Task SetRatingOfRecipesResource(Uri uri, CancellationToken ct = default(CancellationToken))
+        public Task SetRatingOfRecipesResource(string recipeId, Uri uri, CancellationToken ct = default(CancellationToken))
         {
-            return SetUriAsync(uri, ct: ct);
+            return SetUriAsync(uri, key: $"ratingOfRecipes-{recipeId}", ct: ct);
         }
 
         public Task<Uri> GetSlideshowResource(CancellationToken ct = default(CancellationToken))
