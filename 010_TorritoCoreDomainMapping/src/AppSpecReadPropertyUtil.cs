@@ -187,7 +187,8 @@ namespace Torrito.Core.DomainMapping
                         }
                     }
 
-                    if (valReference.IsObject())
+                    // Without a value section there is no data type to read an object by.
+                    if (valReference.IsObject() && read.Value != null)
                     {
                         var currentObject = valReference.ToObject();
 

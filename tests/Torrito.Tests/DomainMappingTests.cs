@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Jint;
 using Newtonsoft.Json.Linq;
+using Torrito.Core.ApplianceSpecification;
+using Torrito.Core.ApplianceSpecification.DataModels;
+using Torrito.Core.ApplianceSpecification.Model;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Cloud.Services;
@@ -249,6 +253,22 @@ namespace Torrito.Tests
             Assert.Equal("01" + "0004" + "00" + "28" + "04b0" + "00" + "0000" + "00" + "00" + "00" + "00000000" + "00100000" + "00000000",
                 ((string)write.Body["Payload"]).ToLowerInvariant());
             Assert.True((bool)write.Body["WaitForResponse"]);
+        }
+
+        [Fact]
+        public void AppSpecReadOfAnEnumTransformerObjectWithoutValueSectionGivesAnEmptyProperty()
+        {
+            var engine = new Engine();
+            engine.SetAppSpecTransVars(new Dictionary<TransformerName, IDomainProperty>
+            {
+                [TransformerName.twindosContainer1DetergentClassTransVar] = new DomainProperty<List<int>> { Value = new List<int> { 1, 2 } }
+            });
+            var read = new Read { Enums = new EnumsDefinition { TransformerRef = TransformerName.twindosContainer1DetergentClassTransVar } };
+
+            var property = AppSpecReadPropertyUtil.ReadValue(PropertyName.programIdProp, read, "label", "000300000003", engine, new SimpleApplianceLogger());
+
+            Assert.IsType<DomainProperty<object>>(property);
+            Assert.True(property.IsVisible);
         }
     }
 }
