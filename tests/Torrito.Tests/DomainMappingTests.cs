@@ -11,6 +11,7 @@ using Torrito.Core.ApplianceSpecification.Model;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.Services.Mocks;
 using Torrito.Core.DomainMapping;
 using Torrito.Core.DomainMapping.Selection;
 using Torrito.Core.Model.Devices;
@@ -232,6 +233,19 @@ namespace Torrito.Tests
             Assert.True(selection.ContainerOne.IsDetergentSelected.Value);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.DELICATES, selection.ContainerTwo.Detergent.Value);
             Assert.False(selection.ContainerTwo.IsDetergentSelected.Value);
+        }
+
+        [Fact]
+        public async Task DemoWashingMachineTakesItsFirstProgramSelection()
+        {
+            var washer = new DemoDevice("000300000068", DeviceTypeEnum.WashingMachine, "Washing machine");
+            var connection = CloudDeviceConnectionFactory.GetNewConnection(new MockedRestClient(null, null, null, null), washer);
+            var selection = new WashingMachineProgrammSelection();
+            selection.Programm.Value = (long)WashingMachineProgrammId.DELICATES;
+            selection.Soiling.Value = 2;
+
+            Assert.True(await connection.SetProgrammAsync(selection));
+            Assert.Equal((long)WashingMachineProgrammId.DELICATES, (await connection.GetExtendedDetailsAsync<WashingMachine>()).ProgramId.Value);
         }
 
         [Fact]

@@ -71,13 +71,13 @@ namespace Torrito.Core.DomainMapping.Mocks
             else
                 _mockwriteinstances[fabNumber] = selection;
 
+            if (!_mockWashingMachine.ContainsKey(fabNumber))
+                await GetWashingMachineDetails(fabNumber, device);
+
             // GetDeviceDetails builds its read instance from _mockWashingMachine, so the machine
             // entry for fabNumber has to exist before this branch runs.
             if (!_mockreadinstances.ContainsKey(fabNumber))
                 await GetDeviceDetails(fabNumber);
-
-            if (!_mockWashingMachine.ContainsKey(fabNumber))
-                await GetWashingMachineDetails(fabNumber, device);
 
             // SetDetails looks up the machine by device.FabricationNumber, not by fabNumber. The
             // two must match, or it reads a different entry or throws KeyNotFoundException.
