@@ -841,6 +841,10 @@ namespace Torrito.Core.DomainMapping
                 {
                     result.StainsSweat = new DomainProperty<bool>(true, true);
                 }
+                if (tempstains.HasFlag(Dop2StainConstant.Tea))
+                {
+                    result.StainsTea = new DomainProperty<bool>(true, true);
+                }
                 if (tempstains.HasFlag(Dop2StainConstant.Urine))
                 {
                     result.StainsUrine = new DomainProperty<bool>(true, true);
@@ -876,6 +880,7 @@ namespace Torrito.Core.DomainMapping
                 result.StainsSandSoil.Value |= currentstains.HasFlag(Dop2StainConstant.Sand_Soil);
                 result.StainsChocolate.Value |= currentstains.HasFlag(Dop2StainConstant.Chocolate);
                 result.StainsSweat.Value |= currentstains.HasFlag(Dop2StainConstant.Sweat);
+                result.StainsTea.Value |= currentstains.HasFlag(Dop2StainConstant.Tea);
                 result.StainsUrine.Value |= currentstains.HasFlag(Dop2StainConstant.Urine);
                 result.StainsUniversal.Value |= currentstains.HasFlag(Dop2StainConstant.Universal);
             }

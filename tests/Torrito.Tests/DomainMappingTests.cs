@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -19,6 +20,7 @@ using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Core.Protocols.Utils;
 using Xunit;
+using WM = Torrito.Core.Protocols.Dop2.Dto.WM;
 
 namespace Torrito.Tests
 {
@@ -30,10 +32,11 @@ namespace Torrito.Tests
             public string ReadHex;
             public Dictionary<string, string> ReadHexByHeader; // when set, each DOP read is answered by its request header
             public byte[] Dop2;
+            public Dictionary<string, byte[]> Dop2ByObject; // when set, each DOP2 read is answered by its object id
             public readonly List<(string Resource, JObject Body)> Writes = new List<(string, JObject)>();
 
             public Task<RestResponse> GetAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
-                => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2)
+                => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2ByObject?[resourceURI.Split('?')[0].Split('/').Last()] ?? Dop2)
                     : new RestResponse(200, new JObject { ["Response"] = "00000000" + (ReadHexByHeader?[resourceURI.Substring(resourceURI.LastIndexOf('/') + 1)] ?? ReadHex) }.ToString()));
 
             public Task<RestResponse> PutAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
@@ -233,6 +236,31 @@ namespace Torrito.Tests
             Assert.True(selection.ContainerOne.IsDetergentSelected.Value);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.DELICATES, selection.ContainerTwo.Detergent.Value);
             Assert.False(selection.ContainerTwo.IsDetergentSelected.Value);
+        }
+
+        [Fact]
+        public async Task WashingMachineStainsReadFromDop2BecomeDomainValues()
+        {
+            // The cloud stand-in's DOP2 washing machine, its program context given the stains field: tea offered and chosen.
+            JObject dop;
+            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
+                dop = (JObject)JObject.Parse(new StreamReader(stream).ReadToEnd())["dop"];
+            byte[] Object(string id) => Convert.FromHexString((string)dop["000100000001/DOP2/2/" + id]);
+            var context = new Dop2Message<WM.GLOBAL_PS_Context>(Object("1574")).Instances[0].Object;
+            context.ContextParaWMField.Attributes[9] = new Dop2_Struct(9, new WM.GLOBAL_GenericParameterBitmaskU32(
+                new byte[] { 0, 4, 0, 1, 2, 1, 0, 2, 8, 0, 0x10, 0, 0, 0, 3, 8, 0, 0x10, 0, 0, 0, 4, 4, 0 }));
+            var contextBytes = new Dop2Message<WM.GLOBAL_PS_Context>(new List<Dop2Instance<WM.GLOBAL_PS_Context>> { new Dop2Instance<WM.GLOBAL_PS_Context>(1, 1, context) }, 2, 1574).GetAsByte();
+            var cloud = new DopCloud { Dop2ByObject = new Dictionary<string, byte[]> { ["1574"] = contextBytes, ["1585"] = Object("1585"), ["105"] = Object("105") } };
+            var washer = new Device
+            {
+                FabricationNumber = "000100000001",
+                DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.WashingMachine, ProtocolVersion = ProtocolVersionEnum.DOP2_HDR }
+            };
+
+            var selection = await CloudDeviceConnectionFactory.GetNewConnection(cloud, washer).GetProgrammAsync<WashingMachineProgrammSelection>();
+
+            Assert.True(selection.StainsTea.Value && selection.StainsTea.IsWritable);
+            Assert.False(selection.StainsSweat.Value || selection.StainsSweat.IsWritable);
         }
 
         [Fact]
