@@ -398,8 +398,7 @@ namespace Torrito.Core.DomainMapping
             selection.RinseHold = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraSpuelStop_ExtraIntensivInstance.ExtraSpuelStop, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraSpuelstop);
             selection.PreWash = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraEinweichen_ExtraVorwaescheInstance.ExtraVorwaesche, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraVorwaesche);
             selection.WaterPlus = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraKurz_ExtraWasserPlusInstance.ExtraWasserPlus, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraWasserplus);
-            // RinsingPlus is filled from the same Einweichen support and active bits as Soaking.
-            selection.RinsingPlus = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraEinweichen_ExtraVorwaescheInstance.ExtraEinweichen, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraEinweichen);
+            selection.RinsingPlus = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraSpuelenPlus_ExtraStaerkeStopInstance.ExtraSpuelenPlus, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraSpuelenplus);
             selection.SteamSmoothing = GenerateBoolValueBySupportEnum(lesen.UnterstuetzteParameterInstance.ExtraSchonen_ExtraDampfglaettenInstance.ExtraDampfglaetten, lesen.AktiveParameterInstance.Extras_BitField0Instance.ExtraDampfglaetten);
 
             return selection;

@@ -218,8 +218,8 @@ namespace Torrito.Tests
             var cloud = new DopCloud { ReadHexByHeader = new Dictionary<string, string>
             {
                 // WA program selection (136 bytes, big-endian): program 4, 40 °C, 1200 rpm, container 1 Universal,
-                // ECO extra (bit 12), container 1 and ECO writable, 40 °C and 1200 rpm offered.
-                ["8202"] = Hex(136, (2, 4), (4, 40), (5, 0x04), (6, 0xB0), (8, 7), (18, 0x10), (28, 0x10), (36, 0x10), (56, 0x40), (61, 0x02)),
+                // ECO (bit 12) and rinse plus (bit 6) extras, container 1, ECO and rinse plus writable, 40 °C and 1200 rpm offered.
+                ["8202"] = Hex(136, (2, 4), (4, 40), (5, 0x04), (6, 0xB0), (8, 7), (17, 0x40), (18, 0x10), (28, 0x10), (33, 0x10), (36, 0x10), (56, 0x40), (61, 0x02)),
                 // Device state (89 bytes): detergents set in the machine, Universal and Fein.
                 ["1000"] = Hex(89, (30, 7), (31, 9))
             } };
@@ -232,6 +232,8 @@ namespace Torrito.Tests
             Assert.Equal(ProtocolWashingMachine.SpinningSpeed._1200U_MIN, selection.SpinningSpeed.Value);
             Assert.Equal(new[] { ProtocolWashingMachine.SpinningSpeed._1200U_MIN }, selection.SpinningSpeed.PossibleValues);
             Assert.True(selection.Eco.Value && selection.Eco.IsWritable);
+            Assert.True(selection.RinsingPlus.Value && selection.RinsingPlus.IsWritable);
+            Assert.False(selection.Soaking.Value || selection.Soaking.IsWritable);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.UNIVERSAL, selection.ContainerOne.Detergent.Value);
             Assert.True(selection.ContainerOne.IsDetergentSelected.Value);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.DELICATES, selection.ContainerTwo.Detergent.Value);
