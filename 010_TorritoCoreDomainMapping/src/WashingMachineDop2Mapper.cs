@@ -378,8 +378,9 @@ namespace Torrito.Core.DomainMapping
             // When the selection names a different program than the device currently runs, only
             // the program id and the delayed start are sent, as a WRITE. Temperature, spin,
             // dosing, extras and stains are applied only when the program already matches, as an
-            // APPLY. This early return has to stay ahead of those steps.
-            if (currentDevice.DeviceState.ProgramId != selection.Programm.Value)
+            // APPLY. This early return has to stay ahead of those steps. Without a device the
+            // running program is unknown, so the selection goes out as a WRITE.
+            if (currentDevice?.DeviceState.ProgramId != selection.Programm.Value)
             {
                 writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_INITIAL_DEFAULT;
                 return writemessage;
