@@ -378,8 +378,9 @@ namespace Torrito.Core.DomainMapping
             // When the selection names a different program than the device currently runs, only
             // the program id and the delayed start are sent, as a WRITE. Temperature, spin,
             // dosing, extras and stains are applied only when the program already matches, as an
-            // APPLY. This early return has to stay ahead of those steps.
-            if (currentDevice.DeviceState.ProgramId != selection.Programm.Value)
+            // APPLY. This early return has to stay ahead of those steps. Without a device the
+            // running program is unknown, so the selection goes out as a WRITE.
+            if (currentDevice?.DeviceState.ProgramId != selection.Programm.Value)
             {
                 writemessage.Instances[0].Object.SelectionTypeField = GLOBAL_EnumSelectionType.GLOBAL_INITIAL_DEFAULT;
                 return writemessage;
@@ -841,6 +842,10 @@ namespace Torrito.Core.DomainMapping
                 {
                     result.StainsSweat = new DomainProperty<bool>(true, true);
                 }
+                if (tempstains.HasFlag(Dop2StainConstant.Tea))
+                {
+                    result.StainsTea = new DomainProperty<bool>(true, true);
+                }
                 if (tempstains.HasFlag(Dop2StainConstant.Urine))
                 {
                     result.StainsUrine = new DomainProperty<bool>(true, true);
@@ -876,6 +881,7 @@ namespace Torrito.Core.DomainMapping
                 result.StainsSandSoil.Value |= currentstains.HasFlag(Dop2StainConstant.Sand_Soil);
                 result.StainsChocolate.Value |= currentstains.HasFlag(Dop2StainConstant.Chocolate);
                 result.StainsSweat.Value |= currentstains.HasFlag(Dop2StainConstant.Sweat);
+                result.StainsTea.Value |= currentstains.HasFlag(Dop2StainConstant.Tea);
                 result.StainsUrine.Value |= currentstains.HasFlag(Dop2StainConstant.Urine);
                 result.StainsUniversal.Value |= currentstains.HasFlag(Dop2StainConstant.Universal);
             }

@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Jint;
 using Newtonsoft.Json.Linq;
+using Torrito.Core.ApplianceSpecification;
+using Torrito.Core.ApplianceSpecification.DataModels;
+using Torrito.Core.ApplianceSpecification.Model;
 using Torrito.Core.Cloud.DataModels.Device;
 using Torrito.Core.Cloud.Interfaces;
 using Torrito.Core.Cloud.Services;
+using Torrito.Core.CloudConnection.Services.Mocks;
 using Torrito.Core.DomainMapping;
 using Torrito.Core.DomainMapping.Selection;
 using Torrito.Core.Model.Devices;
@@ -14,6 +20,7 @@ using Torrito.Core.Model.Enums;
 using Torrito.Core.Model.ProgrammSelection;
 using Torrito.Core.Protocols.Utils;
 using Xunit;
+using WM = Torrito.Core.Protocols.Dop2.Dto.WM;
 
 namespace Torrito.Tests
 {
@@ -25,10 +32,11 @@ namespace Torrito.Tests
             public string ReadHex;
             public Dictionary<string, string> ReadHexByHeader; // when set, each DOP read is answered by its request header
             public byte[] Dop2;
+            public Dictionary<string, byte[]> Dop2ByObject; // when set, each DOP2 read is answered by its object id
             public readonly List<(string Resource, JObject Body)> Writes = new List<(string, JObject)>();
 
             public Task<RestResponse> GetAsync(string resourceURI, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
-                => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2)
+                => Task.FromResult(resourceURI.Contains("/DOP2/") ? new RestResponse(200, Dop2ByObject?[resourceURI.Split('?')[0].Split('/').Last()] ?? Dop2)
                     : new RestResponse(200, new JObject { ["Response"] = "00000000" + (ReadHexByHeader?[resourceURI.Substring(resourceURI.LastIndexOf('/') + 1)] ?? ReadHex) }.ToString()));
 
             public Task<RestResponse> PutAsync(string resourceURI, string content, Device device = null, Dictionary<string, string> extraHeaders = null, bool callerHandlesUnauthorized = false, CancellationToken ct = default(CancellationToken))
@@ -210,8 +218,8 @@ namespace Torrito.Tests
             var cloud = new DopCloud { ReadHexByHeader = new Dictionary<string, string>
             {
                 // WA program selection (136 bytes, big-endian): program 4, 40 °C, 1200 rpm, container 1 Universal,
-                // ECO extra (bit 12), container 1 and ECO writable, 40 °C and 1200 rpm offered.
-                ["8202"] = Hex(136, (2, 4), (4, 40), (5, 0x04), (6, 0xB0), (8, 7), (18, 0x10), (28, 0x10), (36, 0x10), (56, 0x40), (61, 0x02)),
+                // ECO (bit 12) and rinse plus (bit 6) extras, container 1, ECO and rinse plus writable, 40 °C and 1200 rpm offered.
+                ["8202"] = Hex(136, (2, 4), (4, 40), (5, 0x04), (6, 0xB0), (8, 7), (17, 0x40), (18, 0x10), (28, 0x10), (33, 0x10), (36, 0x10), (56, 0x40), (61, 0x02)),
                 // Device state (89 bytes): detergents set in the machine, Universal and Fein.
                 ["1000"] = Hex(89, (30, 7), (31, 9))
             } };
@@ -224,10 +232,50 @@ namespace Torrito.Tests
             Assert.Equal(ProtocolWashingMachine.SpinningSpeed._1200U_MIN, selection.SpinningSpeed.Value);
             Assert.Equal(new[] { ProtocolWashingMachine.SpinningSpeed._1200U_MIN }, selection.SpinningSpeed.PossibleValues);
             Assert.True(selection.Eco.Value && selection.Eco.IsWritable);
+            Assert.True(selection.RinsingPlus.Value && selection.RinsingPlus.IsWritable);
+            Assert.False(selection.Soaking.Value || selection.Soaking.IsWritable);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.UNIVERSAL, selection.ContainerOne.Detergent.Value);
             Assert.True(selection.ContainerOne.IsDetergentSelected.Value);
             Assert.Equal((long)ProtocolWashingMachine.DetergentTypes.DELICATES, selection.ContainerTwo.Detergent.Value);
             Assert.False(selection.ContainerTwo.IsDetergentSelected.Value);
+        }
+
+        [Fact]
+        public async Task WashingMachineStainsReadFromDop2BecomeDomainValues()
+        {
+            // The cloud stand-in's DOP2 washing machine, its program context given the stains field: tea offered and chosen.
+            JObject dop;
+            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
+                dop = (JObject)JObject.Parse(new StreamReader(stream).ReadToEnd())["dop"];
+            byte[] Object(string id) => Convert.FromHexString((string)dop["000100000001/DOP2/2/" + id]);
+            var context = new Dop2Message<WM.GLOBAL_PS_Context>(Object("1574")).Instances[0].Object;
+            context.ContextParaWMField.Attributes[9] = new Dop2_Struct(9, new WM.GLOBAL_GenericParameterBitmaskU32(
+                new byte[] { 0, 4, 0, 1, 2, 1, 0, 2, 8, 0, 0x10, 0, 0, 0, 3, 8, 0, 0x10, 0, 0, 0, 4, 4, 0 }));
+            var contextBytes = new Dop2Message<WM.GLOBAL_PS_Context>(new List<Dop2Instance<WM.GLOBAL_PS_Context>> { new Dop2Instance<WM.GLOBAL_PS_Context>(1, 1, context) }, 2, 1574).GetAsByte();
+            var cloud = new DopCloud { Dop2ByObject = new Dictionary<string, byte[]> { ["1574"] = contextBytes, ["1585"] = Object("1585"), ["105"] = Object("105") } };
+            var washer = new Device
+            {
+                FabricationNumber = "000100000001",
+                DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.WashingMachine, ProtocolVersion = ProtocolVersionEnum.DOP2_HDR }
+            };
+
+            var selection = await CloudDeviceConnectionFactory.GetNewConnection(cloud, washer).GetProgrammAsync<WashingMachineProgrammSelection>();
+
+            Assert.True(selection.StainsTea.Value && selection.StainsTea.IsWritable);
+            Assert.False(selection.StainsSweat.Value || selection.StainsSweat.IsWritable);
+        }
+
+        [Fact]
+        public async Task DemoWashingMachineTakesItsFirstProgramSelection()
+        {
+            var washer = new DemoDevice("000300000068", DeviceTypeEnum.WashingMachine, "Washing machine");
+            var connection = CloudDeviceConnectionFactory.GetNewConnection(new MockedRestClient(null, null, null, null), washer);
+            var selection = new WashingMachineProgrammSelection();
+            selection.Programm.Value = (long)WashingMachineProgrammId.DELICATES;
+            selection.Soiling.Value = 2;
+
+            Assert.True(await connection.SetProgrammAsync(selection));
+            Assert.Equal((long)WashingMachineProgrammId.DELICATES, (await connection.GetExtendedDetailsAsync<WashingMachine>()).ProgramId.Value);
         }
 
         [Fact]
@@ -249,6 +297,22 @@ namespace Torrito.Tests
             Assert.Equal("01" + "0004" + "00" + "28" + "04b0" + "00" + "0000" + "00" + "00" + "00" + "00000000" + "00100000" + "00000000",
                 ((string)write.Body["Payload"]).ToLowerInvariant());
             Assert.True((bool)write.Body["WaitForResponse"]);
+        }
+
+        [Fact]
+        public void AppSpecReadOfAnEnumTransformerObjectWithoutValueSectionGivesAnEmptyProperty()
+        {
+            var engine = new Engine();
+            engine.SetAppSpecTransVars(new Dictionary<TransformerName, IDomainProperty>
+            {
+                [TransformerName.twindosContainer1DetergentClassTransVar] = new DomainProperty<List<int>> { Value = new List<int> { 1, 2 } }
+            });
+            var read = new Read { Enums = new EnumsDefinition { TransformerRef = TransformerName.twindosContainer1DetergentClassTransVar } };
+
+            var property = AppSpecReadPropertyUtil.ReadValue(PropertyName.programIdProp, read, "label", "000300000003", engine, new SimpleApplianceLogger());
+
+            Assert.IsType<DomainProperty<object>>(property);
+            Assert.True(property.IsVisible);
         }
     }
 }
