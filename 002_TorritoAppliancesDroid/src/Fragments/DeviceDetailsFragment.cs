@@ -169,6 +169,10 @@ namespace Torrito.Appliances.Droid.Fragments
                 var typeName = detailsFragment.GetType( ).Name;
                 ChildFragmentManager.BeginTransaction().Replace(_detailsPanel.Id, detailsFragment, typeName).CommitNow();
             }
+            else
+            {
+                _detailsPanel.Visibility = ViewStates.Visible;
+            }
         }
 
         public override void OnDetach()
