@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -43,6 +44,7 @@ using Torrito.Core.Cloud.Services;
 using Torrito.Core.CloudConnection.REST;
 using Torrito.Core.CloudConnection.Services;
 using Torrito.Core.Model.Enums;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using Resource = Torrito.Appliances.Droid.Resource;
 
@@ -1100,6 +1102,23 @@ namespace Torrito.Tests
         }
 
         [Fact]
+        public async Task DeviceListRow_AnApplianceTheCloudListsWithoutAStateIsShownInTheActiveColour()
+        {
+            JObject data;
+            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
+                data = JObject.Parse(new StreamReader(stream).ReadToEnd());
+            ((JObject)data["devices"]["001900000019"]).Remove("DeviceState");
+            using (var cloud = new global::Cloud.CloudServer(0, data.ToString()))
+            {
+                _context.EnvironmentService = new EnvironmentService(_context.SessionStore, cloud.BaseUrl);
+                _context.RestClient = new RestClient(_context.EnvironmentService, _context.SessionStore);
+                var title = Row(await StartAsync(), "Refrigerator").FindViewById<TextView>(Resource.Id.deviceList_item_title);
+                Eventually(() => title.CurrentTextColor.ToArgb() == Android.Support.V4.Content.ContextCompat.GetColor(title.Context, Resource.Color.AccentColor));
+                Assert.Equal(Android.Support.V4.Content.ContextCompat.GetColor(title.Context, Resource.Color.AccentColor), title.CurrentTextColor.ToArgb());
+            }
+        }
+
+        [Fact]
         public void ApplianceHotspotScan_ListsTheApplianceNetworksInRange()
         {
             WifiManager.InRange.Clear();
@@ -1115,5 +1134,6 @@ namespace Torrito.Tests
             Assert.Equal("Torrito@home-000200000002-Dishwasher", hotspot.WifiNetwork.SSID);
             Assert.Equal(DeviceTypeEnum.Dishwasher, hotspot.DeviceType);
         }
+
     }
 }

@@ -159,7 +159,7 @@ namespace Torrito.Appliances.Droid.Fragments
             }
             else
             {
-                _title.SetTextColor(new Android.Graphics.Color(Android.Support.V4.Content.ContextCompat.GetColor(_title.Context, (_item.Device.DeviceState.Status == Core.Model.Enums.StatusEnum.NOT_CONNECTED) ? Resource.Color.TextColor : Resource.Color.AccentColor)));
+                _title.SetTextColor(new Android.Graphics.Color(Android.Support.V4.Content.ContextCompat.GetColor(_title.Context, (_item.Device.DeviceState?.Status == Core.Model.Enums.StatusEnum.NOT_CONNECTED) ? Resource.Color.TextColor : Resource.Color.AccentColor)));
             }
 
             _progressBar.Visibility = _item.HasProgress ? ViewStates.Visible : ViewStates.Gone;
