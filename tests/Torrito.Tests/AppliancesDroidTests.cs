@@ -1135,5 +1135,21 @@ namespace Torrito.Tests
             Assert.Equal(DeviceTypeEnum.Dishwasher, hotspot.DeviceType);
         }
 
+        [Fact]
+        public void MdnsScan_AScanStoppedBeforeItsTimeoutLeavesTheNextScanRunning()
+        {
+            ActivityHost.StartApplication<App>();
+            var scanner = Torrito.Application.Base.ModuleRegistry.Instance.GetEntry<AppliancesModule>().MDNSScanner;
+            var timedOut = 0;
+            scanner.ScanningTimedOut += (sender, e) => timedOut++;
+
+            scanner.StartScan(AppliancesModule.PairingMDNSHost, TimeSpan.FromMilliseconds(200));
+            scanner.StopScan();
+            scanner.StartScan(AppliancesModule.PairingMDNSHost, TimeSpan.FromSeconds(30));
+            Thread.Sleep(1000);
+            scanner.StopScan();
+
+            Assert.Equal(0, timedOut);
+        }
     }
 }

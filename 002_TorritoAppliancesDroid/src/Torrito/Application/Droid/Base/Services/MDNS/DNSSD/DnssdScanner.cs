@@ -56,6 +56,9 @@ namespace Torrito.Application.Droid.Base.Services.MDNS.DNSSD
                 _listener = null;
             }
 
+            // A stopped scan's timeout must not end a later scan.
+            _timer?.Dispose();
+
             // Stops the daemon connection; the same DNSSD instance is used again by later scans.
             _dNSSDImpl?.OnServiceStopped();
             _dNSSDImpl?.UnregisterFromRuntime();
