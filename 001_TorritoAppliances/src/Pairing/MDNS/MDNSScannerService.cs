@@ -197,12 +197,12 @@ namespace Torrito.Appliances.Pairing.MDNS
 
         private void RemoveHost(string hostName)
         {
-            // This lookup runs outside the lock. The removal and the event run inside it.
-            var recordToRemove = CachedRecords.FirstOrDefault((cr) => cr.HostName == hostName);
-
-            if(recordToRemove != null)
+            // The lookup, the removal and the event run inside the lock.
+            lock(CachedRecords)
             {
-                lock(CachedRecords)
+                var recordToRemove = CachedRecords.FirstOrDefault((cr) => cr.HostName == hostName);
+
+                if(recordToRemove != null)
                 {
                     CachedRecords.Remove(recordToRemove);
                     MDNSRecordLost?.Invoke(this, recordToRemove.HostName);
