@@ -61,10 +61,9 @@ namespace Torrito.Appliances.ViewModels.DeviceDetails.T17CoffeeMaker.Items
         {
             this.ProgramId = id;
             this.ProgramText = text;
-            // IsEmpty is set after IsEnabled, so an item built with isEmpty true can still be
-            // enabled here.
-            this.IsEnabled = isEnabled;
+            // IsEmpty is set before IsEnabled, so an item built with isEmpty true is never enabled.
             this.IsEmpty = isEmpty;
+            this.IsEnabled = isEnabled;
             // Index comes from the drink type, so it follows the program id.
             this.Index = DrinkTypeHelper.TypeToIndex(this.Type);
         }
