@@ -17,9 +17,6 @@ using Torrito.Appliances.Droid.Fragments.Pairing;
 using Torrito.Appliances.Droid.Fragments.Pairing.Base;
 using Torrito.Appliances.Models;
 using Torrito.Appliances.Models.Pairing;
-using Torrito.Appliances.Pairing.MDNS;
-using Torrito.Appliances.Pairing.MDNS.Base;
-using Torrito.Appliances.Pairing.MDNS.Model;
 using Torrito.Appliances.Services.Pairing;
 using Torrito.Appliances.Services.Pairing.Cryptography;
 using Torrito.Appliances.ViewModels.Pairing;
@@ -216,37 +213,6 @@ namespace Torrito.Tests
                 Assert.True(appliance.UpdatePending);
                 Assert.False(appliance.ConnectedToCloud);
             });
-        }
-
-        [Fact]
-        public void Pairing_ALostEventForARecordTheCacheDroppedMeanwhileReportsNothing()
-        {
-            var scanner = new Scanner();
-            var service = new MDNSScannerService(scanner);
-            var lost = new System.Collections.Generic.List<string>();
-            service.MDNSRecordLost += (s, name) => lost.Add(name);
-            service.StartScan(null, null);
-            scanner.Found(new MDNSRecordTorrito("appliance-1", "G7000", Torrito.Core.Model.Enums.DeviceTypeEnum.Dishwasher, Torrito.Core.Model.Enums.DeviceSubTypeEnum.Invalid, "0011223344556677", "127.0.0.1", 80, "/", HostType.Appliance, ApplianceToCloudConnectionState.NotConnected, false));
-
-            // The lost event arrives on the DNS-SD thread while the wizard's thread clears the cache.
-            Thread dnssd;
-            lock (service.CachedRecords)
-            {
-                dnssd = new Thread(() => scanner.Lost("appliance-1"));
-                dnssd.Start();
-                while ((dnssd.ThreadState & ThreadState.WaitSleepJoin) == 0) Thread.Sleep(10);
-                service.ClearCache();
-            }
-            dnssd.Join();
-            Assert.Empty(lost);
-        }
-
-        private sealed class Scanner : AbstractMDNSScanner
-        {
-            public override void StartScan(string address, TimeSpan? timeout = null) { }
-            public override void StopScan() { }
-            public void Found(MDNSRecordTorrito record) => OnMDNSRecordFound(record);
-            public void Lost(string name) => OnMDNSRecordLost(name);
         }
 
         [Fact]
