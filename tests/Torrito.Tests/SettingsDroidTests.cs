@@ -22,6 +22,7 @@ using Torrito.Application.Droid.Base.Views;
 using Torrito.Settings.Droid.Controls;
 using Torrito.Settings.Droid.Fragments;
 using Torrito.Settings.Droid.Fragments.MyAppliancesDetails;
+using Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings;
 using Torrito.Settings.Droid.Fragments.MyAppliancesList;
 using Torrito.Settings.Droid.Fragments.RegisterAppliances;
 using Torrito.Settings.Droid.Views.ViewHolders;
@@ -232,6 +233,20 @@ namespace Torrito.Tests
             string Name() => GlobalAppContext.Instance.DeviceCloudService.GetDeviceAsync("001700000017").Result.DeviceIdentification.DeviceName;
             StartupDroidTests.Eventually(() => Name() == "Kitchen");
             Assert.Equal("Kitchen", Name());
+        }
+
+        [Fact]
+        public async Task NetworkSettings_SavedAndTakenByTheGateway_ShowTheConfirmation()
+        {
+            var activity = await OpenSettings();
+            GlobalAppContext.Instance.HostNetworkSettingsService = new HostNetworkSettingsService(GlobalAppContext.Instance.RestClient);
+            var screen = MyAppliancesNetworkSettingsFragment.CreateInstance("gateway-0001");
+            activity.ShowFragment(screen, "network_settings");
+            StartupDroidTests.Eventually(() => screen.ViewModel.IsDataLoaded);
+            activity.TapMenuItem(screen.ViewModel.SubmenuTitle);
+            Assert.True(((SupportAlertDialog)Dialog.LastShown).GetButton((int)Android.Content.DialogButtonType.Positive).Tap());
+            StartupDroidTests.Eventually(() => Dialog.LastShown.Title != screen.ViewModel.Title);
+            Assert.Equal(screen.ViewModel.NetworkConfigureationAppliedTitle, Dialog.LastShown.Title);
         }
 
         [Fact]

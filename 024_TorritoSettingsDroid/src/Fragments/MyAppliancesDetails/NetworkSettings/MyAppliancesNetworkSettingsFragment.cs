@@ -201,8 +201,8 @@ namespace Torrito.Settings.Droid.Fragments.MyAppliancesDetails.NetworkSettings
             alertDialogText.SetTitle(ViewModel.NetworkConfigureationAppliedTitle);
             alertDialogText.SetMessage(ViewModel.NetworkConfigureationAppliedMessage);
             alertDialogText.SetPositiveButton(ViewModel.OkButtonTitle, (senderAlert, args) => { });
-            alertDialogText.GetButton((int)DialogButtonType.Positive).ContentDescription = TestIds.SettingsMyAppliancesNetworkSettingsSuccesfulAlertOkButton;
             alertDialogText.Show();
+            alertDialogText.GetButton((int)DialogButtonType.Positive).ContentDescription = TestIds.SettingsMyAppliancesNetworkSettingsSuccesfulAlertOkButton;
         }
 
         private void NetworkSettingsChangeFailed(object sender, string e)
