@@ -133,6 +133,8 @@ namespace Torrito.Tests
             await detail.LoadGateway("gateway-0001");
             var remoteAccess = detail.Content[detail.GatewayInfoTitle].OfType<GatewayKeyValueItemViewModel>().Single(i => i.Title == detail.RemoteAccessString);
             Assert.Equal(detail.RemoteAccessConnectedString, remoteAccess.Value);
+            // The type row shows the type the gateway reports.
+            Assert.Equal("XGW3000", detail.Content[detail.GatewayInfoTitle].OfType<GatewayKeyValueItemViewModel>().Single(i => i.Title == detail.TypeString).Value);
             await Assert.ThrowsAsync<ArgumentNullException>(() => detail.LoadGateway("unknown"));
 
             updates.TriggerUpdateSearchForDevices.Execute(null);

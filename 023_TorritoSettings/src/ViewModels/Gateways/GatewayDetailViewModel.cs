@@ -265,11 +265,10 @@ namespace Torrito.Settings.ViewModels.Gateways
         {
             var elements = new List<BaseMenuItemViewModel>();
 
-            string remoteAccess = PlaceholderGatewayConnection;
-
-            // The type row shows the placeholder text, the same one used for the remote-access
-            // row.
-            elements.Add(new GatewayKeyValueItemViewModel(TypeString, remoteAccess));
+            // The type row shows the type the gateway reports, or the placeholder text when it
+            // reported none.
+            string type = _gateway.HostType ?? PlaceholderGatewayConnection;
+            elements.Add(new GatewayKeyValueItemViewModel(TypeString, type));
 
             elements.Add(new GatewayKeyValueItemViewModel(HostString, _gateway.HostName));
 
