@@ -28,6 +28,15 @@ namespace Torrito.Settings.Droid.Controls
 
         public string Password;
 
+        /// <summary>
+        /// For the system, which re-creates the fragment after a rotation or a restored process;
+        /// the re-created dialog has no actions.
+        /// </summary>
+        public ShowroomModeAlertDialog()
+            : base(new SettingsViewModelLocatorService())
+        {
+        }
+
         public ShowroomModeAlertDialog(Action okAction, Action<string, string> errorAction, Action cancelAction = null)
             : base(new SettingsViewModelLocatorService())
         {
@@ -41,16 +50,15 @@ namespace Torrito.Settings.Droid.Controls
             base.OnAttach(context);
 
             // Both events go to the error action with different titles. The second argument is the
-            // message text. The error action is called without a null check, so the constructor
-            // needs a non-null one.
+            // message text. A re-created dialog has no error action.
             ViewModel.PasswordValidationFaild += (object o, string ea) =>
             {
-                this._errorAction(ViewModel.AuthenticationErrorTitle, ea);
+                this._errorAction?.Invoke(ViewModel.AuthenticationErrorTitle, ea);
             };
 
             ViewModel.NoInternetConnection += (object o, string ea) =>
             {
-                this._errorAction(ViewModel.RequestErrorTitle, ea);
+                this._errorAction?.Invoke(ViewModel.RequestErrorTitle, ea);
             };
         }
 
