@@ -35,7 +35,7 @@ namespace Torrito.Settings.ViewModels.RegisterAppliances
     /// <summary>
     /// This key is the label text for the fabrication number field.
     /// </summary>
-    public string FabricationNumberText => "APP__WPA_PASSPHRASE_LABEL__INFO".Localize();
+    public string FabricationNumberText => "APP__APPLIANCES_DEVICENAME_LIST4_ENTRY4__INFO".Localize();
 
     public string RegisterApplianceButtonTitle => "APP__APPLIANCE_REGISTRATION_STEP_THREE_BUTTON_ACTIVE_LABEL__INFO".Localize();
 
