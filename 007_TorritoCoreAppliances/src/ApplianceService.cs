@@ -206,7 +206,7 @@ namespace Torrito.Core.Appliances
 
             // The per-name lists are pruned by id, and any action or property left with no
             // observer is dropped from the appliance.
-            var observerIdentifier = RemoveObserverIdentifier(propertyChanged);
+            var observerIdentifier = RemoveObserverIdentifier(identifier, propertyChanged);
             if (observedAppliance != null)
             {
                 RemoveFromObservedProperties(observedAppliance, observerIdentifier);
@@ -805,29 +805,29 @@ namespace Torrito.Core.Appliances
 
         private string AddObserverIdentifier(string identifier, PropertyChangedEventHandler propertyChanged)
         {
-            // Id rule: the handler's hash code as a string, or "__" for a null handler. TryAdd
-            // keeps the first appliance mapped to an id, so one handler observing a second
-            // appliance stays mapped to the first.
+            // Id rule: the handler's hash code as a string, or "__" for a null handler. The map
+            // is keyed by appliance and id, so one handler observing two appliances is mapped to
+            // each of them.
             var observerIdentifier = propertyChanged?.GetHashCode().ToString() ?? "__";
-            _observerIdentifiers.TryAdd(observerIdentifier, identifier);
+            _observerIdentifiers.TryAdd(identifier + "/" + observerIdentifier, identifier);
             return observerIdentifier;
         }
 
-        private string RemoveObserverIdentifier(PropertyChangedEventHandler propertyChanged)
+        private string RemoveObserverIdentifier(string identifier, PropertyChangedEventHandler propertyChanged)
         {
             var observerIdentifier = propertyChanged?.GetHashCode().ToString() ?? "__";
-            _observerIdentifiers.TryRemove(observerIdentifier, out _);
+            _observerIdentifiers.TryRemove(identifier + "/" + observerIdentifier, out _);
 
             return observerIdentifier;
         }
 
         /// <summary>
-        /// Checks whether the handler observes any appliance. The identifier argument is not used.
+        /// Checks whether the handler observes the identified appliance.
         /// </summary>
         public bool IsObserved(string identifier, PropertyChangedEventHandler propertyChanged)
         {
             var observerIdentifier = propertyChanged?.GetHashCode().ToString() ?? "__";
-            return _observerIdentifiers.ContainsKey(observerIdentifier);
+            return _observerIdentifiers.ContainsKey(identifier + "/" + observerIdentifier);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -87,6 +88,21 @@ namespace Torrito.Tests
             Assert.Equal("PUT Devices/" + Dishwasher + "/State {\"ProcessAction\":1}", _cloud.Actions[0]);
             Assert.StartsWith("PUT Devices/" + Dishwasher + "/DOP2/2/1589 ", _cloud.Actions[1]);
             Assert.Contains("00010005", _cloud.Actions[1]);
+
+            // One handler observing both dishwashers is registered for each, and removed from each alone.
+            var evaluated = new Dictionary<string, SemaphoreSlim> { { Dishwasher, new SemaphoreSlim(0) }, { "000700000007", new SemaphoreSlim(0) } };
+            PropertyChangedEventHandler handler = (s, e) =>
+            {
+                if (e.PropertyName == nameof(AppliancePropertyType.ProgramId)) evaluated[((Torrito.Core.Appliances.Appliance)s).Identifier].Release();
+            };
+            foreach (var identifier in evaluated.Keys)
+            {
+                connections.Observe<G7000ApplianceModel>(identifier, handler);
+                Assert.True(await evaluated[identifier].WaitAsync(TimeSpan.FromSeconds(20)), identifier);
+            }
+            connections.RemoveObserver(Dishwasher, handler);
+            Assert.False(connections.IsObserved(Dishwasher, handler));
+            Assert.True(connections.IsObserved("000700000007", handler));
         }
 
         [Fact]
