@@ -122,7 +122,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void RinsePlanModel_WithMobileControlOff_ShowsTheRemainingTimeOfTheDelayedStart()
+        public void DishwasherModels_WithMobileControlOff_ShowTheFieldsOfTheirState()
         {
             var model = new G7000AutostartNewRinsePlanModel
             {
@@ -132,6 +132,9 @@ namespace Torrito.Tests
 
             Assert.False(model.IsMobileControllable());
             Assert.Equal(new[] { Field.ActualPhase, Field.RemainingTime }, model.GetVisibleFields());
+
+            var finished = new G7000ApplianceModel { State = new ApplianceProperty<StatusEnum> { Value = StatusEnum.END_PROGRAMMED } };
+            Assert.Equal(new[] { Field.StartEndTime, Field.Duration }, finished.GetVisibleFields());
         }
     }
 }

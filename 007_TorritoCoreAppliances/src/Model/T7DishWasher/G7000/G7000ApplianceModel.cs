@@ -143,7 +143,7 @@ namespace Torrito.Core.Appliances.Model.T7DishWasher.G7000
                         break;
                     case StatusEnum.END_PROGRAMMED:
                         result.Add(Field.StartEndTime);
-                        result.Add(Field.StartEndTime);
+                        result.Add(Field.Duration);
                         if (IsExtrasSet)
                             result.Add(Field.Extras);
 
