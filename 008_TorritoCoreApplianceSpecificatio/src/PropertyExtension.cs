@@ -38,6 +38,10 @@ namespace Torrito.Core.ApplianceSpecification
                 {
                     variableNames.Add(read.Enums.Ref);
                 }
+                if (true == read.Enums?.TransformerRef.HasValue)
+                {
+                    transformerNames.Add(read.Enums.TransformerRef.Value);
+                }
                 if (true == read.Value?.Ref.HasValue)
                 {
                     variableNames.Add(read.Value.Ref.Value);

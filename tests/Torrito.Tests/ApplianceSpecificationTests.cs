@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Jint;
+using Newtonsoft.Json;
 using NJsonSchema;
 using Torrito.Core.ApplianceSpecification;
 using Torrito.Core.ApplianceSpecification.DataModels;
@@ -122,6 +123,19 @@ namespace Torrito.Tests
             var stop = actions[ActionName.processStopAction].Write[0].RestActions[0];
             Assert.Equal("{\"ProcessAction\":1}", AppSpecWriteFormatter.WriteRequest(start.RestActions[0].Payload, start.RestActions[0].PayloadParameters, true));
             Assert.Equal("{\"ProcessAction\":2}", AppSpecWriteFormatter.WriteRequest(stop.Payload, stop.PayloadParameters, false));
+        }
+
+        [Fact]
+        public void VariablesOfAProperty_IncludeThoseOfTheTransformerItsEnumsReferTo()
+        {
+            string json;
+            using (var reader = new StreamReader(typeof(AppSpecRepository).Assembly.GetManifestResourceStream("T14_P0")))
+                json = reader.ReadToEnd().Replace("\"ref\": \"stateVar\"", "\"ref\": \"stateVar\", \"transRef\": \"numPlatesTransVar\"");
+            var spec = JsonConvert.DeserializeObject<AppSpecDto>(json).ToModel();
+
+            var variables = spec.GetVariableNamesForProperties(new HashSet<PropertyName> { PropertyName.stateProp });
+
+            Assert.Equal(new[] { VariableName.stateVar, VariableName.plateStepVar }, variables);
         }
 
         /// <summary>The appliance behind the cloud: DOP2 objects it holds, and the writes it got.</summary>
