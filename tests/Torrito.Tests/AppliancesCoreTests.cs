@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Newtonsoft.Json.Linq;
 using Torrito.Core.Appliances;
 using Torrito.Core.Appliances.Actions;
 using Torrito.Core.Appliances.Model.Appliances.T7DishWasher.G7000;
@@ -38,9 +36,7 @@ namespace Torrito.Tests
         /// <summary>The stand-in's data with the dishwasher's type and program set, its phase in DOP2 1586.</summary>
         private async Task<IAppliancesConnections> ConnectAsync(ushort programPhase)
         {
-            JObject data;
-            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
-                data = JObject.Parse(new StreamReader(stream).ReadToEnd());
+            var data = CloudTests.StandInData();
             var dishwasher = data["devices"][Dishwasher];
             dishwasher["DeviceIdentification"]["DeviceType"] = 7;
             dishwasher["DeviceState"]["ProgramId"] = 3;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -1104,9 +1103,7 @@ namespace Torrito.Tests
         [Fact]
         public async Task DeviceListRow_AnApplianceTheCloudListsWithoutAStateIsShownInTheActiveColour()
         {
-            JObject data;
-            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
-                data = JObject.Parse(new StreamReader(stream).ReadToEnd());
+            var data = CloudTests.StandInData();
             ((JObject)data["devices"]["001900000019"]).Remove("DeviceState");
             using (var cloud = new global::Cloud.CloudServer(0, data.ToString()))
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -52,9 +51,7 @@ namespace Torrito.Tests
         /// <summary>The stand-in's data with the appliances' types set, signed in, as the app's context holds it.</summary>
         private async Task StartAsync()
         {
-            JObject data;
-            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
-                data = JObject.Parse(new StreamReader(stream).ReadToEnd());
+            var data = CloudTests.StandInData();
             data["devices"][Washer]["DeviceIdentification"]["DeviceType"] = 1;
             data["devices"][Washer]["DeviceIdentification"]["ProtocolVersion"] = 2;
             data["devices"][Dishwasher]["DeviceIdentification"]["DeviceType"] = 7;

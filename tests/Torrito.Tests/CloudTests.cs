@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
 using Torrito.Core.BlockingObservableCollection;
 using Torrito.Core.Cloud.Exceptions;
 using Torrito.Core.Cloud.Repositories;
@@ -132,6 +134,13 @@ namespace Torrito.Tests
         }
 
         /// <summary>The session the app keeps, in memory; the test classes share it.</summary>
+        /// <summary>The cloud stand-in's data, for a test to change before it starts a stand-in with it.</summary>
+        internal static JObject StandInData()
+        {
+            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
+                return JObject.Parse(new StreamReader(stream).ReadToEnd());
+        }
+
         internal class Session : ISessionStore
         {
             public void SaveSession(string email, string appToken, string appTokenValidity, string languageCode)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -244,9 +243,7 @@ namespace Torrito.Tests
         public async Task WashingMachineStainsReadFromDop2BecomeDomainValues()
         {
             // The cloud stand-in's DOP2 washing machine, its program context given the stains field: tea offered and chosen.
-            JObject dop;
-            using (var stream = typeof(global::Cloud.CloudServer).Assembly.GetManifestResourceStream("Cloud.data.json"))
-                dop = (JObject)JObject.Parse(new StreamReader(stream).ReadToEnd())["dop"];
+            var dop = CloudTests.StandInData()["dop"];
             byte[] Object(string id) => Convert.FromHexString((string)dop["000100000001/DOP2/2/" + id]);
             var context = new Dop2Message<WM.GLOBAL_PS_Context>(Object("1574")).Instances[0].Object;
             context.ContextParaWMField.Attributes[9] = new Dop2_Struct(9, new WM.GLOBAL_GenericParameterBitmaskU32(
