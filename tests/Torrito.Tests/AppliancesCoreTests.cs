@@ -118,7 +118,7 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public void DishwasherModels_WithMobileControlOff_ShowTheFieldsOfTheirState()
+        public void DishwasherModels_ShowTheFieldsOfTheirState_WithMobileControlOffOrOn()
         {
             var model = new G7000AutostartNewRinsePlanModel
             {
@@ -131,6 +131,15 @@ namespace Torrito.Tests
 
             var finished = new G7000ApplianceModel { State = new ApplianceProperty<StatusEnum> { Value = StatusEnum.END_PROGRAMMED } };
             Assert.Equal(new[] { Field.StartEndTime, Field.Duration }, finished.GetVisibleFields());
+
+            // Mobile control on, with eco start visible: the start options are listed once.
+            var mobile = new G7000ApplianceModel
+            {
+                State = new ApplianceProperty<StatusEnum> { Value = StatusEnum.IDLE },
+                MobileControlActive = new ApplianceProperty<bool> { IsVisible = true, Value = true },
+                EcoStartAvailable = new ApplianceProperty<bool> { IsVisible = true }
+            };
+            Assert.Equal(new[] { Field.StartOptions, Field.StartEndTime, Field.Duration }, mobile.GetVisibleFields());
         }
     }
 }

@@ -118,9 +118,6 @@ namespace Torrito.Core.Appliances.Model.T7DishWasher.G7000
             {
                 result.Add(Field.StartEndTime);
                 result.Add(Field.Duration);
-                if (EcoStartAvailable?.IsVisible == true ||
-                    SmartStartAvailable?.IsVisible == true)
-                    result.Add(Field.StartOptions); //wenn technisch möglich, also die Einstellungen des DEVICE. Die eigentliche User-Einstellung ist in DeviceSettings.
                 if (IsExtrasVisible)
                     result.Add(Field.Extras);
                 if (IsEcoFeedbackForecastVisible)
