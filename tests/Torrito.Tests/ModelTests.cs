@@ -51,6 +51,10 @@ namespace Torrito.Tests
 
             var dishwasher = new DishWasher { State = { Value = StatusEnum.RUNNING } };
             Assert.Contains(Field.Duration, dishwasher.GetVisibleFields());
+
+            // Mobile control on, with eco start visible: the start options are listed once.
+            var mobile = new DishWasher { State = { Value = StatusEnum.ON }, IsMobileControlOn = { IsVisible = true }, EcoStartAvailable = { IsVisible = true } };
+            Assert.Single(mobile.GetVisibleFields(), Field.StartOptions);
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace Torrito.Core.Model.Devices
         #region GetVisibleFields
         /// <summary>
         /// Builds the list of screen fields for the dishwasher's current state. The order of Add
-        /// calls is the order the fields come out in, and a field can appear more than once.
+        /// calls is the order the fields come out in.
         /// </summary>
         public override List<Field> GetVisibleFields()
         {
@@ -184,11 +184,6 @@ namespace Torrito.Core.Model.Devices
             {
                 list.Add(Field.StartEndTime);
                 list.Add(Field.Duration);
-                // Adds StartOptions a second time, after the earlier check.
-                if (EcoStartAvailable.IsVisible || SmartStartAvailable.IsVisible)
-                {
-                    list.Add(Field.StartOptions);
-                }
                 // Here Options needs extras that are writable or already set. The waiting-to-start
                 // branch needs extras that are already set.
                 if (IsExtrasVisible)
