@@ -140,6 +140,7 @@ namespace Torrito.Core.DomainMapping
                                 Factor = factor,
                                 IsVisible = isVisible,
                                 LocalizationKey = localizationKey,
+                                LabelLocalizationKey = labelLocalizationKey,
                                 PossibleValuesLocalizationKeys = read.ValueMap,
                                 Unit = unit,
                             };
@@ -157,6 +158,7 @@ namespace Torrito.Core.DomainMapping
                                 Factor = factor,
                                 IsVisible = isVisible,
                                 LocalizationKey = localizationKey,
+                                LabelLocalizationKey = labelLocalizationKey,
                                 Unit = unit
                             };
                         }
@@ -170,6 +172,7 @@ namespace Torrito.Core.DomainMapping
                                 Factor = factor,
                                 IsVisible = isVisible,
                                 LocalizationKey = localizationKey,
+                                LabelLocalizationKey = labelLocalizationKey,
                                 Unit = unit
                             };
                         }

@@ -311,5 +311,19 @@ namespace Torrito.Tests
             Assert.IsType<DomainProperty<object>>(property);
             Assert.True(property.IsVisible);
         }
+
+        [Fact]
+        public void AppSpecReadOfANumberKeepsItsLabelAsAnEnumEpochOrDuration()
+        {
+            var engine = new Engine();
+            engine.SetAppSpecVars(new Dictionary<VariableName, IDomainProperty> { [VariableName.durationMinVar] = new DomainProperty<int> { Value = 95 } });
+
+            foreach (var read in new[] { new Read { Enums = new EnumsDefinition { Ref = VariableName.durationMinVar } },
+                new Read { Value = new ValueDefinition { Ref = VariableName.durationMinVar, DataType = DataType.unixTimestamp_type } },
+                new Read { Value = new ValueDefinition { Ref = VariableName.durationMinVar, DataType = DataType.timeSpanMinutes_type } } })
+            {
+                Assert.Equal("label", AppSpecReadPropertyUtil.ReadValue(PropertyName.programIdProp, read, "label", "000300000003", engine, new SimpleApplianceLogger()).LabelLocalizationKey);
+            }
+        }
     }
 }
