@@ -677,7 +677,19 @@ namespace Torrito.Core.DomainMapping
                 result.StartMode.Value = (byte)Dop2DelayedStartMode.Relative;
             }
 
-            result.Temperature.Value = GetTemperatureEnum(programContext.ContextParaWMField.TemperaturesField.CurrentValueField);
+            // The current value is looked up in the table of its info class, as the possible values are.
+            if (programContext.ContextParaWMField.TemperaturesField.CurrentValueInfoField == (byte)TemperatureInfo.ECOWash)
+            {
+                result.Temperature.Value = GetEcoTemperatureEnum(programContext.ContextParaWMField.TemperaturesField.CurrentValueField);
+            }
+            else if (programContext.ContextParaWMField.TemperaturesField.CurrentValueInfoField == (byte)TemperatureInfo.ColdWash)
+            {
+                result.Temperature.Value = GetColdTemperatureEnum(programContext.ContextParaWMField.TemperaturesField.CurrentValueField);
+            }
+            else
+            {
+                result.Temperature.Value = GetTemperatureEnum(programContext.ContextParaWMField.TemperaturesField.CurrentValueField);
+            }
             result.Temperature.PossibleValues = GetPossibleTemperatureValues(programContext);
             // TemperatureInfo is derived in the same way as when writing, so a value read here
             // round-trips to the same info class.

@@ -240,26 +240,35 @@ namespace Torrito.Tests
         }
 
         [Fact]
-        public async Task WashingMachineStainsReadFromDop2BecomeDomainValues()
+        public async Task WashingMachineStainsAndTemperatureReadFromDop2BecomeDomainValues()
         {
-            // The cloud stand-in's DOP2 washing machine, its program context given the stains field: tea offered and chosen.
+            // The cloud stand-in's DOP2 washing machine, its program context given the stains field: tea offered and chosen;
+            // and its current temperature: ECO 40 °C, then a cold wash, each with its info class.
             var dop = CloudTests.StandInData()["dop"];
             byte[] Object(string id) => Convert.FromHexString((string)dop["000100000001/DOP2/2/" + id]);
-            var context = new Dop2Message<WM.GLOBAL_PS_Context>(Object("1574")).Instances[0].Object;
-            context.ContextParaWMField.Attributes[9] = new Dop2_Struct(9, new WM.GLOBAL_GenericParameterBitmaskU32(
-                new byte[] { 0, 4, 0, 1, 2, 1, 0, 2, 8, 0, 0x10, 0, 0, 0, 3, 8, 0, 0x10, 0, 0, 0, 4, 4, 0 }));
-            var contextBytes = new Dop2Message<WM.GLOBAL_PS_Context>(new List<Dop2Instance<WM.GLOBAL_PS_Context>> { new Dop2Instance<WM.GLOBAL_PS_Context>(1, 1, context) }, 2, 1574).GetAsByte();
-            var cloud = new DopCloud { Dop2ByObject = new Dictionary<string, byte[]> { ["1574"] = contextBytes, ["1585"] = Object("1585"), ["105"] = Object("105") } };
-            var washer = new Device
+            foreach (var (degrees, info, temperature) in new[] { ((byte)40, ProtocolWashingMachine.TemperatureInfo.ECOWash, ProtocolWashingMachine.Temperature.ECO_40_39_DEG),
+                ((byte)0, ProtocolWashingMachine.TemperatureInfo.ColdWash, ProtocolWashingMachine.Temperature.Cold) })
             {
-                FabricationNumber = "000100000001",
-                DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.WashingMachine, ProtocolVersion = ProtocolVersionEnum.DOP2_HDR }
-            };
+                var context = new Dop2Message<WM.GLOBAL_PS_Context>(Object("1574")).Instances[0].Object;
+                context.ContextParaWMField.Attributes[9] = new Dop2_Struct(9, new WM.GLOBAL_GenericParameterBitmaskU32(
+                    new byte[] { 0, 4, 0, 1, 2, 1, 0, 2, 8, 0, 0x10, 0, 0, 0, 3, 8, 0, 0x10, 0, 0, 0, 4, 4, 0 }));
+                context.ContextParaWMField.TemperaturesField.CurrentValueField = degrees;
+                context.ContextParaWMField.TemperaturesField.CurrentValueInfoField = (byte)info;
+                var contextBytes = new Dop2Message<WM.GLOBAL_PS_Context>(new List<Dop2Instance<WM.GLOBAL_PS_Context>> { new Dop2Instance<WM.GLOBAL_PS_Context>(1, 1, context) }, 2, 1574).GetAsByte();
+                var cloud = new DopCloud { Dop2ByObject = new Dictionary<string, byte[]> { ["1574"] = contextBytes, ["1585"] = Object("1585"), ["105"] = Object("105") } };
+                var washer = new Device
+                {
+                    FabricationNumber = "000100000001",
+                    DeviceIdentification = new DeviceIdentification { DeviceType = DeviceTypeEnum.WashingMachine, ProtocolVersion = ProtocolVersionEnum.DOP2_HDR }
+                };
 
-            var selection = await CloudDeviceConnectionFactory.GetNewConnection(cloud, washer).GetProgrammAsync<WashingMachineProgrammSelection>();
+                var selection = await CloudDeviceConnectionFactory.GetNewConnection(cloud, washer).GetProgrammAsync<WashingMachineProgrammSelection>();
 
-            Assert.True(selection.StainsTea.Value && selection.StainsTea.IsWritable);
-            Assert.False(selection.StainsSweat.Value || selection.StainsSweat.IsWritable);
+                Assert.True(selection.StainsTea.Value && selection.StainsTea.IsWritable);
+                Assert.False(selection.StainsSweat.Value || selection.StainsSweat.IsWritable);
+                Assert.Equal(temperature, selection.Temperature.Value);
+                Assert.Equal(info, selection.TemperatureInfo.Value);
+            }
         }
 
         [Fact]
