@@ -169,7 +169,7 @@ namespace Torrito.Settings.ViewModels.MyAppliancesDetails.CM7
 
             // Power is refreshed only on an On/Off change, so pushes that leave the state
             // unchanged keep the user's toggle.
-            if (DeviceOnOffStateChanged() && _powerToggle != null && DeviceDetails != null)
+            if (_powerToggle != null && DeviceDetails != null && DeviceOnOffStateChanged())
             {
                 _currentDeviceState = DeviceDetails.State.Value;
                 _powerToggle.Value = DeviceDetails.State.Value == StatusEnum.ON;
