@@ -124,7 +124,12 @@ namespace Torrito.Tests
         public async Task Gateways_AreListedShownAndUpdated()
         {
             var gateways = new GatewayService(new DeviceCloudService(_client), _client);
+            // The list takes the app's main thread dispatcher.
+            var app = Torrito.Application.Base.GlobalAppContext.Instance;
+            var appDispatcher = app.MainThreadDispatcher;
+            app.MainThreadDispatcher = _dispatcher;
             var updates = new UpdateAppliancesListViewModel(new DeviceRepository(_client), gateways, Badge(gateways), new TelemetryService());
+            app.MainThreadDispatcher = appDispatcher;
             updates.TriggerReloadCommand.Execute(null);
             await Eventually(() => updates.Gateways.Count == 2 && updates.UpdateButtonEnabled);
             Assert.Single(updates.Gateways, g => g.UpdateAvailable);
@@ -139,6 +144,11 @@ namespace Torrito.Tests
 
             updates.TriggerUpdateSearchForDevices.Execute(null);
             await Eventually(() => gateways.Gateways.Single(g => g.HostName == "gateway-0001").UpdateInProgress == GatewayUpdateStatus.InProgress);
+            // The update's polling, ten seconds on, refreshes the shown list on the main thread.
+            bool? onMainThread = null;
+            updates.Gateways.CollectionChanged += (s, e) => onMainThread ??= Dispatcher.Running.Value;
+            for (var i = 0; i < 300 && onMainThread == null; i++) await Task.Delay(50);
+            Assert.True(onMainThread);
         }
 
         [Fact]
@@ -226,7 +236,16 @@ namespace Torrito.Tests
 
         internal class Dispatcher : IMainThreadDispatcher
         {
-            public void Invoke(Action action) => action();
+            /// <summary>Whether the thread runs an action given to a dispatcher (the main thread's work).</summary>
+            internal static readonly System.Threading.ThreadLocal<bool> Running = new System.Threading.ThreadLocal<bool>();
+
+            public void Invoke(Action action)
+            {
+                var running = Running.Value;
+                Running.Value = true;
+                try { action(); }
+                finally { Running.Value = running; }
+            }
         }
 
         internal class Settings : ISettingsService

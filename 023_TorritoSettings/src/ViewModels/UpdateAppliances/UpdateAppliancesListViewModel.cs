@@ -255,10 +255,12 @@ namespace Torrito.Settings.ViewModels.UpdateAppliances
 
         /// <summary>
         /// The timer reuses the service's cached gateways and does not fetch them from the server.
+        /// It elapses on a worker thread, so the list, bound to the screen, is rebuilt on the main
+        /// thread.
         /// </summary>
         private void Timer_TimerElapsed(object sender, EventArgs e)
         {
-            UpdateGateWays(_gatewayService.Gateways);
+            MainThreadDispatcher.Invoke(() => UpdateGateWays(_gatewayService.Gateways));
         }
     }
 }
