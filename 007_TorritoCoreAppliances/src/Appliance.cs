@@ -56,8 +56,9 @@ namespace Torrito.Core.Appliances
             {
                 // Only the dictionary is copied, so callers can add or remove keys without
                 // touching evaluated state, but the values are shared. Each read builds a new
-                // copy, so read it once outside loops.
-                return new Dictionary<PropertyName, IDomainProperty>(EvaluatedProperties);
+                // copy, so read it once outside loops. The cache changes it under this lock.
+                lock (this)
+                    return new Dictionary<PropertyName, IDomainProperty>(EvaluatedProperties);
             }
         }
         // Return all label conditions
@@ -102,7 +103,8 @@ namespace Torrito.Core.Appliances
         {
             get
             {
-                return new Dictionary<ActionName, IDomainProperty>(EvaluatedActions);
+                lock (this)
+                    return new Dictionary<ActionName, IDomainProperty>(EvaluatedActions);
             }
         }
 

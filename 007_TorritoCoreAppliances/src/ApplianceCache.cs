@@ -54,7 +54,8 @@ namespace Torrito.Core.Appliances
                 // Invisible reads never replace the current evaluated property, but still reach
                 // the models and the history below.
                 if (domainProperty.IsVisible)
-                    appliance.EvaluatedProperties[propertyName] = domainProperty;
+                    lock (appliance)
+                        appliance.EvaluatedProperties[propertyName] = domainProperty;
 
                 // History keeps every read of the current evaluation run for the name, duplicates
                 // included, in arrival order.
@@ -95,7 +96,8 @@ namespace Torrito.Core.Appliances
 
                 // Only writable properties replace the current evaluated entry.
                 if (domainProperty.IsWritable)
-                    appliance.EvaluatedProperties[propertyName] = domainProperty;
+                    lock (appliance)
+                        appliance.EvaluatedProperties[propertyName] = domainProperty;
 
                 if (appliance.AllEvaluatedWriteProperties.ContainsKey(propertyName))
                     appliance.AllEvaluatedWriteProperties[propertyName].Add(new WriteValueContainer { write = write, domainProperty = domainProperty });
@@ -143,11 +145,15 @@ namespace Torrito.Core.Appliances
                 }
 
                 // Unlike properties, the action always replaces the current entry regardless of
-                // writability.
-                if (appliance.EvaluatedActions.ContainsKey(actionName))
-                    appliance.EvaluatedActions[actionName] = domainProperty;
-                else
-                    appliance.EvaluatedActions.Add(actionName, domainProperty);
+                // writability. The screens copy the actions from their own threads, so the entry is
+                // changed under the appliance's lock.
+                lock (appliance)
+                {
+                    if (appliance.EvaluatedActions.ContainsKey(actionName))
+                        appliance.EvaluatedActions[actionName] = domainProperty;
+                    else
+                        appliance.EvaluatedActions.Add(actionName, domainProperty);
+                }
 
                 if (appliance.AllEvaluatedActions.ContainsKey(actionName))
                     appliance.AllEvaluatedActions[actionName].Add(new WriteValueContainer { write = write, domainProperty = domainProperty });

@@ -686,7 +686,8 @@ namespace Torrito.Core.Appliances
                 // created so that writability can still be recorded.
                 if (!appliance.EvaluatedProperties.ContainsKey(propertyName))
                 {
-                    appliance.EvaluatedProperties.Add(propertyName, new DomainProperty<bool>() { LabelLocalizationKey = property.LabelLocalizationKey });
+                    lock (appliance)
+                        appliance.EvaluatedProperties.Add(propertyName, new DomainProperty<bool>() { LabelLocalizationKey = property.LabelLocalizationKey });
                 }
 
                 var domainProperty = appliance.EvaluatedProperties[propertyName];
