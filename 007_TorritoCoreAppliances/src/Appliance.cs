@@ -56,7 +56,7 @@ namespace Torrito.Core.Appliances
             {
                 // Only the dictionary is copied, so callers can add or remove keys without
                 // touching evaluated state, but the values are shared. Each read builds a new
-                // copy, so read it once outside loops. The cache changes it under this lock.
+                // copy, so read it once outside loops. The evaluation changes it under this lock.
                 lock (this)
                     return new Dictionary<PropertyName, IDomainProperty>(EvaluatedProperties);
             }
